@@ -1,0 +1,3213 @@
+namespace Counterflow.Calculation
+{
+    using CounterflowBypass;
+    using CounterflowCatalog;
+    using CounterflowMessages;
+    using Counterflow.Models;
+    using NORLELIN.Abstracts;
+    using NORLELIN.Abstracts.Entities;
+    using NORLELIN.Entities;
+    using NORLELIN.Entities.Attributes;
+    using NORLELIN.Entities.EventArgs;
+    using NORLELIN.Entities.Internal;
+    using NORLELIN.Enums;
+    using NORLELIN.Helper.Converter;
+    using NORLELIN.Helper.Converter.Enums;
+    using NORLELIN.Results;
+    using Pricing;
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Reflection;
+    using System.Runtime.InteropServices;
+    using System.Text;
+
+    [ComSourceInterfaces(typeof(ICounterflowCalculator))]
+    [Guid("9C3D6760-AC88-4CC7-B277-7EA81141F1FA")]
+    [ClassInterface(ClassInterfaceType.None)]
+    internal sealed class CounterflowCalculator : ICounterflowCalculator, IDisposable
+    {
+        private readonly IPhysicalQuantityFactory physicalQuantities;
+        private readonly CounterflowMessageRegistry messageRegistry;
+        private double currentBarometricPressure;
+        private NORLELIN.Helper.LicenseProvider licenseProvider;
+        private readonly ModelCatalog modelCatalog;
+
+        #region Methods
+
+        /// <summary>
+        /// Sizes the bypass and shrinks input.Width by the bypass share. The input is passed by ref
+        /// because both Width and InputBypassConfiguration may be replaced. With no configuration,
+        /// or type WITHOUT, it returns an empty message and a null configuration.
+        /// </summary>
+        private NordeVexOperationMessage ConfigureBypass(ref NordeVexInputData input, out CounterflowBypassConfiguration bypassConfiguration)
+        {
+            string text = physicalQuantities.Get(PhysicalQuantityType.LENGTH);
+            bypassConfiguration = null;
+            NordeVexInputBypassConfiguration inputBypassConfiguration = input.InputBypassConfiguration;
+            if ((inputBypassConfiguration == null) || inputBypassConfiguration.Type.Equals(BypassType.WITHOUT))
+            {
+                return new NordeVexOperationMessage();
+            }
+            // Blocks wider than 2500 mm force position C, and blocks narrower than 500 mm force
+            // position A away from C. A message tells the user of the change.
+            if (input.Width > 2500.0)
+            {
+                if (!inputBypassConfiguration.Position.Equals(BypassPosition.C))
+                {
+                    input.InputBypassConfiguration = new NordeVexInputBypassConfiguration(inputBypassConfiguration.Type, BypassPosition.C, inputBypassConfiguration.IsFixed, inputBypassConfiguration.InitialWidth, inputBypassConfiguration.GetDampers());
+                    inputBypassConfiguration = input.InputBypassConfiguration;
+                    PhysicalQuantity physicalQuantity = physicalQuantities.ConvertToPhysicalQuantity(physicalQuantities.Millimeter, text, 2500.0, PhysicalQuantityType.UNDEFINED);
+                    SendMessage(MessageCode.CEC_MESSAGE_CODE_12, new object[] { physicalQuantity.ToString(4) });
+                }
+            }
+            if (input.Width < 500.0)
+            {
+                if (inputBypassConfiguration.Position.Equals(BypassPosition.C))
+                {
+                    input.InputBypassConfiguration = new NordeVexInputBypassConfiguration(inputBypassConfiguration.Type, BypassPosition.A, inputBypassConfiguration.IsFixed, inputBypassConfiguration.InitialWidth, inputBypassConfiguration.GetDampers());
+                    inputBypassConfiguration = input.InputBypassConfiguration;
+                    PhysicalQuantity physicalQuantity2 = physicalQuantities.ConvertToPhysicalQuantity(physicalQuantities.Millimeter, text, 500.0, PhysicalQuantityType.UNDEFINED);
+                    SendMessage(MessageCode.CEC_MESSAGE_CODE_13, new object[] { physicalQuantity2.ToString(4) });
+                }
+            }
+            // Both widths are converted to millimetres and rounded to whole millimetres before any
+            // comparison, so display units do not change the outcome.
+            double num = physicalQuantities.ConvertToPhysicalQuantity(text, physicalQuantities.Millimeter, inputBypassConfiguration.InitialWidth, PhysicalQuantityType.UNDEFINED).Round(0);
+            double num2 = physicalQuantities.ConvertToPhysicalQuantity(text, physicalQuantities.Millimeter, input.GetExtraInput().MinimumBypassWidth.Value, PhysicalQuantityType.UNDEFINED).Round(0);
+            if (inputBypassConfiguration.Type.Equals(BypassType.MANUAL))
+            {
+                if (num < num2)
+                {
+                    return SendMessage(MessageCode.CEC_ERROR_CODE_13, new object[] { input.GetExtraInput().MinimumBypassWidth.ToString(4) });
+                }
+                if (num > 1000.0)
+                {
+                    return SendMessage(MessageCode.CEC_ERROR_CODE_19, new object[] { input.GetExtraInput().MaximumBypassWidth.ToString(4) });
+                }
+                // In manual mode the bypass width is taken out of the rounded block width. The
+                // pressure drop is computed at the G-scaled width, then the unscaled width is
+                // restored before the minimum-width check.
+                input.Width = Math.Round(input.Width, 0) - num;
+                double num3 = input.Width;
+                input.Width = input.Width * input.GetExtraInput().GetCoefficientG();
+                double num4 = CalculateBypassPressureDrop(num, ref input);
+                input.Width = num3;
+                if (input.Width < input.GetExtraInput().GetMinimumWidth())
+                {
+                    return SendMessage(MessageCode.CEC_ERROR_CODE_6, new object[] { input.GetExtraInput().MinimumWidth.ToString(4) });
+                }
+                bypassConfiguration = new CounterflowBypassConfiguration(physicalQuantities, inputBypassConfiguration.Type, inputBypassConfiguration.Position, inputBypassConfiguration.IsFixed, num, num4);
+                return NordeVexOperationMessage.CreateEmpty();
+            }
+            else
+            {
+                double num5 = 0.0;
+                // With dampers the search starts from 50 mm instead of the model minimum. The
+                // width is raised afterwards so it ends at least at the minimum.
+                double num6 = input.IncludeDampers ? 50.0 : num2;
+                input.Width -= num6;
+                bool flag = true;
+                // Each pass moves 2 mm from the exchanger block to the bypass. The loop stops once
+                // the block's supply drop is no longer below the bypass drop, or the ratio rises
+                // above 0.99. Every pass starts from the uncorrected width, because the
+                // G-corrected width is only used for the drop calculation.
+                while (flag)
+                {
+                    double num7 = input.Width;
+                    // Both drops are evaluated at the width scaled by coefficient G, the same
+                    // correction CalculateHeatExchangerDimensions applies to input.Width once the
+                    // final width is known.
+                    input.Width *= input.GetExtraInput().GetCoefficientG();
+                    double num8 = Math.Round(CalculatePressureDrop(input, ExchangerSide.Supply));
+                    num5 = Math.Round(CalculateBypassPressureDrop(num6, ref input));
+                    // The supply drop over the bypass drop is rounded to two decimals so the 0.99
+                    // threshold is compared against a stable value. For example, 180 Pa over 200
+                    // Pa gives 0.90, so the loop keeps going.
+                    double result = Math.Round(num8 / num5, 2);
+                    flag = ((num8 < num5) && (result <= 0.99));
+                    // This restores the unscaled width. Without it, the G factor would compound on
+                    // every iteration.
+                    input.Width = num7;
+                    if (flag)
+                    {
+                        input.Width -= 2.0;
+                        num6 += 2.0;
+                    }
+                }
+                // With dampers, 35 mm is added to the bypass found by the loop. If that is still
+                // below the model minimum, the bypass is set to the minimum and the block gives up
+                // the difference. For example, a found width of 60 mm with a minimum of 120 mm
+                // gives 120 mm, and the block loses another 60 mm.
+                if (input.IncludeDampers)
+                {
+                    double num9 = num6 + 35.0;
+                    if (num9 > num2)
+                    {
+                        num6 = num9;
+                        input.Width -= 35.0;
+                    }
+                    else
+                    {
+                        input.Width -= num2 - num6;
+                        num6 = num2;
+                    }
+                }
+                // The chosen width is written back into the input configuration so later steps see
+                // the final bypass width.
+                input.InputBypassConfiguration.InitialWidth = num6;
+                bypassConfiguration = new CounterflowBypassConfiguration(physicalQuantities, inputBypassConfiguration.Type, inputBypassConfiguration.Position, inputBypassConfiguration.IsFixed, num6, num5);
+                return new NordeVexOperationMessage();
+            }
+        }
+
+        private NordeVexOperationMessage ApplyBypassConfiguration(ref NordeVexInputData input, ref NordeVexResultData resultData)
+        {
+            CounterflowBypassConfiguration bypassConfiguration;
+            NordeVexOperationMessage result = ConfigureBypass(ref input, out bypassConfiguration);
+            resultData.ResultBypassConfiguration = bypassConfiguration;
+            return result;
+        }
+
+        /// <summary>
+        /// Dynamic pressure of the supply flow through the bypass opening, times a loss factor: 1.8
+        /// with dampers, 1.45 without. Density is p/(R·T) with R = 287, reduced by a pressure term.
+        /// The opening area is the model inner width times the bypass width, both in metres.
+        /// </summary>
+        private double CalculateBypassPressureDrop(double bypassWidth, ref NordeVexInputData input)
+        {
+            double num = input.IncludeDampers ? 1.8 : 1.45;
+            double num2 = currentBarometricPressure / 100.0;
+            double num3 = 273.15 + input.S_Temperature;
+            double num4 = (num2 * 100.0) / (287.0 * num3) * (1.0 - (274.0036 / num2) / 100.0);
+            CounterflowModels.CounterflowDimensions dimensions = input.GetExtraInput().WithoutDamperConfiguration();
+            // For example, 3600 m³/h through an opening of 0.5 m × 0.2 m gives 1/0.1 = 10 m/s.
+            double num5 = input.S_Airflow / 3600.0 / ((dimensions.GetInnerWidth() / 1000.0) * (bypassWidth / 1000.0));
+            double result = ((num5 * num5) * num4 / 2.0) * num;
+            return result;
+        }
+
+        /// <summary>
+        /// Returns the pressure drop in Pa for one side. PD_3 plates use a sixth-order polynomial
+        /// in face velocity. Other plates use A·30·v^1.4 on channel velocity. The
+        /// pressure-difference correction is added on the supply side and subtracted on the exhaust
+        /// side. Any exception is reported and yields 0.
+        /// </summary>
+        private double CalculatePressureDrop(NordeVexInputData input, ExchangerSide side)
+        {
+            try
+            {
+                bool flag = true;
+                bool flag2 = side.Equals(ExchangerSide.Supply);
+                bool flag3 = input.PlatesDistance.Equals(PlatesDistance.PD_3);
+                double num = flag2 ? input.S_Airflow : input.E_Airflow;
+                double num2 = flag2 ? input.S_Temperature : input.E_Temperature;
+                double num3 = flag2 ? input.S_RelativeHumidity : input.E_RelativeHumidity;
+                // The velocity is rounded to 3 decimals before it enters the polynomial, so the
+                // result does not depend on tiny input noise.
+                double num4 = flag3 ? Math.Round(CalculateFaceVelocity(num, num3, num2, input.GetExtraInput(), input.Width), 3) : Math.Round(CalculateChannelVelocity(num, num3, num2, input.GetExtraInput(), input.Width), 3);
+                double num5 = 0.0;
+                if (flag3)
+                {
+                    num5 = ((((((0.9828 * Math.Pow(num4, 6.0)) - (12.882 * Math.Pow(num4, 5.0))) + (66.934 * Math.Pow(num4, 4.0))) - (176.2 * Math.Pow(num4, 3.0))) + ((260.34 * num4) * num4)) - (130.13 * num4)) + 30.639;
+                }
+                if (flag)
+                {
+                    switch (side)
+                    {
+                        case ExchangerSide.Supply:
+                            {
+                                // A non-zero polynomial result is kept. Only a zero result
+                                // (non-PD_3 plates) falls back to the power law. If the polynomial
+                                // evaluates to exactly 0, the power law would be used too.
+                                num5 = !num5.Equals(0.0) ? num5 : ((input.GetExtraInput().GetCoefficientA() * 30.0) * Math.Pow(num4, 1.4));
+                                num5 = flag3 ? (num5 * input.GetExtraInput().GetCoefficientC()) : (num5 * input.GetExtraInput().GetCoefficientB());
+                                double num6 = CalculatePressureDifferenceCorrection(input, ExchangerSide.Supply);
+                                return num5 + (num5 * num6);
+                            }
+                        case ExchangerSide.Exhaust:
+                            {
+                                num5 = !num5.Equals(0.0) ? num5 : ((input.GetExtraInput().GetCoefficientA() * 30.0) * Math.Pow(num4, 1.4));
+                                num5 = flag3 ? (num5 * input.GetExtraInput().GetCoefficientC()) : (num5 * input.GetExtraInput().GetCoefficientB());
+                                double num7 = CalculatePressureDifferenceCorrection(input, ExchangerSide.Exhaust);
+                                return num5 - (num5 * num7);
+                            }
+                    }
+                }
+                return 0.0;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        /// <summary>
+        /// Raises the airflow 1 m³/h at a time from 100 m³/h until the supply drop reaches the
+        /// required value, then runs a normal calculation at that flow. If the required drop is
+        /// never reached, the loop does not end, because there is no upper bound. A required drop
+        /// of 0 returns null.
+        /// </summary>
+        private NordeVexMResultData CalculateForRequiredPressureDrop(NordeVexInputData input, out NordeVexOperationMessage message)
+        {
+            message = NordeVexOperationMessage.CreateEmpty();
+            if (input.RequiredPressureDrop.Equals(0.0))
+            {
+                return null;
+            }
+            int num = 100;
+            double num2 = 0.0;
+            // The copy converts values into SI units, so the search works in m³/h whatever the
+            // display units are.
+            NordeVexResultData data = CreateResultData(input, true);
+            do
+            {
+                data.S_Airflow = num;
+                data.E_Airflow = num;
+                num2 = CalculatePressureDrop(data, ExchangerSide.Supply);
+                num++;
+            }
+            while (num2 < input.RequiredPressureDrop);
+            input.S_Airflow = data.S_Airflow;
+            input.E_Airflow = data.E_Airflow;
+            // The required drop is cleared before the recursive Calculate call. Otherwise
+            // CalculateInternal would route straight back here.
+            input.RequiredPressureDrop = 0.0;
+            input.UseStandardAirflow = true;
+            NordeVexMResultData result = Calculate(input, out message);
+            return result;
+        }
+
+        public PhysicalQuantity MinimumPressureDifference
+        {
+            get
+            {
+                return physicalQuantities.ConvertToPhysicalQuantity(physicalQuantities.Pascal, physicalQuantities.Get(PhysicalQuantityType.PRESSURE), -1700.0, PhysicalQuantityType.UNDEFINED);
+            }
+        }
+
+        public PhysicalQuantity MaximumPressureDifference
+        {
+            get
+            {
+                return physicalQuantities.ConvertToPhysicalQuantity(physicalQuantities.Pascal, physicalQuantities.Get(PhysicalQuantityType.PRESSURE), 1700.0, PhysicalQuantityType.UNDEFINED);
+            }
+        }
+
+        public PhysicalQuantity BarometricPressure
+        {
+            get
+            {
+                return physicalQuantities.ConvertToPhysicalQuantity(physicalQuantities.Pascal, physicalQuantities.Get(PhysicalQuantityType.PRESSURE), currentBarometricPressure, PhysicalQuantityType.UNDEFINED);
+            }
+        }
+
+        public PhysicalQuantity StandardBarometricPressure
+        {
+            get
+            {
+                return physicalQuantities.ConvertToPhysicalQuantity(physicalQuantities.Pascal, physicalQuantities.Get(PhysicalQuantityType.PRESSURE), 101325.0, PhysicalQuantityType.UNDEFINED);
+            }
+        }
+
+        public PhysicalQuantity MaximumBarometricPressure
+        {
+            get
+            {
+                return physicalQuantities.ConvertToPhysicalQuantity(physicalQuantities.Pascal, physicalQuantities.Get(PhysicalQuantityType.PRESSURE), 108257.0, PhysicalQuantityType.UNDEFINED);
+            }
+        }
+
+        public PhysicalQuantity MinimumBarometricPressure
+        {
+            get
+            {
+                return physicalQuantities.ConvertToPhysicalQuantity(physicalQuantities.Pascal, physicalQuantities.Get(PhysicalQuantityType.PRESSURE), 36930.0, PhysicalQuantityType.UNDEFINED);
+            }
+        }
+
+        public PhysicalQuantity MinimumTemperature
+        {
+            get
+            {
+                return physicalQuantities.ConvertToPhysicalQuantity(physicalQuantities.Celsius, physicalQuantities.Get(PhysicalQuantityType.TEMPERATURE), -40.0, PhysicalQuantityType.UNDEFINED);
+            }
+        }
+
+        public PhysicalQuantity MaximumTemperature
+        {
+            get
+            {
+                return physicalQuantities.ConvertToPhysicalQuantity(physicalQuantities.Celsius, physicalQuantities.Get(PhysicalQuantityType.TEMPERATURE), 80.0, PhysicalQuantityType.UNDEFINED);
+            }
+        }
+
+        public PhysicalQuantity MinimumAirflow
+        {
+            get
+            {
+                return physicalQuantities.ConvertToPhysicalQuantity(physicalQuantities.CubicMeterPerHour, physicalQuantities.Get(PhysicalQuantityType.AIRFLOW), 1.0, PhysicalQuantityType.UNDEFINED);
+            }
+        }
+
+        public PhysicalQuantity MaximumAirflow
+        {
+            get
+            {
+                return physicalQuantities.ConvertToPhysicalQuantity(physicalQuantities.CubicMeterPerHour, physicalQuantities.Get(PhysicalQuantityType.AIRFLOW), 100000.0, PhysicalQuantityType.UNDEFINED);
+            }
+        }
+
+        public PhysicalQuantity MaximumHeatExchangerTotalWidth
+        {
+            get
+            {
+                return physicalQuantities.ConvertToPhysicalQuantity(physicalQuantities.Millimeter, physicalQuantities.Get(PhysicalQuantityType.LENGTH), 10000.0, PhysicalQuantityType.UNDEFINED);
+            }
+        }
+
+        public ICounterflowModelsProvider ModelsProvider
+        {
+            get
+            {
+                return modelCatalog;
+            }
+        }
+
+        public ICounterflowLicenceProvider LicenseProvider
+        {
+            get
+            {
+                if (licenseProvider == null)
+                {
+                    licenseProvider = new NORLELIN.Helper.LicenseProvider();
+                }
+                return licenseProvider;
+            }
+        }
+
+        public IPhysicalQuantitiesProvider PhysicalQuantitiesProvider
+        {
+            get
+            {
+                return physicalQuantities;
+            }
+        }
+
+        public event CalculationCompletedEventHandler OnCalculationCompleted;
+
+        public event ExceptionCatchedEventHandler OnExceptionCatched;
+
+        public event MessageSentEventHandler OnMessageSent;
+
+        public event BarometricPressureChangedEventHandler OnBarometricPressureChanged;
+
+        private void RaiseCalculationCompleted(CalculationCompletedEventArgs args)
+        {
+            OnCalculationCompleted?.Invoke(this, args);
+        }
+
+        private void RaiseExceptionCatched(ExceptionCatchedEventArgs args)
+        {
+            OnExceptionCatched?.Invoke(this, args);
+        }
+
+        private void RaiseMessageSent(MessageSentEventArgs args)
+        {
+            OnMessageSent?.Invoke(this, args);
+        }
+
+        private void RaiseBarometricPressureChanged(BarometricPressureChangedEventArgs args)
+        {
+            OnBarometricPressureChanged?.Invoke(this, args);
+        }
+
+        internal CounterflowCalculator()
+        {
+            currentBarometricPressure = 101325.0;
+            messageRegistry = new CounterflowMessageRegistry();
+            physicalQuantities = new NORLELIN.Helper.Converter.PhysicalQuantitiesProvider();
+            licenseProvider = new NORLELIN.Helper.LicenseProvider();
+            modelCatalog = new ModelCatalog(physicalQuantities);
+        }
+
+        public PhysicalQuantity ConvertAirlfowToMassflow(double airflow)
+        {
+            double amount = physicalQuantities.Convert(physicalQuantities.Get(PhysicalQuantityType.AIRFLOW), physicalQuantities.CubicMeterPerHour, airflow);
+            double num2 = amount * CalculateStandardAirDensity();
+            return new PhysicalQuantity
+            {
+                Measure = physicalQuantities.Get(PhysicalQuantityType.MASSFLOW),
+                Type = PhysicalQuantityType.MASSFLOW,
+                Value = physicalQuantities.Convert(physicalQuantities.KilogramPerHour, physicalQuantities.Get(PhysicalQuantityType.MASSFLOW), num2)
+            };
+        }
+
+        public PhysicalQuantity ConvertMassflowToAirlfow(double massflow)
+        {
+            double amount = physicalQuantities.Convert(physicalQuantities.Get(PhysicalQuantityType.MASSFLOW), physicalQuantities.KilogramPerHour, massflow);
+            double num2 = amount / CalculateStandardAirDensity();
+            return new PhysicalQuantity
+            {
+                Measure = physicalQuantities.Get(PhysicalQuantityType.AIRFLOW),
+                Type = PhysicalQuantityType.AIRFLOW,
+                Value = physicalQuantities.Convert(physicalQuantities.CubicMeterPerHour, physicalQuantities.Get(PhysicalQuantityType.AIRFLOW), num2)
+            };
+        }
+
+        /// <summary>
+        /// The value is converted to Pa and truncated to a whole number before the range check. It
+        /// must lie within 36930–108257 Pa. On success the event reports the new pressure and
+        /// whether it equals standard pressure (101325 Pa).
+        /// </summary>
+        public bool ChangeBarometricPressure(double barometricPressure)
+        {
+            try
+            {
+                barometricPressure = (int)physicalQuantities.Convert(physicalQuantities.Get(PhysicalQuantityType.PRESSURE), physicalQuantities.Pascal, barometricPressure);
+                if (barometricPressure < 36930.0)
+                {
+                    SendMessage(MessageCode.CEC_ERROR_CODE_4, new object[] { MinimumBarometricPressure.ToString(2) });
+                    return false;
+                }
+                if (barometricPressure > 108257.0)
+                {
+                    SendMessage(MessageCode.CEC_ERROR_CODE_5, new object[] { MaximumBarometricPressure.ToString(2) });
+                    return false;
+                }
+                currentBarometricPressure = barometricPressure;
+                PhysicalQuantity pressure = physicalQuantities.ConvertToPhysicalQuantity(physicalQuantities.Pascal, physicalQuantities.Get(PhysicalQuantityType.PRESSURE), currentBarometricPressure, PhysicalQuantityType.UNDEFINED);
+                bool equalStandard = pressure == StandardBarometricPressure;
+                RaiseBarometricPressureChanged(new BarometricPressureChangedEventArgs(pressure, equalStandard));
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// If the calculation fails, this still returns dimensions built from the model and the raw
+        /// width. The caller gets a shape even for invalid inputs.
+        /// </summary>
+        public ICounterflowExchangerDimensions GetExchangerPhysicalDimensions(NordeVexInputData data)
+        {
+            if (data.GetExtraInput() == null)
+            {
+                data.SetExtraInput(modelCatalog.GetModels().FirstOrDefault(f => f.Name.Equals(data.ModelName)));
+                if (data.GetExtraInput() == null)
+                {
+                    SendMessage(MessageCode.CEC_ERROR_CODE_11, new object[0]);
+                    return null;
+                }
+            }
+            NordeVexMResultData measuredResult;
+            NordeVexOperationMessage errorMessage;
+            measuredResult = CalculateInternal(data, out errorMessage, false);
+            if ((errorMessage != null) && errorMessage.IsError)
+            {
+                CounterflowModels.CounterflowDimensions modelDimensions = data.GetExtraInput().WithDampersConfiguration(data.InputBypassConfiguration?.InputDampersConfiguration);
+                return new NORLELIN.Dimensions.CounterflowDimensions(physicalQuantities, modelDimensions, data.Width, data.InputBypassConfiguration);
+            }
+            return measuredResult.HeatExchangerDimensions;
+        }
+
+        public NordeVexMResultData Calculate(NordeVexInputData input)
+        {
+            NordeVexOperationMessage message = null;
+            return Calculate(input, out message);
+        }
+
+        /// <summary>
+        /// Copies every writable property of the target whose name matches a property on the input,
+        /// via reflection. With resetAll set, values tagged with PhysicalQuantityAttribute are
+        /// converted from display units to SI. The model is taken from the input, or looked up by
+        /// name. If no model is found, it reports error 11 and returns null.
+        /// </summary>
+        private NordeVexResultData CreateResultData(NordeVexInputData input, bool resetAll = true)
+        {
+            NordeVexResultData reseter = new NordeVexResultData();
+            PropertyInfo[] props = input.GetType().GetProperties();
+            foreach (PropertyInfo p in reseter.GetType().GetProperties().Where(property => property.CanWrite))
+            {
+                PropertyInfo inputprop = props.FirstOrDefault(property => property.Name.Equals(p.Name));
+                if (inputprop != null)
+                {
+                    object obj = inputprop.GetValue(input, null);
+                    if (resetAll)
+                    {
+                        PhysicalQuantityAttribute phC = p.GetCustomAttributes(typeof(PhysicalQuantityAttribute), false).Cast<PhysicalQuantityAttribute>().FirstOrDefault();
+                        if (phC != null)
+                        {
+                            string from = physicalQuantities.Get(phC.PhysicalQuantityType, PhysicalQuantitiesSystem.SI);
+                            string to = physicalQuantities.Get(phC.PhysicalQuantityType);
+                            // This cast assumes every attributed property holds a double. Any
+                            // other type throws InvalidCastException.
+                            obj = physicalQuantities.Convert(to, from, (double)obj);
+                        }
+                    }
+                    p.SetValue(reseter, obj, null);
+                }
+            }
+            CounterflowModel model = input.GetExtraInput();
+            if (model == null)
+            {
+                model = modelCatalog.GetModels().FirstOrDefault(f => f.Name.Equals(input.ModelName));
+            }
+            if (model == null)
+            {
+                SendMessage(MessageCode.CEC_ERROR_CODE_11, new object[0]);
+                return null;
+            }
+            reseter.Model = model;
+            return reseter;
+        }
+
+        /// <summary>
+        /// The reverse of CreateResultData: every writable measured property must exist on the
+        /// source. A missing one throws, and the throw is turned into an event and a null result.
+        /// Attributed values become PhysicalQuantity objects in display units.
+        /// </summary>
+        private NordeVexMResultData CreateMeasuredResult(NordeVexResultData data)
+        {
+            try
+            {
+                NordeVexMResultData measuredResult = new NordeVexMResultData();
+                PropertyInfo[] properties = data.GetType().GetProperties();
+                foreach (PropertyInfo p in measuredResult.GetType().GetProperties().Where(property => property.CanWrite))
+                {
+                    PropertyInfo propertyInfo = properties.FirstOrDefault(property => property.Name.Equals(p.Name));
+                    if (propertyInfo == null)
+                    {
+                        throw new Exception(LocalizedStrings.GetString(4448) + p.Name + LocalizedStrings.GetString(4572));
+                    }
+                    object obj = propertyInfo.GetValue(data, null);
+                    PhysicalQuantityAttribute phC = p.GetCustomAttributes(typeof(PhysicalQuantityAttribute), false).Cast<PhysicalQuantityAttribute>().FirstOrDefault();
+                    if (phC != null)
+                    {
+                        string from = physicalQuantities.Get(phC.PhysicalQuantityType, PhysicalQuantitiesSystem.SI);
+                        string to = physicalQuantities.Get(phC.PhysicalQuantityType);
+                        obj = physicalQuantities.ConvertToPhysicalQuantity(from, to, (double)obj, phC.PhysicalQuantityType);
+                    }
+                    p.SetValue(measuredResult, obj, null);
+                }
+                return measuredResult;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return null;
+            }
+        }
+
+        public NordeVexMResultData Calculate(NordeVexInputData input, out NordeVexOperationMessage message)
+        {
+            return CalculateInternal(input, out message, true);
+        }
+
+        /// <summary>
+        /// Massflow input takes precedence over airflow only when both massflows are positive. A
+        /// face velocity above 5 m/s on either side is an error, and the result is discarded even
+        /// though it was computed.
+        /// </summary>
+        private NordeVexMResultData CalculateInternal(NordeVexInputData input, out NordeVexOperationMessage message, bool raiseEvent = false)
+        {
+            message = NordeVexOperationMessage.CreateEmpty();
+            if (!input.RequiredPressureDrop.Equals(0.0))
+            {
+                return CalculateForRequiredPressureDrop(input, out message);
+            }
+            if ((input.S_Massflow > 0.0) && (input.E_Massflow > 0.0))
+            {
+                PhysicalQuantity physicalQuantity = ConvertMassflowToAirlfow(input.S_Massflow);
+                PhysicalQuantity physicalQuantity2 = ConvertMassflowToAirlfow(input.E_Massflow);
+                input.S_Airflow = physicalQuantity.Value;
+                input.E_Airflow = physicalQuantity2.Value;
+            }
+            NordeVexResultData resultData = CreateResultData(input, true);
+            NordeVexOperationMessage resultMessage = CalculateResult(ref resultData);
+            // CalculateResult returns null both on success and after a caught exception. A null
+            // result data then marks the generic failure.
+            if ((resultMessage == null) && (resultData == null))
+            {
+                message = messageRegistry.GetOrCreateMessage(MessageCode.CEC_ERROR_CODE_1, new object[0]);
+                if (raiseEvent)
+                {
+                    PublishMessage(message);
+                }
+                return null;
+            }
+            if (resultMessage != null)
+            {
+                message = resultMessage;
+                if (resultMessage.IsError)
+                {
+                    return null;
+                }
+            }
+            NordeVexMResultData measuredResult = CreateMeasuredResult(resultData);
+            bool flag = false;
+            if (resultData.HeatExchangerDimensions.BlocksCount > 1)
+            {
+                if (raiseEvent)
+                {
+                    SendMessage(MessageCode.CEC_MESSAGE_CODE_1, new object[0]);
+                }
+            }
+            if ((resultData.DS_VelocityFace > 5.0) || (resultData.DE_VelocityFace > 5.0))
+            {
+                flag = true;
+                PhysicalQuantity physicalQuantity3 = physicalQuantities.ConvertToPhysicalQuantity(physicalQuantities.MeterPerSecond, physicalQuantities.Get(PhysicalQuantityType.SPEED), 5.0, PhysicalQuantityType.UNDEFINED);
+                message = messageRegistry.GetOrCreateMessage(MessageCode.CEC_ERROR_CODE_15, new object[] { physicalQuantity3.ToString(2) });
+                if (raiseEvent)
+                {
+                    PublishMessage(message);
+                }
+                return null;
+            }
+            if (raiseEvent)
+            {
+                RaiseCalculationCompleted(new CalculationCompletedEventArgs(input, measuredResult));
+            }
+            // A single & is used so CheckLicenseExpiration always runs and sets message, even when
+            // raiseEvent is false. That overwrites any earlier non-error message.
+            if (CheckLicenseExpiration(out message) & raiseEvent)
+            {
+                PublishMessage(message);
+            }
+            if (flag)
+            {
+                return null;
+            }
+            return measuredResult;
+        }
+
+        /// <summary>
+        /// Returns true with days = 0 when the licence has expired, or with the remaining whole
+        /// days when 14 days or fewer are left. For example, 3.7 days left reports 3.
+        /// </summary>
+        private bool CheckLicenseExpiration(out NordeVexOperationMessage messaggio)
+        {
+            messaggio = NordeVexOperationMessage.CreateEmpty();
+            NordeVexOperationMessage licenseMessage;
+            NordeVexLicenseInfo licenseInfo = LicenseProvider.Get(out licenseMessage);
+            if (licenseInfo != null)
+            {
+                if (licenseInfo.IsExpired)
+                {
+                    messaggio = messageRegistry.GetOrCreateMessage(MessageCode.CEC_MESSAGE_CODE_11, new object[]
+                     {
+                         0
+                     });
+                    return true;
+                }
+                TimeSpan timeSpan = TimeSpan.FromDays(14.0);
+                TimeSpan timeSpan2 = licenseInfo.Expired - DateTime.UtcNow;
+                if (timeSpan2 <= timeSpan)
+                {
+                    messaggio = messageRegistry.GetOrCreateMessage(MessageCode.CEC_MESSAGE_CODE_11, new object[]
+                     {
+                         timeSpan2.Days
+                     });
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Splits the total width into the smallest number of equal blocks that fits the model
+        /// maximum. Bypass position C needs two symmetric halves around the bypass. The width must
+        /// be 10000 mm or less and at least the model minimum.
+        /// </summary>
+        internal NordeVexOperationMessage CalculateHeatExchangerDimensions(NordeVexInputData input, ref NordeVexResultData resultData)
+        {
+            try
+            {
+                double num = 0.0;
+                int num2 = 1;
+                List<double> list = new List<double>();
+                CounterflowBypassConfiguration resultBypassConfiguration = resultData.ResultBypassConfiguration;
+                double widthCorrectionFactor = input.GetExtraInput().GetCoefficientG();
+                double value = (resultBypassConfiguration != null) ? physicalQuantities.ConvertToPhysicalQuantity(physicalQuantities.Get(PhysicalQuantityType.LENGTH), physicalQuantities.Millimeter, resultBypassConfiguration.Width.Value, PhysicalQuantityType.UNDEFINED).Round(0) : 0.0;
+                double num3 = Math.Round(input.Width, 0);
+                if (num3 < input.GetExtraInput().GetMinimumWidth())
+                {
+                    return SendMessage(MessageCode.CEC_ERROR_CODE_6, new object[]
+                     {
+                         resultData.Model.MinimumWidth.ToString(4)
+                     });
+                }
+                if (num3 > 10000.0)
+                {
+                    return SendMessage(MessageCode.CEC_ERROR_CODE_18, new object[]
+                     {
+                         MaximumHeatExchangerTotalWidth.ToString(4)
+                     });
+                }
+                int num4 = 1;
+                while (true)
+                {
+                    // With num4 = 1 this accepts a split when ceiling(per-block × count) is within
+                    // 1 mm of the total. For example, 3000 mm with a 1200 mm maximum gives 3
+                    // blocks of 1000 mm.
+                    num = num3 / num2;
+                    if (num <= resultData.Model.GetMaximumWidth() && Math.Abs(Math.Ceiling(num * num2) - num3) < num4)
+                    {
+                        break;
+                    }
+                    num2 = ++num2;
+                }
+                if (resultData.IncludeBypass && resultData.ResultBypassConfiguration != null && resultData.ResultBypassConfiguration.Position.Equals(BypassPosition.C))
+                {
+                    if (num3 <= input.GetExtraInput().GetMaximumWidth())
+                    {
+                        num2 = 2;
+                        num = num3 / num2;
+                        list.Add(num);
+                        list.Add(num);
+                    }
+                    else
+                    {
+                        // When the width exceeds the maximum, whole maximum-width blocks are
+                        // added, and any remainder is split into two equal end blocks. num7 is not
+                        // rounded down, so a fractional count adds one extra loop pass.
+                        double num5 = num3 / input.GetExtraInput().GetMaximumWidth();
+                        double num6 = num5 % 2.0;
+                        double num7 = num5 - num6;
+                        double item = num6 * input.GetExtraInput().GetMaximumWidth() / 2.0;
+                        for (int i = 0; i < num7; i++)
+                        {
+                            list.Add(input.GetExtraInput().GetMaximumWidth());
+                        }
+                        if (item > 0.0)
+                        {
+                            list.Add(item);
+                            list.Add(item);
+                        }
+                    }
+                }
+                else
+                {
+                    for (int j = 0; j < num2; j++)
+                    {
+                        list.Add(num);
+                    }
+                }
+                // From here on the input width carries the G correction, and the result keeps the
+                // uncorrected width.
+                input.Width = num3 * widthCorrectionFactor;
+                resultData.Width = num3;
+                CounterflowModels.CounterflowDimensions modelDimensions = input.GetExtraInput().WithDampersConfiguration(input.InputBypassConfiguration?.InputDampersConfiguration);
+                resultData.HeatExchangerDimensions = new NORLELIN.Dimensions.CounterflowDimensions(physicalQuantities, modelDimensions, resultData.Width, value, list.ToArray());
+                return NordeVexOperationMessage.CreateEmpty();
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return new NordeVexOperationMessage(e);
+            }
+        }
+
+        /// <summary>
+        /// Damper sections are split equally so that each is 2500 mm or less. The loop needs
+        /// totalWidth / n × n to equal totalWidth exactly in floating point, so a width that never
+        /// divides cleanly keeps increasing n.
+        /// </summary>
+        private NordeVexOperationMessage ConfigureDampers(ref NordeVexInputData input, ref NordeVexResultData resultData)
+        {
+            if (!input.IncludeDampers)
+            {
+                return NordeVexOperationMessage.CreateEmpty();
+            }
+            if (!input.GetExtraInput().CanBeEquippedDampers)
+            {
+                return SendMessage(MessageCode.CEC_ERROR_CODE_17, new object[0]);
+            }
+            int num = 1;
+            double totalWidth = resultData.HeatExchangerDimensions.totalWidthMillimeters;
+            double num2 = 0.0;
+            List<double> list = new List<double>();
+            while (true)
+            {
+                num2 = totalWidth / num;
+                if (num2 <= 2500.0 && num2 * num == totalWidth)
+                {
+                    break;
+                }
+                num = ++num;
+            }
+            for (int i = 0; i < num; i++)
+            {
+                list.Add(num2);
+            }
+            ResultDampersConfiguration dampersConfiguration = new ResultDampersConfiguration(input.InputBypassConfiguration.InputDampersConfiguration, list.ToArray());
+            resultData.ResultBypassConfiguration = resultData.ResultBypassConfiguration.WithDampersConfiguration(dampersConfiguration);
+            return NordeVexOperationMessage.CreateEmpty();
+        }
+
+        /// <summary>
+        /// The arguments are added to the registry message object itself. Publishing skips the NONE
+        /// and UNREGISTERED codes but still returns the message.
+        /// </summary>
+        private NordeVexOperationMessage SendMessage(MessageCode code, params object[] args)
+        {
+            NordeVexOperationMessage message = messageRegistry.GetOrCreateMessage(code, new object[0]);
+            if (message == null)
+            {
+                return null;
+            }
+            if (args != null)
+            {
+                if (!args.Length.Equals(0))
+                {
+                    message.GetArguments().AddRange(args);
+                }
+            }
+            return PublishMessage(message);
+        }
+
+        private NordeVexOperationMessage PublishMessage(NordeVexOperationMessage messaggio)
+        {
+            if (messaggio != null && !messaggio.Code.Equals(MessageCode.NONE) && !messaggio.Code.Equals(MessageCode.UNREGISTERED))
+            {
+                RaiseMessageSent(new MessageSentEventArgs(messaggio));
+            }
+            return messaggio;
+        }
+
+        /// <summary>
+        /// The exhaust-to-supply flow ratio must lie within 0.5–1.55. Massflow is used for any side
+        /// whose airflow is 0. A zero supply flow gives infinity and fails the check.
+        /// </summary>
+        private bool ValidateAirflowRatio(NordeVexInputData input, out NordeVexOperationMessage messaggio)
+        {
+            messaggio = null;
+            if (input != null)
+            {
+                double num = (input.S_Airflow > 0.0) ? input.S_Airflow : ConvertMassflowToAirlfow(input.S_Massflow).Value;
+                double num2 = (input.E_Airflow > 0.0) ? input.E_Airflow : ConvertMassflowToAirlfow(input.E_Massflow).Value;
+                double num3 = Math.Abs(num2 / num);
+                if (num3 < 0.5 || num3 > 1.55)
+                {
+                    messaggio = SendMessage(MessageCode.CEC_ERROR_CODE_20, new object[]
+                     {
+                         0.5,
+                         1.55
+                     });
+                    return false;
+                }
+                return true;
+            }
+            else
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// The main pipeline runs in order: licence, season, input ranges, bypass, dimensions,
+        /// dampers, then the psychrometric results. The bypass step has to come first because it
+        /// reduces the width that the dimensions use. Returns null on success and on exception,
+        /// otherwise the message.
+        /// </summary>
+        private NordeVexOperationMessage CalculateResult(ref NordeVexResultData resultData)
+        {
+            try
+            {
+                NordeVexOperationMessage message;
+                NordeVexInputData inputData = CreateResultData(resultData, false);
+                NordeVexOperationMessage licenseMessage;
+                resultData.License = GetLicense(out licenseMessage);
+                if (resultData.License.IsNotBegin)
+                {
+                    return SendMessage(MessageCode.CEC_ERROR_CODE_LICENSE_NOT_BEGIN, new object[]
+                     {
+                         resultData.License.Begin.ToShortDateString()
+                     });
+                }
+                if (resultData.License.IsExpired)
+                {
+                    return SendMessage(MessageCode.CEC_ERROR_CODE_12, new object[0]);
+                }
+                PlatesDistanceItemAttribute attribute = inputData.PlatesDistance.GetAttribute<PlatesDistanceItemAttribute>();
+                bool equalStandard = currentBarometricPressure == 101325.0;
+                resultData.HeightAboveSeaLevel = equalStandard ? 0.0 : physicalQuantities.Convert(physicalQuantities.Pascal, physicalQuantities.Meter, currentBarometricPressure);
+                resultData.BarometricPressure = currentBarometricPressure;
+                resultData.PlatesDistanceValue = attribute.Distance;
+                Season season = inputData.Season;
+                // The season is derived from the temperatures: warmer supply means SUMMER. Every
+                // condensation branch below depends on this. The caller's season is restored into
+                // the result at the end.
+                inputData.Season = ((inputData.S_Temperature > inputData.E_Temperature) ? Season.SUMMER : Season.WINTER);
+                double num = inputData.Width;
+                if (!ValidateAirflowRatio(inputData, out message))
+                {
+                    return message;
+                }
+                if (inputData.ProjectInfo != null)
+                {
+                    resultData.ProjectInfo = inputData.ProjectInfo;
+                }
+                if (inputData.S_Temperature < -40.0 || inputData.E_Temperature < -40.0 || inputData.S_Temperature > 80.0 || inputData.E_Temperature > 80.0)
+                {
+                    PhysicalQuantity physicalQuantity = physicalQuantities.ConvertToPhysicalQuantity(physicalQuantities.Celsius, physicalQuantities.Get(PhysicalQuantityType.TEMPERATURE), -40.0, PhysicalQuantityType.UNDEFINED);
+                    PhysicalQuantity physicalQuantity2 = physicalQuantities.ConvertToPhysicalQuantity(physicalQuantities.Celsius, physicalQuantities.Get(PhysicalQuantityType.TEMPERATURE), 80.0, PhysicalQuantityType.UNDEFINED);
+                    return SendMessage(MessageCode.CEC_ERROR_CODE_8, new object[]
+                     {
+                        physicalQuantity.ToString(2),
+                        physicalQuantity2.ToString(2)
+                     });
+                }
+                if (inputData.S_RelativeHumidity < 0.0 || inputData.E_RelativeHumidity < 0.0 || inputData.S_RelativeHumidity > 100.0 || inputData.E_RelativeHumidity > 100.0)
+                {
+                    return SendMessage(MessageCode.CEC_ERROR_CODE_9, new object[]
+                     {
+                         0,
+                         100
+                     });
+                }
+                if (inputData.S_Airflow < 1.0 || inputData.E_Airflow < 1.0)
+                {
+                    PhysicalQuantity physicalQuantity3 = physicalQuantities.ConvertToPhysicalQuantity(physicalQuantities.CubicMeterPerHour, physicalQuantities.Get(PhysicalQuantityType.AIRFLOW), 1.0, PhysicalQuantityType.UNDEFINED);
+                    return SendMessage(MessageCode.CEC_ERROR_CODE_10, new object[]
+                     {
+                         physicalQuantity3.ToString(0)
+                     });
+                }
+                if (inputData.IncludePlasticStripHandle && !inputData.GetExtraInput().CanBeEquippedPlasticStripHandle)
+                {
+                    resultData.IncludePlasticStripHandle = false;
+                }
+                NordeVexOperationMessage bypassMessage = ApplyBypassConfiguration(ref inputData, ref resultData);
+                if (bypassMessage.IsError)
+                {
+                    return bypassMessage;
+                }
+                NordeVexOperationMessage dimensionsMessage = CalculateHeatExchangerDimensions(inputData, ref resultData);
+                if (dimensionsMessage.IsError)
+                {
+                    return dimensionsMessage;
+                }
+                NordeVexOperationMessage dampersMessage = ConfigureDampers(ref inputData, ref resultData);
+                if (dampersMessage.IsError)
+                {
+                    return dampersMessage;
+                }
+                resultData.IS_StandardAirflow = inputData.S_Airflow;
+                resultData.IE_StandardAirflow = inputData.E_Airflow;
+                resultData.IS_TemperatureBeforeHeatExchange = inputData.S_Temperature;
+                resultData.IE_TemperatureBeforeHeatExchange = inputData.E_Temperature;
+                resultData.IS_RelativeHumidityBeforeHeatExchange = inputData.S_RelativeHumidity;
+                resultData.IE_RelativeHumidityBeforeHeatExchange = inputData.E_RelativeHumidity;
+                // A relative humidity of exactly 0 is replaced by 0.0001 after the original is
+                // stored. Later steps take logarithms of vapour pressure, which would fail at
+                // zero.
+                if (inputData.S_RelativeHumidity.Equals(0.0))
+                {
+                    inputData.S_RelativeHumidity = 0.0001;
+                }
+                if (inputData.E_RelativeHumidity.Equals(0.0))
+                {
+                    inputData.E_RelativeHumidity = 0.0001;
+                }
+                resultData.IS_ActualAirflow = CalculateActualAirflow(inputData.S_Airflow, inputData.S_RelativeHumidity, inputData.S_Temperature, inputData.UseStandardAirflow);
+                resultData.IE_ActualAirflow = CalculateActualAirflow(inputData.E_Airflow, inputData.E_RelativeHumidity, inputData.E_Temperature, inputData.UseStandardAirflow);
+                double num2 = CalculateStandardAirDensity();
+                resultData.IS_Massflow = (inputData.UseStandardAirflow ? (resultData.IS_StandardAirflow * num2) : (resultData.IS_ActualAirflow * num2));
+                resultData.IE_Massflow = (inputData.UseStandardAirflow ? (resultData.IE_StandardAirflow * num2) : (resultData.IE_ActualAirflow * num2));
+                resultData.IS_WaterContentBeforeHeatExchange = CalculateHumidityRatio(inputData.S_Temperature, inputData.S_RelativeHumidity) * 1000.0;
+                resultData.IE_WaterContentBeforeHeatExchange = CalculateHumidityRatio(inputData.E_Temperature, inputData.E_RelativeHumidity) * 1000.0;
+                resultData.IS_EnthalpyBeforeHeatExchange = CalculateEnthalpy(inputData.S_Temperature, inputData.S_RelativeHumidity);
+                resultData.IE_EnthalpyBeforeHeatExchange = CalculateEnthalpy(inputData.E_Temperature, inputData.E_RelativeHumidity);
+                resultData.OS_ActualAirflow = CalculateOutletActualAirflow(inputData, ExchangerSide.Supply);
+                resultData.OE_ActualAirflow = CalculateOutletActualAirflow(inputData, ExchangerSide.Exhaust);
+                resultData.OS_Massflow = resultData.IS_Massflow;
+                resultData.OE_Massflow = resultData.IE_Massflow;
+                // After the massflow step, non-standard inputs switch to actual airflow, so the
+                // remaining calculations use the volume at inlet conditions.
+                inputData.S_Airflow = (inputData.UseStandardAirflow ? inputData.S_Airflow : CalculateActualAirflow(inputData.S_Airflow, inputData.S_RelativeHumidity, inputData.S_Temperature, false));
+                inputData.E_Airflow = (inputData.UseStandardAirflow ? inputData.E_Airflow : CalculateActualAirflow(inputData.E_Airflow, inputData.E_RelativeHumidity, inputData.E_Temperature, false));
+                resultData.OS_WaterContentAfterHeatExchange = CalculateOutletHumidityRatio(inputData, ExchangerSide.Supply) * 1000.0;
+                resultData.OE_WaterContentAfterHeatExchange = CalculateOutletHumidityRatio(inputData, ExchangerSide.Exhaust) * 1000.0;
+                resultData.DS_VelocityFace = CalculateFaceVelocity(inputData.S_Airflow, inputData.S_RelativeHumidity, inputData.S_Temperature, inputData.GetExtraInput(), inputData.Width);
+                resultData.DE_VelocityFace = CalculateFaceVelocity(inputData.E_Airflow, inputData.E_RelativeHumidity, inputData.E_Temperature, inputData.GetExtraInput(), inputData.Width);
+                resultData.DS_PressureDrop = CalculatePressureDrop(inputData, ExchangerSide.Supply);
+                resultData.DE_PressureDrop = CalculatePressureDrop(inputData, ExchangerSide.Exhaust);
+                resultData.DS_ExchangeEfficiencyDry = CalculateDryEfficiency(inputData, ExchangerSide.Supply);
+                resultData.DE_ExchangeEfficiencyDry = CalculateDryEfficiency(inputData, ExchangerSide.Exhaust);
+                resultData.DS_ExchangeEfficiencyWet = CalculateWetEfficiency(inputData, ExchangerSide.Supply);
+                resultData.DE_ExchangeEfficiencyWet = CalculateWetEfficiency(inputData, ExchangerSide.Exhaust);
+                resultData.OS_TemperatureAfterHeatExchange = CalculateOutletTemperature(inputData, ExchangerSide.Supply);
+                resultData.OE_TemperatureAfterHeatExchange = CalculateOutletTemperature(inputData, ExchangerSide.Exhaust);
+                resultData.OS_EnthalpyAfterHeatExchange = CalculateEnthalpyFromWaterContent(resultData.OS_TemperatureAfterHeatExchange, resultData.OS_WaterContentAfterHeatExchange);
+                resultData.OE_EnthalpyAfterHeatExchange = CalculateEnthalpyFromWaterContent(resultData.OE_TemperatureAfterHeatExchange, resultData.OE_WaterContentAfterHeatExchange);
+                resultData.DS_Condensation = CalculateCondensation(inputData, ExchangerSide.Supply);
+                resultData.DE_Condensation = CalculateCondensation(inputData, ExchangerSide.Exhaust);
+                // Any side with condensation has its outlet humidity pinned to 100 %.
+                if (resultData.DS_Condensation.Equals(0.0))
+                {
+                    resultData.OS_RelativeHumidityAfterHeatExchange = CalculateOutletRelativeHumidity(inputData, ExchangerSide.Supply);
+                }
+                else
+                {
+                    resultData.OS_RelativeHumidityAfterHeatExchange = 100.0;
+                }
+                if (resultData.DE_Condensation.Equals(0.0))
+                {
+                    resultData.OE_RelativeHumidityAfterHeatExchange = CalculateOutletRelativeHumidity(inputData, ExchangerSide.Exhaust);
+                }
+                else
+                {
+                    resultData.OE_RelativeHumidityAfterHeatExchange = 100.0;
+                }
+                resultData.DS_HeatRecoveryDry = CalculateSensibleHeatRecovery(inputData, resultData.IS_TemperatureBeforeHeatExchange, resultData.IS_Massflow);
+                // The exhaust recovery is the mirror of supply: equal in size, opposite in sign.
+                resultData.DE_HeatRecoveryDry = resultData.DS_HeatRecoveryDry * -1.0;
+                if (!resultData.DS_Condensation.Equals(0.0) || !resultData.DE_Condensation.Equals(0.0))
+                {
+                    resultData.DS_HeatRecoveryWet = CalculateTotalHeatRecovery(resultData.OS_EnthalpyAfterHeatExchange, resultData.IS_EnthalpyBeforeHeatExchange, resultData.IS_Massflow);
+                    resultData.DE_HeatRecoveryWet = resultData.DS_HeatRecoveryWet * -1.0;
+                    if (resultData.DS_HeatRecoveryWet.Equals(0.0) && resultData.DE_HeatRecoveryWet.Equals(0.0))
+                    {
+                        resultData.DS_HeatRecoveryWet = resultData.DS_HeatRecoveryDry;
+                        resultData.DE_HeatRecoveryWet = resultData.DE_HeatRecoveryDry;
+                    }
+                }
+                else
+                {
+                    resultData.DS_HeatRecoveryWet = resultData.DS_HeatRecoveryDry;
+                    resultData.DE_HeatRecoveryWet = resultData.DE_HeatRecoveryDry;
+                }
+                resultData.Model = inputData.GetExtraInput();
+                if (resultData.OE_TemperatureAfterHeatExchange <= -1.0)
+                {
+                    resultData.IsPosibilityOfFreezing = true;
+                }
+                double energyEfficiency;
+                resultData.EnergyEfficiencyClass = CalculateEnergyEfficiencyClass(inputData, resultData, out energyEfficiency);
+                resultData.EnergyEfficiency = energyEfficiency;
+                resultData.DescriptionCode = BuildDescriptionCode(inputData, resultData);
+                CounterflowPriceInfo priceInfo = GetPriceInfo(resultData, out licenseMessage);
+                // TotalWeight is filled from the price info floor price, and is 0 when there is no
+                // price info.
+                resultData.TotalWeight = priceInfo?.GetFloorPrice() ?? 0.0;
+                resultData.PriceInfo = priceInfo;
+                resultData.Season = season;
+                if (licenseMessage != null && licenseMessage.IsError)
+                {
+                    return licenseMessage;
+                }
+                return dampersMessage;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Rates the unit at fixed test conditions: supply 5 °C at 60 %, exhaust 25 °C at 0 %,
+        /// balanced at the larger standard flow. The recovered heat is divided by the fan power,
+        /// which is Δp × flow / 0.6 in kW. The efficiency is then (1 − 1/ratio) × dry efficiency.
+        /// The classes are H1 above 70.9, H2 above 63.9, H3 above 54.9, and H4 otherwise.
+        /// </summary>
+        private EnergyEfficiencyClass CalculateEnergyEfficiencyClass(NordeVexInputData input, NordeVexResultData resultData, out double efficienza)
+        {
+            int summer_t = 5;
+            int summer_qin_t = 25;
+            double summer_w_k = 1.2;
+            double summer_Phi = 0.6;
+            double efficiencyA = 70.9;
+            double efficiencyB = 63.9;
+            double efficiencyC = 54.9;
+            double num = (resultData.IS_StandardAirflow > resultData.IE_StandardAirflow) ? resultData.IS_StandardAirflow : resultData.IE_StandardAirflow;
+            NordeVexInputData testInput = input.Clone() as NordeVexInputData;
+            testInput.S_Temperature = 5.0;
+            testInput.E_Temperature = 25.0;
+            testInput.S_Airflow = (testInput.E_Airflow = num);
+            testInput.S_RelativeHumidity = 60.0;
+            testInput.E_RelativeHumidity = 0.0;
+            testInput.UseStandardAirflow = true;
+            double num2 = CalculateDryEfficiency(testInput, ExchangerSide.Supply);
+            double num3 = CalculatePressureDrop(testInput, ExchangerSide.Supply);
+            double num4 = CalculatePressureDrop(testInput, ExchangerSide.Exhaust);
+            double num5 = num * summer_w_k;
+            // The supply outlet temperature at test conditions. For example, at 80 % efficiency:
+            // 20 × 0.8 + 5 = 21 °C.
+            double num6 = (summer_qin_t - summer_t) * (num2 / 100.0) + summer_t;
+            double num7 = num5 * 1.004 * (num6 - summer_t) / 3600.0;
+            double calore = num7;
+            double num8 = num3 + num4;
+            double num9 = num / 3600.0;
+            double num10 = num8 * num9 * 1.0 / summer_Phi / 1000.0;
+            double num11 = calore / num10;
+            double num12 = num2 / 100.0;
+            efficienza = Math.Round((1.0 - 1.0 / num11) * num12 * 100.0, 2);
+            return ((efficienza <= efficiencyA) ? ((efficienza <= efficiencyB) ? ((efficienza <= efficiencyC) ? EnergyEfficiencyClass.H4 : EnergyEfficiencyClass.H3) : EnergyEfficiencyClass.H2) : EnergyEfficiencyClass.H1);
+        }
+
+        private NordeVexLicenseInfo GetLicense(out NordeVexOperationMessage messaggio)
+        {
+            NordeVexOperationMessage licenseMessage;
+            NordeVexLicenseInfo result = licenseProvider.Get(out licenseMessage);
+            if (licenseMessage != null)
+            {
+                SendMessage(licenseMessage.Code, new object[0]);
+            }
+            messaggio = licenseMessage;
+            return result;
+        }
+
+        private CounterflowPriceInfo GetPriceInfo(NordeVexResultData deviceInfo, out NordeVexOperationMessage messaggio)
+        {
+            NordeVexOperationMessage licenseMessage;
+            CounterflowPriceInfo result = licenseProvider.GetLicenceData(deviceInfo, out licenseMessage);
+            if (licenseMessage != null && licenseMessage.IsError)
+            {
+                SendMessage(licenseMessage.Code, new object[0]);
+                messaggio = licenseMessage;
+                return null;
+            }
+            if (result != null)
+            {
+                messaggio = licenseMessage;
+                return result;
+            }
+            messaggio = licenseMessage;
+            return null;
+        }
+
+        private string BuildDescriptionCode(NordeVexInputData deviceInput, NordeVexResultData deviceInfo)
+        {
+            StringBuilder stringBuilder = new StringBuilder();
+            string str = deviceInput.PlatesDistance.Equals(PlatesDistance.PD_3) ? LocalizedStrings.GetString(4676) : string.Empty;
+            string value = string.Format(LocalizedStrings.GetString(4684), new object[]
+             {
+                 deviceInfo.Model.Prefix,
+                 str,
+                 deviceInfo.Model.Number,
+                 Math.Round(deviceInfo.Width, 0)
+             });
+            stringBuilder.Append(value);
+            DescriptionCodeFieldAttribute attribute = deviceInfo.MaterialType.GetAttribute<DescriptionCodeFieldAttribute>();
+            if (attribute != null && attribute.IsIncludeToDescriptionCode)
+            {
+                stringBuilder.Append(string.Format(LocalizedStrings.GetString(4716), attribute.Prefix));
+            }
+            string value2 = deviceInfo.IncludePlasticStripHandle ? LocalizedStrings.GetString(4728) : string.Empty;
+            string value3 = deviceInfo.IncludeInnerSealing ? LocalizedStrings.GetString(4734) : string.Empty;
+            string value4 = deviceInfo.IncludeAntibacterialTreatment ? LocalizedStrings.GetString(4740) : string.Empty;
+            if (!string.IsNullOrEmpty(value2) || !string.IsNullOrEmpty(value3) || !string.IsNullOrEmpty(value4))
+            {
+                stringBuilder.Append(string.Format(LocalizedStrings.GetString(4746), value2, value3, value4));
+            }
+            if (deviceInfo.ResultBypassConfiguration != null)
+            {
+                stringBuilder.Append(deviceInfo.ResultBypassConfiguration.GetDescriptionCode());
+            }
+            return stringBuilder.ToString();
+        }
+
+        /// <summary>
+        /// Only the warm side condenses: exhaust in winter, supply in summer. The exhaust value is
+        /// returned with a negative sign.
+        /// </summary>
+        private double CalculateCondensation(NordeVexInputData input, ExchangerSide side)
+        {
+            try
+            {
+                bool flag = side.Equals(ExchangerSide.Supply);
+                double num = 0.0;
+                if (input.Season.Equals(Season.WINTER))
+                {
+                    switch (side)
+                    {
+                        case ExchangerSide.Supply:
+                            num = 0.0;
+                            break;
+                        case ExchangerSide.Exhaust:
+                            num = CalculateCondensateFlow(input, side);
+                            break;
+                    }
+                }
+                else if (input.Season.Equals(Season.SUMMER))
+                {
+                    switch (side)
+                    {
+                        case ExchangerSide.Supply:
+                            num = CalculateCondensateFlow(input, side);
+                            break;
+                        case ExchangerSide.Exhaust:
+                            num = 0.0;
+                            break;
+                    }
+                }
+                return flag ? (num * 1.0) : (num * -1.0);
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateSensibleHeatRecovery(NordeVexInputData input, double taEta, double gm)
+        {
+            try
+            {
+                double num = CalculateDryEfficiency(input, ExchangerSide.Supply);
+                double num2 = ((input.E_Temperature - input.S_Temperature) * (num / 100.0)) + input.S_Temperature;
+                return (gm * (num2 - taEta) * 1.004) / 3600.0;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateTotalHeatRecovery(double hEta, double h2, double gm)
+        {
+            try
+            {
+                return (gm * (hEta - h2)) / 3600.0;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateCondensingEfficiency(NordeVexInputData input, ExchangerSide side)
+        {
+            try
+            {
+                if (input.Season.Equals(Season.WINTER))
+                {
+                    switch (side)
+                    {
+                        case ExchangerSide.Supply:
+                            return 0.0;
+
+                        case ExchangerSide.Exhaust:
+                            {
+                                bool flag = IsCondensing(input, side);
+                                bool flag2 = IsSaturated(input, side);
+                                if (flag || flag2)
+                                {
+                                    double num = CalculateCondensingTemperature(input, side);
+                                    double result = (input.E_Temperature - num) / (input.E_Temperature - input.S_Temperature) * 100.0;
+                                    return result;
+                                }
+                                return 0.0;
+                            }
+                    }
+                }
+                else if (input.Season.Equals(Season.SUMMER))
+                {
+                    switch (side)
+                    {
+                        case ExchangerSide.Supply:
+                            {
+                                bool flag3 = IsCondensing(input, side);
+                                bool flag4 = IsSaturated(input, side);
+                                if (flag3 || flag4)
+                                {
+                                    double num2 = CalculateCondensingTemperature(input, side);
+                                    double result2 = (input.S_Temperature - num2) / (input.S_Temperature - input.E_Temperature) * 100.0;
+                                    return result2;
+                                }
+                                return 0.0;
+                            }
+
+                        case ExchangerSide.Exhaust:
+                            return 0.0;
+                    }
+                }
+                return 0.0;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        /// <summary>
+        /// Wet efficiency is the condensing efficiency raised by coefficient E % and capped at 100,
+        /// rounded to one decimal. When nothing condenses, it falls back to dry efficiency.
+        /// </summary>
+        private double CalculateWetEfficiency(NordeVexInputData input, ExchangerSide side)
+        {
+            try
+            {
+                double num = 0.0;
+                bool flag = input.Season.Equals(Season.WINTER);
+                bool flag2 = side.Equals(ExchangerSide.Supply);
+                if (flag)
+                {
+                    num = (flag2 ? CalculateCondensingEfficiencyGain(input, side) : CalculateCondensingEfficiency(input, side));
+                }
+                else
+                {
+                    num = (flag2 ? CalculateCondensingEfficiency(input, side) : CalculateCondensingEfficiencyGain(input, side));
+                }
+                if (num.Equals(0.0))
+                {
+                    return CalculateDryEfficiency(input, side);
+                }
+                double num2 = num * input.GetExtraInput().GetCoefficientE() / 100.0;
+                double num3 = num + num2;
+                double num4 = (num3 > 100.0) ? 100.0 : num3;
+                return Math.Round(num4, 1);
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateCondensateFlow(NordeVexInputData input, ExchangerSide side)
+        {
+            try
+            {
+                double num = ExchangerSide.Exhaust.Equals(side) ? input.E_Airflow : input.S_Airflow;
+                double num2 = ExchangerSide.Exhaust.Equals(side) ? input.E_Temperature : input.S_Temperature;
+                double num3 = ExchangerSide.Exhaust.Equals(side) ? input.E_RelativeHumidity : input.S_RelativeHumidity;
+                double num4 = CalculateHumidityRatio(num2, num3);
+                double num5 = CalculateOutletHumidityRatio(input, side);
+                double num6 = CalculateDryAirMassflow(num, num3, num2);
+                double num7 = (num4 - num5) * num6;
+                return num7;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        /// <summary>
+        /// No correction is applied up to 200 Pa. Above that, a fifth-order fit gives a factor
+        /// relative to 205. A negative difference flips the sign of the correction.
+        /// </summary>
+        private double CalculatePressureDifferenceCorrection(NordeVexInputData input, ExchangerSide side)
+        {
+            if (input.PressureDifference == 0.0)
+            {
+                return 0.0;
+            }
+            bool flag = input.PressureDifference < 0.0;
+            double num = Math.Abs(input.PressureDifference);
+            double num2 = 0.0;
+            if (num > 200.0)
+            {
+                if (side == ExchangerSide.Supply)
+                {
+                    double num3 = 2E-14 * Math.Pow(num, 5.0) - 7E-11 * Math.Pow(num, 4.0) + 6E-08 * Math.Pow(num, 3.0) + 3E-05 * Math.Pow(num, 2.0) - 0.0246 * num + 208.32;
+                    num3 = Math.Round(num3);
+                    num2 = 1.0 - 205.0 / num3;
+                }
+                else
+                {
+                    double num4 = -2E-14 * Math.Pow(num, 5.0) + 7E-11 * Math.Pow(num, 4.0) - 6E-08 * Math.Pow(num, 3.0) - 3E-05 * Math.Pow(num, 2.0) + 0.0246 * num + 201.68;
+                    num4 = Math.Round(num4);
+                    num2 = 1.0 - num4 / 205.0;
+                }
+            }
+            if (!flag)
+            {
+                return num2;
+            }
+            return num2 * -1.0;
+        }
+
+        /// <summary>
+        /// The result is in m/s: actual flow at standard density divided by width × inner width in
+        /// m². For example, 3600 m³/h over 1 m × 0.5 m gives 2 m/s.
+        /// </summary>
+        private double CalculateFaceVelocity(double portata, double humidityPercent, double temperatureDegree, CounterflowModel device, double larghezza)
+        {
+            try
+            {
+                double num = CalculateActualAirflow(portata, humidityPercent, temperatureDegree, true);
+                double num2 = ((num / (larghezza / 1000.0 * (device.GetInnerWidth() / 1000.0))) / 3600.0);
+                return num2;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateEnthalpyFromWaterContent(double temperatureDegree, double waterContentInGm3)
+        {
+            try
+            {
+                double result = (1.006 * temperatureDegree) + (((waterContentInGm3 / 1000.0) * (2501.0 + 1.86 * temperatureDegree)));
+                return result;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateOutletSaturationPressure(NordeVexInputData input, ExchangerSide side)
+        {
+            try
+            {
+                double num = CalculateOutletTemperature(input, side);
+                double num2 = CalculateOutletTemperatureKelvin(input, side);
+                if (num > 0.0)
+                {
+                    // Saturation over water above 0 °C and over ice at or below. The result is
+                    // scaled by the barometric pressure, so the formula gives a fraction of
+                    // ambient pressure.
+                    double num3 = currentBarometricPressure * Math.Pow(10.0, 20.82648355 - (2948.997118 / num2) - (5.02808 * Math.Log10(num2)) - (29811.33781 * Math.Pow(10.0, -num2 / 32.923061)) + (25.21934913 * Math.Pow(10.0, -1302.8503 / num2)));
+                    return num3;
+                }
+                double num4 = currentBarometricPressure * Math.Pow(10.0, -0.935424358 - (2484.919038 / num2) + (3.56654 * Math.Log10(num2)) - num2 / 311.5359305);
+                return num4;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateOutletRelativeHumidity(NordeVexInputData input, ExchangerSide side)
+        {
+            try
+            {
+                double num = CalculateOutletHumidityRatio(input, side);
+                double num2 = CalculateOutletSaturationPressure(input, side);
+                // Relative humidity from the humidity ratio w, using the vapour pressure pw =
+                // w·p/(w + 0.62198). It is clamped at 100.
+                double num3 = 100.0 * (num * currentBarometricPressure / (num + 0.62198) / num2);
+                if (num3 > 100.0)
+                {
+                    num3 = 100.0;
+                }
+                return num3;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateCondensingVaporPressure(NordeVexInputData input, ExchangerSide side)
+        {
+            try
+            {
+                if (input.Season.Equals(Season.WINTER))
+                {
+                    switch (side)
+                    {
+                        case ExchangerSide.Supply:
+                            return 0.0;
+
+                        case ExchangerSide.Exhaust:
+                            {
+                                bool flag = IsCondensing(input, side);
+                                bool flag2 = IsSaturated(input, side);
+                                if (flag || flag2)
+                                {
+                                    double num = CalculateCondensingTemperature(input, side);
+                                    double result = CalculateSaturationPressureAt(num, currentBarometricPressure);
+                                    return result;
+                                }
+                                return 0.0;
+                            }
+                    }
+                }
+                else if (input.Season.Equals(Season.SUMMER))
+                {
+                    switch (side)
+                    {
+                        case ExchangerSide.Supply:
+                            {
+                                bool flag3 = IsCondensing(input, side);
+                                bool flag4 = IsSaturated(input, side);
+                                if (flag3 || flag4)
+                                {
+                                    double num2 = CalculateCondensingTemperature(input, side);
+                                    double result2 = CalculateSaturationPressureAt(num2, currentBarometricPressure);
+                                    return result2;
+                                }
+                                return 0.0;
+                            }
+
+                        case ExchangerSide.Exhaust:
+                            return 0.0;
+                    }
+                }
+                return 0.0;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateCondensingHumidityRatio(NordeVexInputData input, ExchangerSide side)
+        {
+            try
+            {
+                if (input.Season.Equals(Season.WINTER))
+                {
+                    switch (side)
+                    {
+                        case ExchangerSide.Supply:
+                            return 0.0;
+
+                        case ExchangerSide.Exhaust:
+                            {
+                                bool flag = IsCondensing(input, side);
+                                bool flag2 = IsSaturated(input, side);
+                                if (flag || flag2)
+                                {
+                                    double num = CalculateCondensingVaporPressure(input, side);
+                                    double result = 0.62198 * num / (currentBarometricPressure - num);
+                                    return result;
+                                }
+                                return 0.0;
+                            }
+                    }
+                }
+                else if (input.Season.Equals(Season.SUMMER))
+                {
+                    switch (side)
+                    {
+                        case ExchangerSide.Supply:
+                            {
+                                bool flag3 = IsCondensing(input, side);
+                                bool flag4 = IsSaturated(input, side);
+                                if (flag3 || flag4)
+                                {
+                                    double num2 = CalculateCondensingVaporPressure(input, side);
+                                    double result2 = 0.62198 * num2 / (currentBarometricPressure - num2);
+                                    return result2;
+                                }
+                                return 0.0;
+                            }
+
+                        case ExchangerSide.Exhaust:
+                            return 0.0;
+                    }
+                }
+                return 0.0;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateCondensingHeatFlow(NordeVexInputData input, ExchangerSide side)
+        {
+            try
+            {
+                bool flag = IsCondensing(input, side);
+                bool flag2 = IsSaturated(input, side);
+                if (!flag && !flag2)
+                {
+                    return 0.0;
+                }
+                if (input.Season.Equals(Season.WINTER))
+                {
+                    switch (side)
+                    {
+                        case ExchangerSide.Supply:
+                            {
+                                double num = CalculateCondensingOutletTemperature(input, side);
+                                double num2 = CalculateHeatCapacityRate(input.S_Airflow, input.S_RelativeHumidity, input.S_Temperature);
+                                double result = (num - input.S_Temperature) * num2;
+                                return result;
+                            }
+
+                        case ExchangerSide.Exhaust:
+                            {
+                                // Energy balance: the exhaust condensing heat is the negative of
+                                // the supply value in winter, and the reverse holds in summer.
+                                // This recursion ends after one step.
+                                double num3 = -CalculateCondensingHeatFlow(input, ExchangerSide.Supply);
+                                return num3;
+                            }
+                    }
+                }
+                else if (input.Season.Equals(Season.SUMMER))
+                {
+                    switch (side)
+                    {
+                        case ExchangerSide.Supply:
+                            {
+                                double num4 = -CalculateCondensingHeatFlow(input, ExchangerSide.Exhaust);
+                                return num4;
+                            }
+
+                        case ExchangerSide.Exhaust:
+                            {
+                                double num5 = CalculateCondensingOutletTemperature(input, side);
+                                double num6 = CalculateHeatCapacityRate(input.E_Airflow, input.E_RelativeHumidity, input.E_Temperature);
+                                double result2 = (num5 - input.E_Temperature) * num6;
+                                return result2;
+                            }
+                    }
+                }
+                return 0.0;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateCondensingEnthalpy(NordeVexInputData input, ExchangerSide side)
+        {
+            try
+            {
+                if (input.Season.Equals(Season.WINTER))
+                {
+                    switch (side)
+                    {
+                        case ExchangerSide.Supply:
+                            return 0.0;
+
+                        case ExchangerSide.Exhaust:
+                            {
+                                bool flag = IsCondensing(input, side);
+                                bool flag2 = IsSaturated(input, side);
+                                if (flag || flag2)
+                                {
+                                    double num = CalculateEnthalpy(input.E_Temperature, input.E_RelativeHumidity);
+                                    double num2 = CalculateCondensingHeatFlow(input, side);
+                                    double num3 = CalculateDryAirMassflow(input.E_Airflow, input.E_RelativeHumidity, input.E_Temperature);
+                                    double result = num + (num2 * 3.6 / num3);
+                                    return result;
+                                }
+                                return 0.0;
+                            }
+                    }
+                }
+                else if (input.Season.Equals(Season.SUMMER))
+                {
+                    switch (side)
+                    {
+                        case ExchangerSide.Supply:
+                            {
+                                bool flag3 = IsCondensing(input, side);
+                                bool flag4 = IsSaturated(input, side);
+                                if (flag3 || flag4)
+                                {
+                                    double num4 = CalculateEnthalpy(input.S_Temperature, input.S_RelativeHumidity);
+                                    double num5 = CalculateCondensingHeatFlow(input, side);
+                                    double num6 = CalculateDryAirMassflow(input.S_Airflow, input.S_RelativeHumidity, input.S_Temperature);
+                                    double result2 = num4 + (num5 * 3.6 / num6);
+                                    return result2;
+                                }
+                                return 0.0;
+                            }
+
+                        case ExchangerSide.Exhaust:
+                            return 0.0;
+                    }
+                }
+                return 0.0;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+        }
+
+        private double CalculateCondensingTemperature(NordeVexInputData input, ExchangerSide side)
+        {
+            try
+            {
+                if (input.Season.Equals(Season.WINTER))
+                {
+                    switch (side)
+                    {
+                        case ExchangerSide.Supply:
+                            return 0.0;
+
+                        case ExchangerSide.Exhaust:
+                            {
+                                bool flag = IsCondensing(input, side);
+                                bool flag2 = IsSaturated(input, side);
+                                if (flag || flag2)
+                                {
+                                    double num = CalculateHumidityRatio(input.E_Temperature, input.E_RelativeHumidity);
+                                    double presaria = CalculateCondensingEnthalpy(input, side);
+                                    double result = CalculateCondensationTemperature(input.S_Temperature, input.E_Temperature, num, presaria, currentBarometricPressure);
+                                    return result;
+                                }
+                                return 0.0;
+                            }
+                    }
+                }
+                else if (input.Season.Equals(Season.SUMMER))
+                {
+                    switch (side)
+                    {
+                        case ExchangerSide.Supply:
+                            {
+                                bool flag3 = IsCondensing(input, side);
+                                bool flag4 = IsSaturated(input, side);
+                                if (flag3 || flag4)
+                                {
+                                    double num2 = CalculateHumidityRatio(input.S_Temperature, input.S_RelativeHumidity);
+                                    double presaria2 = CalculateCondensingEnthalpy(input, side);
+                                    double result2 = CalculateCondensationTemperature(input.E_Temperature, input.S_Temperature, num2, presaria2, currentBarometricPressure);
+                                    return result2;
+                                }
+                                return 0.0;
+                            }
+
+                        case ExchangerSide.Exhaust:
+                            return 0.0;
+                    }
+                }
+                return 0.0;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateOutletHumidityRatio(NordeVexInputData input, ExchangerSide side)
+        {
+            try
+            {
+                if (input.Season.Equals(Season.WINTER))
+                {
+                    switch (side)
+                    {
+                        case ExchangerSide.Supply:
+                            return CalculateHumidityRatio(input.S_Temperature, input.S_RelativeHumidity);
+
+                        case ExchangerSide.Exhaust:
+                            {
+                                bool flag = IsCondensing(input, side);
+                                bool flag2 = IsSaturated(input, side);
+                                if (flag || flag2)
+                                {
+                                    double num = CalculateCondensingHumidityRatio(input, side);
+                                    double num2 = CalculateCondensingEnthalpy(input, side);
+                                    double num3 = CalculateCondensingTemperature(input, side);
+                                    // The outlet ratio is the lower of saturation at the
+                                    // condensing temperature and the ratio that the condensing
+                                    // enthalpy allows at that temperature.
+                                    double num4 = (num2 - 1.006 * num3) / (2501.0 + 1.8 * num3);
+                                    double result = Math.Min(num, num4);
+                                    return result;
+                                }
+                                return CalculateHumidityRatio(input.E_Temperature, input.E_RelativeHumidity);
+                            }
+                    }
+                }
+                else if (input.Season.Equals(Season.SUMMER))
+                {
+                    switch (side)
+                    {
+                        case ExchangerSide.Supply:
+                            {
+                                bool flag3 = IsCondensing(input, side);
+                                bool flag4 = IsSaturated(input, side);
+                                if (flag3 || flag4)
+                                {
+                                    double num5 = CalculateCondensingHumidityRatio(input, side);
+                                    double num6 = CalculateCondensingEnthalpy(input, side);
+                                    double num7 = CalculateCondensingTemperature(input, side);
+                                    double result2 = Math.Min(num5, (num6 - 1.006 * num7) / (2501.0 + 1.8 * num7));
+                                    return result2;
+                                }
+                                return CalculateHumidityRatio(input.S_Temperature, input.S_RelativeHumidity);
+                            }
+
+                        case ExchangerSide.Exhaust:
+                            return CalculateHumidityRatio(input.E_Temperature, input.E_RelativeHumidity);
+                    }
+                }
+                return 0.0;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        /// <summary>
+        /// One block per 500 mm, rounded up. For example, 1200 mm gives 3.
+        /// </summary>
+        private double CalculateBlockCount(double boardsLenghtGm3)
+        {
+            try
+            {
+                double result = Math.Ceiling(boardsLenghtGm3 / 500.0);
+                return result;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateActualAirflow(double portataM3hCentogradi, double humidityPercent, double temperatureDegree, bool standard = false)
+        {
+            try
+            {
+                // The standard reference is 20 °C at 40 %. The flow is scaled by 1.2 over the
+                // density at the given state.
+                double num = standard ? CalculateAirDensity(20.0, 40.0) : CalculateAirDensity(temperatureDegree, humidityPercent);
+                double num2 = (portataM3hCentogradi * 1.2) / num;
+                return num2;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateStandardAirDensity()
+        {
+            double num = currentBarometricPressure / 100.0;
+            // Standard density with the pressure in Pa. At 101325 Pa this is about 1.2 × (1 −
+            // 0.0027) ≈ 1.20 kg/m³.
+            double result = currentBarometricPressure / 84134.04999999999 * (1.0 - 274.0036 / num / 1000.0);
+            return result;
+        }
+
+        private double CalculateOutletActualAirflow(NordeVexInputData input, ExchangerSide side)
+        {
+            try
+            {
+                bool flag = ExchangerSide.Exhaust.Equals(side);
+                double num = flag ? input.E_Airflow : input.S_Airflow;
+                double num2 = flag ? input.E_Temperature : input.S_Temperature;
+                double num3 = flag ? input.E_RelativeHumidity : input.S_RelativeHumidity;
+                double num4 = CalculateHumidityRatio(num2, num3);
+                double num5 = CalculateOutletTemperatureKelvin(input, side);
+                double num6 = CalculateStandardAirDensity();
+                double num7 = num * num6;
+                double result = num7 / (currentBarometricPressure * (1.0 + num4) / (1.0 + 1.6078 * num4) / (287.055 * num5));
+                return result;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateDryOutletTemperatureKelvin(NordeVexInputData input, ExchangerSide side)
+        {
+            try
+            {
+                double num = CalculateDryOutletTemperature(input, side);
+                double result = 273.15 + num;
+                return result;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateOutletTemperatureKelvin(NordeVexInputData input, ExchangerSide side)
+        {
+            try
+            {
+                double num = CalculateOutletTemperature(input, side);
+                double result = 273.15 + num;
+                return result;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateOutletTemperature(NordeVexInputData input, ExchangerSide side)
+        {
+            try
+            {
+                double num = 0.0;
+                bool flag = side.Equals(ExchangerSide.Supply);
+                double num2 = CalculateWetEfficiency(input, side);
+                if (flag)
+                {
+                    num = (input.E_Temperature - input.S_Temperature) * (num2 / 100.0) + input.S_Temperature;
+                }
+                else
+                {
+                    num = input.E_Temperature - num2 / 100.0 * (input.E_Temperature - input.S_Temperature);
+                }
+                return num;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateCondensingEfficiencyGain(NordeVexInputData input, ExchangerSide side)
+        {
+            try
+            {
+                bool flag = IsCondensing(input, side);
+                bool flag2 = IsSaturated(input, side);
+                if (input.Season.Equals(Season.WINTER))
+                {
+                    switch (side)
+                    {
+                        case ExchangerSide.Supply:
+                            if (flag || flag2)
+                            {
+                                double num = CalculateLimitedCondensationMultiplier(input, side);
+                                double num2 = CalculateDryEfficiency(input, side);
+                                return num * num2;
+                            }
+                            return 0.0;
+
+                        case ExchangerSide.Exhaust:
+                            return 0.0;
+                    }
+                }
+                else if (input.Season.Equals(Season.SUMMER))
+                {
+                    switch (side)
+                    {
+                        case ExchangerSide.Supply:
+                            return 0.0;
+
+                        case ExchangerSide.Exhaust:
+                            if (flag || flag2)
+                            {
+                                double num3 = CalculateLimitedCondensationMultiplier(input, side);
+                                double num4 = CalculateDryEfficiency(input, side);
+                                return num3 * num4;
+                            }
+                            return 0.0;
+                    }
+                }
+                return 0.0;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateRawCondensationFactor(NordeVexInputData input, ExchangerSide side)
+        {
+            try
+            {
+                if (input.Season.Equals(Season.WINTER))
+                {
+                    switch (side)
+                    {
+                        case ExchangerSide.Supply:
+                            if (input.E_Temperature >= 100.0)
+                            {
+                                return 1.0;
+                            }
+                            double num = CalculateDewPointDifference(input);
+                            // An empirical wet-gain factor in the warm-air relative humidity and
+                            // the dew-point margin over the cold inlet.
+                            // CalculateCondensationFactor clamps it to 0–0.25. At 100 °C or above
+                            // the raw factor is fixed at 1.
+                            double result = (-0.0025 * input.E_RelativeHumidity + 1.15) * input.E_RelativeHumidity / 100.0 * 0.041666666666666664 * (num - 0.0028 * Math.Pow(100.0 - input.E_RelativeHumidity, 2.0));
+                            return result;
+
+                        case ExchangerSide.Exhaust:
+                            return 0.0;
+                    }
+                }
+                else if (input.Season.Equals(Season.SUMMER))
+                {
+                    switch (side)
+                    {
+                        case ExchangerSide.Supply:
+                            return 0.0;
+
+                        case ExchangerSide.Exhaust:
+                            if (input.E_Temperature >= 100.0)
+                            {
+                                return 1.0;
+                            }
+                            double num2 = CalculateDewPointDifference(input);
+                            double result2 = (-0.0025 * input.S_RelativeHumidity + 1.15) * input.S_RelativeHumidity / 100.0 * 0.041666666666666664 * (num2 - 0.0028 * Math.Pow(100.0 - input.S_RelativeHumidity, 2.0));
+                            return result2;
+                    }
+                }
+                return 0.0;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateCondensationFactor(NordeVexInputData input, ExchangerSide side)
+        {
+            try
+            {
+                if (input.Season.Equals(Season.WINTER))
+                {
+                    switch (side)
+                    {
+                        case ExchangerSide.Supply:
+                            {
+                                double num = CalculateRawCondensationFactor(input, side);
+                                if (num < 0.0)
+                                {
+                                    return 0.0;
+                                }
+                                if (num > 0.25)
+                                {
+                                    return 0.25;
+                                }
+                                return num;
+                            }
+
+                        case ExchangerSide.Exhaust:
+                            return 0.0;
+                    }
+                }
+                else if (input.Season.Equals(Season.SUMMER))
+                {
+                    switch (side)
+                    {
+                        case ExchangerSide.Supply:
+                            return 0.0;
+
+                        case ExchangerSide.Exhaust:
+                            {
+                                double num2 = CalculateRawCondensationFactor(input, side);
+                                if (num2 < 0.0)
+                                {
+                                    return 0.0;
+                                }
+                                if (num2 > 0.25)
+                                {
+                                    return 0.25;
+                                }
+                                return num2;
+                            }
+                    }
+                }
+                return 0.0;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateCondensationMultiplier(NordeVexInputData input, ExchangerSide side)
+        {
+            try
+            {
+                if (input.Season.Equals(Season.WINTER))
+                {
+                    switch (side)
+                    {
+                        case ExchangerSide.Supply:
+                            {
+                                double num = CalculateDryEfficiency(input, side);
+                                double num2 = CalculateCondensationFactor(input, side);
+                                double result = (1.0 - Math.Pow(num / 100.0, 3.0)) * num2 + 1.0;
+                                return result;
+                            }
+
+                        case ExchangerSide.Exhaust:
+                            return 0.0;
+                    }
+                }
+                else if (input.Season.Equals(Season.SUMMER))
+                {
+                    switch (side)
+                    {
+                        case ExchangerSide.Supply:
+                            return 0.0;
+
+                        case ExchangerSide.Exhaust:
+                            {
+                                double num3 = CalculateDryEfficiency(input, side);
+                                double num4 = CalculateCondensationFactor(input, side);
+                                double result2 = (1.0 - Math.Pow(num3 / 100.0, 3.0)) * num4 + 1.0;
+                                return result2;
+                            }
+                    }
+                }
+                return 0.0;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateWarmSideVaporPressure(NordeVexInputData input)
+        {
+            try
+            {
+                double num = input.Season.Equals(Season.WINTER) ? input.E_Airflow : input.S_Airflow;
+                double num2 = input.Season.Equals(Season.WINTER) ? input.E_RelativeHumidity : input.S_RelativeHumidity;
+                double temperatureDegree = input.Season.Equals(Season.WINTER) ? input.E_Temperature : input.S_Temperature;
+                double num3 = CalculateSaturationPressure(temperatureDegree);
+                return num3 * num2 / 100.0;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateDewPoint(NordeVexInputData input)
+        {
+            try
+            {
+                double num = input.Season.Equals(Season.WINTER) ? input.E_Temperature : input.S_Temperature;
+                double num2 = CalculateWarmSideVaporPressure(input);
+                if (num > 0.0)
+                {
+                    // Above 0 °C this inverts a Magnus-type fit. At or below 0 °C it uses a
+                    // log-polynomial on kPa. A vapour pressure of 0 would make the logarithm
+                    // infinite.
+                    return 37.58 - (4042.9 / (Math.Log(num2) - 23.5771)) - 273.15;
+                }
+                double num3 = 6.09 + 12.608 * Math.Log(num2 / 1000.0) + 0.4959 * Math.Pow(Math.Log(num2 / 1000.0), 2.0);
+                return num3;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateDewPointDifference(NordeVexInputData input)
+        {
+            try
+            {
+                double num = input.Season.Equals(Season.WINTER) ? input.S_Temperature : input.E_Temperature;
+                double num2 = CalculateDewPoint(input);
+                return num2 - num;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateDryEfficiency(NordeVexInputData input, ExchangerSide side)
+        {
+            try
+            {
+                double num = 0.0;
+                double num2 = 0.0;
+                double num3 = CalculateTemperatureEfficiency(input, side);
+                num = num3 * 100.0;
+                num2 = num * input.GetExtraInput().GetCoefficientD() / 100.0;
+                double num4 = num + num2;
+                double num5 = (num4 > 100.0) ? 100.0 : num4;
+                return Math.Round(num5, 1);
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateLimitedCondensationMultiplier(NordeVexInputData input, ExchangerSide side)
+        {
+            try
+            {
+                if (input.Season.Equals(Season.WINTER))
+                {
+                    switch (side)
+                    {
+                        case ExchangerSide.Supply:
+                            {
+                                double num = CalculateCondensationMultiplier(input, side);
+                                double num2 = CalculateDryEfficiency(input, side);
+                                // The multiplier is capped so that multiplier × dry efficiency
+                                // does not exceed 99 %. For example, at 90 % dry efficiency the
+                                // cap is 1.1.
+                                double num3 = 99.0 / num2;
+                                if (num >= num3)
+                                {
+                                    return num3;
+                                }
+                                return num;
+                            }
+
+                        case ExchangerSide.Exhaust:
+                            return 0.0;
+                    }
+                }
+                else if (input.Season.Equals(Season.SUMMER))
+                {
+                    switch (side)
+                    {
+                        case ExchangerSide.Supply:
+                            return 0.0;
+
+                        case ExchangerSide.Exhaust:
+                            {
+                                double num4 = CalculateCondensationMultiplier(input, side);
+                                double num5 = CalculateDryEfficiency(input, side);
+                                double num6 = 99.0 / num5;
+                                if (num4 >= num6)
+                                {
+                                    return num6;
+                                }
+                                return num4;
+                            }
+                    }
+                }
+                return 0.0;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateCondensingOutletTemperature(NordeVexInputData input, ExchangerSide side)
+        {
+            try
+            {
+                if (input.Season.Equals(Season.WINTER))
+                {
+                    switch (side)
+                    {
+                        case ExchangerSide.Supply:
+                            {
+                                bool flag = IsCondensing(input, side);
+                                bool flag2 = IsSaturated(input, side);
+                                if (flag || flag2)
+                                {
+                                    double num = CalculateCondensingEfficiencyGain(input, side);
+                                    double result = input.S_Temperature + num * (input.E_Temperature - input.S_Temperature) / 100.0;
+                                    return result;
+                                }
+                                return 0.0;
+                            }
+
+                        case ExchangerSide.Exhaust:
+                            return 0.0;
+                    }
+                }
+                else if (input.Season.Equals(Season.SUMMER))
+                {
+                    switch (side)
+                    {
+                        case ExchangerSide.Supply:
+                            return 0.0;
+
+                        case ExchangerSide.Exhaust:
+                            {
+                                bool flag3 = IsCondensing(input, side);
+                                bool flag4 = IsSaturated(input, side);
+                                if (flag3 || flag4)
+                                {
+                                    double num2 = CalculateCondensingEfficiencyGain(input, side);
+                                    double result2 = input.E_Temperature + num2 * (input.S_Temperature - input.E_Temperature) / 100.0;
+                                    return result2;
+                                }
+                                return 0.0;
+                            }
+                    }
+                }
+                return 0.0;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private bool IsSaturated(NordeVexInputData input, ExchangerSide side)
+        {
+            try
+            {
+                if (input.Season.Equals(Season.WINTER))
+                {
+                    switch (side)
+                    {
+                        case ExchangerSide.Supply:
+                            // Saturation is decided on the warm side only. The cold side mirrors
+                            // that answer, so the two sides always agree.
+                            return IsSaturated(input, ExchangerSide.Exhaust);
+
+                        case ExchangerSide.Exhaust:
+                            {
+                                double num = CalculateDryOutletRelativeHumidity(input, side);
+                                return num > 100.0 && input.E_Temperature < 200.0;
+                            }
+                    }
+                }
+                else if (input.Season.Equals(Season.SUMMER))
+                {
+                    switch (side)
+                    {
+                        case ExchangerSide.Supply:
+                            {
+                                double num2 = CalculateDryOutletRelativeHumidity(input, side);
+                                return num2 > 100.0 && input.S_Temperature < 200.0;
+                            }
+
+                        case ExchangerSide.Exhaust:
+                            return IsSaturated(input, ExchangerSide.Supply);
+                    }
+                }
+                return false;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return false;
+            }
+        }
+
+        private bool IsCondensing(NordeVexInputData input, ExchangerSide side)
+        {
+            try
+            {
+                if (input.Season.Equals(Season.WINTER))
+                {
+                    switch (side)
+                    {
+                        case ExchangerSide.Supply:
+                            {
+                                double num = CalculateLimitedCondensationMultiplier(input, side);
+                                return num > 1.0;
+                            }
+
+                        case ExchangerSide.Exhaust:
+                            {
+                                bool result2 = IsCondensing(input, ExchangerSide.Supply);
+                                return result2;
+                            }
+                    }
+                }
+                else if (input.Season.Equals(Season.SUMMER))
+                {
+                    switch (side)
+                    {
+                        case ExchangerSide.Supply:
+                            {
+                                bool result3 = IsCondensing(input, ExchangerSide.Exhaust);
+                                return result3;
+                            }
+
+                        case ExchangerSide.Exhaust:
+                            {
+                                double num2 = CalculateLimitedCondensationMultiplier(input, side);
+                                return num2 > 1.0;
+                            }
+                    }
+                }
+                return false;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return false;
+            }
+        }
+
+        private double CalculateDryOutletRelativeHumidity(NordeVexInputData input, ExchangerSide side)
+        {
+            try
+            {
+                double num = ExchangerSide.Exhaust.Equals(side) ? input.E_Airflow : input.S_Airflow;
+                double num2 = ExchangerSide.Exhaust.Equals(side) ? input.E_Temperature : input.S_Temperature;
+                double num3 = ExchangerSide.Exhaust.Equals(side) ? input.E_RelativeHumidity : input.S_RelativeHumidity;
+                double num4 = CalculateHumidityRatio(num2, num3);
+                double num5 = CalculateDryOutletSaturationPressure(input, side);
+                double result = 100.0 * (num4 * currentBarometricPressure / (num4 + 0.62198) / num5);
+                return result;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateDryOutletSaturationPressure(NordeVexInputData input, ExchangerSide side)
+        {
+            try
+            {
+                double num = CalculateDryOutletTemperature(input, side);
+                double num2 = CalculateDryOutletTemperatureKelvin(input, side);
+                if (num > 0.0)
+                {
+                    double num3 = -num2 / 32.923061;
+                    double num4 = -1302.8503 / num2;
+                    double num5 = 20.82648355 - (2948.997118 / num2) - (5.02808 * Math.Log10(num2)) - (29811.33781 * Math.Pow(10.0, num3)) + (25.21934913 * Math.Pow(10.0, num4));
+                    double num6 = currentBarometricPressure * Math.Pow(10.0, num5);
+                    return num6;
+                }
+                double num7 = -0.935424358 - (2484.919038 / num2) + (3.56654 * Math.Log10(num2)) - num2 / 311.5359305;
+                double num8 = currentBarometricPressure * Math.Pow(10.0, num7);
+                return num8;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateDryOutletTemperature(NordeVexInputData input, ExchangerSide side)
+        {
+            try
+            {
+                double num = ExchangerSide.Exhaust.Equals(side) ? input.E_Temperature : input.S_Temperature;
+                double num2 = ExchangerSide.Exhaust.Equals(side) ? input.S_Temperature : input.E_Temperature;
+                double num3 = CalculateTemperatureEfficiency(input, side);
+                double num4 = num + num3 * (num2 - num);
+                return num4;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculatePrandtlNumber(NordeVexInputData input, ExchangerSide side)
+        {
+            try
+            {
+                double num = CalculateMeanTemperature(input, side);
+                double num2 = 7E-07 * Math.Pow(num, 2.0) - 0.0002 * num + 0.718;
+                return num2;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateKinematicViscosity(NordeVexInputData input, ExchangerSide side)
+        {
+            try
+            {
+                double num = CalculateMeanTemperature(input, side);
+                double num2 = Math.Pow(10.0, -6.0);
+                double num3 = (0.0933 * num + 13.748) * num2;
+                return num3;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateReynoldsNumber(NordeVexInputData input, ExchangerSide side)
+        {
+            try
+            {
+                double num = ExchangerSide.Exhaust.Equals(side) ? input.E_Airflow : input.S_Airflow;
+                double temperatureDegree = ExchangerSide.Exhaust.Equals(side) ? input.E_Temperature : input.S_Temperature;
+                double humidityPercent = ExchangerSide.Exhaust.Equals(side) ? input.E_RelativeHumidity : input.S_RelativeHumidity;
+                double num2 = CalculateChannelVelocity(num, humidityPercent, temperatureDegree, input.GetExtraInput(), input.Width);
+                double num3 = GetHydraulicDiameter();
+                double num4 = CalculateKinematicViscosity(input, side);
+                double result = num2 * num3 / 1000.0 / num4;
+                return result;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateLaminarNusselt(NordeVexInputData input, ExchangerSide side)
+        {
+            try
+            {
+                double num = CalculatePrandtlNumber(input, side);
+                double num2 = CalculateReynoldsNumber(input, side);
+                double num3 = GetHydraulicDiameter();
+                // The laminar developing-flow Nusselt correlation, with channel length taken as
+                // 250 mm.
+                double num4 = Math.Pow(336.0 + 28.6 * num2 * num * (num3 / 250.0), 0.333333);
+                return num4;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateTurbulentNusselt(NordeVexInputData input, ExchangerSide side)
+        {
+            try
+            {
+                double num = CalculateReynoldsNumber(input, side);
+                double num2 = CalculatePrandtlNumber(input, side);
+                // Gnielinski-style turbulent term. Below Re ≈ 212 the term goes negative, but
+                // squaring it in CalculateNusseltNumber removes the sign.
+                double result = 0.027 * (Math.Pow(num, 0.86) - 100.0) * Math.Pow(num2, 0.4);
+                return result;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateGeometryFactorBase()
+        {
+            try
+            {
+                return Math.Pow(0.23333333333333334, 0.5);
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+        }
+
+        private double CalculateGeometryFactor()
+        {
+            try
+            {
+                double num = CalculateGeometryFactorBase();
+                return num;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateNusseltNumber(NordeVexInputData input, ExchangerSide side)
+        {
+            try
+            {
+                double num = GetHydraulicDiameter();
+                double num2 = CalculateGeometryFactor();
+                double num3 = CalculateLaminarNusselt(input, side);
+                double num4 = CalculateTurbulentNusselt(input, side);
+                double num5 = Math.Pow(num3, 2.0) + Math.Pow(num4, 2.0);
+                double result = Math.Pow(num5, 0.5) * (1.0 + Math.Pow(num / 250.0, 0.6666)) * num2;
+                return result;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateMeanTemperature(NordeVexInputData input, ExchangerSide side)
+        {
+            try
+            {
+                double num = ExchangerSide.Supply.Equals(side) ? input.S_Temperature : input.E_Temperature;
+                double num2;
+                if ((input.Season.Equals(Season.SUMMER) && ExchangerSide.Supply.Equals(side)) || (input.Season.Equals(Season.WINTER) && ExchangerSide.Exhaust.Equals(side)))
+                {
+                    num2 = -0.5;
+                }
+                else
+                {
+                    num2 = 0.5;
+                }
+                double num3 = num2;
+                double num4 = num + num3 * (input.E_Temperature - input.S_Temperature);
+                return num4;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateThermalConductivity(NordeVexInputData input, ExchangerSide side)
+        {
+            try
+            {
+                double num = CalculateMeanTemperature(input, side);
+                double num2 = (0.0748 * num + 24.083) * Math.Pow(10.0, -3.0);
+                return Math.Round(num2, 6);
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double GetHydraulicDiameter()
+        {
+            try
+            {
+                return 3.6;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateHeatTransferCoefficient(NordeVexInputData input, ExchangerSide side)
+        {
+            try
+            {
+                double num = CalculateNusseltNumber(input, side);
+                double num2 = CalculateThermalConductivity(input, side);
+                double num3 = GetHydraulicDiameter();
+                return (num * num2) / (num3 / 1000.0);
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateOverallHeatTransferCoefficient(NordeVexInputData input)
+        {
+            try
+            {
+                double num = CalculateHeatTransferCoefficient(input, ExchangerSide.Supply);
+                double num2 = CalculateHeatTransferCoefficient(input, ExchangerSide.Exhaust);
+                // Series resistances of the two film coefficients plus a fixed plate wall term.
+                double result = 1.0 / (1.0 / num + 1.0 / num2 + 9.090909090909091E-07);
+                return result;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateTransferUnits(NordeVexInputData input, ExchangerSide side)
+        {
+            try
+            {
+                if (input.Season.Equals(Season.WINTER))
+                {
+                    switch (side)
+                    {
+                        case ExchangerSide.Supply:
+                            {
+                                double num = CalculateEmpiricalEfficiency(input.S_Airflow, input.S_RelativeHumidity, input.S_Temperature, input.GetExtraInput(), input.Width);
+                                // The cold-side NTU comes from the empirical efficiency ε as ε/(1
+                                // − ε). For example, ε = 0.8 gives NTU = 4.
+                                double result = 1.0 / (1.0 / num - 1.0);
+                                return result;
+                            }
+
+                        case ExchangerSide.Exhaust:
+                            {
+                                double num2 = CalculateOverallHeatTransferCoefficient(input);
+                                double num3 = CalculateBlockCount(input.Width);
+                                double num4 = Math.Round(CalculateHeatCapacityRate(input.E_Airflow, input.E_RelativeHumidity, input.E_Temperature), 1);
+                                double num5 = Math.Round((input.Width / num3 - 22.0) / 2.0);
+                                // The warm-side NTU is U·A/C. The area is blocks × plate count ×
+                                // (0.25 m)², with the plate count from the per-block width minus
+                                // 22 mm, halved. C is the heat capacity rate rounded to 0.1.
+                                double result2 = (num2 * 1.0 * num3 * num5 * (Math.Pow(250.0, 2.0) / Math.Pow(1000.0, 2.0))) / num4;
+                                return result2;
+                            }
+                    }
+                }
+                else
+                {
+                    switch (side)
+                    {
+                        case ExchangerSide.Supply:
+                            {
+                                double num6 = CalculateOverallHeatTransferCoefficient(input);
+                                double num7 = CalculateBlockCount(input.Width);
+                                double num8 = Math.Round(CalculateHeatCapacityRate(input.S_Airflow, input.S_RelativeHumidity, input.S_Temperature), 1);
+                                double num9 = Math.Round((input.Width / num7 - 22.0) / 2.0);
+                                double result3 = (num6 * 1.0 * num7 * num9 * (Math.Pow(250.0, 2.0) / Math.Pow(1000.0, 2.0))) / num8;
+                                return result3;
+                            }
+
+                        case ExchangerSide.Exhaust:
+                            {
+                                double num10 = CalculateEmpiricalEfficiency(input.E_Airflow, input.E_RelativeHumidity, input.E_Temperature, input.GetExtraInput(), input.Width);
+                                double result4 = 1.0 / (1.0 / num10 - 1.0);
+                                return result4;
+                            }
+                    }
+                }
+                return 0.0;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateEmpiricalEfficiency(double m3h, double humidity, double temperature, CounterflowModel dat, double width)
+        {
+            try
+            {
+                double num = CalculateChannelVelocity(m3h, humidity, temperature, dat, width);
+                double num2 = (dat.Number < 25) ? 0.99 : 1.0;
+                double num3 = 0.973 * (86.0 * Math.Pow(num, -0.06) / 100.0 * num2);
+                return num3;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateChannelVelocity(double portataM3hCentogradi, double humidityPercent, double temperatureDegree, CounterflowModel device, double larghezza)
+        {
+            try
+            {
+                double num = CalculateActualAirflow(portataM3hCentogradi, humidityPercent, temperatureDegree, true);
+                double num2 = CalculateBlockCount(larghezza);
+                // Large or Kombi/Quarto/Hexa models lose 5 mm per block from the channel width.
+                // Small plain models lose 10 mm per block. The open area is 45 % of height ×
+                // remaining width.
+                double num3 = (device.Number < 80 && !device.IsKombi && !device.IsQuarto && !device.IsHexa) ? 0.0 : (5.0 * num2);
+                double num4 = (device.Number < 25 && !device.IsKombi && !device.IsQuarto && !device.IsHexa) ? (10.0 * num2) : 0.0;
+                CounterflowModels.CounterflowDimensions dimensions = device.WithoutDamperConfiguration();
+                double num5 = num / (0.45 * (device.GetHeight() / 1000.0) * (larghezza - num3 - num4) / 1000.0) / 3600.0;
+                return num5;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateEffectiveness(NordeVexInputData input, ExchangerSide side)
+        {
+            try
+            {
+                double num = CalculateCapacityRatio(input, side);
+                double num2 = CalculateTransferUnits(input, side);
+                if (input.Season.Equals(Season.WINTER))
+                {
+                    switch (side)
+                    {
+                        case ExchangerSide.Supply:
+                            {
+                                if (num == 1.0)
+                                {
+                                    // For equal capacity rates the counterflow formula becomes
+                                    // 0/0, so the limit NTU/(1 + NTU) is used.
+                                    return num2 / (1.0 + num2);
+                                }
+                                double exponent = Math.Exp(-(1.0 - num) * num2);
+                                double num3 = Math.Exp(-(1.0 - num) * num2);
+                                double result = (1.0 - exponent) / (1.0 - num * num3);
+                                return result;
+                            }
+
+                        case ExchangerSide.Exhaust:
+                            {
+                                double result2 = CalculateEffectiveness(input, ExchangerSide.Supply) * CalculateCapacityRatio(input, ExchangerSide.Supply);
+                                return result2;
+                            }
+                    }
+                }
+                else if (input.Season.Equals(Season.SUMMER))
+                {
+                    switch (side)
+                    {
+                        case ExchangerSide.Supply:
+                            {
+                                double result3 = CalculateEffectiveness(input, ExchangerSide.Exhaust) * CalculateCapacityRatio(input, ExchangerSide.Exhaust);
+                                return result3;
+                            }
+
+                        case ExchangerSide.Exhaust:
+                            {
+                                if (num == 1.0)
+                                {
+                                    return num2 / (1.0 + num2);
+                                }
+                                double val = Math.Exp(-(1.0 - num) * num2);
+                                double num4 = Math.Exp(-(1.0 - num) * num2);
+                                double result4 = (1.0 - val) / (1.0 - num * num4);
+                                return result4;
+                            }
+                    }
+                }
+                return 0.0;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateTemperatureEfficiency(NordeVexInputData input, ExchangerSide side)
+        {
+            try
+            {
+                bool flag = input.PlatesDistance.Equals(PlatesDistance.PD_3);
+                double num = CalculateCapacityRatio(input, side);
+                double num2 = CalculateEffectiveness(input, side);
+                // Equal capacity rates give 0/0 below, so 0.9999 is returned instead. PD_3 plates
+                // reduce the result by the factor 1.0495.
+                if (num == 1.0)
+                {
+                    return 0.9999;
+                }
+                double num3 = 1.0 - (num - 1.0) / (num - Math.Pow((1.0 - num * num2) / (1.0 - num2), 1.0));
+                if (flag)
+                {
+                    num3 /= 1.0495;
+                }
+                return num3;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateMassflow(double portataM3hCentogradi, double humidityPercent, double temperatureDegree)
+        {
+            try
+            {
+                double num = CalculateActualAirflow(portataM3hCentogradi, humidityPercent, temperatureDegree, false);
+                double num2 = CalculateAirDensity(temperatureDegree, humidityPercent);
+                return num * num2;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateDryAirMassflow(double portataM3hCentogradi, double humidityPercent, double temperatureDegree)
+        {
+            try
+            {
+                double num = CalculateMassflow(portataM3hCentogradi, humidityPercent, temperatureDegree);
+                double num2 = CalculateHumidityRatio(temperatureDegree, humidityPercent);
+                return num / (1.0 + num2);
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateVaporMassflow(double massflow, double humidityPercent, double temperatureDegree)
+        {
+            try
+            {
+                double num = CalculateMassflow(massflow, humidityPercent, temperatureDegree);
+                double num2 = CalculateDryAirMassflow(massflow, humidityPercent, temperatureDegree);
+                return num - num2;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateSpecificHeat(double massflow, double humidityPercent, double temperatureDegree)
+        {
+            try
+            {
+                double num = CalculateMassflow(massflow, humidityPercent, temperatureDegree);
+                double num2 = CalculateDryAirMassflow(massflow, humidityPercent, temperatureDegree);
+                double num3 = CalculateVaporMassflow(massflow, humidityPercent, temperatureDegree);
+                double result = (1.006 * num2 + 1.8 * num3) / num;
+                return result;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateHeatCapacityRate(double massflow, double humidityPercent, double temperatureDegree)
+        {
+            try
+            {
+                double num = CalculateMassflow(massflow, humidityPercent, temperatureDegree);
+                double num2 = CalculateSpecificHeat(massflow, humidityPercent, temperatureDegree);
+                return num * num2 / 3.6;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateCapacityRatio(NordeVexInputData input, ExchangerSide side)
+        {
+            try
+            {
+                bool flag = side.Equals(ExchangerSide.Supply);
+                double num = 0.0;
+                double num2 = CalculateHeatCapacityRate(input.S_Airflow, input.S_RelativeHumidity, input.S_Temperature);
+                double num3 = CalculateHeatCapacityRate(input.E_Airflow, input.E_RelativeHumidity, input.E_Temperature);
+                if (flag)
+                {
+                    num = num2 / num3;
+                }
+                else
+                {
+                    num = num3 / num2;
+                }
+                return num;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateEnthalpy(double temperatureDegree, double humidityPercent)
+        {
+            try
+            {
+                double num = CalculateHumidityRatio(temperatureDegree, humidityPercent);
+                return 1.006 * temperatureDegree + num * (2501.0 + 1.8 * temperatureDegree);
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateAirDensity(double temperatureDegree, double coolingInputHumidityPercent)
+        {
+            try
+            {
+                double num = 273.15 + temperatureDegree;
+                double num2 = CalculateHumidityRatio(temperatureDegree, coolingInputHumidityPercent);
+                return currentBarometricPressure * (1.0 + num2) / (1.0 + 1.6078 * num2) / (287.055 * num);
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateHumidityRatio(double temperatureDegree, double humidityPercent)
+        {
+            try
+            {
+                double num = CalculateSaturationPressure(temperatureDegree);
+                // Humidity ratio in kg/kg from the partial vapour pressure. At 100 % and 20 °C
+                // (≈2339 Pa at 101325 Pa) this is about 0.0147.
+                return 0.62198 * (num * humidityPercent / 100.0 / (currentBarometricPressure - num * humidityPercent / 100.0));
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateSaturationPressure(double temperatureDegree)
+        {
+            double result;
+            try
+            {
+                // The Kelvin value is rounded to 0.1 K before the fit, so results move in steps of
+                // that size.
+                double num = Math.Round(physicalQuantities.Convert(physicalQuantities.Celsius, physicalQuantities.Kelvin, temperatureDegree), 1, MidpointRounding.AwayFromZero);
+                double num2 = Math.Log10(num);
+                if (temperatureDegree > 0.0)
+                {
+                    double num3 = Math.Pow(10.0, -num / 32.923061);
+                    double num4 = Math.Pow(10.0, -1302.8503 / num);
+                    double num5 = 20.82648355 - (2948.997118 / num) - (5.02808 * num2) - (29811.33781 * num3) + (25.21934913 * num4);
+                    result = currentBarometricPressure * Math.Pow(10.0, num5);
+                    return result;
+                }
+                double num6 = -0.935424358 - (2484.919038 / num) + (3.56654 * num2) - num / 311.5359305;
+                result = currentBarometricPressure * Math.Pow(10.0, num6);
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                result = 0.0;
+            }
+            return result;
+        }
+
+        public void Dispose()
+        {
+            GC.Collect();
+        }
+
+        /// <summary>
+        /// Steps the warm-side state toward the cold inlet in 1 % fractions until saturation. After
+        /// that it slides down the saturation line in 0.05 K steps until the enthalpy falls to the
+        /// target. If the target is never reached, the loop does not end.
+        /// </summary>
+        private double CalculateCondensationTemperature(double tInput, double tAspired, double humidityPercent, double presaria, double pressure)
+        {
+            try
+            {
+                double hEta = CalculateSaturationHumidityRatio(tAspired, 100.0, pressure);
+                bool flag = tAspired < 100.0 && humidityPercent > hEta;
+                double num = 0.0;
+                double num2 = tInput;
+                double h = CalculateSaturationHumidityRatio(num2, 100.0, pressure);
+                double num3 = tAspired;
+                double humidityPercent2 = humidityPercent;
+                double h2 = CalculateMoistAirEnthalpy(num3, humidityPercent2, pressure);
+                while (h2 > presaria)
+                {
+                    if (!flag)
+                    {
+                        num3 = tAspired - num * (tAspired - num2);
+                        humidityPercent2 = humidityPercent - num * (humidityPercent - h);
+                        num += 0.01;
+                        flag = (num3 < 100.0 && humidityPercent2 > CalculateSaturationHumidityRatio(num3, 100.0, pressure));
+                    }
+                    else
+                    {
+                        num3 -= 0.05;
+                        humidityPercent2 = CalculateSaturationHumidityRatio(num3, 100.0, pressure);
+                    }
+                    h2 = CalculateMoistAirEnthalpy(num3, humidityPercent2, pressure);
+                }
+                return num3;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateSaturationPressureAt(double temperatureDegree, double pressure)
+        {
+            try
+            {
+                double num = temperatureDegree;
+                double num2 = num + 273.15;
+                if (num > 0.0)
+                {
+                    double num3 = 20.82648355 - (2948.997118 / num2) - (5.02808 * Math.Log10(num2)) - Math.Pow(298113.37810000003, -(num2 / 32.923061)) + Math.Pow(252.1934913, -(1302.8503 / num2));
+                    return pressure * Math.Pow(10.0, num3);
+                }
+                double num4 = -0.935424358 - (2484.919038 / num2) + (3.56654 * Math.Log10(num2)) - num2 / 311.5359305;
+                return pressure * Math.Pow(10.0, num4);
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateSaturationHumidityRatio(double temperatureDegree, double humidityPercent, double pressure)
+        {
+            try
+            {
+                double num = humidityPercent / 100.0 * CalculateSaturationPressureAt(temperatureDegree, pressure);
+                return 0.62198 * num / (pressure - num);
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        private double CalculateMoistAirEnthalpy(double t, double hu, double pressure)
+        {
+            try
+            {
+                double num = hu;
+                double num2 = CalculateSaturationHumidityRatio(t, 100.0, pressure);
+                double result;
+                if (t >= 100.0 || num < num2)
+                {
+                    result = 1.006 * t + num * (2501.0 + 1.8 * t);
+                }
+                else if (t >= 0.0)
+                {
+                    result = 1.006 * t + num2 * (2501.0 + 1.8 * t) + 4.19 * t;
+                }
+                else
+                {
+                    result = 1.006 * t + num2 * (2501.0 + 1.8 * t) * (num - num2) * (2.05 * t - 334.0);
+                }
+                return result;
+            }
+            catch (Exception e)
+            {
+                RaiseExceptionCatched(new ExceptionCatchedEventArgs(e));
+                return 0.0;
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,69 @@
+namespace NORLELIN.Dimensions
+{
+    using NORLELIN.Abstracts;
+    using NORLELIN.Abstracts.Entities;
+
+    using NORLELIN.Helper.Converter;
+    using K7qoLNIwb0FQb6tgCc;
+
+    using System;
+    using System.Linq;
+
+    /// <summary>
+    /// Dimensions are held in millimetres and converted to the user's length unit on every read.
+    /// Nothing is cached.
+    /// </summary>
+    internal class CounterflowDimensions : CounterflowModels.CounterflowDimensions, ICounterflowExchangerDimensions, ICounterflowModelDimensions
+    {
+        internal readonly double depthMillimeters;
+        internal readonly double heightMillimeters;
+        internal readonly double totalWidthMillimeters;
+        internal readonly double[] blockWidthValues;
+        private readonly ICounterflowInputBypassConfiguration bypassConfiguration;
+        public PhysicalQuantity Depth
+        {
+            // The source unit is always millimetre and the target is whatever LENGTH unit the
+            // provider currently holds, so the returned value follows later unit changes.
+            get { return GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, ((IPhysicalQuantitiesProvider)GetConverter()).Get(NORLELIN.Helper.Converter.Enums.PhysicalQuantityType.LENGTH), depthMillimeters, NORLELIN.Helper.Converter.Enums.PhysicalQuantityType.UNDEFINED); }
+        }
+
+        public PhysicalQuantity Height2
+        {
+            get
+            {
+                return GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, ((IPhysicalQuantitiesProvider)GetConverter()).Get(NORLELIN.Helper.Converter.Enums.PhysicalQuantityType.LENGTH), heightMillimeters, NORLELIN.Helper.Converter.Enums.PhysicalQuantityType.UNDEFINED);
+            }
+        }
+
+        [Obsolete("This property is obsolete. This information is not actual")]
+        public int BlocksCount
+        {
+            // Throws if blockWidthValues is null.
+            get { return blockWidthValues.Length; }
+        }
+
+        [Obsolete("This property is obsolete. This information is not actual")]
+        public PhysicalQuantity[] BlocksWidth
+        {
+            get
+            {
+                var converter = GetConverter();
+                var millimeter = converter.Millimeter;
+                var lengthType = ((IPhysicalQuantitiesProvider)converter).Get(NORLELIN.Helper.Converter.Enums.PhysicalQuantityType.LENGTH);
+                // Each block width is converted separately. The result is a new array on every
+                // read, so changing it does not touch blockWidthValues.
+                return blockWidthValues.Select(mw => converter.ConvertToPhysicalQuantity(millimeter, lengthType, mw, NORLELIN.Helper.Converter.Enums.PhysicalQuantityType.UNDEFINED)).ToArray();
+            }
+        }
+
+        public PhysicalQuantity TotalWidth
+        {
+            get
+            {
+                // Converted the same way as Depth. It is held as its own stored value, and nothing
+                // here ties it to the sum of the block widths.
+                return GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, ((IPhysicalQuantitiesProvider)GetConverter()).Get(NORLELIN.Helper.Converter.Enums.PhysicalQuantityType.LENGTH), this.totalWidthMillimeters, NORLELIN.Helper.Converter.Enums.PhysicalQuantityType.UNDEFINED);
+            }
+        }
+    }
+}

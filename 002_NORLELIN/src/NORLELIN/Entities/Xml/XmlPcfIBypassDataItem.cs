@@ -1,0 +1,15 @@
+using System.Xml.Serialization;
+
+using NORLELIN.Entities.Attributes.Xml;
+
+namespace NORLELIN.Entities.Xml
+{
+    /// <summary>
+    /// Counterflow - Internal bypass data item
+    /// </summary>
+	[XmlEntityCollectionDataContract("5.9")]
+    internal class XmlPcfIBypassDataItem : XmlPcfBypassDataItem
+    {        
+
+    }
+}

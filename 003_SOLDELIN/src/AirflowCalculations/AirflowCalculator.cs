@@ -1,0 +1,293 @@
+namespace AirflowCalculations
+{
+    class AirflowCalculator
+    {
+        private object data;
+
+        /// <summary>
+        /// Takes the diameter in millimetres. Up to 1600 gives 0.1, and up to 5000 gives 0.18.
+        /// Anything larger throws. There is no lower bound, so zero or a negative value gives 0.1.
+        /// </summary>
+        internal static double GetFrictionFactor (double wheelDiameterMM)
+        {
+            if (wheelDiameterMM <= 1600.0) {
+                return 0.1;
+            }
+            if (wheelDiameterMM <= 5000.0) {
+                return 0.18;
+            }
+            throw new System.ArgumentOutOfRangeException ("wheelDiameterMM");
+        }
+
+        /// <summary>
+        /// Converts the diameter to metres before squaring. Example: 1000 mm gives pi * (1.0 -
+        /// 0.01) / 8, about 0.389. Diameters above 5000 mm throw through the factor lookup.
+        /// </summary>
+        internal static double CalculateRingArea (double wheelDiameterMM)
+        {
+            return 3.141592653589793 * (System.Math.Pow (wheelDiameterMM / 1000.0, 2.0) - System.Math.Pow (GetWheelFrictionFactor (wheelDiameterMM), 2.0)) / 8.0;
+        }
+
+        private double wheelArea;
+
+        private PsychroLib.Psychrometrics psychrometrics;
+
+        /// <summary>
+        /// The result data is also cast to the input data type, so it must be both types or the
+        /// casts throw. The wheel area is computed once here, so a later diameter change is not
+        /// picked up.
+        /// </summary>
+        internal AirflowCalculator (ref SOLDELIN.Entities.Internal.DorviRixResultData resultData)
+        {
+            data = resultData;
+            psychrometrics = new PsychroLib.Psychrometrics (PsychroLib.UnitSystem.SI);
+            wheelArea = CalculateWheelArea (GetWheelDiameter (GetWheelConfiguration (((SOLDELIN.Entities.Public.Input.DorviRixInputData)data).InputConfiguration)));
+        }
+
+        private double GetSupplyHumidityRatio ()
+        {
+            // Relative humidity arrives in percent and is turned into a fraction for PsychroLib.
+            // In SI, temperature is in degrees Celsius and pressure in pascals.
+            return psychrometrics.GetHumRatioFromRelHum (GetSupplyTemperature (data), GetSupplyRelativeHumidity (data) / 100.0, GetBarometricPressure (data));
+        }
+
+        private double GetSupplyDensity ()
+        {
+            return psychrometrics.GetMoistAirDensity (((SOLDELIN.Entities.Public.Input.DorviRixInputData)data).S_Temperature, GetSupplyHumidityRatio (), GetBarometricPressure (data));
+        }
+
+        /// <summary>
+        /// The airflow times 1.204 is stored first. The volume set below is read from that stored
+        /// value divided by the actual moist-air density, so the call order matters.
+        /// </summary>
+        internal DorviRixMeasurements.RheologyReading CalculateSupplyInletState ()
+        {
+            var state = new DorviRixMeasurements.RheologyReading ();
+            state.BO0cm2wUeT (((SOLDELIN.Entities.Public.Input.DorviRixInputData)data).S_Airflow);
+            state.yaZckFC1CW (((SOLDELIN.Entities.Public.Input.DorviRixInputData)data).S_Airflow * 1.2039999961853027);
+            state.acVchYkWdF (GetVelocity (GetSupplyAirflow (data)));
+            // Depends on the value stored two lines above.
+            state.IVjcn6tUnd (state.VW9cOwWYxI () / GetSupplyDensity ());
+            state.N5FcHfngOW (GetVelocity (state.LmMcW5ajm3 ()));
+            return state;
+        }
+
+        /// <summary>
+        /// Works in the reverse direction from the inlet state. The airflow is stored as is, the
+        /// mass comes from the actual supply density, and the other volume is that mass divided by
+        /// 1.204.
+        /// </summary>
+        internal DorviRixMeasurements.RheologyReading CalculateExhaustOutletState ()
+        {
+            var state = new DorviRixMeasurements.RheologyReading ();
+            state.IVjcn6tUnd (GetSupplyAirflow (data));
+            state.yaZckFC1CW (GetSupplyAirflow (data) * GetSupplyDensity ());
+            state.N5FcHfngOW (GetVelocity (((SOLDELIN.Entities.Public.Input.DorviRixInputData)data).S_Airflow));
+            // Depends on the value stored two lines above, so it must come after it.
+            state.BO0cm2wUeT (state.VW9cOwWYxI () / 1.2039999961853027);
+            state.acVchYkWdF (GetVelocity (state.lqqcS0xypt ()));
+            return state;
+        }
+
+        private double GetExhaustHumidityRatio ()
+        {
+            return psychrometrics.GetHumRatioFromRelHum (((SOLDELIN.Entities.Public.Input.DorviRixInputData)data).E_Temperature, GetExhaustRelativeHumidity (data) / 100.0, GetBarometricPressure (data));
+        }
+
+        private double GetExhaustDensity ()
+        {
+            return psychrometrics.GetMoistAirDensity (GetExhaustTemperature (data), GetExhaustHumidityRatio (), GetBarometricPressure (data));
+        }
+
+        /// <summary>
+        /// Same steps as the supply inlet, using exhaust airflow and exhaust density.
+        /// </summary>
+        internal DorviRixMeasurements.RheologyReading CalculateExhaustInletState ()
+        {
+            var state = new DorviRixMeasurements.RheologyReading ();
+            state.BO0cm2wUeT (GetExhaustAirflow (data));
+            state.yaZckFC1CW (GetExhaustAirflow (data) * 1.2039999961853027);
+            state.acVchYkWdF (GetVelocity (GetExhaustAirflow (data)));
+            state.IVjcn6tUnd (state.VW9cOwWYxI () / GetExhaustDensity ());
+            state.N5FcHfngOW (GetVelocity (state.LmMcW5ajm3 ()));
+            return state;
+        }
+
+        /// <summary>
+        /// Same steps as the exhaust outlet, using exhaust airflow and exhaust density.
+        /// </summary>
+        internal DorviRixMeasurements.RheologyReading CalculateSupplyOutletState ()
+        {
+            var state = new DorviRixMeasurements.RheologyReading ();
+            state.IVjcn6tUnd (GetExhaustAirflow (data));
+            state.yaZckFC1CW (GetExhaustAirflow (data) * GetExhaustDensity ());
+            state.N5FcHfngOW (GetVelocity (GetExhaustAirflow (data)));
+            state.BO0cm2wUeT (state.VW9cOwWYxI () / 1.2039999961853027);
+            state.acVchYkWdF (GetVelocity (state.lqqcS0xypt ()));
+            return state;
+        }
+
+        /// <summary>
+        /// Turns an hourly flow into a per-second velocity over the wheel area. Example: 3600 m³/h
+        /// over 0.5 m² gives 2 m/s.
+        /// </summary>
+        private double GetVelocity (double airflow)
+        {
+            return airflow / (3600.0 * wheelArea);
+        }
+
+        private double GetAirExchangeHumidityRatio ()
+        {
+            // Reads S_AE_RelativeHumidity from the result data, so that value must be set before
+            // this runs.
+            return psychrometrics.GetHumRatioFromRelHum (GetAirExchangeTemperature (data), ((SOLDELIN.Entities.Internal.DorviRixResultData)data).S_AE_RelativeHumidity / 100.0, GetBarometricPressure (data));
+        }
+
+        private double GetAirExchangeDensity ()
+        {
+            return psychrometrics.GetMoistAirDensity (GetAirExchangeTemperature (data), GetAirExchangeHumidityRatio (), ((SOLDELIN.Entities.Public.Input.DorviRixInputData)data).BarometricPressure);
+        }
+
+        /// <summary>
+        /// Needs S_AE_Massflow and S_AE_Temperature in the result data. Dividing the mass by the
+        /// actual density gives the volume at that state.
+        /// </summary>
+        internal double GetAirExchangeVolumeFlow ()
+        {
+            return ((SOLDELIN.Entities.Internal.DorviRixResultData)data).S_AE_Massflow / GetAirExchangeDensity ();
+        }
+
+        private double GetExhaustAirExchangeHumidityRatio ()
+        {
+            return psychrometrics.GetHumRatioFromRelHum (GetExhaustAirExchangeTemperature (data), GetExhaustAirExchangeRelativeHumidity (data) / 100.0, GetBarometricPressure (data));
+        }
+
+        private double GetExhaustAirExchangeDensity ()
+        {
+            return psychrometrics.GetMoistAirDensity (GetExhaustAirExchangeTemperature (data), GetExhaustAirExchangeHumidityRatio (), GetBarometricPressure (data));
+        }
+
+        /// <summary>
+        /// Needs the E_AE_* values in the result data to be filled in before the call.
+        /// </summary>
+        internal double GetExhaustAirExchangeVolumeFlow ()
+        {
+            return GetExhaustAirExchangeMassflow (data) / GetExhaustAirExchangeDensity ();
+        }
+
+        internal static double GetWheelFrictionFactor (double wheelDiameterMM)
+        {
+            return GetFrictionFactor (wheelDiameterMM);
+        }
+
+        internal static object GetWheelConfiguration (object configuration)
+        {
+            return ((SOLDELIN.Abstracts.IEldaRiaInputConfiguration)configuration).Wheel;
+        }
+
+        internal static double GetWheelDiameter (object wheel)
+        {
+            return ((SOLDELIN.Abstracts.IEldaRiaInputWheelConfiguration)wheel).WheelDiameter;
+        }
+
+        internal static double CalculateWheelArea (double wheelDiameterMM)
+        {
+            return CalculateRingArea (wheelDiameterMM);
+        }
+
+        internal static double GetSupplyTemperature (object input)
+        {
+            return ((SOLDELIN.Entities.Public.Input.DorviRixInputData)input).S_Temperature;
+        }
+
+        internal static double GetSupplyRelativeHumidity (object input)
+        {
+            return ((SOLDELIN.Entities.Public.Input.DorviRixInputData)input).S_RelativeHumidity;
+        }
+
+        internal static double GetBarometricPressure (object input)
+        {
+            return ((SOLDELIN.Entities.Public.Input.DorviRixInputData)input).BarometricPressure;
+        }
+
+        internal static double GetSupplyAirflow (object input)
+        {
+            return ((SOLDELIN.Entities.Public.Input.DorviRixInputData)input).S_Airflow;
+        }
+
+        internal static void SetStateMassFlow (object state, double value)
+        {
+            ((DorviRixMeasurements.RheologyReading)state).acVchYkWdF (value);
+        }
+
+        internal static double GetStateVolumeFlow (object state)
+        {
+            return ((DorviRixMeasurements.RheologyReading)state).VW9cOwWYxI ();
+        }
+
+        internal static void SetStateVolumeFlow (object state, double value)
+        {
+            ((DorviRixMeasurements.RheologyReading)state).IVjcn6tUnd (value);
+        }
+
+        internal static double GetStateMassFlow (object state)
+        {
+            return ((DorviRixMeasurements.RheologyReading)state).LmMcW5ajm3 ();
+        }
+
+        internal static void SetStateDensityFlow (object state, double value)
+        {
+            ((DorviRixMeasurements.RheologyReading)state).N5FcHfngOW (value);
+        }
+
+        internal static void SetStateEnthalpy (object state, double value)
+        {
+            ((DorviRixMeasurements.RheologyReading)state).yaZckFC1CW (value);
+        }
+
+        internal static void SetStateAirflow (object state, double value)
+        {
+            ((DorviRixMeasurements.RheologyReading)state).BO0cm2wUeT (value);
+        }
+
+        internal static double GetStateFlowRate (object state)
+        {
+            return ((DorviRixMeasurements.RheologyReading)state).lqqcS0xypt ();
+        }
+
+        internal static double GetExhaustRelativeHumidity (object input)
+        {
+            return ((SOLDELIN.Entities.Public.Input.DorviRixInputData)input).E_RelativeHumidity;
+        }
+
+        internal static double GetExhaustTemperature (object input)
+        {
+            return ((SOLDELIN.Entities.Public.Input.DorviRixInputData)input).E_Temperature;
+        }
+
+        internal static double GetExhaustAirflow (object input)
+        {
+            return ((SOLDELIN.Entities.Public.Input.DorviRixInputData)input).E_Airflow;
+        }
+
+        internal static double GetAirExchangeTemperature (object result)
+        {
+            return ((SOLDELIN.Entities.Internal.DorviRixResultData)result).S_AE_Temperature;
+        }
+
+        internal static double GetExhaustAirExchangeTemperature (object result)
+        {
+            return ((SOLDELIN.Entities.Internal.DorviRixResultData)result).E_AE_Temperature;
+        }
+
+        internal static double GetExhaustAirExchangeRelativeHumidity (object result)
+        {
+            return ((SOLDELIN.Entities.Internal.DorviRixResultData)result).E_AE_RelativeHumidity;
+        }
+
+        internal static double GetExhaustAirExchangeMassflow (object result)
+        {
+            return ((SOLDELIN.Entities.Internal.DorviRixResultData)result).E_AE_Massflow;
+        }
+    }
+}

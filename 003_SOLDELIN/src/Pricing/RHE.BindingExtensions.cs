@@ -1,0 +1,137 @@
+namespace Pricing
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+
+    using SOLDELIN.Abstracts;
+
+    using Reporting;
+
+    /// <summary>
+    /// The price summary of a group of report buffers.
+    /// </summary>
+    internal class PriceItem : IDorviRixPriceInfo
+    {
+        #region Fields
+
+        /// <summary>
+        /// The quantity.
+        /// </summary>
+        private readonly double quantity;
+
+        /// <summary>
+        /// The summed cost.
+        /// </summary>
+        private readonly double cost;
+
+        #endregion
+
+        #region Constructors and Destructors
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="PriceItem"/> class.
+        /// </summary>
+        /// <param name="quantity">
+        /// The quantity.
+        /// </param>
+        /// <param name="type">
+        /// The type.
+        /// </param>
+        internal PriceItem(double quantity, string type)
+        {
+            // This overload leaves the price and cost at zero and applies no tax.
+            this.quantity = quantity;
+            this.Type = type;
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="PriceItem"/> class.
+        /// </summary>
+        /// <param name="quantity">
+        /// The quantity.
+        /// </param>
+        /// <param name="type">
+        /// The type.
+        /// </param>
+        /// <param name="items">
+        /// The items.
+        /// </param>
+        /// <param name="taxRate">
+        /// The tax Rate.
+        /// </param>
+        internal PriceItem(double quantity, string type, List<ReportBuffer> items, double taxRate)
+        {
+            this.quantity = quantity;
+            this.Type = type;
+
+            // Null entries are dropped before anything reads them, so the Any and Sum calls below
+            // never dereference null. This mutates the caller's list in place.
+            items.RemoveAll(e => e == null);
+
+            // A single flagged component forces both totals to zero; the sums below are taken only
+            // when none is flagged. An empty list also ends up at zero.
+            if (items.Any(e => e.GetVisible()))
+            {
+                this.TotalPrice = 0;
+                this.cost = 0;
+            }
+            else
+            {
+                // Each total is rounded once after summing rather than per item, e.g. prices 0.104
+                // and 0.104 at two digits give 0.21, not 0.20.
+                this.TotalPrice = Math.Round(items.Sum(e => e.GetPrice()), DefaultConfiguration.CalculationAccuracy);
+                this.cost = Math.Round(items.Sum(e => e.GetCost()), DefaultConfiguration.CalculationAccuracy);
+            }
+
+            if (taxRate != 0)
+            {
+                // Tax applies only to the price, never to the cost, and is rounded again after
+                // scaling, e.g. 100 at a rate of 0.19 gives 119.
+                this.TotalPrice = Math.Round(this.TotalPrice * (1 + taxRate), DefaultConfiguration.CalculationAccuracy);
+            }
+        }
+
+        #endregion
+
+        #region Public Properties
+
+        /// <summary>
+        /// Gets the total price.
+        /// </summary>
+        public double TotalPrice { get; }
+
+        /// <summary>
+        /// Gets the type.
+        /// </summary>
+        internal string Type { get; }
+
+        #endregion
+
+        #region Public Methods and Operators
+
+        /// <summary>
+        /// Gets the summed cost.
+        /// </summary>
+        /// <returns>
+        /// The cost.
+        /// </returns>
+        public double GetCost()
+        {
+            return this.cost;
+        }
+
+        /// <summary>
+        /// Gets the quantity.
+        /// </summary>
+        /// <returns>
+        /// The quantity.
+        /// </returns>
+        internal double GetQuantity()
+        {
+            return this.quantity;
+        }
+
+        #endregion
+    }
+}

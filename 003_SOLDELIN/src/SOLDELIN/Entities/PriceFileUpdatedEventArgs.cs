@@ -1,0 +1,16 @@
+using System;
+
+namespace SOLDELIN.Entities
+{
+	/// <summary>
+	/// Event to signal that the Price File was updated.
+	/// </summary>
+	public class PriceFileUpdatedEventArgs : EventArgs
+	{
+		/// <summary>
+		/// Gets the path to the price file that has been updated.
+		/// </summary>
+		/// <value>The path to the price file that was updated.</value>
+		public string FilePath { get; }
+	}
+}

@@ -1,0 +1,205 @@
+using System.Linq;
+using SOLDELIN.Abstracts;
+using SOLDELIN.Abstracts.Test;
+using SOLDELIN.Entities;
+using SOLDELIN.Entities.Xml2;
+
+namespace SOLDELIN.Help.License
+{
+    internal partial class DorviRixLicenseProvider : IDorviRixLicenceProvider, IDorviRixLicenceProviderUnitTests
+    {
+        /// <summary>
+        /// Finds the first wheel row whose configuration compares equal to the given one, with
+        /// whatever equality that type defines, then prices it through GetWheelDataItemValue. A
+        /// missing row is passed on as null, so that helper decides what an unmatched configuration
+        /// costs.
+        /// </summary>
+        public double UtGetWheelPrice(IEldaRiaInputWheelConfiguration i)
+        {
+            var item = CurrentLicense.WheelData
+                .DataItems
+                .FirstOrDefault(di => di.SpecificationsWheelConfiguration == i);
+
+            return GetWheelDataItemValue(item, i);
+        }
+
+        public double UtGetPurgeSectorPrice(double wheelDiameter)
+        {
+            // Diameter is matched with exact double equality, so a value that differs from the
+            // table entry only by rounding finds no row. When several rows share a diameter, only
+            // the first in table order is used.
+            var item = CurrentLicense.WheelData.DataItems
+                .FirstOrDefault(di => di.SpecificationWheelDiameter == wheelDiameter);
+
+            // An unknown diameter prices the purge sector at zero instead of throwing, so a test
+            // cannot tell a missing row from a row with a free sector.
+            return item == null ? 0 : item.ET_PS_PurgeSectorPrice;
+        }
+
+        public double UtGetBearingGalvanizedSteelPrice(double wheelDiameter)
+        {
+            var item = CurrentLicense.WheelData.DataItems.FirstOrDefault(di => di.SpecificationWheelDiameter == wheelDiameter);
+
+            // As with the purge sector, a missing row yields a price of zero.
+            return item == null ? 0 : item.ET_B_BearingsGalvanizedSteelPrice;
+        }
+
+        public double UtGetBearingStainlessSteelPrice(double wheelDiameter)
+        {
+            var item = CurrentLicense.WheelData.DataItems
+                .FirstOrDefault(di => di.SpecificationWheelDiameter == wheelDiameter);
+
+            return item == null ? 0 : item.ET_B_BearingsStainlessSteelPrice;
+        }
+
+        /// <summary>
+        /// The availability lookups below all share one rule: the first row with an exactly equal
+        /// diameter decides, and no matching row means not available. Width, wave height, material
+        /// and sectorized flags are read independently of one another, so a diameter can report a
+        /// width as available while reporting the wheel itself as unavailable.
+        /// </summary>
+        public bool UtGetAvailabilityWheel(double wheelDiameter)
+        {
+            var item = CurrentLicense.WheelData.DataItems
+                .FirstOrDefault(di => di.SpecificationWheelDiameter == wheelDiameter);
+
+            // The short-circuit keeps a null row from being dereferenced and turns it into false.
+            return item != null && item.AV_WheelAvailability;
+        }
+
+        public bool UtGetAvailabilityWheelIsSectorized(double wheelDiameter)
+        {
+            var item = CurrentLicense.WheelData.DataItems
+                .FirstOrDefault(di => di.SpecificationWheelDiameter == wheelDiameter);
+
+            return item != null && item.AV_WheelIsSectorizedAvailability;
+        }
+
+        public bool UtGetAvailabilityWheelWidth80mm(double wheelDiameter)
+        {
+            var item = CurrentLicense.WheelData.DataItems
+                .FirstOrDefault(di => di.SpecificationWheelDiameter == wheelDiameter);
+
+            // Same null rule as the short-circuit form used elsewhere, written out as an early
+            // return.
+            if (item == null)
+                return false;
+
+            return item.AV_80WW_WheelWidth80mmAvailability;
+        }
+
+        public bool UtGetAvailabilityWheelWidth200mm(double wheelDiameter)
+        {
+            var item = CurrentLicense.WheelData.DataItems
+                .FirstOrDefault(di => di.SpecificationWheelDiameter == wheelDiameter);
+
+            if (item == null)
+                return false;
+
+            return item.AV_200WW_WheelWidth200mmAvailability;
+        }
+
+        public bool UtGetAvailabilityWheelWidth250mm(double wheelDiameter)
+        {
+            var item = CurrentLicense.WheelData.DataItems
+                .FirstOrDefault(di => di.SpecificationWheelDiameter == wheelDiameter);
+
+            if (item == null)
+                return false;
+
+            return item.AV_250WW_WheelWidth250mmAvailability;
+        }
+
+        public bool UtGetAvailabilityWheelWaveHeight14mm(double wheelDiameter)
+        {
+            var item = CurrentLicense.WheelData.DataItems
+                .FirstOrDefault(di => di.SpecificationWheelDiameter == wheelDiameter);
+
+            if (item == null)
+                return false;
+
+            return item.AV_14WW_WheelWaveHeight14mmAvailability;
+        }
+
+        public bool UtGetAvailabilityWheelWaveHeight17mm(double wheelDiameter)
+        {
+            var item = CurrentLicense.WheelData.DataItems
+                .FirstOrDefault(di => di.SpecificationWheelDiameter == wheelDiameter);
+
+            return item != null && item.AV_17WW_WheelWaveHeight17mmAvailability;
+        }
+
+        public bool UtGetAvailabilityWheelWaveHeight16mm(double wheelDiameter)
+        {
+            var item = CurrentLicense.WheelData.DataItems
+                .FirstOrDefault(di => di.SpecificationWheelDiameter == wheelDiameter);
+
+            if (item == null)
+                return false;
+
+            return item.AV_16WW_WheelWaveHeight16mmAvailability;
+        }
+
+        public bool UtGetAvailabilityWheelWaveHeight18mm(double wheelDiameter)
+        {
+            var item = CurrentLicense.WheelData
+                .DataItems.FirstOrDefault(di => di.SpecificationWheelDiameter == wheelDiameter);
+
+            if (item == null)
+                return false;
+
+            // This flag carries a WH infix where the other wave-height flags use WW; both are read
+            // as they stand.
+            return item.AV_18WH_WheelWaveHeight18mmAvailability;
+        }
+
+        public bool UtGetAvailabilityWheelWaveHeight20mm(double wheelDiameter)
+        {
+            var item = CurrentLicense.WheelData.DataItems
+                .FirstOrDefault(di => di.SpecificationWheelDiameter == wheelDiameter);
+
+            return item != null && item.AV_20WW_WheelWaveHeight20mmAvailability;
+        }
+
+        public bool UtGetAvailabilityWheelMaterialCondensation(double wheelDiameter)
+        {
+            var item = CurrentLicense.WheelData.DataItems
+                .FirstOrDefault(di => di.SpecificationWheelDiameter == wheelDiameter);
+
+            return item != null && item.AV_MA_C_CondensationMaterialAvailability;
+        }
+
+        public bool UtGetAvailabilityWheelMaterialGoldEpoxy(double wheelDiameter)
+        {
+            var item = CurrentLicense.WheelData.DataItems
+                .FirstOrDefault(di => di.SpecificationWheelDiameter == wheelDiameter);
+
+            // The method name says gold epoxy while the flag it reads is the GoldWing material
+            // flag.
+            return item != null && item.AV_MA_GW_GoldWingMaterialAvailability;
+        }
+
+        public bool UtGetAvailabilityWheelMaterialSorption(double wheelDiameter)
+        {
+            var item = CurrentLicense.WheelData.DataItems
+                .FirstOrDefault(di => di.SpecificationWheelDiameter == wheelDiameter);
+
+            return item != null && item.AV_MA_S_SorptionMaterialAvailability;
+        }
+
+        public bool UtGetAvailabilityWheelMaterialEnthalpy(double wheelDiameter)
+        {
+            var item = CurrentLicense.WheelData.DataItems
+                .FirstOrDefault(di => di.SpecificationWheelDiameter == wheelDiameter);
+
+            return item != null && item.AV_MA_E_EnthalpyMaterialAvailability;
+        }
+        public bool UtGetAvailabilityWheelMaterialHygienic(double wheelDiameter)
+        {
+            var item = CurrentLicense.WheelData.DataItems
+                .FirstOrDefault(di => di.SpecificationWheelDiameter == wheelDiameter);
+
+            return item != null && item.AV_MA_H_HygienicMaterialAvailability;
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace SOLDELIN.Help.Validation.Attributes
+{
+    /// <summary>
+    /// Bázová třída pro atributy
+    /// </summary>
+    public class BaseAttribute : Attribute
+    {
+    }
+}
