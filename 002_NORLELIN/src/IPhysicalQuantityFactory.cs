@@ -4,10 +4,13 @@ using NORLELIN.Abstracts;
 using NORLELIN.Helper.Converter;
 using NORLELIN.Helper.Converter.Enums;
 
-interface IPhysicalQuantityFactory : IPhysicalQuantitiesProvider
+namespace K7qoLNIwb0FQb6tgCc
 {
-    /// <summary>
-    /// When omitted, type defaults to UNDEFINED; both units are passed as strings.
-    /// </summary>
-    PhysicalQuantity ConvertToPhysicalQuantity(String fromUnit, String toUnit, double value, PhysicalQuantityType type = PhysicalQuantityType.UNDEFINED);
+    interface IPhysicalQuantityFactory : IPhysicalQuantitiesProvider
+    {
+        /// <summary>
+        /// When omitted, type defaults to UNDEFINED; both units are passed as strings.
+        /// </summary>
+        PhysicalQuantity ConvertToPhysicalQuantity(String fromUnit, String toUnit, double value, PhysicalQuantityType type = PhysicalQuantityType.UNDEFINED);
+    }
 }

@@ -1,6 +1,5 @@
 namespace BaseCostModels
 {
-    using vvWh5GSEaTBEJHDOhc;
     /// <summary>
     /// Cost model whose results are divided by 1000 at the end.
     /// </summary>

@@ -8,7 +8,7 @@ using NORLELIN.Entities.Attributes;
 using NORLELIN.Helper.Converter;
 using NORLELIN.Helper.Converter.Enums;
 using NORLELIN.Results;
-using PhysicalQuantities;
+using K7qoLNIwb0FQb6tgCc;
 
 namespace CounterflowBypass
 {

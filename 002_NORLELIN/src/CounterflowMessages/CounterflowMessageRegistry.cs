@@ -46,6 +46,7 @@ namespace CounterflowMessages {
 				AddError ( new NordeVexOperationMessage ( ) { Code = MessageCode.CEC_ERROR_CODE_19, Message = "Die maximale Wärmeleitfähigkeit pro Bauart ist größer als die minimale Wärmeleitfähigkeit pro Bauart."} );
 				AddError ( new NordeVexOperationMessage ( ) { Code = MessageCode.CEC_ERROR_CODE_20, Message = "Die maximale Wärmeleitfähigkeit pro Bauart ist größer als die minimale Wärmeleitfähigkeit pro Bauart."} );
 				AddError ( new NordeVexOperationMessage ( ) { Code = MessageCode.CEC_ERROR_CODE_21, Message = "Der Durchmesser D2 des Messkonus Nr. {1} darf nicht kleiner oder gleich Null sein."} );
+				AddError ( new NordeVexOperationMessage ( ) { Code = MessageCode.CEC_ERROR_CODE_LICENSE_NOT_BEGIN, Message = "Die Lizenz ist erst ab {0} gültig."} );
 			#endregion // IsError
 
 			#region IsWarning

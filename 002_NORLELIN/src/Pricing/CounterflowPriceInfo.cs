@@ -38,7 +38,7 @@ namespace Pricing
             this.type = type;
             // Mutates the caller's list: null items are dropped before any sum.
             priceItems.RemoveAll(el => el == null);
-            var enableRounding = priceItems.Any(el => el.IsValid());
+            var enableRounding = priceItems.Any(el => el.GetIsEnabled());
             // Total is set only when no item is valid; otherwise it stays 0. With items 10.2 and
             // 5.3 it becomes ceil(15.5) = 16.
             if (!enableRounding)

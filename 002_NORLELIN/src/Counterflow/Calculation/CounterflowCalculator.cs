@@ -3,6 +3,8 @@ namespace Counterflow.Calculation
     using CounterflowBypass;
     using CounterflowCatalog;
     using CounterflowMessages;
+    using K7qoLNIwb0FQb6tgCc;
+    using Lookup;
     using Counterflow.Models;
     using NORLELIN.Abstracts;
     using NORLELIN.Abstracts.Entities;

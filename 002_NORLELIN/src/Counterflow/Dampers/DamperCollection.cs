@@ -1,6 +1,5 @@
 using NORLELIN.Abstracts.Entities;
 using NORLELIN.Entities.Attributes;
-using NORLELIN.Entities.Dimensions;
 using NORLELIN.Enums;
 using NORLELIN.Helper.Converter;
 using System;

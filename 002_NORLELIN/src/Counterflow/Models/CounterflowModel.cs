@@ -1,6 +1,6 @@
 using Counterflow.Calculation;
 using Counterflow.Dampers;
-using Counterflow.Quantities;
+using K7qoLNIwb0FQb6tgCc;
 using CounterflowModels;
 using NORLELIN.Abstracts;
 using NORLELIN.Abstracts.Entities;
@@ -65,10 +65,33 @@ namespace Counterflow.Models
 			dampersConfiguration = dimensionsConfiguration;
 		}
 
+		/// <summary>
+		/// A model made of count blocks of the base model. Its outer sizes are those of the
+		/// reference (NONE) record of its damper collection, which the catalogue keeps in step
+		/// with the model; the flange and border figures come with the arguments as for any model.
+		/// </summary>
+		internal CounterflowModel(Guid guid, CounterflowModel baseModel, int count, string prefix, string alias, int number, int nbOfPlates, ICalculator calculator,
+			PlatesDistance[] availableDistancesBetweenPlates,
+			double defaultPlateWidth,
+			double defaultPlateHeight,
+			double defaultPlateThickness,
+			DamperCollection dimensionsConfiguration,
+			int minimumBypassWidth)
+			: this(guid, baseModel.GetConverter(), GetReferenceDimensions(dimensionsConfiguration).GetWidth(), GetReferenceDimensions(dimensionsConfiguration).GetHeight(), prefix, alias, number, nbOfPlates, calculator,
+				availableDistancesBetweenPlates, defaultPlateWidth, defaultPlateHeight, defaultPlateThickness, dimensionsConfiguration, minimumBypassWidth)
+		{
+			baseExchanger = baseModel;
+		}
+
 		#endregion
 
 		// methods
 		#region methods
+
+		private static CounterflowDimensions GetReferenceDimensions(DamperCollection dampers)
+		{
+			return dampers.GetDampers().First(x => x.GetShaftPosition() == DamperShaftPosition.NONE).GetDetails();
+		}
 
 		internal bool HasBaseExchanger()
 		{

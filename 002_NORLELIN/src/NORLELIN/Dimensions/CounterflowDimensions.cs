@@ -20,6 +20,29 @@ namespace NORLELIN.Dimensions
         internal readonly double totalWidthMillimeters;
         internal readonly double[] blockWidthValues;
         private readonly ICounterflowInputBypassConfiguration bypassConfiguration;
+
+        /// <summary>
+        /// The model's dimensions with the total width as one block, for an exchanger that could
+        /// not be sized.
+        /// </summary>
+        internal CounterflowDimensions(IPhysicalQuantityFactory quantityFactory, CounterflowModels.CounterflowDimensions modelDimensions, double width, ICounterflowInputBypassConfiguration bypassConfiguration)
+            : this(quantityFactory, modelDimensions, width, 0, new[] { width })
+        {
+            this.bypassConfiguration = bypassConfiguration;
+        }
+
+        /// <summary>
+        /// The model's dimensions with the exchanger width split into blocks; the total width adds
+        /// the bypass width to the exchanger width.
+        /// </summary>
+        internal CounterflowDimensions(IPhysicalQuantityFactory quantityFactory, CounterflowModels.CounterflowDimensions modelDimensions, double width, double bypassWidth, double[] blockWidths)
+            : base(quantityFactory, modelDimensions.GetWidth(), modelDimensions.GetHeight(), modelDimensions.GetMaximumWidth(), modelDimensions.GetFlangeWidth(), modelDimensions.GetFlangeHeight(), modelDimensions.GetCoverBorderWidth(), modelDimensions.GetMinimumWidth(), modelDimensions.GetDiagonal(), modelDimensions.GetInnerWidth())
+        {
+            depthMillimeters = modelDimensions.GetWidth();
+            heightMillimeters = modelDimensions.GetHeight();
+            totalWidthMillimeters = width + bypassWidth;
+            blockWidthValues = blockWidths;
+        }
         public PhysicalQuantity Depth
         {
             // The source unit is always millimetre and the target is whatever LENGTH unit the

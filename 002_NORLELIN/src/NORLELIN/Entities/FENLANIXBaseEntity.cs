@@ -3,7 +3,7 @@ namespace NORLELIN.Entities
     using System;
     using System.Reflection;
     using System.Text;
-    using Security;
+    using Encryption;
 
 
     /// <summary>
@@ -54,7 +54,7 @@ namespace NORLELIN.Entities
 
             // Only the root call hashes. Nested calls return the raw text so it is hashed once as
             // part of the parent's string.
-            return isMainCall == false ? stringToCalculateMD5 : Hasher.CalculateMD5Hash(stringToCalculateMD5);
+            return isMainCall == false ? stringToCalculateMD5 : StringEncryptor.ComputeMd5Hash(stringToCalculateMD5);
         }
     }
 }

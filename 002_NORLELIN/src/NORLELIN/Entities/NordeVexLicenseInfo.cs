@@ -139,7 +139,7 @@ namespace NORLELIN.Entities
             {
                 // Null or empty text gives no image instead of an attempt to decode it.
                 if (!string.IsNullOrEmpty(HolderLogoAsBase64))
-                    return HolderLogoAsBase64.GetImageFromBase64();
+                    return Imaging.BitmapLoader.Base64ToBitmap(HolderLogoAsBase64);
 
                 return null;
             }

@@ -4,7 +4,6 @@ using NORLELIN.Helper.Converter;
 using NORLELIN.Abstracts.Entities;
 using NORLELIN.Abstracts;
 using NORLELIN.Entities.Attributes;
-using NORLELIN.Helper.Converter.Data;
 using System.Xml.Serialization;
 using Counterflow.Models;
 

@@ -1,7 +1,6 @@
 using NORLELIN.Abstracts.Entities;
 using NORLELIN.Entities.Attributes;
 using NORLELIN.Enums;
-using NORLELIN.Exceptions;
 using NORLELIN.Helper.Converter;
 using NORLELIN.Helper.Converter.Enums;
 using System;

@@ -38,6 +38,7 @@ namespace NORLELIN.Enums
         CEC_MESSAGE_CODE_10 = 25,
         CEC_MESSAGE_CODE_11 = 26,
         CEC_MESSAGE_CODE_12 = 27,
-        CEC_MESSAGE_CODE_13 = 28
+        CEC_MESSAGE_CODE_13 = 28,
+        CEC_ERROR_CODE_LICENSE_NOT_BEGIN = 29
     }
 }

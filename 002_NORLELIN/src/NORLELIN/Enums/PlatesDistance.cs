@@ -11,6 +11,9 @@ namespace NORLELIN.Enums
         PD_2p1 = 0,
 
         [PlatesDistanceItem(3.0)]
-        PD_3 = 1
+        PD_3 = 1,
+
+        [PlatesDistanceItem(1.8)]
+        PD_1p8 = 2
     }
 }

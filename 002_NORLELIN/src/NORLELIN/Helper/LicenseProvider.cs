@@ -16,20 +16,18 @@ using CounterflowMessages;
 using NORLELIN.Abstracts;
 using NORLELIN.Abstracts.Entities;
 using NORLELIN.Entities;
-using NORLELIN.Entities.Attributes.Xml;
+using SOLDELIN.Entities.Attributes.Xml;
 using NORLELIN.Entities.EventArgs;
 using NORLELIN.Entities.Exceptions;
 using NORLELIN.Entities.Internal;
 using NORLELIN.Entities.Xml;
 using NORLELIN.Enums;
 using NORLELIN.Helper.Extend;
-using NORLELIN.Helper.Translator;
-using NORLELIN.Modules.Wrapper.Result;
 using NORLELIN.Properties;
 using ExtendedExceptions;
 using Lookup;
 using Pricing;
-using Security;
+using Encryption;
 
 namespace NORLELIN.Helper
 {
@@ -133,7 +131,7 @@ namespace NORLELIN.Helper
         private void InitializeDefaultLicense()
         {
             NordeVexOperationMessage message;
-            _load(new StringReader(Resources.LocalizedText10()), out message);
+            _load(new StringReader(Properties.Resources.LocalizedText10()), out message);
         }
 
         private ContentBuilder _getBypassData(NordeVexResultData result)
@@ -282,7 +280,7 @@ namespace NORLELIN.Helper
             var model = result.Model;
             ContentBuilder data = new ContentBuilder();
             data.SetResult(CalculationResult.Exchanger);
-            var blockWidths = result.HeatExchangerDimensions.BlockWidths;
+            var blockWidths = result.HeatExchangerDimensions.blockWidthValues;
             var typeToDataItemDic = new Dictionary<string, IExchangerModelPrices[]>
                                     {
                                         {
@@ -667,7 +665,7 @@ namespace NORLELIN.Helper
                                         }
                                     }
 
-                                    object[] arr = list.ConvertToArrayRuntime(propArrType);
+                                    object[] arr = ListExtension.ConvertToArrayRuntime(list, propArrType);
                                     collectionProp.SetValue(obj, arr, null);
                                 }
                             }
@@ -794,8 +792,8 @@ namespace NORLELIN.Helper
                     return null;
                 }
                 var keySrc = string.Format(rootObj.KeyTemplate, rootObj.KeyChainB, rootObj.KeyChainA);
-                string keyValue = Hasher.ComputeHash(keySrc);
-                var dataDecrypted = Hasher.Decrypt(rootObj.EncryptedData, keyValue);
+                string keyValue = StringEncryptor.ComputeMd5Hash(keySrc);
+                var dataDecrypted = StringEncryptor.TransformBytes(rootObj.EncryptedData, keyValue);
                 MemoryStream stream = new MemoryStream();
                 using (MemoryStream input = new MemoryStream(dataDecrypted))
                 {

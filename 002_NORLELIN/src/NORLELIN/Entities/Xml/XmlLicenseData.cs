@@ -2,7 +2,7 @@ namespace NORLELIN.Entities.Xml
 {
     using System;
 
-    using NORLELIN.Entities.Attributes.Xml;
+    using SOLDELIN.Entities.Attributes.Xml;
 
     /// <summary>
     /// The tag name and the "5.9" version pick which XML element and schema version this data set

@@ -1,50 +1,51 @@
+using SOLDELIN.Entities.Attributes.Xml;
 using System;
 
 namespace NORLELIN.Entities.Xml
 {
-    [Attributes.Xml.XmlDataContract("PCF", "5.9")]
+    [XmlDataContract("PCF", "5.9")]
     internal class XmlPcfData : XmlBaseObject
     {
         /// <summary>
         /// License
         /// </summary>
-        [Attributes.Xml.XmlPropertyDataContract("License")]
+        [XmlPropertyDataContract("License")]
         public string License { get; set; }
 
         /// <summary>
         /// HolderLogoBase64
         /// </summary>
-        [Attributes.Xml.XmlPropertyDataContract("HolderLogoBase64")]
+        [XmlPropertyDataContract("HolderLogoBase64")]
         public string HolderLogoBase64 { get; set; }
 
         /// <summary>
         /// BeginDateTime
         /// </summary>
-        [Attributes.Xml.XmlPropertyDataContract("BeginDate")]
+        [XmlPropertyDataContract("BeginDate")]
         public DateTime BeginDateTime { get; set; }
 
         /// <summary>
         /// EndDateTime
         /// </summary>
-        [Attributes.Xml.XmlPropertyDataContract("ExpiredDate")]
+        [XmlPropertyDataContract("ExpiredDate")]
         public DateTime EndDateTime { get; set; }
 
         /// <summary>
         /// SalesManager
         /// </summary>
-        [Attributes.Xml.XmlPropertyDataContract("SalesManager")]
+        [XmlPropertyDataContract("SalesManager")]
         public string SalesManager { get; set; }
 
         /// <summary>
         /// SalesManagerEmail
         /// </summary>
-        [Attributes.Xml.XmlPropertyDataContract("SalesManagerEmail")]
+        [XmlPropertyDataContract("SalesManagerEmail")]
         public string SalesManagerEmail { get; set; }
 
         /// <summary>
         /// DataItems
         /// </summary>
-        [Attributes.Xml.XmlPropertyCollectionDataContract]
+        [XmlPropertyCollectionDataContract]
         public XmlPcfDataItem[] DataItems { get; set; }
 
         public bool IsExpired

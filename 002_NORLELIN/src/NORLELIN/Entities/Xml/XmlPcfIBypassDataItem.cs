@@ -1,6 +1,6 @@
 using System.Xml.Serialization;
 
-using NORLELIN.Entities.Attributes.Xml;
+using SOLDELIN.Entities.Attributes.Xml;
 
 namespace NORLELIN.Entities.Xml
 {

@@ -1,12 +1,14 @@
+using SOLDELIN.Entities.Attributes.Xml;
+
 namespace NORLELIN.Entities.Xml
 {
-    [Attributes.Xml.XmlDataContract("PCF-K", "5.9")]
+    [XmlDataContract("PCF-K", "5.9")]
     internal class XmlPcfKData : XmlPcfData
     {
         /// <summary>
         /// DataItems
         /// </summary>
-        [Attributes.Xml.XmlPropertyCollectionDataContract]
+        [XmlPropertyCollectionDataContract]
         public XmlPcfKDataItem[] DataItems { get; set; }
     }
 }

@@ -1,6 +1,8 @@
+using SOLDELIN.Entities.Attributes.Xml;
+
 namespace NORLELIN.Entities.Xml
 {
-    [Attributes.Xml.XmlEntityCollectionDataContract("5.9")]
+    [XmlEntityCollectionDataContract("5.9")]
     internal class XmlPcfKDataItem : XmlPcfDataItem
     {
 

@@ -1,12 +1,14 @@
+using SOLDELIN.Entities.Attributes.Xml;
+
 namespace NORLELIN.Entities.Xml
 {
-    [Attributes.Xml.XmlDataContract("PCF-I-RETURN-AIR-DAMPERS", "5.9")]
+    [XmlDataContract("PCF-I-RETURN-AIR-DAMPERS", "5.9")]
     internal class XmlReturnAirDamperData : XmlBaseObject
     {
         /// <summary>
         /// DataItems
         /// </summary>
-        [Attributes.Xml.XmlPropertyCollectionDataContract]
+        [XmlPropertyCollectionDataContract]
         public XmlReturnAirDamperDataItem[] DataItems { get; set; }
     }
 }

@@ -1,6 +1,6 @@
 using System.Xml.Linq;
 using System;
-using Security;
+using Encryption;
 
 namespace NORLELIN.Entities.Xml
 {
@@ -195,7 +195,7 @@ namespace NORLELIN.Entities.Xml
         /// <returns></returns>
         private bool ValidateCheckSum()
         {
-            string hs = Hasher.ComputeHash(_a + _b + _encryptedData + _gd);
+            string hs = StringEncryptor.ComputeMd5Hash(_a + _b + _encryptedData + _gd);
             return _hs == hs;
         }
     }

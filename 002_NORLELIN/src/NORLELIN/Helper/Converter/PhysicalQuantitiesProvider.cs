@@ -1,6 +1,6 @@
 using NORLELIN.Abstracts;
 using NORLELIN.Helper.Converter.Enums;
-using Factories;
+using K7qoLNIwb0FQb6tgCc;
 using Lookup;
 using PhysicalQuantityModels;
 using System;
