@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 
+using FENLANIX.Component.PhysicalQuantities.Abstract;
 using NORLELIN;
 using NORLELIN.Abstracts;
 using NORLELIN.Abstracts.Entities;

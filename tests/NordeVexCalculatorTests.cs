@@ -1,13 +1,14 @@
 using System.Collections.Generic;
 using System.Linq;
 
+using FENLANIX.Component.PhysicalQuantities.Abstract;
+using FENLANIX.Component.PhysicalQuantities.Entities;
+using FENLANIX.Component.PhysicalQuantities.Enums;
 using NORLELIN;
 using NORLELIN.Abstracts;
 using NORLELIN.Abstracts.Entities;
 using NORLELIN.Entities;
 using NORLELIN.Enums;
-using NORLELIN.Helper.Converter;
-using NORLELIN.Helper.Converter.Enums;
 using Xunit;
 
 namespace Tests
@@ -87,8 +88,11 @@ namespace Tests
         {
             ICounterflowCalculator calculator = NordeVexLicence.Build();
             IPhysicalQuantitiesProvider units = calculator.PhysicalQuantitiesProvider;
-            int changes = 0;
-            units.OnPhysicalQuantitiesRelationsChanged += (s, e) => changes++;
+            List<PhysicalQuantityEventArgs> changes = new List<PhysicalQuantityEventArgs>();
+            units.OnPhysicalQuantitiesRelationsChanged += (s, e) => changes.Add(e);
+
+            // The calculator's units come from the physical-quantities component.
+            Assert.IsType<FENLANIX.Component.PhysicalQuantities.PhysicalQuantitiesProvider>(units);
 
             Assert.Equal(212, units.Convert(units.Celsius, units.Fahrenheit, 100), 9);
             PhysicalQuantity inches = units.ConvertToPhysicalQuantity(units.Millimeter, units.Inch, 254);
@@ -103,7 +107,9 @@ namespace Tests
             Assert.Equal(units.Get(PhysicalQuantitiesSystem.IMPERIAL).Select(r => r.Measure), units.Get().Select(r => r.Measure));
             units.Set(units.Millimeter, PhysicalQuantityType.LENGTH);
             Assert.Equal(units.Millimeter, units.Get(PhysicalQuantityType.LENGTH));
-            Assert.Equal(2, changes);
+            Assert.Equal(2, changes.Count);
+            Assert.Equal(units.Millimeter, changes[0].OldValues.Single(r => r.Type == PhysicalQuantityType.LENGTH).Measure);
+            Assert.Equal(units.Inch, changes[0].NewValue.Single(r => r.Type == PhysicalQuantityType.LENGTH).Measure);
 
             // A calculation takes and gives its values in the units set.
             NordeVexInputData input = NordeVexLicence.Input(calculator);

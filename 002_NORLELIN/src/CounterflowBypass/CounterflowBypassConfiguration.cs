@@ -1,12 +1,12 @@
 using System;
 using System.Text;
-using NORLELIN.Abstracts;
+using FENLANIX.Component.PhysicalQuantities.Abstract;
 using NORLELIN.Abstracts.Entities;
 using NORLELIN.Entities;
 using NORLELIN.Enums;
 using NORLELIN.Entities.Attributes;
-using NORLELIN.Helper.Converter;
-using NORLELIN.Helper.Converter.Enums;
+using FENLANIX.Component.PhysicalQuantities.Entities;
+using FENLANIX.Component.PhysicalQuantities.Enums;
 using NORLELIN.Results;
 using K7qoLNIwb0FQb6tgCc;
 

@@ -3,6 +3,7 @@ namespace Counterflow.Calculation
     using CounterflowBypass;
     using CounterflowCatalog;
     using CounterflowMessages;
+    using FENLANIX.Component.PhysicalQuantities.Abstract;
     using K7qoLNIwb0FQb6tgCc;
     using Lookup;
     using Counterflow.Models;
@@ -13,8 +14,8 @@ namespace Counterflow.Calculation
     using NORLELIN.Entities.EventArgs;
     using NORLELIN.Entities.Internal;
     using NORLELIN.Enums;
-    using NORLELIN.Helper.Converter;
-    using NORLELIN.Helper.Converter.Enums;
+    using FENLANIX.Component.PhysicalQuantities.Entities;
+    using FENLANIX.Component.PhysicalQuantities.Enums;
     using NORLELIN.Results;
     using Pricing;
     using System;
@@ -429,7 +430,7 @@ namespace Counterflow.Calculation
         {
             currentBarometricPressure = 101325.0;
             messageRegistry = new CounterflowMessageRegistry();
-            physicalQuantities = new NORLELIN.Helper.Converter.PhysicalQuantitiesProvider();
+            physicalQuantities = new FENLANIX.Component.PhysicalQuantities.PhysicalQuantitiesProvider();
             licenseProvider = new NORLELIN.Helper.LicenseProvider();
             modelCatalog = new ModelCatalog(physicalQuantities);
         }

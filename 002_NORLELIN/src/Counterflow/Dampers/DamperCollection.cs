@@ -1,7 +1,7 @@
 using NORLELIN.Abstracts.Entities;
 using NORLELIN.Entities.Attributes;
 using NORLELIN.Enums;
-using NORLELIN.Helper.Converter;
+using FENLANIX.Component.PhysicalQuantities.Entities;
 using System;
 using System.Linq;
 

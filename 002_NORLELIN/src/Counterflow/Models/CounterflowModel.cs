@@ -2,12 +2,12 @@ using Counterflow.Calculation;
 using Counterflow.Dampers;
 using K7qoLNIwb0FQb6tgCc;
 using CounterflowModels;
-using NORLELIN.Abstracts;
+using FENLANIX.Component.PhysicalQuantities.Abstract;
 using NORLELIN.Abstracts.Entities;
 using NORLELIN.Entities;
 using NORLELIN.Enums;
-using NORLELIN.Helper.Converter;
-using NORLELIN.Helper.Converter.Enums;
+using FENLANIX.Component.PhysicalQuantities.Entities;
+using FENLANIX.Component.PhysicalQuantities.Enums;
 using System;
 using System.Linq;
 

@@ -1,5 +1,6 @@
 namespace NORLELIN.Abstracts
 {
+	using FENLANIX.Component.PhysicalQuantities.Abstract;
 	using NORLELIN.Entities;
 	using System;
 	using System.Runtime.CompilerServices;
@@ -16,34 +17,34 @@ namespace NORLELIN.Abstracts
 		/// The pressure-difference bounds give the range the calculator exposes for the
 		/// PressureDifference input.
 		/// </summary>
-		NORLELIN.Helper.Converter.PhysicalQuantity MinimumPressureDifference { get; }
+		FENLANIX.Component.PhysicalQuantities.Entities.PhysicalQuantity MinimumPressureDifference { get; }
 
-		NORLELIN.Helper.Converter.PhysicalQuantity MaximumPressureDifference { get; }
+		FENLANIX.Component.PhysicalQuantities.Entities.PhysicalQuantity MaximumPressureDifference { get; }
 
 		/// <summary>
 		/// This is the current barometric pressure, which ChangeBarometricPressure can alter, while
 		/// the standard value below is the fixed reference.
 		/// </summary>
-		NORLELIN.Helper.Converter.PhysicalQuantity BarometricPressure { get; }
+		FENLANIX.Component.PhysicalQuantities.Entities.PhysicalQuantity BarometricPressure { get; }
 
-		NORLELIN.Helper.Converter.PhysicalQuantity StandardBarometricPressure { get; }
+		FENLANIX.Component.PhysicalQuantities.Entities.PhysicalQuantity StandardBarometricPressure { get; }
 
-		NORLELIN.Helper.Converter.PhysicalQuantity MaximumBarometricPressure { get; }
+		FENLANIX.Component.PhysicalQuantities.Entities.PhysicalQuantity MaximumBarometricPressure { get; }
 
-		NORLELIN.Helper.Converter.PhysicalQuantity MinimumBarometricPressure { get; }
+		FENLANIX.Component.PhysicalQuantities.Entities.PhysicalQuantity MinimumBarometricPressure { get; }
 
-		NORLELIN.Helper.Converter.PhysicalQuantity MinimumTemperature { get; }
+		FENLANIX.Component.PhysicalQuantities.Entities.PhysicalQuantity MinimumTemperature { get; }
 
-		NORLELIN.Helper.Converter.PhysicalQuantity MaximumTemperature { get; }
+		FENLANIX.Component.PhysicalQuantities.Entities.PhysicalQuantity MaximumTemperature { get; }
 
-		NORLELIN.Helper.Converter.PhysicalQuantity MinimumAirflow { get; }
+		FENLANIX.Component.PhysicalQuantities.Entities.PhysicalQuantity MinimumAirflow { get; }
 
-		NORLELIN.Helper.Converter.PhysicalQuantity MaximumAirflow { get; }
+		FENLANIX.Component.PhysicalQuantities.Entities.PhysicalQuantity MaximumAirflow { get; }
 
 		/// <summary>
 		/// This is the upper limit exposed for the combined width of all exchanger blocks.
 		/// </summary>
-		NORLELIN.Helper.Converter.PhysicalQuantity MaximumHeatExchangerTotalWidth { get; }
+		FENLANIX.Component.PhysicalQuantities.Entities.PhysicalQuantity MaximumHeatExchangerTotalWidth { get; }
 
 		ICounterflowLicenceProvider LicenseProvider { get; }
 		
@@ -74,12 +75,12 @@ namespace NORLELIN.Abstracts
 		/// <summary>
 		/// ConvertAirlfowToMassflow
 		/// </summary>
-		NORLELIN.Helper.Converter.PhysicalQuantity ConvertAirlfowToMassflow(double value);
+		FENLANIX.Component.PhysicalQuantities.Entities.PhysicalQuantity ConvertAirlfowToMassflow(double value);
 
 		/// <summary>
 		/// ConvertMassflowToAirlfow
 		/// </summary>
-		NORLELIN.Helper.Converter.PhysicalQuantity ConvertMassflowToAirlfow(double value);
+		FENLANIX.Component.PhysicalQuantities.Entities.PhysicalQuantity ConvertMassflowToAirlfow(double value);
 
 		/// <summary>
 		/// Calculates the counterflow with specified input data and returns result.

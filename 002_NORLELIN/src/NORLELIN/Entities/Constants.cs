@@ -1,4 +1,4 @@
-using NORLELIN.Helper.Converter.Enums;
+using FENLANIX.Component.PhysicalQuantities.Enums;
 using NORLELIN.Enums;
 
 namespace NORLELIN.Entities

@@ -4,8 +4,8 @@ using Counterflow.Models;
 using NORLELIN.Entities.Attributes;
 using NORLELIN.Abstracts.Entities;
 using NORLELIN.Enums;
-using NORLELIN.Helper.Converter;
-using NORLELIN.Helper.Converter.Enums;
+using FENLANIX.Component.PhysicalQuantities.Entities;
+using FENLANIX.Component.PhysicalQuantities.Enums;
 
 
 namespace NORLELIN.Entities

@@ -1,6 +1,6 @@
 using System;
 using NORLELIN.Enums;
-using NORLELIN.Helper.Converter;
+using FENLANIX.Component.PhysicalQuantities.Entities;
 using NORLELIN.Abstracts.Entities;
 using NORLELIN.Abstracts;
 using NORLELIN.Entities.Attributes;
@@ -31,7 +31,7 @@ namespace NORLELIN.Entities
         /// types on the other properties (airflow, temperature, percent, pressure) must likewise
         /// match what each property holds.
         /// </summary>
-        [PhysicalQuantity(NORLELIN.Helper.Converter.Enums.PhysicalQuantityType.LENGTH)]
+        [PhysicalQuantity(FENLANIX.Component.PhysicalQuantities.Enums.PhysicalQuantityType.LENGTH)]
         public PhysicalQuantity Width
         {
             get { return this.__Width; }
@@ -122,7 +122,7 @@ namespace NORLELIN.Entities
         /// exhaust set below (S_ for supply, E_ for exhaust). Swapping a prefix swaps the two air
         /// streams.
         /// </summary>
-        [PhysicalQuantity(NORLELIN.Helper.Converter.Enums.PhysicalQuantityType.AIRFLOW)]
+        [PhysicalQuantity(FENLANIX.Component.PhysicalQuantities.Enums.PhysicalQuantityType.AIRFLOW)]
         [LocalizedDisplayName("Input supply airflow")]
         public PhysicalQuantity S_Airflow
         {
@@ -130,7 +130,7 @@ namespace NORLELIN.Entities
             set { this.__S_Airflow = value; }
         }
         private PhysicalQuantity __S_Airflow;
-        [PhysicalQuantity(NORLELIN.Helper.Converter.Enums.PhysicalQuantityType.TEMPERATURE)]
+        [PhysicalQuantity(FENLANIX.Component.PhysicalQuantities.Enums.PhysicalQuantityType.TEMPERATURE)]
         [LocalizedDisplayName("Input supply temperature")]
         public PhysicalQuantity S_Temperature
         {
@@ -142,7 +142,7 @@ namespace NORLELIN.Entities
         /// Relative humidity is tagged as a percent quantity, so its unit comes from the converter
         /// and not from this class.
         /// </summary>
-        [PhysicalQuantity(NORLELIN.Helper.Converter.Enums.PhysicalQuantityType.PERCENT)]
+        [PhysicalQuantity(FENLANIX.Component.PhysicalQuantities.Enums.PhysicalQuantityType.PERCENT)]
         [LocalizedDisplayName("Input supply relative humidity")]
         public PhysicalQuantity S_RelativeHumidity
         {
@@ -150,7 +150,7 @@ namespace NORLELIN.Entities
             set { this.__S_RelativeHumidity = value; }
         }
         private PhysicalQuantity __S_RelativeHumidity;
-        [PhysicalQuantity(NORLELIN.Helper.Converter.Enums.PhysicalQuantityType.AIRFLOW)]
+        [PhysicalQuantity(FENLANIX.Component.PhysicalQuantities.Enums.PhysicalQuantityType.AIRFLOW)]
         [LocalizedDisplayName("Input exhaust airflow")]
         public PhysicalQuantity E_Airflow
         {
@@ -158,7 +158,7 @@ namespace NORLELIN.Entities
             set { this.__E_Airflow = value; }
         }
         private PhysicalQuantity __E_Airflow;
-        [PhysicalQuantity(NORLELIN.Helper.Converter.Enums.PhysicalQuantityType.TEMPERATURE)]
+        [PhysicalQuantity(FENLANIX.Component.PhysicalQuantities.Enums.PhysicalQuantityType.TEMPERATURE)]
         [LocalizedDisplayName("Input exhaust temperature")]
         public PhysicalQuantity E_Temperature
         {
@@ -166,7 +166,7 @@ namespace NORLELIN.Entities
             set { this.__E_Temperature = value; }
         }
         private PhysicalQuantity __E_Temperature;
-        [PhysicalQuantity(NORLELIN.Helper.Converter.Enums.PhysicalQuantityType.PERCENT)]
+        [PhysicalQuantity(FENLANIX.Component.PhysicalQuantities.Enums.PhysicalQuantityType.PERCENT)]
         [LocalizedDisplayName("Input exhaust relative humidity")]
         public PhysicalQuantity E_RelativeHumidity
         {
@@ -174,7 +174,7 @@ namespace NORLELIN.Entities
             set { this.__E_RelativeHumidity = value; }
         }
         private PhysicalQuantity __E_RelativeHumidity;
-        [PhysicalQuantity(NORLELIN.Helper.Converter.Enums.PhysicalQuantityType.PRESSURE)]
+        [PhysicalQuantity(FENLANIX.Component.PhysicalQuantities.Enums.PhysicalQuantityType.PRESSURE)]
         [LocalizedDisplayName("Pressure difference")]
         public PhysicalQuantity PressureDifference
         {

@@ -1,8 +1,8 @@
 using NORLELIN.Abstracts.Entities;
 using NORLELIN.Entities.Attributes;
 using NORLELIN.Enums;
-using NORLELIN.Helper.Converter;
-using NORLELIN.Helper.Converter.Enums;
+using FENLANIX.Component.PhysicalQuantities.Entities;
+using FENLANIX.Component.PhysicalQuantities.Enums;
 using System;
 using System.Runtime.InteropServices;
 

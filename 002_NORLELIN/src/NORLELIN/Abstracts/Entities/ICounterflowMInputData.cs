@@ -1,6 +1,6 @@
 using NORLELIN.Enums;
 using NORLELIN.Entities;
-using NORLELIN.Helper.Converter;
+using FENLANIX.Component.PhysicalQuantities.Entities;
 using System.Runtime.CompilerServices;
 
 namespace NORLELIN.Abstracts.Entities

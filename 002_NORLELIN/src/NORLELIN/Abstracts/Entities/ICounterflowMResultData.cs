@@ -1,4 +1,4 @@
-using NORLELIN.Helper.Converter;
+using FENLANIX.Component.PhysicalQuantities.Entities;
 using NORLELIN.Abstracts.Entities;
 using NORLELIN.Enums;
 using System.Runtime.CompilerServices;

@@ -1,4 +1,4 @@
-using NORLELIN.Helper.Converter;
+using FENLANIX.Component.PhysicalQuantities.Entities;
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;

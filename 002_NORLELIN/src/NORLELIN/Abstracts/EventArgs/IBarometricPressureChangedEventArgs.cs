@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 
-using NORLELIN.Helper.Converter;
+using FENLANIX.Component.PhysicalQuantities.Entities;
 
 namespace NORLELIN.Abstracts.EventArgs
 {

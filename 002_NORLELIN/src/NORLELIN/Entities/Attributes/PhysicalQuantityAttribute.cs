@@ -1,6 +1,6 @@
 using System;
 
-using NORLELIN.Helper.Converter.Enums;
+using FENLANIX.Component.PhysicalQuantities.Enums;
 
 namespace NORLELIN.Entities.Attributes
 {

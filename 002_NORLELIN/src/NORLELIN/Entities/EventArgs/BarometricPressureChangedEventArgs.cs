@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 
 using NORLELIN.Abstracts.EventArgs;
-using NORLELIN.Helper.Converter;
+using FENLANIX.Component.PhysicalQuantities.Entities;
 
 namespace NORLELIN.Entities.EventArgs
 {

@@ -1,11 +1,12 @@
-using NORLELIN.Helper.Converter.Enums;
+using FENLANIX.Component.PhysicalQuantities.Abstract;
+using FENLANIX.Component.PhysicalQuantities.Enums;
 
-namespace NORLELIN.Helper.Converter
+namespace FENLANIX.Component.PhysicalQuantities.Entities
 {
     /// <summary>
     /// An immutable pairing of a unit string with the quantity type it measures.
     /// </summary>
-    public class PhysicalQuantityTypeRelation
+    public class PhysicalQuantityTypeRelation : IPhysicalQuantityTypeRelation
     {
         public string Measure { get; private set; }
         public PhysicalQuantityType Type { get; private set; }

@@ -1,6 +1,6 @@
-using NORLELIN.Helper.Converter.Enums;
+using FENLANIX.Component.PhysicalQuantities.Enums;
 
-namespace NORLELIN.Helper.Converter
+namespace FENLANIX.Component.PhysicalQuantities.Entities
 {
     /// <summary>
     /// An immutable pairing of a unit string with a measurement system. It can be created only

@@ -1,18 +1,19 @@
-using NORLELIN.Abstracts;
-using NORLELIN.Helper.Converter.Enums;
+using FENLANIX.Component.PhysicalQuantities.Abstract;
+using FENLANIX.Component.PhysicalQuantities.Entities;
+using FENLANIX.Component.PhysicalQuantities.Enums;
 using K7qoLNIwb0FQb6tgCc;
 using Lookup;
-using PhysicalQuantityModels;
+using PhysicalQuantityConversion;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 
-namespace NORLELIN.Helper.Converter
+namespace FENLANIX.Component.PhysicalQuantities
 {
    internal class PhysicalQuantitiesProvider : IPhysicalQuantityFactory, IPhysicalQuantitiesProvider
    {
-      private readonly List<PhysicalQuantityItem> _relations;
+      private readonly List<QuantityConversionInfo> _relations;
       /// <summary>
       /// Each system must map every type that _currentMeasures should allow, because Set(system)
       /// applies exactly these entries.
@@ -141,105 +142,105 @@ namespace NORLELIN.Helper.Converter
          // Order matters: lookups take the first match, and the same-unit type lookup depends on
          // which row of a unit comes first. The final flag marks rows that
          // GetPhysicalQuantityTypeMeasures leaves out of the unit list.
-         _relations = new List<PhysicalQuantityItem>
+         _relations = new List<QuantityConversionInfo>
          {
-            new PhysicalQuantityItem(CubicMeterPerHour, CubicFootPerMinute, ConvertCubicMeterPerHourToCubicFootPerMinute, PhysicalQuantityType.AIRFLOW, false),
-            new PhysicalQuantityItem(CubicMeterPerHour, LiterPerSecond, ConvertCubicMeterPerHourToLiterPerSecond, PhysicalQuantityType.AIRFLOW, false),
-            new PhysicalQuantityItem(CubicMeterPerHour, CubicMeterPerSecond, ConvertCubicMeterPerHourToCubicMeterPerSecond, PhysicalQuantityType.AIRFLOW, false),
-            new PhysicalQuantityItem(CubicFootPerMinute, CubicMeterPerHour, ConvertCubicFootPerMinuteToCubicMeterPerHour, PhysicalQuantityType.AIRFLOW, false),
-            new PhysicalQuantityItem(CubicFootPerMinute, LiterPerSecond, ConvertCubicFootPerMinuteToLiterPerSecond, PhysicalQuantityType.AIRFLOW, false),
-            new PhysicalQuantityItem(CubicFootPerMinute, CubicMeterPerSecond, ConvertCubicFootPerMinuteToCubicMeterPerSecond, PhysicalQuantityType.AIRFLOW, false),
-            new PhysicalQuantityItem(LiterPerSecond, CubicMeterPerHour, ConvertLiterPerSecondToCubicMeterPerHour, PhysicalQuantityType.AIRFLOW, false),
-            new PhysicalQuantityItem(LiterPerSecond, CubicFootPerMinute, ConvertLiterPerSecondToCubicFootPerMinute, PhysicalQuantityType.AIRFLOW, false),
-            new PhysicalQuantityItem(LiterPerSecond, CubicMeterPerSecond, ConvertLiterPerSecondToCubicMeterPerSecond, PhysicalQuantityType.AIRFLOW, false),
-            new PhysicalQuantityItem(CubicMeterPerSecond, CubicMeterPerHour, ConvertCubicMeterPerSecondToCubicMeterPerHour, PhysicalQuantityType.AIRFLOW, false),
-            new PhysicalQuantityItem(CubicMeterPerSecond, CubicFootPerMinute, ConvertCubicMeterPerSecondToCubicFootPerMinute, PhysicalQuantityType.AIRFLOW, false),
-            new PhysicalQuantityItem(CubicMeterPerSecond, LiterPerSecond, ConvertCubicMeterPerSecondToLiterPerSecond, PhysicalQuantityType.AIRFLOW, false),
-            new PhysicalQuantityItem(Millimeter, Foot, ConvertMilimeterToFoot, PhysicalQuantityType.LENGTH, false),
-            new PhysicalQuantityItem(Millimeter, Inch, ConvertMilimeterToInch, PhysicalQuantityType.LENGTH, false),
-            new PhysicalQuantityItem(Millimeter, Meter, ConvertMilimeterToMeter, PhysicalQuantityType.LENGTH, false),
-            new PhysicalQuantityItem(Inch, Millimeter, ConvertInchToMilimeter, PhysicalQuantityType.LENGTH, false),
-            new PhysicalQuantityItem(Inch, Foot, ConvertInchToFoot, PhysicalQuantityType.LENGTH, false),
-            new PhysicalQuantityItem(Inch, Meter, ConvertInchToMeter, PhysicalQuantityType.LENGTH, false),
-            new PhysicalQuantityItem(Foot, Millimeter, ConvertFootToMilimeter, PhysicalQuantityType.LENGTH, false),
-            new PhysicalQuantityItem(Foot, Inch, ConvertFootToInch, PhysicalQuantityType.LENGTH, false),
-            new PhysicalQuantityItem(Foot, Meter, ConvertFootToMeter, PhysicalQuantityType.LENGTH, false),
-            new PhysicalQuantityItem(Meter, Millimeter, ConvertMeterToMilimeter, PhysicalQuantityType.LENGTH, true),
-            new PhysicalQuantityItem(Meter, Foot, ConvertMeterToFoot, PhysicalQuantityType.LENGTH, true),
-            new PhysicalQuantityItem(Meter, Inch, ConvertMeterToInch, PhysicalQuantityType.LENGTH, true),
-            new PhysicalQuantityItem(Celsius, Kelvin, ConvertCeliusToKelvin, PhysicalQuantityType.TEMPERATURE, false),
-            new PhysicalQuantityItem(Celsius, Fahrenheit, ConvertCeliusToFahrenheit, PhysicalQuantityType.TEMPERATURE, false),
-            new PhysicalQuantityItem(Fahrenheit, Kelvin, ConvertFahrenheitToKelvin, PhysicalQuantityType.TEMPERATURE, false),
-            new PhysicalQuantityItem(Fahrenheit, Celsius, ConvertFahrenheitToCelsius, PhysicalQuantityType.TEMPERATURE, false),
-            new PhysicalQuantityItem(Kelvin, Celsius, ConvertKelvinToCelsius, PhysicalQuantityType.TEMPERATURE, false),
-            new PhysicalQuantityItem(Kelvin, Fahrenheit, ConvertKelvinToFahrenheit, PhysicalQuantityType.TEMPERATURE, false),
-            new PhysicalQuantityItem(Pascal, PoundsPerSquareInch, ConvertPascalToPoundsPerSquareInch, PhysicalQuantityType.PRESSURE, false),
-            new PhysicalQuantityItem(Pascal, InchWaterGauge, ConvertPascalToInchWaterGauge, PhysicalQuantityType.PRESSURE, false),
-            new PhysicalQuantityItem(Pascal, Torr, ConvertPascalToTorr, PhysicalQuantityType.PRESSURE, false),
-            new PhysicalQuantityItem(Pascal, Atmosphere, ConvertPascalToAtmosphere, PhysicalQuantityType.PRESSURE, false),
-            new PhysicalQuantityItem(Pascal, Bar, ConvertPascalToBar, PhysicalQuantityType.PRESSURE, false),
-            new PhysicalQuantityItem(PoundsPerSquareInch, Pascal, ConvertPoundsPerSquareInchToPascal, PhysicalQuantityType.PRESSURE, false),
-            new PhysicalQuantityItem(PoundsPerSquareInch, InchWaterGauge, ConvertPoundsPerSquareInchToInchwaterGauge, PhysicalQuantityType.PRESSURE, false),
-            new PhysicalQuantityItem(PoundsPerSquareInch, Torr, ConvertPoundsPerSquareInchToTorr, PhysicalQuantityType.PRESSURE, false),
-            new PhysicalQuantityItem(PoundsPerSquareInch, Atmosphere, ConvertPoundsPerSquareInchToAtmosphere, PhysicalQuantityType.PRESSURE, false),
-            new PhysicalQuantityItem(PoundsPerSquareInch, Bar, ConvertPoundsPerSquareInchToBar, PhysicalQuantityType.PRESSURE, false),
-            new PhysicalQuantityItem(InchWaterGauge, Pascal, ConvertInchWaterGaugeToPascal, PhysicalQuantityType.PRESSURE, false),
-            new PhysicalQuantityItem(InchWaterGauge, PoundsPerSquareInch, ConvertInchWaterGaugeToPoundsPerSquareInch, PhysicalQuantityType.PRESSURE, false),
-            new PhysicalQuantityItem(InchWaterGauge, Torr, ConvertInchWaterGaugeToTorr, PhysicalQuantityType.PRESSURE, false),
-            new PhysicalQuantityItem(InchWaterGauge, Atmosphere, ConvertInchWaterGaugeToAtmosphere, PhysicalQuantityType.PRESSURE, false),
-            new PhysicalQuantityItem(InchWaterGauge, Bar, ConvertInchWaterGaugeToBar, PhysicalQuantityType.PRESSURE, false),
-            new PhysicalQuantityItem(Torr, Pascal, ConvertTorrToPascal, PhysicalQuantityType.PRESSURE, false),
-            new PhysicalQuantityItem(Torr, PoundsPerSquareInch, ConvertTorrToPoundsPerSquareInch, PhysicalQuantityType.PRESSURE, false),
-            new PhysicalQuantityItem(Torr, Atmosphere, ConvertTorrToAtmosphere, PhysicalQuantityType.PRESSURE, false),
-            new PhysicalQuantityItem(Torr, Bar, ConvertTorrToBar, PhysicalQuantityType.PRESSURE, false),
-            new PhysicalQuantityItem(Torr, InchWaterGauge, ConvertTorrToInchWaterGauge, PhysicalQuantityType.PRESSURE, false),
-            new PhysicalQuantityItem(Atmosphere, Pascal, ConvertAtmosphereToPascal, PhysicalQuantityType.PRESSURE, false),
-            new PhysicalQuantityItem(Atmosphere, InchWaterGauge, ConvertAtmosphereToInchWaterGauge, PhysicalQuantityType.PRESSURE, false),
-            new PhysicalQuantityItem(Atmosphere, Torr, ConvertAtmosphereToTorr, PhysicalQuantityType.PRESSURE, false),
-            new PhysicalQuantityItem(Atmosphere, PoundsPerSquareInch, ConvertAtmosphereToPoundsPerSquareInch, PhysicalQuantityType.PRESSURE, false),
-            new PhysicalQuantityItem(Atmosphere, Bar, ConvertAtmosphereToBar, PhysicalQuantityType.PRESSURE, false),
-            new PhysicalQuantityItem(Bar, Pascal, ConvertBarToPascal, PhysicalQuantityType.PRESSURE, false),
-            new PhysicalQuantityItem(Bar, InchWaterGauge, ConvertBarToInchWaterGauge, PhysicalQuantityType.PRESSURE, false),
-            new PhysicalQuantityItem(Bar, Torr, ConvertBarToTorr, PhysicalQuantityType.PRESSURE, false),
-            new PhysicalQuantityItem(Bar, PoundsPerSquareInch, ConvertBarToPoundsPerSquareInch, PhysicalQuantityType.PRESSURE, false),
-            new PhysicalQuantityItem(Bar, Atmosphere, ConvertBarToAtmosphere, PhysicalQuantityType.PRESSURE, false),
-            new PhysicalQuantityItem(Kilogram, Pound, ConvertKilogramToPounds, PhysicalQuantityType.WEIGHT, false),
-            new PhysicalQuantityItem(Pound, Kilogram, ConvertPoundsToKilogram, PhysicalQuantityType.WEIGHT, false),
-            new PhysicalQuantityItem(GramPerKilogram, GrainPerPounds, ConvertGramPerKilogramToGrainPerPounds, PhysicalQuantityType.HUMIDITY, false),
-            new PhysicalQuantityItem(GrainPerPounds, GramPerKilogram, ConvertGrainPerPoundsToGramPerKilogram, PhysicalQuantityType.HUMIDITY, false),
-            new PhysicalQuantityItem(KilojoulesPerKilogram, BritishThermalUnitPerPound, ConvertKilojoulesPerKilogramToBritishTheralUnitPerPound, PhysicalQuantityType.ENTHALPY, false),
-            new PhysicalQuantityItem(BritishThermalUnitPerPound, KilojoulesPerKilogram, ConvertBritishTheralUnitPerPoundToKilojoulesPerKilogram, PhysicalQuantityType.ENTHALPY, false),
-            new PhysicalQuantityItem(MeterPerSecond, FeetPerMinute, ConvertMeterPerSecondToFeetPerMinute, PhysicalQuantityType.SPEED, false),
-            new PhysicalQuantityItem(FeetPerMinute, MeterPerSecond, ConvertFeetPerMinuteToMeterPerSecond, PhysicalQuantityType.SPEED, false),
-            new PhysicalQuantityItem(Kilowatt, BritishThermalUnitPerHour, ConvertKilowatToBrithisThermalUnitPerHour, PhysicalQuantityType.POWER, false),
-            new PhysicalQuantityItem(BritishThermalUnitPerHour, Kilowatt, ConvertBrithisThermalUnitPerHourToKilowat, PhysicalQuantityType.POWER, false),
-            new PhysicalQuantityItem(KilogramPerHour, PoundPerHour, ConvertKilogramPerHourToPoundPerHour, PhysicalQuantityType.MASSFLOW, false),
-            new PhysicalQuantityItem(PoundPerHour, KilogramPerHour, ConvertPoundPerHourToKilogramPerHour, PhysicalQuantityType.MASSFLOW, false),
-            new PhysicalQuantityItem(Percent, Percent, ConvertPercentToPercent, PhysicalQuantityType.PERCENT, false),
-            new PhysicalQuantityItem(Meter, Pascal, ConvertMeterToPascal, PhysicalQuantityType.ALTITUDE, false),
-            new PhysicalQuantityItem(Foot, Pascal, ConvertFootToPascal, PhysicalQuantityType.ALTITUDE, false),
-            new PhysicalQuantityItem(Pascal, Meter, ConvertPascalToMeter, PhysicalQuantityType.ALTITUDE, true),
-            new PhysicalQuantityItem(Pascal, Foot, ConvertPascalToFoot, PhysicalQuantityType.ALTITUDE, true),
-            new PhysicalQuantityItem(Meter, InchWaterGauge, ConvertMeterToInchWaterGauge, PhysicalQuantityType.ALTITUDE, false),
-            new PhysicalQuantityItem(Foot, InchWaterGauge, ConvertFootToInchWaterGauge, PhysicalQuantityType.ALTITUDE, false),
-            new PhysicalQuantityItem(InchWaterGauge, Meter, ConvertInchWaterGaugeToMeter, PhysicalQuantityType.ALTITUDE, true),
-            new PhysicalQuantityItem(InchWaterGauge, Foot, ConvertInchWaterGaugeToFoot, PhysicalQuantityType.ALTITUDE, true),
-            new PhysicalQuantityItem(Meter, PoundsPerSquareInch, ConvertMeterToPoundsPerSquareInch, PhysicalQuantityType.ALTITUDE, false),
-            new PhysicalQuantityItem(Foot, PoundsPerSquareInch, ConvertFootToPoundsPerSquareInch, PhysicalQuantityType.ALTITUDE, false),
-            new PhysicalQuantityItem(PoundsPerSquareInch, Meter, ConvertPoundsPerSquareInchToMeter, PhysicalQuantityType.ALTITUDE, true),
-            new PhysicalQuantityItem(PoundsPerSquareInch, Foot, ConvertPoundsPerSquareInchToFoot, PhysicalQuantityType.ALTITUDE, true),
-            new PhysicalQuantityItem(Meter, Torr, ConvertMeterToTorr, PhysicalQuantityType.ALTITUDE, false),
-            new PhysicalQuantityItem(Foot, Torr, ConvertFootToTorr, PhysicalQuantityType.ALTITUDE, false),
-            new PhysicalQuantityItem(Torr, Meter, ConvertTorrToMeter, PhysicalQuantityType.ALTITUDE, true),
-            new PhysicalQuantityItem(Torr, Foot, ConvertTorrToFoot, PhysicalQuantityType.ALTITUDE, true),
-            new PhysicalQuantityItem(Meter, Atmosphere, ConvertMeterToAtmosphere, PhysicalQuantityType.ALTITUDE, false),
-            new PhysicalQuantityItem(Foot, Atmosphere, ConvertFootToAtmosphere, PhysicalQuantityType.ALTITUDE, false),
-            new PhysicalQuantityItem(Atmosphere, Meter, ConvertAtmosphereToMeter, PhysicalQuantityType.ALTITUDE, true),
-            new PhysicalQuantityItem(Atmosphere, Foot, ConvertAtmosphereToFoot, PhysicalQuantityType.ALTITUDE, true),
-            new PhysicalQuantityItem(Meter, Bar, ConvertMeterToBar, PhysicalQuantityType.ALTITUDE, false),
-            new PhysicalQuantityItem(Foot, Bar, ConvertFootToBar, PhysicalQuantityType.ALTITUDE, false),
-            new PhysicalQuantityItem(Bar, Meter, ConvertBarToMeter, PhysicalQuantityType.ALTITUDE, true),
-            new PhysicalQuantityItem(Bar, Foot, ConvertBarToFoot, PhysicalQuantityType.ALTITUDE, true)
+            new QuantityConversionInfo(CubicMeterPerHour, CubicFootPerMinute, ConvertCubicMeterPerHourToCubicFootPerMinute, PhysicalQuantityType.AIRFLOW, false),
+            new QuantityConversionInfo(CubicMeterPerHour, LiterPerSecond, ConvertCubicMeterPerHourToLiterPerSecond, PhysicalQuantityType.AIRFLOW, false),
+            new QuantityConversionInfo(CubicMeterPerHour, CubicMeterPerSecond, ConvertCubicMeterPerHourToCubicMeterPerSecond, PhysicalQuantityType.AIRFLOW, false),
+            new QuantityConversionInfo(CubicFootPerMinute, CubicMeterPerHour, ConvertCubicFootPerMinuteToCubicMeterPerHour, PhysicalQuantityType.AIRFLOW, false),
+            new QuantityConversionInfo(CubicFootPerMinute, LiterPerSecond, ConvertCubicFootPerMinuteToLiterPerSecond, PhysicalQuantityType.AIRFLOW, false),
+            new QuantityConversionInfo(CubicFootPerMinute, CubicMeterPerSecond, ConvertCubicFootPerMinuteToCubicMeterPerSecond, PhysicalQuantityType.AIRFLOW, false),
+            new QuantityConversionInfo(LiterPerSecond, CubicMeterPerHour, ConvertLiterPerSecondToCubicMeterPerHour, PhysicalQuantityType.AIRFLOW, false),
+            new QuantityConversionInfo(LiterPerSecond, CubicFootPerMinute, ConvertLiterPerSecondToCubicFootPerMinute, PhysicalQuantityType.AIRFLOW, false),
+            new QuantityConversionInfo(LiterPerSecond, CubicMeterPerSecond, ConvertLiterPerSecondToCubicMeterPerSecond, PhysicalQuantityType.AIRFLOW, false),
+            new QuantityConversionInfo(CubicMeterPerSecond, CubicMeterPerHour, ConvertCubicMeterPerSecondToCubicMeterPerHour, PhysicalQuantityType.AIRFLOW, false),
+            new QuantityConversionInfo(CubicMeterPerSecond, CubicFootPerMinute, ConvertCubicMeterPerSecondToCubicFootPerMinute, PhysicalQuantityType.AIRFLOW, false),
+            new QuantityConversionInfo(CubicMeterPerSecond, LiterPerSecond, ConvertCubicMeterPerSecondToLiterPerSecond, PhysicalQuantityType.AIRFLOW, false),
+            new QuantityConversionInfo(Millimeter, Foot, ConvertMilimeterToFoot, PhysicalQuantityType.LENGTH, false),
+            new QuantityConversionInfo(Millimeter, Inch, ConvertMilimeterToInch, PhysicalQuantityType.LENGTH, false),
+            new QuantityConversionInfo(Millimeter, Meter, ConvertMilimeterToMeter, PhysicalQuantityType.LENGTH, false),
+            new QuantityConversionInfo(Inch, Millimeter, ConvertInchToMilimeter, PhysicalQuantityType.LENGTH, false),
+            new QuantityConversionInfo(Inch, Foot, ConvertInchToFoot, PhysicalQuantityType.LENGTH, false),
+            new QuantityConversionInfo(Inch, Meter, ConvertInchToMeter, PhysicalQuantityType.LENGTH, false),
+            new QuantityConversionInfo(Foot, Millimeter, ConvertFootToMilimeter, PhysicalQuantityType.LENGTH, false),
+            new QuantityConversionInfo(Foot, Inch, ConvertFootToInch, PhysicalQuantityType.LENGTH, false),
+            new QuantityConversionInfo(Foot, Meter, ConvertFootToMeter, PhysicalQuantityType.LENGTH, false),
+            new QuantityConversionInfo(Meter, Millimeter, ConvertMeterToMilimeter, PhysicalQuantityType.LENGTH, true),
+            new QuantityConversionInfo(Meter, Foot, ConvertMeterToFoot, PhysicalQuantityType.LENGTH, true),
+            new QuantityConversionInfo(Meter, Inch, ConvertMeterToInch, PhysicalQuantityType.LENGTH, true),
+            new QuantityConversionInfo(Celsius, Kelvin, ConvertCeliusToKelvin, PhysicalQuantityType.TEMPERATURE, false),
+            new QuantityConversionInfo(Celsius, Fahrenheit, ConvertCeliusToFahrenheit, PhysicalQuantityType.TEMPERATURE, false),
+            new QuantityConversionInfo(Fahrenheit, Kelvin, ConvertFahrenheitToKelvin, PhysicalQuantityType.TEMPERATURE, false),
+            new QuantityConversionInfo(Fahrenheit, Celsius, ConvertFahrenheitToCelsius, PhysicalQuantityType.TEMPERATURE, false),
+            new QuantityConversionInfo(Kelvin, Celsius, ConvertKelvinToCelsius, PhysicalQuantityType.TEMPERATURE, false),
+            new QuantityConversionInfo(Kelvin, Fahrenheit, ConvertKelvinToFahrenheit, PhysicalQuantityType.TEMPERATURE, false),
+            new QuantityConversionInfo(Pascal, PoundsPerSquareInch, ConvertPascalToPoundsPerSquareInch, PhysicalQuantityType.PRESSURE, false),
+            new QuantityConversionInfo(Pascal, InchWaterGauge, ConvertPascalToInchWaterGauge, PhysicalQuantityType.PRESSURE, false),
+            new QuantityConversionInfo(Pascal, Torr, ConvertPascalToTorr, PhysicalQuantityType.PRESSURE, false),
+            new QuantityConversionInfo(Pascal, Atmosphere, ConvertPascalToAtmosphere, PhysicalQuantityType.PRESSURE, false),
+            new QuantityConversionInfo(Pascal, Bar, ConvertPascalToBar, PhysicalQuantityType.PRESSURE, false),
+            new QuantityConversionInfo(PoundsPerSquareInch, Pascal, ConvertPoundsPerSquareInchToPascal, PhysicalQuantityType.PRESSURE, false),
+            new QuantityConversionInfo(PoundsPerSquareInch, InchWaterGauge, ConvertPoundsPerSquareInchToInchwaterGauge, PhysicalQuantityType.PRESSURE, false),
+            new QuantityConversionInfo(PoundsPerSquareInch, Torr, ConvertPoundsPerSquareInchToTorr, PhysicalQuantityType.PRESSURE, false),
+            new QuantityConversionInfo(PoundsPerSquareInch, Atmosphere, ConvertPoundsPerSquareInchToAtmosphere, PhysicalQuantityType.PRESSURE, false),
+            new QuantityConversionInfo(PoundsPerSquareInch, Bar, ConvertPoundsPerSquareInchToBar, PhysicalQuantityType.PRESSURE, false),
+            new QuantityConversionInfo(InchWaterGauge, Pascal, ConvertInchWaterGaugeToPascal, PhysicalQuantityType.PRESSURE, false),
+            new QuantityConversionInfo(InchWaterGauge, PoundsPerSquareInch, ConvertInchWaterGaugeToPoundsPerSquareInch, PhysicalQuantityType.PRESSURE, false),
+            new QuantityConversionInfo(InchWaterGauge, Torr, ConvertInchWaterGaugeToTorr, PhysicalQuantityType.PRESSURE, false),
+            new QuantityConversionInfo(InchWaterGauge, Atmosphere, ConvertInchWaterGaugeToAtmosphere, PhysicalQuantityType.PRESSURE, false),
+            new QuantityConversionInfo(InchWaterGauge, Bar, ConvertInchWaterGaugeToBar, PhysicalQuantityType.PRESSURE, false),
+            new QuantityConversionInfo(Torr, Pascal, ConvertTorrToPascal, PhysicalQuantityType.PRESSURE, false),
+            new QuantityConversionInfo(Torr, PoundsPerSquareInch, ConvertTorrToPoundsPerSquareInch, PhysicalQuantityType.PRESSURE, false),
+            new QuantityConversionInfo(Torr, Atmosphere, ConvertTorrToAtmosphere, PhysicalQuantityType.PRESSURE, false),
+            new QuantityConversionInfo(Torr, Bar, ConvertTorrToBar, PhysicalQuantityType.PRESSURE, false),
+            new QuantityConversionInfo(Torr, InchWaterGauge, ConvertTorrToInchWaterGauge, PhysicalQuantityType.PRESSURE, false),
+            new QuantityConversionInfo(Atmosphere, Pascal, ConvertAtmosphereToPascal, PhysicalQuantityType.PRESSURE, false),
+            new QuantityConversionInfo(Atmosphere, InchWaterGauge, ConvertAtmosphereToInchWaterGauge, PhysicalQuantityType.PRESSURE, false),
+            new QuantityConversionInfo(Atmosphere, Torr, ConvertAtmosphereToTorr, PhysicalQuantityType.PRESSURE, false),
+            new QuantityConversionInfo(Atmosphere, PoundsPerSquareInch, ConvertAtmosphereToPoundsPerSquareInch, PhysicalQuantityType.PRESSURE, false),
+            new QuantityConversionInfo(Atmosphere, Bar, ConvertAtmosphereToBar, PhysicalQuantityType.PRESSURE, false),
+            new QuantityConversionInfo(Bar, Pascal, ConvertBarToPascal, PhysicalQuantityType.PRESSURE, false),
+            new QuantityConversionInfo(Bar, InchWaterGauge, ConvertBarToInchWaterGauge, PhysicalQuantityType.PRESSURE, false),
+            new QuantityConversionInfo(Bar, Torr, ConvertBarToTorr, PhysicalQuantityType.PRESSURE, false),
+            new QuantityConversionInfo(Bar, PoundsPerSquareInch, ConvertBarToPoundsPerSquareInch, PhysicalQuantityType.PRESSURE, false),
+            new QuantityConversionInfo(Bar, Atmosphere, ConvertBarToAtmosphere, PhysicalQuantityType.PRESSURE, false),
+            new QuantityConversionInfo(Kilogram, Pound, ConvertKilogramToPounds, PhysicalQuantityType.WEIGHT, false),
+            new QuantityConversionInfo(Pound, Kilogram, ConvertPoundsToKilogram, PhysicalQuantityType.WEIGHT, false),
+            new QuantityConversionInfo(GramPerKilogram, GrainPerPounds, ConvertGramPerKilogramToGrainPerPounds, PhysicalQuantityType.HUMIDITY, false),
+            new QuantityConversionInfo(GrainPerPounds, GramPerKilogram, ConvertGrainPerPoundsToGramPerKilogram, PhysicalQuantityType.HUMIDITY, false),
+            new QuantityConversionInfo(KilojoulesPerKilogram, BritishThermalUnitPerPound, ConvertKilojoulesPerKilogramToBritishTheralUnitPerPound, PhysicalQuantityType.ENTHALPY, false),
+            new QuantityConversionInfo(BritishThermalUnitPerPound, KilojoulesPerKilogram, ConvertBritishTheralUnitPerPoundToKilojoulesPerKilogram, PhysicalQuantityType.ENTHALPY, false),
+            new QuantityConversionInfo(MeterPerSecond, FeetPerMinute, ConvertMeterPerSecondToFeetPerMinute, PhysicalQuantityType.SPEED, false),
+            new QuantityConversionInfo(FeetPerMinute, MeterPerSecond, ConvertFeetPerMinuteToMeterPerSecond, PhysicalQuantityType.SPEED, false),
+            new QuantityConversionInfo(Kilowatt, BritishThermalUnitPerHour, ConvertKilowatToBrithisThermalUnitPerHour, PhysicalQuantityType.POWER, false),
+            new QuantityConversionInfo(BritishThermalUnitPerHour, Kilowatt, ConvertBrithisThermalUnitPerHourToKilowat, PhysicalQuantityType.POWER, false),
+            new QuantityConversionInfo(KilogramPerHour, PoundPerHour, ConvertKilogramPerHourToPoundPerHour, PhysicalQuantityType.MASSFLOW, false),
+            new QuantityConversionInfo(PoundPerHour, KilogramPerHour, ConvertPoundPerHourToKilogramPerHour, PhysicalQuantityType.MASSFLOW, false),
+            new QuantityConversionInfo(Percent, Percent, ConvertPercentToPercent, PhysicalQuantityType.PERCENT, false),
+            new QuantityConversionInfo(Meter, Pascal, ConvertMeterToPascal, PhysicalQuantityType.ALTITUDE, false),
+            new QuantityConversionInfo(Foot, Pascal, ConvertFootToPascal, PhysicalQuantityType.ALTITUDE, false),
+            new QuantityConversionInfo(Pascal, Meter, ConvertPascalToMeter, PhysicalQuantityType.ALTITUDE, true),
+            new QuantityConversionInfo(Pascal, Foot, ConvertPascalToFoot, PhysicalQuantityType.ALTITUDE, true),
+            new QuantityConversionInfo(Meter, InchWaterGauge, ConvertMeterToInchWaterGauge, PhysicalQuantityType.ALTITUDE, false),
+            new QuantityConversionInfo(Foot, InchWaterGauge, ConvertFootToInchWaterGauge, PhysicalQuantityType.ALTITUDE, false),
+            new QuantityConversionInfo(InchWaterGauge, Meter, ConvertInchWaterGaugeToMeter, PhysicalQuantityType.ALTITUDE, true),
+            new QuantityConversionInfo(InchWaterGauge, Foot, ConvertInchWaterGaugeToFoot, PhysicalQuantityType.ALTITUDE, true),
+            new QuantityConversionInfo(Meter, PoundsPerSquareInch, ConvertMeterToPoundsPerSquareInch, PhysicalQuantityType.ALTITUDE, false),
+            new QuantityConversionInfo(Foot, PoundsPerSquareInch, ConvertFootToPoundsPerSquareInch, PhysicalQuantityType.ALTITUDE, false),
+            new QuantityConversionInfo(PoundsPerSquareInch, Meter, ConvertPoundsPerSquareInchToMeter, PhysicalQuantityType.ALTITUDE, true),
+            new QuantityConversionInfo(PoundsPerSquareInch, Foot, ConvertPoundsPerSquareInchToFoot, PhysicalQuantityType.ALTITUDE, true),
+            new QuantityConversionInfo(Meter, Torr, ConvertMeterToTorr, PhysicalQuantityType.ALTITUDE, false),
+            new QuantityConversionInfo(Foot, Torr, ConvertFootToTorr, PhysicalQuantityType.ALTITUDE, false),
+            new QuantityConversionInfo(Torr, Meter, ConvertTorrToMeter, PhysicalQuantityType.ALTITUDE, true),
+            new QuantityConversionInfo(Torr, Foot, ConvertTorrToFoot, PhysicalQuantityType.ALTITUDE, true),
+            new QuantityConversionInfo(Meter, Atmosphere, ConvertMeterToAtmosphere, PhysicalQuantityType.ALTITUDE, false),
+            new QuantityConversionInfo(Foot, Atmosphere, ConvertFootToAtmosphere, PhysicalQuantityType.ALTITUDE, false),
+            new QuantityConversionInfo(Atmosphere, Meter, ConvertAtmosphereToMeter, PhysicalQuantityType.ALTITUDE, true),
+            new QuantityConversionInfo(Atmosphere, Foot, ConvertAtmosphereToFoot, PhysicalQuantityType.ALTITUDE, true),
+            new QuantityConversionInfo(Meter, Bar, ConvertMeterToBar, PhysicalQuantityType.ALTITUDE, false),
+            new QuantityConversionInfo(Foot, Bar, ConvertFootToBar, PhysicalQuantityType.ALTITUDE, false),
+            new QuantityConversionInfo(Bar, Meter, ConvertBarToMeter, PhysicalQuantityType.ALTITUDE, true),
+            new QuantityConversionInfo(Bar, Foot, ConvertBarToFoot, PhysicalQuantityType.ALTITUDE, true)
          };
          // This starts with a copy of the SI mapping so that later Set calls do not alter
          // _systemMeasures. Because every type starts filled in, _set can tell a known type from
@@ -1461,7 +1462,7 @@ namespace NORLELIN.Helper.Converter
          // Relations are looked up by exact, case-sensitive unit string, and the first match wins,
          // so a duplicate pair further down the list would never be used. A pair not in the table
          // throws instead of returning a value, including a pair that only exists in reverse.
-         PhysicalQuantityItem item = _relations.FirstOrDefault((PhysicalQuantityItem el) => el.GetName().Equals(from) && el.GetDescription().Equals(to));
+         QuantityConversionInfo item = _relations.FirstOrDefault((QuantityConversionInfo el) => el.GetName().Equals(from) && el.GetSymbol().Equals(to));
          if (item == null)
             throw new NotImplementedException(string.Format(LocalizedStrings.GetString(13844), from, to));
          return item.GetConverter()(value);
@@ -1503,15 +1504,15 @@ namespace NORLELIN.Helper.Converter
          // the ALTITUDE rows. A unit that is never a source makes FirstOrDefault return null, and
          // reading Type then throws NullReferenceException.
          if (from.Equals(to))
-            return _relations.FirstOrDefault((PhysicalQuantityItem el) => el.GetName().Equals(from)).Type;
+            return _relations.FirstOrDefault((QuantityConversionInfo el) => el.GetName().Equals(from)).GetQuantityType();
 
          // The same pair can belong to only one type, so the first match is taken. Meter and
          // Pascal appear under both LENGTH/PRESSURE and ALTITUDE only in cross-type pairs, which
          // is how a pair such as m to Pa resolves to ALTITUDE.
-         PhysicalQuantityItem item = _relations.FirstOrDefault((PhysicalQuantityItem el) => el.GetName().Equals(from) && el.GetDescription().Equals(to));
+         QuantityConversionInfo item = _relations.FirstOrDefault((QuantityConversionInfo el) => el.GetName().Equals(from) && el.GetSymbol().Equals(to));
          if (item == null)
             throw new NotImplementedException(string.Format(LocalizedStrings.GetString(13844), from, to));
-         return item.Type;
+         return item.GetQuantityType();
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1523,21 +1524,21 @@ namespace NORLELIN.Helper.Converter
 
          // Only rows of the requested type are considered, so a unit used in several types is
          // listed per type according to its rows under that type.
-         PhysicalQuantityItem[] items = _relations.Where((PhysicalQuantityItem el) => el.Type.Equals(type)).ToArray();
+         QuantityConversionInfo[] items = _relations.Where((QuantityConversionInfo el) => el.GetQuantityType().Equals(type)).ToArray();
          List<string> r = new List<string>();
-         // This is meant to collect each source unit once. Because GetIsDefault() sits inside the
+         // This is meant to collect each source unit once. Because GetIsEnabled() sits inside the
          // Exists predicate, a row marked default is skipped as soon as r holds any entry. For
          // LENGTH that yields mm, inch, ft; "m" is dropped because every Meter-source row is
          // flagged true. For ALTITUDE it yields m and ft, and the pressure-unit sources are
          // dropped. The query runs lazily against r while r is filled, so each check sees the
          // entries added so far.
-         foreach (PhysicalQuantityItem item in items.Where((PhysicalQuantityItem v) => !r.Exists((string el) => el.Equals(v.GetName()) || v.GetIsDefault())))
+         foreach (QuantityConversionInfo item in items.Where((QuantityConversionInfo v) => !r.Exists((string el) => el.Equals(v.GetName()) || v.GetIsEnabled())))
             r.Add(item.GetName());
          return r.ToArray();
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
-      public PhysicalQuantityTypeRelation[] Get()
+      public IPhysicalQuantityTypeRelation[] Get()
       {
          List<PhysicalQuantityTypeRelation> list = new List<PhysicalQuantityTypeRelation>();
          // The caller receives new relation objects, so changing them does not alter the current
@@ -1563,7 +1564,7 @@ namespace NORLELIN.Helper.Converter
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
-      public PhysicalQuantityTypeRelation[] Get(PhysicalQuantitiesSystem system)
+      public IPhysicalQuantityTypeRelation[] Get(PhysicalQuantitiesSystem system)
       {
          List<PhysicalQuantityTypeRelation> list = new List<PhysicalQuantityTypeRelation>();
          Dictionary<PhysicalQuantityType, string> value;
@@ -1596,17 +1597,17 @@ namespace NORLELIN.Helper.Converter
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
-      public void Set(PhysicalQuantityTypeRelation[] relations)
+      public void Set(IPhysicalQuantityTypeRelation[] relations)
       {
          // The previous mapping is captured before the loop so the single event can report old and
          // new state together. An invalid entry throws partway through, leaving earlier entries
          // applied and no event raised.
-         PhysicalQuantityTypeRelation[] relations2 = Get();
+         IPhysicalQuantityTypeRelation[] relations2 = Get();
          // A null or empty batch changes nothing and raises no event.
          if (relations == null || relations.Length.Equals(0))
             return;
-         PhysicalQuantityTypeRelation[] array = relations;
-         foreach (PhysicalQuantityTypeRelation v in array)
+         IPhysicalQuantityTypeRelation[] array = relations;
+         foreach (IPhysicalQuantityTypeRelation v in array)
             _set(v.Measure, v.Type, false);
          // The event is raised even if no measure actually changed, for example when re-applying
          // the current system.
@@ -1627,14 +1628,14 @@ namespace NORLELIN.Helper.Converter
       {
          // The snapshot is taken before any change, so the event carries the old and new mappings
          // even though the current dictionary is updated in place.
-         PhysicalQuantityTypeRelation[] relations = Get();
+         IPhysicalQuantityTypeRelation[] relations = Get();
          // A null or empty measure is ignored silently rather than rejected.
          if (string.IsNullOrEmpty(measure))
             return;
          // The unit must appear as a source for this exact type. "m" for ALTITUDE passes, but "Pa"
          // for ALTITUDE does not even though Pascal is an altitude target, and a failed check
          // throws before anything changes.
-         if (_relations.Count((PhysicalQuantityItem el) => el.GetName().Equals(measure) && el.Type.Equals(type)).Equals(0))
+         if (_relations.Count((QuantityConversionInfo el) => el.GetName().Equals(measure) && el.GetQuantityType().Equals(type)).Equals(0))
             throw new NotImplementedException(string.Format(LocalizedStrings.GetString(14046), measure, type));
          string value;
          _currentMeasures.TryGetValue(type, out value);

@@ -1,8 +1,8 @@
 using System;
 
-using NORLELIN.Abstracts;
-using NORLELIN.Helper.Converter;
-using NORLELIN.Helper.Converter.Enums;
+using FENLANIX.Component.PhysicalQuantities.Abstract;
+using FENLANIX.Component.PhysicalQuantities.Entities;
+using FENLANIX.Component.PhysicalQuantities.Enums;
 
 namespace K7qoLNIwb0FQb6tgCc
 {

@@ -1,9 +1,9 @@
 using System;
 using System.Runtime.InteropServices;
-using NORLELIN.Abstracts.Entities;
-using NORLELIN.Helper.Converter.Enums;
+using FENLANIX.Component.PhysicalQuantities.Abstract;
+using FENLANIX.Component.PhysicalQuantities.Enums;
 
-namespace NORLELIN.Helper.Converter
+namespace FENLANIX.Component.PhysicalQuantities.Entities
 {
     /// <summary>
     /// A value paired with its unit text. Arithmetic and ordering need equal Measure strings and
