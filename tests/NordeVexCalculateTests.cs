@@ -12,11 +12,6 @@ namespace Tests
 {
     public class NordeVexCalculateTests
     {
-        private static NordeVexMResultData Calculate(ICounterflowCalculator calculator, NordeVexInputData input, out NordeVexOperationMessage message)
-        {
-            return calculator.Calculate(input, out message);
-        }
-
         [Fact]
         public void WithoutLicenceCalculateEndsInTheLicenceRefusal()
         {
@@ -24,7 +19,7 @@ namespace Tests
             List<MessageCode> sent = new List<MessageCode>();
             calculator.OnMessageSent += (s, e) => sent.Add(e.Result.Code);
 
-            NordeVexMResultData result = Calculate(calculator, NordeVexLicence.Input(calculator), out NordeVexOperationMessage message);
+            NordeVexMResultData result = calculator.Calculate(NordeVexLicence.Input(calculator), out NordeVexOperationMessage message);
 
             Assert.Null(result);
             Assert.Equal(MessageCode.CEC_ERROR_CODE_12, message.Code);
@@ -39,7 +34,7 @@ namespace Tests
             NordeVexMResultData completed = null;
             calculator.OnCalculationCompleted += (s, e) => completed = e.Result;
 
-            NordeVexMResultData result = Calculate(calculator, NordeVexLicence.Input(calculator), out NordeVexOperationMessage message);
+            NordeVexMResultData result = calculator.Calculate(NordeVexLicence.Input(calculator), out NordeVexOperationMessage message);
 
             Assert.False(message.IsError);
             Assert.Same(result, completed);
@@ -65,13 +60,13 @@ namespace Tests
 
             NordeVexInputData without = NordeVexLicence.Input(calculator);
             without.InputBypassConfiguration = new NordeVexInputBypassConfiguration(BypassType.WITHOUT, BypassPosition.A);
-            NordeVexMResultData result = Calculate(calculator, without, out _);
+            NordeVexMResultData result = calculator.Calculate(without, out _);
             Assert.Null(result.ResultBypassConfiguration);
             Assert.Equal(1000, result.Width.Value);
 
             NordeVexInputData manual = NordeVexLicence.Input(calculator);
             manual.InputBypassConfiguration = new NordeVexInputBypassConfiguration(BypassType.MANUAL, BypassPosition.A, false, 200);
-            result = Calculate(calculator, manual, out _);
+            result = calculator.Calculate(manual, out _);
             Assert.Equal(200, result.ResultBypassConfiguration.Width.Value);
             Assert.Equal(800, result.Width.Value);
             Assert.Equal(1000, result.HeatExchangerDimensions.TotalWidth.Value);
@@ -81,7 +76,7 @@ namespace Tests
             // block to the bypass, 2 mm at a time.
             NordeVexInputData auto = NordeVexLicence.Input(calculator);
             auto.InputBypassConfiguration = new NordeVexInputBypassConfiguration(BypassType.AUTO, BypassPosition.A);
-            result = Calculate(calculator, auto, out _);
+            result = calculator.Calculate(auto, out _);
             double bypass = result.ResultBypassConfiguration.Width.Value;
             Assert.InRange(bypass, 50, 1000);
             Assert.Equal(0, bypass % 2);
@@ -96,14 +91,14 @@ namespace Tests
 
             NordeVexInputData refused = NordeVexLicence.Input(calculator);
             refused.InputBypassConfiguration = new NordeVexInputBypassConfiguration(BypassType.AUTO, BypassPosition.A, false, 0, dampers);
-            Assert.Null(Calculate(calculator, refused, out NordeVexOperationMessage message));
+            Assert.Null(calculator.Calculate(refused, out NordeVexOperationMessage message));
             Assert.Equal(MessageCode.CEC_ERROR_CODE_17, message.Code);
 
             // Model 19 is model 06 with dampers: the search starts at 50 mm and adds 35 mm, but the
             // bypass is at least the model's 110 mm.
             NordeVexInputData fitted = NordeVexLicence.Input(calculator, 18);
             fitted.InputBypassConfiguration = new NordeVexInputBypassConfiguration(BypassType.AUTO, BypassPosition.A, false, 0, dampers);
-            NordeVexMResultData result = Calculate(calculator, fitted, out message);
+            NordeVexMResultData result = calculator.Calculate(fitted, out message);
             Assert.False(message.IsError);
             Assert.Equal(1000, result.ResultBypassConfiguration.Width.Value + result.Width.Value);
             double bypass = result.ResultBypassConfiguration.Width.Value;
@@ -122,7 +117,7 @@ namespace Tests
 
             NordeVexInputData wide = NordeVexLicence.Input(calculator);
             wide.Width = 2500;
-            NordeVexMResultData result = Calculate(calculator, wide, out _);
+            NordeVexMResultData result = calculator.Calculate(wide, out _);
             Assert.Equal(3, result.HeatExchangerDimensions.BlocksCount);
             Assert.All(result.HeatExchangerDimensions.BlocksWidth, b => Assert.Equal(2500 / 3.0, b.Value, 6));
             Assert.Contains(MessageCode.CEC_MESSAGE_CODE_1, sent);
@@ -132,12 +127,12 @@ namespace Tests
             NordeVexInputData centre = NordeVexLicence.Input(calculator);
             centre.Width = 3000;
             centre.InputBypassConfiguration = new NordeVexInputBypassConfiguration(BypassType.MANUAL, BypassPosition.C, false, 200);
-            result = Calculate(calculator, centre, out _);
+            result = calculator.Calculate(centre, out _);
             Assert.Equal(new[] { 1000.0, 1000.0, 400.0, 400.0 }, result.HeatExchangerDimensions.BlocksWidth.Select(b => Math.Round(b.Value, 6)));
 
             NordeVexInputData narrow = NordeVexLicence.Input(calculator);
             narrow.InputBypassConfiguration = new NordeVexInputBypassConfiguration(BypassType.MANUAL, BypassPosition.C, false, 200);
-            result = Calculate(calculator, narrow, out _);
+            result = calculator.Calculate(narrow, out _);
             Assert.Equal(new[] { 400.0, 400.0 }, result.HeatExchangerDimensions.BlocksWidth.Select(b => b.Value));
         }
 
@@ -149,7 +144,7 @@ namespace Tests
             input.S_Airflow = input.E_Airflow = 0;
             input.S_Massflow = input.E_Massflow = 1200;
 
-            NordeVexMResultData result = Calculate(calculator, input, out _);
+            NordeVexMResultData result = calculator.Calculate(input, out _);
 
             Assert.Equal(calculator.ConvertMassflowToAirlfow(1200).Value, result.IS_StandardAirflow.Value, 9);
             Assert.Equal(calculator.ConvertMassflowToAirlfow(1200).Value, result.IE_StandardAirflow.Value, 9);
@@ -162,7 +157,7 @@ namespace Tests
             NordeVexInputData input = NordeVexLicence.Input(calculator);
             input.RequiredPressureDrop = 100;
 
-            NordeVexMResultData result = Calculate(calculator, input, out _);
+            NordeVexMResultData result = calculator.Calculate(input, out _);
 
             Assert.InRange(result.DS_PressureDrop.Value, 100, 101);
             Assert.Equal(result.IS_StandardAirflow.Value, result.IE_StandardAirflow.Value);
@@ -194,7 +189,7 @@ namespace Tests
                 change(input);
                 sent.Clear();
 
-                Assert.Null(Calculate(calculator, input, out NordeVexOperationMessage message));
+                Assert.Null(calculator.Calculate(input, out NordeVexOperationMessage message));
                 Assert.Equal(code, message.Code);
                 Assert.True(message.IsError);
                 Assert.Contains(code, sent);
@@ -211,13 +206,13 @@ namespace Tests
             NordeVexInputData wide = NordeVexLicence.Input(calculator);
             wide.Width = 2600;
             wide.InputBypassConfiguration = new NordeVexInputBypassConfiguration(BypassType.MANUAL, BypassPosition.A, false, 200);
-            Assert.Equal(BypassPosition.C, Calculate(calculator, wide, out _).ResultBypassConfiguration.Position);
+            Assert.Equal(BypassPosition.C, calculator.Calculate(wide, out _).ResultBypassConfiguration.Position);
             Assert.Contains(MessageCode.CEC_MESSAGE_CODE_12, sent);
 
             NordeVexInputData narrow = NordeVexLicence.Input(calculator);
             narrow.Width = 450;
             narrow.InputBypassConfiguration = new NordeVexInputBypassConfiguration(BypassType.MANUAL, BypassPosition.C, false, 100);
-            Assert.Equal(BypassPosition.A, Calculate(calculator, narrow, out _).ResultBypassConfiguration.Position);
+            Assert.Equal(BypassPosition.A, calculator.Calculate(narrow, out _).ResultBypassConfiguration.Position);
             Assert.Contains(MessageCode.CEC_MESSAGE_CODE_13, sent);
         }
 
@@ -225,12 +220,12 @@ namespace Tests
         public void PressureDifferenceCorrectsTheDropsAbove200Pa()
         {
             ICounterflowCalculator calculator = NordeVexLicence.Build();
-            NordeVexMResultData plain = Calculate(calculator, NordeVexLicence.Input(calculator), out _);
+            NordeVexMResultData plain = calculator.Calculate(NordeVexLicence.Input(calculator), out _);
             double Drop(double difference, bool supply)
             {
                 NordeVexInputData input = NordeVexLicence.Input(calculator);
                 input.PressureDifference = difference;
-                NordeVexMResultData result = Calculate(calculator, input, out _);
+                NordeVexMResultData result = calculator.Calculate(input, out _);
                 return supply ? result.DS_PressureDrop.Value : result.DE_PressureDrop.Value;
             }
 
@@ -255,7 +250,7 @@ namespace Tests
                 input.PlatesDistance = PlatesDistance.PD_3;
                 input.S_Temperature = -40;
                 input.E_Temperature = -35;
-                NordeVexMResultData result = Calculate(calculator, input, out _);
+                NordeVexMResultData result = calculator.Calculate(input, out _);
                 double efficiency = result.EnergyEfficiency.Value;
                 EnergyEfficiencyClass expected = efficiency > 70.9 ? EnergyEfficiencyClass.H1 : efficiency > 63.9 ? EnergyEfficiencyClass.H2 : efficiency > 54.9 ? EnergyEfficiencyClass.H3 : EnergyEfficiencyClass.H4;
                 Assert.Equal(expected, result.EnergyEfficiencyClass);
@@ -268,17 +263,17 @@ namespace Tests
         public void LicenceDatesGateTheCalculation()
         {
             ICounterflowCalculator notBegun = NordeVexLicence.Build(DateTime.Now.AddDays(1), DateTime.Now.AddDays(100));
-            Assert.Null(Calculate(notBegun, NordeVexLicence.Input(notBegun), out NordeVexOperationMessage message));
+            Assert.Null(notBegun.Calculate(NordeVexLicence.Input(notBegun), out NordeVexOperationMessage message));
             Assert.Equal(MessageCode.CEC_ERROR_CODE_LICENSE_NOT_BEGIN, message.Code);
             Assert.True(message.IsError);
 
             ICounterflowCalculator expired = NordeVexLicence.Build(DateTime.Now.AddDays(-100), DateTime.Now.AddDays(-1));
-            Assert.Null(Calculate(expired, NordeVexLicence.Input(expired), out message));
+            Assert.Null(expired.Calculate(NordeVexLicence.Input(expired), out message));
             Assert.Equal(MessageCode.CEC_ERROR_CODE_12, message.Code);
 
             // Fourteen days or fewer left: the result comes with a warning.
             ICounterflowCalculator expiring = NordeVexLicence.Build(DateTime.Now.AddDays(-100), DateTime.Now.AddDays(10));
-            Assert.NotNull(Calculate(expiring, NordeVexLicence.Input(expiring), out message));
+            Assert.NotNull(expiring.Calculate(NordeVexLicence.Input(expiring), out message));
             Assert.Equal(MessageCode.CEC_MESSAGE_CODE_11, message.Code);
             Assert.False(message.IsError);
         }
