@@ -512,7 +512,7 @@ namespace DorviRixCalculation
         }
         internal static double ReadDerivedValueA(object instance)
         {
-            return ((DerivedValues.AirflowData)instance).GetValueA();
+            return ((DorviRixMeasurements.RheologyReading)instance).GetValueA();
         }
         internal static void WriteSupplyVelocityStandardAirflow(object instance, double value)
         {
@@ -520,7 +520,7 @@ namespace DorviRixCalculation
         }
         internal static double ReadDerivedValueB(object instance)
         {
-            return ((DerivedValues.AirflowData)instance).GetValueB();
+            return ((DorviRixMeasurements.RheologyReading)instance).GetValueB();
         }
         internal static void WriteSupplyVelocityActualAirflow(object instance, double value)
         {
@@ -548,15 +548,15 @@ namespace DorviRixCalculation
         }
         internal static double ReadDerivedValueC(object instance)
         {
-            return ((DerivedValues.AirflowData)instance).GetValueC();
+            return ((DorviRixMeasurements.RheologyReading)instance).GetValueC();
         }
         internal static double ReadDerivedValueD(object instance)
         {
-            return ((DerivedValues.AirflowData)instance).GetValueD();
+            return ((DorviRixMeasurements.RheologyReading)instance).GetValueD();
         }
         internal static double ReadDerivedValueE(object instance)
         {
-            return ((DerivedValues.AirflowData)instance).GetValueE();
+            return ((DorviRixMeasurements.RheologyReading)instance).GetValueE();
         }
         internal static double ReadDerivedValueF(object instance)
         {

@@ -1,4 +1,5 @@
 using System;
+using EnergyModels;
 
 namespace DorviRixCalculation
 {

@@ -4,11 +4,11 @@ using SOLDELIN.Entities;
 using SOLDELIN.Entities.Public;
 using SOLDELIN.Entities.Public.Input;
 using SOLDELIN.Enums;
-using SOLDELIN.Exceptions;
+using SOLDELIN.Entities.Exceptions;
 using FENLANIX.Component.PhysicalQuantities.Abstract;
 using FENLANIX.Component.PhysicalQuantities.Entities;
 using FENLANIX.Component.PhysicalQuantities.Enums;
-using Psychrolib;
+using PsychroLib;
 
 namespace DorviRixCalculation
 {
@@ -24,31 +24,31 @@ namespace DorviRixCalculation
             IPhysicalQuantitiesProvider pq = PhysicalQuantitiesProvider;
             // With WinterRefOn the SI unit is always used; otherwise the provider's standard unit
             // for the current system applies.
-            string airFlowUnit = WinterRefOn ? pq.GetStandardUnit(PhysicalQuantityType.Airflow, PhysicalQuantitiesSystem.SI) : pq.GetStandardUnit(PhysicalQuantityType.Airflow);
-            string tempUnit = WinterRefOn ? pq.GetStandardUnit(PhysicalQuantityType.Temperature, PhysicalQuantitiesSystem.SI) : pq.GetStandardUnit(PhysicalQuantityType.Temperature);
-            string pressureUnit = WinterRefOn ? pq.GetStandardUnit(PhysicalQuantityType.Pressure, PhysicalQuantitiesSystem.SI) : pq.GetStandardUnit(PhysicalQuantityType.Pressure);
-            string massFlowUnit = WinterRefOn ? pq.GetStandardUnit(PhysicalQuantityType.Massflow, PhysicalQuantitiesSystem.SI) : pq.GetStandardUnit(PhysicalQuantityType.Massflow);
-            string velocityUnit = WinterRefOn ? pq.GetStandardUnit(PhysicalQuantityType.Velocity, PhysicalQuantitiesSystem.SI) : pq.GetStandardUnit(PhysicalQuantityType.Velocity);
-            string lengthUnit = WinterRefOn ? pq.GetStandardUnit(PhysicalQuantityType.Length, PhysicalQuantitiesSystem.SI) : pq.GetStandardUnit(PhysicalQuantityType.Length);
-            string heightUnit = WinterRefOn ? pq.GetStandardUnit(PhysicalQuantityType.Height, PhysicalQuantitiesSystem.SI) : pq.GetStandardUnit(PhysicalQuantityType.Height);
+            string airFlowUnit = WinterRefOn ? pq.GetStandardUnit(PhysicalQuantityType.AIRFLOW, PhysicalQuantitiesSystem.SI) : pq.GetStandardUnit(PhysicalQuantityType.AIRFLOW);
+            string tempUnit = WinterRefOn ? pq.GetStandardUnit(PhysicalQuantityType.TEMPERATURE, PhysicalQuantitiesSystem.SI) : pq.GetStandardUnit(PhysicalQuantityType.TEMPERATURE);
+            string pressureUnit = WinterRefOn ? pq.GetStandardUnit(PhysicalQuantityType.PRESSURE, PhysicalQuantitiesSystem.SI) : pq.GetStandardUnit(PhysicalQuantityType.PRESSURE);
+            string massFlowUnit = WinterRefOn ? pq.GetStandardUnit(PhysicalQuantityType.MASSFLOW, PhysicalQuantitiesSystem.SI) : pq.GetStandardUnit(PhysicalQuantityType.MASSFLOW);
+            string velocityUnit = WinterRefOn ? pq.GetStandardUnit(PhysicalQuantityType.SPEED, PhysicalQuantitiesSystem.SI) : pq.GetStandardUnit(PhysicalQuantityType.SPEED);
+            string lengthUnit = WinterRefOn ? pq.GetStandardUnit(PhysicalQuantityType.LENGTH, PhysicalQuantitiesSystem.SI) : pq.GetStandardUnit(PhysicalQuantityType.LENGTH);
+            string heightUnit = WinterRefOn ? pq.GetStandardUnit(PhysicalQuantityType.ALTITUDE, PhysicalQuantitiesSystem.SI) : pq.GetStandardUnit(PhysicalQuantityType.ALTITUDE);
             // Relative humidity has no SI override because its unit does not depend on the
             // measurement system.
-            string humidityUnit = pq.GetStandardUnit(PhysicalQuantityType.RelativeHumidity);
+            string humidityUnit = pq.GetStandardUnit(PhysicalQuantityType.PERCENT);
 
             // Temperature limits are shared by all four supply and exhaust temperature components
             // below, so changing them widens or narrows every one of them.
-            PhysicalQuantity minTemperature = pq.Parse(PhysicalQuantityType.Temperature, tempUnit, -40);
-            PhysicalQuantity maxTemperature = pq.Parse(PhysicalQuantityType.Temperature, tempUnit, 70);
-            PhysicalQuantity minHumidity = pq.Parse(PhysicalQuantityType.RelativeHumidity, humidityUnit, 0);
-            PhysicalQuantity maxHumidity = pq.Parse(PhysicalQuantityType.RelativeHumidity, humidityUnit, 100);
+            PhysicalQuantity minTemperature = pq.Parse(PhysicalQuantityType.TEMPERATURE, tempUnit, -40);
+            PhysicalQuantity maxTemperature = pq.Parse(PhysicalQuantityType.TEMPERATURE, tempUnit, 70);
+            PhysicalQuantity minHumidity = pq.Parse(PhysicalQuantityType.PERCENT, humidityUnit, 0);
+            PhysicalQuantity maxHumidity = pq.Parse(PhysicalQuantityType.PERCENT, humidityUnit, 100);
             // The licence provider sets the wheel diameter range, and the casing size limits are
             // derived from it.
             EldaRiaComponentRangeValue<PhysicalQuantity> wheelData = GetLicenseProvider().GetWheelComponentData();
-            PhysicalQuantity minCasingLengthDifference = pq.Parse(PhysicalQuantityType.Length, lengthUnit, 90);
-            PhysicalQuantity maxCasingLengthDifference = pq.Parse(PhysicalQuantityType.Length, lengthUnit, 250);
-            PhysicalQuantity minSmallWheelsCasingDifference = pq.Parse(PhysicalQuantityType.Length, lengthUnit, 100);
-            PhysicalQuantity minCasingDifference = pq.Parse(PhysicalQuantityType.Length, lengthUnit, 50);
-            PhysicalQuantity maxCasingDifference = pq.Parse(PhysicalQuantityType.Length, lengthUnit, 500);
+            PhysicalQuantity minCasingLengthDifference = pq.Parse(PhysicalQuantityType.LENGTH, lengthUnit, 90);
+            PhysicalQuantity maxCasingLengthDifference = pq.Parse(PhysicalQuantityType.LENGTH, lengthUnit, 250);
+            PhysicalQuantity minSmallWheelsCasingDifference = pq.Parse(PhysicalQuantityType.LENGTH, lengthUnit, 100);
+            PhysicalQuantity minCasingDifference = pq.Parse(PhysicalQuantityType.LENGTH, lengthUnit, 50);
+            PhysicalQuantity maxCasingDifference = pq.Parse(PhysicalQuantityType.LENGTH, lengthUnit, 500);
             // The casing must be larger than the wheel by at least the minimum casing difference,
             // e.g. a 500 wheel gives a 550 casing minimum.
             PhysicalQuantity minCasingSize = pq.Parse(wheelData.MinValue.Type, lengthUnit, wheelData.MinValue.Value + minCasingDifference.Value);
@@ -64,33 +64,33 @@ namespace DorviRixCalculation
             // gives 361.2; keep both in step when either changes.
             DorviRixComponents components = new DorviRixComponents()
             {
-                Airflow = new() { MinValue = pq.Parse(PhysicalQuantityType.Airflow, airFlowUnit, 1), MaxValue = pq.Parse(PhysicalQuantityType.Airflow, airFlowUnit, 100000), DefaultValue = pq.Parse(PhysicalQuantityType.Airflow, airFlowUnit, 300) },
-                Massflow = new() { MinValue = pq.Parse(PhysicalQuantityType.Massflow, massFlowUnit, 1.204f), MaxValue = pq.Parse(PhysicalQuantityType.Massflow, massFlowUnit, 120400), DefaultValue = pq.Parse(PhysicalQuantityType.Massflow, massFlowUnit, 361.2f) },
-                PressureDifference = new() { MinValue = pq.Parse(PhysicalQuantityType.Pressure, pressureUnit, -1000), MaxValue = pq.Parse(PhysicalQuantityType.Pressure, pressureUnit, 1000), DefaultValue = pq.Parse(PhysicalQuantityType.Pressure, pressureUnit, 250) },
-                BarometricPressure = new() { MinValue = pq.Parse(PhysicalQuantityType.Pressure, pressureUnit, 36930), MaxValue = pq.Parse(PhysicalQuantityType.Pressure, pressureUnit, 108257), DefaultValue = pq.Parse(PhysicalQuantityType.Pressure, pressureUnit, 101325) },
-                Altitude = new() { MinValue = pq.Parse(PhysicalQuantityType.Height, heightUnit, -563), MaxValue = pq.Parse(PhysicalQuantityType.Height, heightUnit, 8657), DefaultValue = pq.Parse(PhysicalQuantityType.Height, heightUnit, 0) },
-                WinterSupplyTemperature = new() { MinValue = minTemperature, MaxValue = maxTemperature, DefaultValue = pq.Parse(PhysicalQuantityType.Temperature, tempUnit, -5) },
-                WinterExhaustTemperature = new() { MinValue = minTemperature, MaxValue = maxTemperature, DefaultValue = pq.Parse(PhysicalQuantityType.Temperature, tempUnit, 25) },
-                SummerSupplyTemperature = new() { MinValue = minTemperature, MaxValue = maxTemperature, DefaultValue = pq.Parse(PhysicalQuantityType.Temperature, tempUnit, 35) },
-                SummerExhaustTemperature = new() { MinValue = minTemperature, MaxValue = maxTemperature, DefaultValue = pq.Parse(PhysicalQuantityType.Temperature, tempUnit, 25) },
-                WinterSupplyRelativeHumidity = new() { MinValue = minHumidity, MaxValue = maxHumidity, DefaultValue = pq.Parse(PhysicalQuantityType.RelativeHumidity, humidityUnit, 80) },
-                WinterExhaustRelativeHumidity = new() { MinValue = minHumidity, MaxValue = maxHumidity, DefaultValue = pq.Parse(PhysicalQuantityType.RelativeHumidity, humidityUnit, 60) },
-                SummerSupplyRelativeHumidity = new() { MinValue = minHumidity, MaxValue = maxHumidity, DefaultValue = pq.Parse(PhysicalQuantityType.RelativeHumidity, humidityUnit, 60) },
-                SummerExhaustRelativeHumidity = new() { MinValue = minHumidity, MaxValue = maxHumidity, DefaultValue = pq.Parse(PhysicalQuantityType.RelativeHumidity, humidityUnit, 50) },
+                Airflow = new() { MinValue = pq.Parse(PhysicalQuantityType.AIRFLOW, airFlowUnit, 1), MaxValue = pq.Parse(PhysicalQuantityType.AIRFLOW, airFlowUnit, 100000), DefaultValue = pq.Parse(PhysicalQuantityType.AIRFLOW, airFlowUnit, 300) },
+                Massflow = new() { MinValue = pq.Parse(PhysicalQuantityType.MASSFLOW, massFlowUnit, 1.204f), MaxValue = pq.Parse(PhysicalQuantityType.MASSFLOW, massFlowUnit, 120400), DefaultValue = pq.Parse(PhysicalQuantityType.MASSFLOW, massFlowUnit, 361.2f) },
+                PressureDifference = new() { MinValue = pq.Parse(PhysicalQuantityType.PRESSURE, pressureUnit, -1000), MaxValue = pq.Parse(PhysicalQuantityType.PRESSURE, pressureUnit, 1000), DefaultValue = pq.Parse(PhysicalQuantityType.PRESSURE, pressureUnit, 250) },
+                BarometricPressure = new() { MinValue = pq.Parse(PhysicalQuantityType.PRESSURE, pressureUnit, 36930), MaxValue = pq.Parse(PhysicalQuantityType.PRESSURE, pressureUnit, 108257), DefaultValue = pq.Parse(PhysicalQuantityType.PRESSURE, pressureUnit, 101325) },
+                Altitude = new() { MinValue = pq.Parse(PhysicalQuantityType.ALTITUDE, heightUnit, -563), MaxValue = pq.Parse(PhysicalQuantityType.ALTITUDE, heightUnit, 8657), DefaultValue = pq.Parse(PhysicalQuantityType.ALTITUDE, heightUnit, 0) },
+                WinterSupplyTemperature = new() { MinValue = minTemperature, MaxValue = maxTemperature, DefaultValue = pq.Parse(PhysicalQuantityType.TEMPERATURE, tempUnit, -5) },
+                WinterExhaustTemperature = new() { MinValue = minTemperature, MaxValue = maxTemperature, DefaultValue = pq.Parse(PhysicalQuantityType.TEMPERATURE, tempUnit, 25) },
+                SummerSupplyTemperature = new() { MinValue = minTemperature, MaxValue = maxTemperature, DefaultValue = pq.Parse(PhysicalQuantityType.TEMPERATURE, tempUnit, 35) },
+                SummerExhaustTemperature = new() { MinValue = minTemperature, MaxValue = maxTemperature, DefaultValue = pq.Parse(PhysicalQuantityType.TEMPERATURE, tempUnit, 25) },
+                WinterSupplyRelativeHumidity = new() { MinValue = minHumidity, MaxValue = maxHumidity, DefaultValue = pq.Parse(PhysicalQuantityType.PERCENT, humidityUnit, 80) },
+                WinterExhaustRelativeHumidity = new() { MinValue = minHumidity, MaxValue = maxHumidity, DefaultValue = pq.Parse(PhysicalQuantityType.PERCENT, humidityUnit, 60) },
+                SummerSupplyRelativeHumidity = new() { MinValue = minHumidity, MaxValue = maxHumidity, DefaultValue = pq.Parse(PhysicalQuantityType.PERCENT, humidityUnit, 60) },
+                SummerExhaustRelativeHumidity = new() { MinValue = minHumidity, MaxValue = maxHumidity, DefaultValue = pq.Parse(PhysicalQuantityType.PERCENT, humidityUnit, 50) },
                 WheelType = new DorviRixComponent<DorviRixWheelType>() { Available = DorviRixWheelType.RHX | DorviRixWheelType.RHE, DefaultValue = DorviRixWheelType.RHX },
-                WheelDiameter = wheelData != null ? wheelData : new() { MinValue = pq.Parse(PhysicalQuantityType.Length, lengthUnit, 500), MaxValue = pq.Parse(PhysicalQuantityType.Length, lengthUnit, 2500), DefaultValue = pq.Parse(PhysicalQuantityType.Length, lengthUnit, 1000) },
-                WheelDiameterWithoutCasing = new() { MinValue = pq.Parse(PhysicalQuantityType.Length, lengthUnit, 350), MaxValue = pq.Parse(PhysicalQuantityType.Length, lengthUnit, 2500), DefaultValue = pq.Parse(PhysicalQuantityType.Length, lengthUnit, 1000) },
+                WheelDiameter = wheelData != null ? wheelData : new() { MinValue = pq.Parse(PhysicalQuantityType.LENGTH, lengthUnit, 500), MaxValue = pq.Parse(PhysicalQuantityType.LENGTH, lengthUnit, 2500), DefaultValue = pq.Parse(PhysicalQuantityType.LENGTH, lengthUnit, 1000) },
+                WheelDiameterWithoutCasing = new() { MinValue = pq.Parse(PhysicalQuantityType.LENGTH, lengthUnit, 350), MaxValue = pq.Parse(PhysicalQuantityType.LENGTH, lengthUnit, 2500), DefaultValue = pq.Parse(PhysicalQuantityType.LENGTH, lengthUnit, 1000) },
                 WheelSurface = new DorviRixComponent<DorviRixWheelSurfaceType>() { Available = surfaces, DefaultValue = DorviRixWheelSurfaceType.CONDENSATION },
                 WheelWidth = new DorviRixComponent<DorviRixWheelWidth>() { Available = DorviRixWheelWidth.WW_200, DefaultValue = DorviRixWheelWidth.WW_200 },
                 WheelWaveHeight = new DorviRixComponent<DorviRixWheelWaveHeight>() { Available = DorviRixWheelWaveHeight.A14 | DorviRixWheelWaveHeight.A16 | DorviRixWheelWaveHeight.A18 | DorviRixWheelWaveHeight.A20, DefaultValue = DorviRixWheelWaveHeight.A16 },
                 CasingType = new DorviRixComponent<DorviRixCasingType>() { Available = DorviRixCasingType.GalvanizedSteel, DefaultValue = DorviRixCasingType.GalvanizedSteel },
-                CasingHeightAndWidthOfWheelDifference = new() { MinValue = minCasingDifference, MaxValue = maxCasingDifference, DefaultValue = pq.Parse(PhysicalQuantityType.Length, lengthUnit, 100) },
-                CasingHeightAndWidthOfWheelDifferenceSmallWheels = new() { MinValue = minSmallWheelsCasingDifference, MaxValue = maxCasingDifference, DefaultValue = pq.Parse(PhysicalQuantityType.Length, lengthUnit, 100) },
-                CasingLengthOfWheelWidthDifference = new() { MinValue = minCasingLengthDifference, MaxValue = maxCasingLengthDifference, DefaultValue = pq.Parse(PhysicalQuantityType.Length, lengthUnit, 90) },
+                CasingHeightAndWidthOfWheelDifference = new() { MinValue = minCasingDifference, MaxValue = maxCasingDifference, DefaultValue = pq.Parse(PhysicalQuantityType.LENGTH, lengthUnit, 100) },
+                CasingHeightAndWidthOfWheelDifferenceSmallWheels = new() { MinValue = minSmallWheelsCasingDifference, MaxValue = maxCasingDifference, DefaultValue = pq.Parse(PhysicalQuantityType.LENGTH, lengthUnit, 100) },
+                CasingLengthOfWheelWidthDifference = new() { MinValue = minCasingLengthDifference, MaxValue = maxCasingLengthDifference, DefaultValue = pq.Parse(PhysicalQuantityType.LENGTH, lengthUnit, 90) },
                 CasingWidthRange = new() { MinValue = minCasingSize, MaxValue = maxCasingSize },
                 CasingHeightRange = new() { MinValue = minCasingSize, MaxValue = maxCasingSize },
                 CasingLengthRange = GetWheelWidthRange(WinterRefOn, minCasingLengthDifference, maxCasingLengthDifference),
-                ExchangerArrangement = new DorviRixComponent<DorviRixArrangementType>() { Available = DorviRixArrangementType.A | DorviRixArrangementType.B | DorviRixArrangementType.E | DorviRixArrangementType.F | DorviRixArrangementType.G | DorviRixArrangementType.H | DorviRixArrangementType.I | DorviRixArrangementType.J | DorviRixArrangementType.K | DorviRixArrangementType.L, DefaultValue = DorviRixArrangementType.A },
+                ExchangerArrangement = new DorviRixComponent<DorviRixArrangementType>() { Available = DorviRixArrangementType.SlotA | DorviRixArrangementType.SlotB | DorviRixArrangementType.SlotE | DorviRixArrangementType.SlotF | DorviRixArrangementType.SlotG | DorviRixArrangementType.SlotH | DorviRixArrangementType.SlotI | DorviRixArrangementType.SlotJ | DorviRixArrangementType.SlotK | DorviRixArrangementType.SlotL, DefaultValue = DorviRixArrangementType.SlotA },
                 AntibacterialTreatment = new DorviRixComponent<bool>() { Available = false, DefaultValue = false },
                 SectorizedWheel = new DorviRixComponent<bool>() { Available = false, DefaultValue = false },
                 StainlessSteelBearing = new DorviRixComponent<bool>() { Available = true, DefaultValue = false },
@@ -110,7 +110,7 @@ namespace DorviRixCalculation
             WriteComponentsAirflowRatio(components, new EldaRiaComponentRangeDouble() { MinValue = 0.6f, MaxValue = 1.6f });
             // Face velocity limits are written after the component list is built, since the helper
             // takes the finished list to fill in.
-            WriteComponentsVelocityFace(components, new EldaRiaComponentRangePhysicalQuantity() { MinValue = pq.Parse(PhysicalQuantityType.Velocity, velocityUnit, 0.5), MaxValue = pq.Parse(PhysicalQuantityType.Velocity, velocityUnit, 5) });
+            WriteComponentsVelocityFace(components, new EldaRiaComponentRangePhysicalQuantity() { MinValue = pq.Parse(PhysicalQuantityType.SPEED, velocityUnit, 0.5), MaxValue = pq.Parse(PhysicalQuantityType.SPEED, velocityUnit, 5) });
             // The returned list holds the input ranges and defaults; MotorDrive and MotorDriveType
             // depend on Input, which may be null.
             return components;

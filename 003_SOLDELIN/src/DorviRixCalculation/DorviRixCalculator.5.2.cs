@@ -213,8 +213,8 @@ namespace DorviRixCalculation
 			if (resultData.S_PressureDrop > 325.0)
 			{
 				provider = this.PhysicalQuantitiesProvider;
-				PhysicalQuantity actualPressureDrop = PhysicalQuantityFactory.Invoke(provider, PhysicalQuantityUnitProvider.Invoke(provider, PhysicalQuantityUnitProvider.PressureUnit), PhysicalQuantityDefaultLookup.Invoke(provider, PhysicalQuantityType.Pressure, PhysicalQuantityDefaultLookup.Default), Math.Round(resultData.S_PressureDrop, 2), PhysicalQuantityFactory.Create);
-				PhysicalQuantity maximumPressureDrop = PhysicalQuantityFactory.Invoke(provider, PhysicalQuantityUnitProvider.Invoke(provider, PhysicalQuantityUnitProvider.PressureUnit), PhysicalQuantityDefaultLookup.Invoke(provider, PhysicalQuantityType.Pressure, PhysicalQuantityDefaultLookup.Default), 325.0, PhysicalQuantityFactory.Create);
+				PhysicalQuantity actualPressureDrop = PhysicalQuantityFactory.Invoke(provider, PhysicalQuantityUnitProvider.Invoke(provider, PhysicalQuantityUnitProvider.PressureUnit), PhysicalQuantityDefaultLookup.Invoke(provider, PhysicalQuantityType.PRESSURE, PhysicalQuantityDefaultLookup.Default), Math.Round(resultData.S_PressureDrop, 2), PhysicalQuantityFactory.Create);
+				PhysicalQuantity maximumPressureDrop = PhysicalQuantityFactory.Invoke(provider, PhysicalQuantityUnitProvider.Invoke(provider, PhysicalQuantityUnitProvider.PressureUnit), PhysicalQuantityDefaultLookup.Invoke(provider, PhysicalQuantityType.PRESSURE, PhysicalQuantityDefaultLookup.Default), 325.0, PhysicalQuantityFactory.Create);
 				AppendOperationMessage(resultData, MessageHelpers.MessageTextLookup.CreateMessage(DorviRixMessageCode.REC_ERROR_PRESSURE_DROP, new object[]
 				{
 					PhysicalQuantityUnitProvider.Invoke(actualPressureDrop, PhysicalQuantityUnitProvider.Format),
@@ -224,7 +224,7 @@ namespace DorviRixCalculation
 				return;
 			}
 			provider = this.PhysicalQuantitiesProvider;
-			PhysicalQuantity recommendedPressureDrop = PhysicalQuantityFactory.Invoke(provider, PhysicalQuantityUnitProvider.Invoke(provider, PhysicalQuantityUnitProvider.PressureUnit), PhysicalQuantityDefaultLookup.Invoke(provider, PhysicalQuantityType.Pressure, PhysicalQuantityDefaultLookup.Default), 275.0, PhysicalQuantityFactory.Create);
+			PhysicalQuantity recommendedPressureDrop = PhysicalQuantityFactory.Invoke(provider, PhysicalQuantityUnitProvider.Invoke(provider, PhysicalQuantityUnitProvider.PressureUnit), PhysicalQuantityDefaultLookup.Invoke(provider, PhysicalQuantityType.PRESSURE, PhysicalQuantityDefaultLookup.Default), 275.0, PhysicalQuantityFactory.Create);
 			AppendOperationMessage(resultData, MessageHelpers.MessageTextLookup.CreateMessage(DorviRixMessageCode.REC_WARNING_PRESSURE_DROP, new object[]
 			{
 				PhysicalQuantityUnitProvider.Invoke(recommendedPressureDrop, PhysicalQuantityUnitProvider.Format)
@@ -244,7 +244,7 @@ namespace DorviRixCalculation
 			if (ReadSupplyVelocityFace(resultData) < 0.8 || resultData.E_VelocityFace < 0.8)
 			{
 				IPhysicalQuantitiesProvider provider = this.PhysicalQuantitiesProvider;
-				PhysicalQuantity minimumVelocity = PhysicalQuantityFactory.Invoke(provider, PhysicalQuantityUnitProvider.Invoke(provider, PhysicalQuantityUnitProvider.VelocityUnit), PhysicalQuantityDefaultLookup.Invoke(provider, PhysicalQuantityType.Velocity, PhysicalQuantityDefaultLookup.Default), 0.8, PhysicalQuantityFactory.Create);
+				PhysicalQuantity minimumVelocity = PhysicalQuantityFactory.Invoke(provider, PhysicalQuantityUnitProvider.Invoke(provider, PhysicalQuantityUnitProvider.VelocityUnit), PhysicalQuantityDefaultLookup.Invoke(provider, PhysicalQuantityType.SPEED, PhysicalQuantityDefaultLookup.Default), 0.8, PhysicalQuantityFactory.Create);
 				resultData.AddMessage(MessageHelpers.MessageTextLookup.CreateMessage(DorviRixMessageCode.REC_WARNING_VELOCITY, new object[]
 				{
 					PhysicalQuantityUnitProvider.Invoke(minimumVelocity, PhysicalQuantityUnitProvider.Format)
@@ -261,7 +261,7 @@ namespace DorviRixCalculation
 			WriteOacf(resultData, EvaluatePolynomial(ReadPressureDifference(resultData)));
 		}
 
-		private void ApplyAirflowValues(ref DorviRixResultData resultData, DerivedValues.AirflowData supplyAirflow, DerivedValues.AirflowData exhaustAirflow)
+		private void ApplyAirflowValues(ref DorviRixResultData resultData, DorviRixMeasurements.RheologyReading supplyAirflow, DorviRixMeasurements.RheologyReading exhaustAirflow)
 		{
 			WriteSupplyVelocityStandardAirflow(resultData, ReadDerivedValueA(supplyAirflow));
 			WriteSupplyVelocityActualAirflow(resultData, ReadDerivedValueB(supplyAirflow));
@@ -282,7 +282,7 @@ namespace DorviRixCalculation
 			resultData.S_TemperatureEfficiency = Math.Min(ReadSupplyTemperatureEfficiency(resultData), 95.0);
 		}
 
-		private void ApplyAirflowSums(ref DorviRixResultData resultData, DerivedValues.AirflowData supplyAirflow, DerivedValues.AirflowData exhaustAirflow)
+		private void ApplyAirflowSums(ref DorviRixResultData resultData, DorviRixMeasurements.RheologyReading supplyAirflow, DorviRixMeasurements.RheologyReading exhaustAirflow)
 		{
 			resultData.S_Airflow = ReadDerivedValueC(supplyAirflow);
 			resultData.S_ActualAirflow = ReadDerivedValueD(supplyAirflow);

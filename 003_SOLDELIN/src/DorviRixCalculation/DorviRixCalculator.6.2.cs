@@ -16,8 +16,8 @@ namespace DorviRixCalculation
 {
     internal partial class DorviRixCalculator : IDorviRixCalculatorUnitTests
     {
-        private void MapAirflowResults(ref DorviRixResultData resultData, DerivedValues.AirflowData supplyData,
-                                       DerivedValues.AirflowData exhaustData)
+        private void MapAirflowResults(ref DorviRixResultData resultData, DorviRixMeasurements.RheologyReading supplyData,
+                                       DorviRixMeasurements.RheologyReading exhaustData)
         {
             WriteSupplyMassflow(resultData, ReadDerivedValueE(supplyData));
             WriteExhaustMassflow(resultData, ReadDerivedValueE(exhaustData));
@@ -36,8 +36,8 @@ namespace DorviRixCalculation
             // Works on a copy so the winter reference values below never overwrite the caller's
             // input.
             DorviRixInputData data = CloneInputData(inputData) as DorviRixInputData;
-            string defaultTemperatureUnit = PhysicalQuantitiesProvider.GetDefaultUnit(PhysicalQuantityType.Temperature);
-            string siTemperatureUnit = PhysicalQuantitiesProvider.GetUnit(PhysicalQuantityType.Temperature,
+            string defaultTemperatureUnit = PhysicalQuantitiesProvider.GetDefaultUnit(PhysicalQuantityType.TEMPERATURE);
+            string siTemperatureUnit = PhysicalQuantitiesProvider.GetUnit(PhysicalQuantityType.TEMPERATURE,
                                                                           PhysicalQuantitiesSystem.SI);
 
             WriteSeason(data, DorviRixSeason.WINTER);
@@ -59,21 +59,21 @@ namespace DorviRixCalculation
             WriteEn308TemperatureEfficiency(resultData, ReadSupplyTemperatureEfficiency(en308Result));
         }
 
-        private void GetAirflowData(ref DorviRixResultData resultData, out DerivedValues.AirflowData supplyData,
-                                    out DerivedValues.AirflowData exhaustData)
+        private void GetAirflowData(ref DorviRixResultData resultData, out DorviRixMeasurements.RheologyReading supplyData,
+                                    out DorviRixMeasurements.RheologyReading exhaustData)
         {
             PressureMath.AirflowCalculator calculator = new PressureMath.AirflowCalculator(ref resultData);
             // With standard airflow flag set, both flows come from one pair of derived objects;
             // otherwise supply is calculated directly and exhaust from a third derived object.
             if (ReadStandardAirflowFlag(resultData))
             {
-                supplyData = (DerivedValues.AirflowData)ReadDerivedObjectA(calculator);
-                exhaustData = (DerivedValues.AirflowData)ReadDerivedObjectB(calculator);
+                supplyData = (DorviRixMeasurements.RheologyReading)ReadDerivedObjectA(calculator);
+                exhaustData = (DorviRixMeasurements.RheologyReading)ReadDerivedObjectB(calculator);
             }
             else
             {
                 supplyData = calculator.CalculateSupplyAirflow();
-                exhaustData = (DerivedValues.AirflowData)ReadDerivedObjectC(calculator);
+                exhaustData = (DorviRixMeasurements.RheologyReading)ReadDerivedObjectC(calculator);
             }
         }
 
@@ -191,7 +191,7 @@ namespace DorviRixCalculation
         public PhysicalQuantity ConvertAirlfowToMassflow(double airflow)
         {
             double airMassflow = PhysicalQuantitiesProvider.Convert(
-                                     PhysicalQuantitiesProvider.GetDefaultUnit(PhysicalQuantityType.Airflow),
+                                     PhysicalQuantitiesProvider.GetDefaultUnit(PhysicalQuantityType.AIRFLOW),
                                      PhysicalQuantitiesProvider.AirflowSiUnit,
                                      airflow)
                                  * CalculateAirDensityFactor();
@@ -199,11 +199,11 @@ namespace DorviRixCalculation
             PhysicalQuantity result = new PhysicalQuantity();
             // The result carries the default mass flow unit so the value set below in that unit is
             // read correctly.
-            result.ResetWithNewUnit(PhysicalQuantitiesProvider.GetDefaultUnit(PhysicalQuantityType.Massflow));
-            result.ChangeUnit(PhysicalQuantityType.Massflow);
+            result.ResetWithNewUnit(PhysicalQuantitiesProvider.GetDefaultUnit(PhysicalQuantityType.MASSFLOW));
+            result.ChangeUnit(PhysicalQuantityType.MASSFLOW);
             result.SetValueInCurrentSystemUnit(PhysicalQuantitiesProvider.Convert(
                                                    PhysicalQuantitiesProvider.MassflowSiUnit,
-                                                   PhysicalQuantitiesProvider.GetDefaultUnit(PhysicalQuantityType.Massflow),
+                                                   PhysicalQuantitiesProvider.GetDefaultUnit(PhysicalQuantityType.MASSFLOW),
                                                    airMassflow));
 
             return result;
@@ -217,17 +217,17 @@ namespace DorviRixCalculation
         public PhysicalQuantity ConvertMassflowToAirlfow(double massflow)
         {
             double airflow = PhysicalQuantitiesProvider.Convert(
-                                 PhysicalQuantitiesProvider.GetDefaultUnit(PhysicalQuantityType.Massflow),
+                                 PhysicalQuantitiesProvider.GetDefaultUnit(PhysicalQuantityType.MASSFLOW),
                                  PhysicalQuantitiesProvider.MassflowSiUnit,
                                  massflow)
                              / CalculateAirDensityFactor();
 
             PhysicalQuantity result = new PhysicalQuantity();
-            result.ResetWithNewUnit(PhysicalQuantitiesProvider.GetDefaultUnit(PhysicalQuantityType.Airflow));
-            result.ChangeUnit(PhysicalQuantityType.Airflow);
+            result.ResetWithNewUnit(PhysicalQuantitiesProvider.GetDefaultUnit(PhysicalQuantityType.AIRFLOW));
+            result.ChangeUnit(PhysicalQuantityType.AIRFLOW);
             result.SetValueInCurrentSystemUnit(PhysicalQuantitiesProvider.Convert(
                                                    PhysicalQuantitiesProvider.AirflowSiUnit,
-                                                   PhysicalQuantitiesProvider.GetDefaultUnit(PhysicalQuantityType.Airflow),
+                                                   PhysicalQuantitiesProvider.GetDefaultUnit(PhysicalQuantityType.AIRFLOW),
                                                    airflow));
 
             return result;

@@ -27,8 +27,8 @@ namespace DorviRixCalculation
 		private void CalculatePsychrometrics(ref DorviRixResultData result)
 		{
 			DorviRixInputData input = result;
-			DerivedValues.AirflowData supplyAirflow;
-			DerivedValues.AirflowData exhaustAirflow;
+			DorviRixMeasurements.RheologyReading supplyAirflow;
+			DorviRixMeasurements.RheologyReading exhaustAirflow;
 			CreateAirflowData(ref result, out supplyAirflow, out exhaustAirflow);
 			double airflowRatio = ReadSupplyAirflow(input) / ReadSupplyAirflow(input);
 

@@ -19,8 +19,8 @@ namespace DorviRixCalculation
         private void CalculateResults(ref DorviRixResultData result)
         {
             DorviRixInputData input = result;
-            DerivedValues.AirflowData supplyAirflow;
-            DerivedValues.AirflowData exhaustAirflow;
+            DorviRixMeasurements.RheologyReading supplyAirflow;
+            DorviRixMeasurements.RheologyReading exhaustAirflow;
             PrepareAirflowData(ref result, out supplyAirflow, out exhaustAirflow);
 
             WriteSupplyAirflow(input, ReadDerivedValueC(supplyAirflow));

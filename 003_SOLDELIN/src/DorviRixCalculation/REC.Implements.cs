@@ -167,7 +167,7 @@ namespace DorviRixCalculation
                 // The converted value is truncated to whole SI units by the int cast before the
                 // range check, so 36929.9 becomes 36929 and is rejected, while 108257.9 becomes
                 // 108257 and is accepted.
-                barometricPressureInSi = (int)physicalQuantitiesProvider.ConvertValue(physicalQuantitiesProvider.GetCurrentUnit(PhysicalQuantityType.Pressure), physicalQuantitiesProvider.PressureSiUnit, value);
+                barometricPressureInSi = (int)physicalQuantitiesProvider.ConvertValue(physicalQuantitiesProvider.GetCurrentUnit(PhysicalQuantityType.PRESSURE), physicalQuantitiesProvider.PressureSiUnit, value);
 
                 // Accepted range in SI units is 36930 to 108257 inclusive; anything outside it is
                 // reported through a message and replaced by standard pressure below, not
@@ -186,7 +186,7 @@ namespace DorviRixCalculation
                 barometricPressure = outOfRange ? 101325.0D : barometricPressureInSi;
                 validBarometricPressure = outOfRange == false;
 
-                PhysicalQuantity currentBarometricPressure = physicalQuantitiesProvider.ConvertToPhysicalQuantity(physicalQuantitiesProvider.PressureSiUnit, physicalQuantitiesProvider.GetCurrentUnit(PhysicalQuantityType.Pressure), barometricPressure);
+                PhysicalQuantity currentBarometricPressure = physicalQuantitiesProvider.ConvertToPhysicalQuantity(physicalQuantitiesProvider.PressureSiUnit, physicalQuantitiesProvider.GetCurrentUnit(PhysicalQuantityType.PRESSURE), barometricPressure);
                 // The flag compares the fallback or accepted value, converted back to current
                 // units, against standard pressure, so it is also true when a valid input happens
                 // to equal standard pressure.
@@ -252,7 +252,7 @@ namespace DorviRixCalculation
             {
                 barometricPressure = 101325.0D;
             }
-            return physicalQuantitiesProvider.ConvertToPhysicalQuantity(physicalQuantitiesProvider.PressureSiUnit, physicalQuantitiesProvider.GetCurrentUnit(PhysicalQuantityType.Pressure), barometricPressure);
+            return physicalQuantitiesProvider.ConvertToPhysicalQuantity(physicalQuantitiesProvider.PressureSiUnit, physicalQuantitiesProvider.GetCurrentUnit(PhysicalQuantityType.PRESSURE), barometricPressure);
         }
 
         /// <summary>
@@ -263,7 +263,7 @@ namespace DorviRixCalculation
         {
             IPhysicalQuantitiesProvider physicalQuantitiesProvider = PhysicalQuantitiesProvider;
 
-            PhysicalQuantity barometricPressureInSi = physicalQuantitiesProvider.ConvertToPhysicalQuantity(physicalQuantitiesProvider.GetCurrentUnit(PhysicalQuantityType.Pressure), physicalQuantitiesProvider.PressureSiUnit, value.Value);
+            PhysicalQuantity barometricPressureInSi = physicalQuantitiesProvider.ConvertToPhysicalQuantity(physicalQuantitiesProvider.GetCurrentUnit(PhysicalQuantityType.PRESSURE), physicalQuantitiesProvider.PressureSiUnit, value.Value);
             // Unlike ChangeBarometricPressure, this range check compares the value in current
             // units against the reference and upper quantities, so no int truncation is applied
             // and no out-of-range message is created.
@@ -283,7 +283,7 @@ namespace DorviRixCalculation
         {
             IPhysicalQuantitiesProvider physicalQuantitiesProvider = PhysicalQuantitiesProvider;
 
-            return physicalQuantitiesProvider.ConvertToPhysicalQuantity(physicalQuantitiesProvider.PressureSiUnit, physicalQuantitiesProvider.GetCurrentUnit(PhysicalQuantityType.Pressure), 101325.0D);
+            return physicalQuantitiesProvider.ConvertToPhysicalQuantity(physicalQuantitiesProvider.PressureSiUnit, physicalQuantitiesProvider.GetCurrentUnit(PhysicalQuantityType.PRESSURE), 101325.0D);
         }
         #endregion
 

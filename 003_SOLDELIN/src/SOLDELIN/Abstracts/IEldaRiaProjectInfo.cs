@@ -5,19 +5,9 @@ using System.Runtime.InteropServices;
 // Opća informacija o sestavu upravlja se sljedećim
 // setom atributa. Promijenite ove vrijednosti atributa kako biste izmijenili
 // informaciju povezanu sa sestavom.
-[assembly: AssemblyTitle("DORVIRIX.Core")]
-[assembly: AssemblyDescription("")]
-[assembly: AssemblyConfiguration("")]
-[assembly: AssemblyCompany("Example Engineering")]
-[assembly: AssemblyProduct("DORVIRIX.Core")]
-[assembly: AssemblyCopyright("Copyright © Example Engineering 2014")]
-[assembly: AssemblyTrademark("")]
-[assembly: AssemblyCulture("")]
-[assembly: AssemblyVersion("2.7.7.0")]
 
 [assembly: InternalsVisibleTo("DORVIRIX.Test")]
 [assembly: System.CLSCompliant(true)]
-[assembly: ComVisible(false)]
 
 namespace SOLDELIN.Abstracts
 {

@@ -7,7 +7,7 @@ namespace SOLDELIN.Entities
     /// Carries a new barometric pressure value together with a flag telling whether it differs from
     /// the standard pressure. Both values are fixed at construction.
     /// </summary>
-    public class BarometricPressureChangedEventArgs : EventArgs
+    public class BarometricPressureChangedEventArgs : System.EventArgs
     {
         ///==============================================================================
         public PhysicalQuantity ActualValue

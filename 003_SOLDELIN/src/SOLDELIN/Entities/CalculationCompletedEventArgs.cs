@@ -8,7 +8,7 @@ namespace SOLDELIN.Entities
     /// Pairs the input data with the result computed from it, so a handler can read both without
     /// looking up the input again.
     /// </summary>
-    public class CalculationCompletedEventArgs : EventArgs
+    public class CalculationCompletedEventArgs : System.EventArgs
     {
         ///==============================================================================
         public EldaRiaMInputData Input

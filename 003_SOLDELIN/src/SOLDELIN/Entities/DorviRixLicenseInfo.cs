@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using SOLDELIN.Abstracts;
 using SOLDELIN.Entities.Xml2;
-using SOLDELIN.Extensions;
 
 namespace SOLDELIN.Entities
 {

@@ -1,17 +1,10 @@
 using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
-using FENLANIX.Component.Base.CustomCollection;
-using FENLANIX.Component.Base.Entities.EntityInfoPart;
-using FENLANIX.Component.Base.Entities.EntityProperty;
-using FENLANIX.Component.Base.Helpers;
 using FENLANIX.Component.PhysicalQuantities.Abstract;
 using FENLANIX.Component.PhysicalQuantities.Entities;
 using FENLANIX.Component.PhysicalQuantities.Enums;
 using SOLDELIN.Enums;
-using Utility.Constants;
-using Utility.Helpers;
-using Utility.Interfaces;
 using PhysicalQuantityAttribute = FENLANIX.Component.PhysicalQuantities.Attributes.PhysicalQuantityAttribute;
 
 namespace SOLDELIN.Entities
@@ -53,7 +46,7 @@ namespace SOLDELIN.Entities
                 // The stored CasingLength is read as millimetres and wrapped as a distance
                 // quantity. It is rebuilt on every read, so it always follows the current
                 // CasingLength.
-                return _physicalQuantitiesProvider.Values[PhysicalQuantityType.Distance][LengthUnitType.Millimeters].CastToPhysicalQuantity(CasingLength);
+                return _physicalQuantitiesProvider.ConvertToPhysicalQuantity(_physicalQuantitiesProvider.Millimeter, _physicalQuantitiesProvider.Millimeter, CasingLength);
             }
         }
 
@@ -69,7 +62,7 @@ namespace SOLDELIN.Entities
             {
                 // Like Length, this wraps CasingHeight as a millimetre distance on each read and
                 // stores nothing.
-                return _physicalQuantitiesProvider.Values[PhysicalQuantityType.Distance][LengthUnitType.Millimeters].CastToPhysicalQuantity(CasingHeight);
+                return _physicalQuantitiesProvider.ConvertToPhysicalQuantity(_physicalQuantitiesProvider.Millimeter, _physicalQuantitiesProvider.Millimeter, CasingHeight);
             }
         }
 
@@ -85,7 +78,7 @@ namespace SOLDELIN.Entities
             {
                 // Like Length, this wraps CasingWidth as a millimetre distance on each read and
                 // stores nothing.
-                return _physicalQuantitiesProvider.Values[PhysicalQuantityType.Distance][LengthUnitType.Millimeters].CastToPhysicalQuantity(CasingWidth);
+                return _physicalQuantitiesProvider.ConvertToPhysicalQuantity(_physicalQuantitiesProvider.Millimeter, _physicalQuantitiesProvider.Millimeter, CasingWidth);
             }
         }
     }

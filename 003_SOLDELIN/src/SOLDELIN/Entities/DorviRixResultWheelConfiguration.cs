@@ -2,12 +2,9 @@ using System;
 using System.Runtime.InteropServices;
 using SOLDELIN.Abstracts;
 using SOLDELIN.Enums;
-using SOLDELIN.Extensions;
 using FENLANIX.Component.PhysicalQuantities.Abstract;
 using FENLANIX.Component.PhysicalQuantities.Entities;
 using FENLANIX.Component.PhysicalQuantities.Enums;
-using FENLANIX.Component.PhysicalQuantities.Utils;
-using SOLDELIN.Entities.Common;
 
 namespace SOLDELIN.Entities
 {
@@ -43,11 +40,11 @@ namespace SOLDELIN.Entities
             get
             {
                 // The raw WheelDiameter is taken to be in the internal system length unit. The
-                // first argument carries the user's display length unit, so the quantity can be
-                // shown in that unit.
-                return new PhysicalQuantity(
-                    m_PhysicalQuantitiesProvider.GetPhysicalQuantityProperty(m_PhysicalQuantitiesProvider.QuantityUnits.LengthUnit),
-                    m_PhysicalQuantitiesProvider.GetPhysicalQuantity(PhysicalQuantityType.Length, m_PhysicalQuantitiesProvider.QuantitiesInternalSystemUnits.LengthInternalSystemUnit),
+                // second argument is the user's display length unit, so the quantity is converted
+                // to and shown in that unit.
+                return m_PhysicalQuantitiesProvider.ConvertToPhysicalQuantity(
+                    m_PhysicalQuantitiesProvider.Get(PhysicalQuantityType.LENGTH, PhysicalQuantitiesSystem.SI),
+                    m_PhysicalQuantitiesProvider.Get(PhysicalQuantityType.LENGTH),
                     WheelDiameter);
             }
         }
@@ -61,9 +58,9 @@ namespace SOLDELIN.Entities
             {
                 // The wave height is a product option, read as a double before it is wrapped, in
                 // the internal system length unit like the diameter.
-                return new PhysicalQuantity(
-                    m_PhysicalQuantitiesProvider.GetPhysicalQuantityProperty(m_PhysicalQuantitiesProvider.QuantityUnits.LengthUnit),
-                    m_PhysicalQuantitiesProvider.GetPhysicalQuantity(PhysicalQuantityType.Length, m_PhysicalQuantitiesProvider.QuantitiesInternalSystemUnits.LengthInternalSystemUnit),
+                return m_PhysicalQuantitiesProvider.ConvertToPhysicalQuantity(
+                    m_PhysicalQuantitiesProvider.Get(PhysicalQuantityType.LENGTH, PhysicalQuantitiesSystem.SI),
+                    m_PhysicalQuantitiesProvider.Get(PhysicalQuantityType.LENGTH),
                     WheelWaveHeight.GetProductOptionValue<double>());
             }
         }
@@ -77,9 +74,9 @@ namespace SOLDELIN.Entities
             {
                 // The width is read from its product option as a double and is treated as the
                 // internal system length unit, like the other two dimensions.
-                return new PhysicalQuantity(
-                    m_PhysicalQuantitiesProvider.GetPhysicalQuantityProperty(m_PhysicalQuantitiesProvider.QuantityUnits.LengthUnit),
-                    m_PhysicalQuantitiesProvider.GetPhysicalQuantity(PhysicalQuantityType.Length, m_PhysicalQuantitiesProvider.QuantitiesInternalSystemUnits.LengthInternalSystemUnit),
+                return m_PhysicalQuantitiesProvider.ConvertToPhysicalQuantity(
+                    m_PhysicalQuantitiesProvider.Get(PhysicalQuantityType.LENGTH, PhysicalQuantitiesSystem.SI),
+                    m_PhysicalQuantitiesProvider.Get(PhysicalQuantityType.LENGTH),
                     WheelWidth.GetProductOptionValue<double>());
             }
         }

@@ -43,13 +43,13 @@ namespace SOLDELIN.Entities
         /// </summary>
         public object Clone()
         {
-            var clone = Conversion.DeepCopy(this) as EldaRiaElectricalComponent;
+            var clone = MemberwiseClone() as EldaRiaElectricalComponent;
             // When the copy cannot be cast to this type, the untyped copy is returned without the
             // extra specifications step.
-            if (clone == null) return Conversion.DeepCopy(this);
+            if (clone == null) return MemberwiseClone();
             // A specifications object of another type casts to null here, leaving the clone
             // without specifications.
-            if (clone.ElectricalSpecifications != null) clone.ElectricalSpecifications = Conversion.DeepCopy(ElectricalSpecifications) as EldaRiaElectricalComponentSpecifications;
+            if (clone.ElectricalSpecifications != null) clone.ElectricalSpecifications = ElectricalSpecifications.Clone() as EldaRiaElectricalComponentSpecifications;
             return clone;
         }
     }

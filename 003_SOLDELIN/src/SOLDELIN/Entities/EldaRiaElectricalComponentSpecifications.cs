@@ -34,6 +34,6 @@ namespace SOLDELIN.Entities
 
         public double Frequency { get => _frequency; set => _frequency = value; }
 
-        public object Clone() => Conversion.DeepCopy(this);
+        public object Clone() => MemberwiseClone();
     }
 }

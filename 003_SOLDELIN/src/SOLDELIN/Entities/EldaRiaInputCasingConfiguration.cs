@@ -3,19 +3,10 @@ using System.ComponentModel;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Xml.Linq;
-using FENLANIX.Component.Base.CustomCollection;
-using FENLANIX.Component.Base.Entities.EntityInfoPart;
-using FENLANIX.Component.Base.Entities.EntityProperty;
-using FENLANIX.Component.Base.Helpers;
 using FENLANIX.Component.PhysicalQuantities.Entities;
 using FENLANIX.Component.PhysicalQuantities.Enums;
 using SOLDELIN.Enums;
-using Utility.Constants;
-using Utility.Extensions;
-using Utility.Helpers;
-using Utility.Interfaces;
 using PhysicalQuantityAttribute = FENLANIX.Component.PhysicalQuantities.Attributes.PhysicalQuantityAttribute;
-using Extensions = SOLDELIN.Helpers.Extensions;
 
 namespace SOLDELIN.Entities
 {
@@ -171,47 +162,47 @@ namespace SOLDELIN.Entities
         ///<summary>
         ///Height of casing of RHE [mm].
         ///</summary>
-        [PhysicalQuantity(PhysicalQuantityType.Distance)]
+        [PhysicalQuantity(PhysicalQuantityType.LENGTH)]
         public double CasingHeight { get; set; }
 
         ///<summary>
         ///Width of casing of RHE [mm].
         ///</summary>
-        [PhysicalQuantity(PhysicalQuantityType.Distance)]
+        [PhysicalQuantity(PhysicalQuantityType.LENGTH)]
         public double CasingWidth { get; set; }
 
         ///<summary>
         ///Length of casing of RHE [mm].
         ///</summary>
-        [PhysicalQuantity(PhysicalQuantityType.Distance)]
+        [PhysicalQuantity(PhysicalQuantityType.LENGTH)]
         public double CasingLength { get; set; }
 
         ///<summary>
         ///Wheel casing difference of RHE [mm].
         ///</summary>
-        [PhysicalQuantity(PhysicalQuantityType.Distance)]
+        [PhysicalQuantity(PhysicalQuantityType.LENGTH)]
         public double WheelCasingDifference { get; set; }
 
         ///<summary>
         ///Short side of casing of RHE [mm].
         ///</summary>
-        [PhysicalQuantity(PhysicalQuantityType.Distance)]
+        [PhysicalQuantity(PhysicalQuantityType.LENGTH)]
         public double ShortSide
         {
             // The result is derived from both width and height on every read and is never stored.
             // Setting either dimension changes it.
-            get { return CasingWidth.SideMin(CasingHeight); }
+            get { return Math.Min(CasingWidth, CasingHeight); }
         }
 
         ///<summary>
         ///Long side of casing of RHE [mm].
         ///</summary>
-        [PhysicalQuantity(PhysicalQuantityType.Distance)]
+        [PhysicalQuantity(PhysicalQuantityType.LENGTH)]
         public double LongSide
         {
             // Paired with ShortSide: for the same width and height, the two values come from
             // SideMin and SideMax of the same operands.
-            get { return CasingWidth.SideMax(CasingHeight); }
+            get { return Math.Max(CasingWidth, CasingHeight); }
         }
 
         ///<summary>
@@ -235,9 +226,9 @@ namespace SOLDELIN.Entities
         /// <returns>A copy of this instance.</returns>
         public object Clone()
         {
-            // The copy is made through ClonePropertyObject. The result is returned as object, so
-            // callers must cast it.
-            return this.ClonePropertyObject();
+            // A member-wise copy: the properties are enums, doubles and bools, and a result casing
+            // shares its provider. The result is returned as object, so callers must cast it.
+            return this.MemberwiseClone();
         }
 
         #endregion

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using SOLDELIN.Abstracts;
 using SOLDELIN.Enums;
-using SOLDELIN.Extensions;
 
 namespace SOLDELIN.Entities
 {

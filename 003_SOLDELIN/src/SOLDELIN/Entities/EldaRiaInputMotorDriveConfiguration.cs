@@ -33,7 +33,7 @@ namespace SOLDELIN.Entities
         /// <summary>
         /// Only value fields, so the deep copy is complete.
         /// </summary>
-        public object Clone() => Conversion.DeepCopy(this);
+        public object Clone() => MemberwiseClone();
 
     }
 }

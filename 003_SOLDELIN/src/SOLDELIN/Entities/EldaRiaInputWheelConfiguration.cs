@@ -1,12 +1,10 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.InteropServices;
-using FENLANIX.Component.Base.Enums;
 using FENLANIX.Component.PhysicalQuantities.Attributes;
 using FENLANIX.Component.PhysicalQuantities.Enums;
 using SOLDELIN.Abstracts;
 using SOLDELIN.Enums;
-using SOLDELIN.Extensions;
 
 namespace SOLDELIN.Entities
 {
@@ -49,7 +47,7 @@ namespace SOLDELIN.Entities
 		/// Gets or sets the diameter of the wheel.
 		/// </summary>
 		/// <value>The diameter of the wheel.</value>
-		[PhysicalQuantity(PhysicalQuantityType.Length)]
+		[PhysicalQuantity(PhysicalQuantityType.LENGTH)]
 		public double WheelDiameter
 		{
 			// The diameter is stored as given, with no range check. Callers that size casings
@@ -61,7 +59,7 @@ namespace SOLDELIN.Entities
 			}
 		}
 
-		[PhysicalQuantity(PhysicalQuantityType.Length)]
+		[PhysicalQuantity(PhysicalQuantityType.LENGTH)]
 		public double WheelWidthValue
 		{
 			// This is derived from the WheelWidth option through GetProductOptionValue, so it
@@ -69,7 +67,7 @@ namespace SOLDELIN.Entities
 			get { return WheelWidth.GetProductOptionValue<double>(); }
 		}
 
-		[PhysicalQuantity(PhysicalQuantityType.Length)]
+		[PhysicalQuantity(PhysicalQuantityType.LENGTH)]
 		public double WheelWaveHeightValue
 		{
 			// This is derived from the WheelWaveHeight option in the same way, so a new wave

@@ -47,9 +47,9 @@ namespace SOLDELIN.Entities
         public double Weight { get => _weight; set => _weight = value; }
 
         /// <summary>
-        /// Returns the deep copy typed as this class when the cast succeeds; otherwise it falls
-        /// back to a second, untyped deep copy of this instance.
+        /// Returns a member-wise copy; every field is a string or a double, so the copy shares
+        /// nothing that can change.
         /// </summary>
-        public object Clone() => Conversion.DeepCopy(this) as EldaRiaMotorDrive ?? Conversion.DeepCopy(this);
+        public object Clone() => MemberwiseClone();
     }
 }

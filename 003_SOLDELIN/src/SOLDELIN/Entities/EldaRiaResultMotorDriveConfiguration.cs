@@ -24,12 +24,12 @@ namespace SOLDELIN.Entities
         /// </summary>
         internal object CloneWithComponents()
         {
-            var clone = Conversion.DeepCopy(this) as EldaRiaResultMotorDriveConfiguration;
+            var clone = MemberwiseClone() as EldaRiaResultMotorDriveConfiguration;
             if (clone == null) return null;
             // Unlike Component, MotorDrive is copied without a null check; a value not of the
             // concrete drive type becomes null.
-            clone.MotorDrive = Conversion.DeepCopy(MotorDrive) as EldaRiaMotorDrive;
-            if (Component != null) clone.Component = Conversion.DeepCopy(Component) as EldaRiaElectricalComponent;
+            clone.MotorDrive = MotorDrive.Clone() as EldaRiaMotorDrive;
+            if (Component != null) clone.Component = Component.Clone() as EldaRiaElectricalComponent;
             return clone;
         }
 

@@ -7,9 +7,9 @@ namespace SOLDELIN.Entities
 {
     [ComVisible(true)]
     [Guid("EC4490D1-F4F2-461A-BF54-53BFCC719936")]
-    [ComDefaultInterface(typeof(IEldaRiaResultMotorDriveFrequencyInverter))]
+    [ComDefaultInterface(typeof(IEldaRiaElectricalComponent))]
     public class EldaRiaResultMotorDriveFrequencyInverter : EldaRiaElectricalComponent,
-        IEldaRiaResultMotorDriveFrequencyInverter
+        IEldaRiaElectricalComponent
     {
         /// <summary>
         /// Hides the inherited Clone with the same behaviour, so the specifications are deep-copied

@@ -6,7 +6,7 @@ namespace SOLDELIN.Entities
     /// Wraps an exception caught during an operation so it can be raised as an event instead of
     /// thrown.
     /// </summary>
-    public class ExceptionCatchedEventArgs : EventArgs
+    public class ExceptionCatchedEventArgs : System.EventArgs
     {
         ///==============================================================================
         public Exception Exception

@@ -7,7 +7,7 @@ namespace SOLDELIN.Entities
     /// Carries one operation message to event handlers. The property is named Result although it
     /// holds the message.
     /// </summary>
-    public class MessageSentEventArgs : EventArgs
+    public class MessageSentEventArgs : System.EventArgs
     {
         public DorviRixOperationMessage Result
         {

@@ -5,7 +5,7 @@ namespace SOLDELIN.Entities
 	/// <summary>
 	/// Event to signal that the Price File was updated.
 	/// </summary>
-	public class PriceFileUpdatedEventArgs : EventArgs
+	public class PriceFileUpdatedEventArgs : System.EventArgs
 	{
 		/// <summary>
 		/// Gets the path to the price file that has been updated.

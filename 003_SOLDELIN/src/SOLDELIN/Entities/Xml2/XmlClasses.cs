@@ -1,6 +1,5 @@
 using System;
 using System.Xml.Linq;
-using DORVIRIX.CS.LicenseValidation;
 using SOLDELIN.Entities.Attributes.Xml;
 
 namespace SOLDELIN.Entities.Xml2
@@ -42,7 +41,7 @@ namespace SOLDELIN.Entities.Xml2
 
         private bool ValidateCheckSum()
         {
-            String generatedHash = (string)Encryption.StringEncryptor.ComputeMd5Hash(SecurityService.GenerateHashKey(this.KeyChainA, this.KeyChainB, this.EncryptedData, (string)this._gd));
+            String generatedHash = (string)Encryption.StringEncryptor.ComputeMd5Hash(string.Concat(this.KeyChainA, this.KeyChainB, this.EncryptedData, (string)this._gd));
 
             return String.Equals(this.CheckSum, generatedHash, StringComparison.Ordinal);
         }

@@ -1,5 +1,4 @@
 using SOLDELIN.Entities.Attributes.Xml;
-using SOLDELIN.Abstracts.Xml;
 
 namespace SOLDELIN.Entities.Xml2
 {

@@ -234,7 +234,7 @@ namespace SOLDELIN.Help.License
             try
             {
                 var result = new EldaRiaComponentRangeValue<PhysicalQuantity>();
-                var pb = cachedSettings.GetDefaultUnit(PhysicalQuantityType.Length);
+                var pb = cachedSettings.GetDefaultUnit(PhysicalQuantityType.LENGTH);
                 var minDiameter = AvailableWheelDiameterRange.First();
                 var maxDiameter = AvailableWheelDiameterRange.Last();
                 result.MinValue = cachedSettings.GetPhysicalQuantity(cachedSettings.DefaultSystemOfUnits,

@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
-using Component.Base.Constants;
 
-using Psychrolib;
 
 using Annotations;
 using Reporting;
@@ -10,10 +8,7 @@ using SpeedFactorTables;
 
 using SOLDELIN.Abstracts;
 using SOLDELIN.Entities.Xml2;
-using SOLDELIN.Entities.Compact;
-using SOLDELIN.Entities.Constants;
 using SOLDELIN.Enums;
-using SOLDELIN.Help.Extensions;
 using SOLDELIN.Abstracts.Test;
 
 namespace SOLDELIN.Help.License

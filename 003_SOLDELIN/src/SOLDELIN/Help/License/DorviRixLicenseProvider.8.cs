@@ -1,8 +1,6 @@
 using SOLDELIN.Abstracts;
 using SOLDELIN.Abstracts.Test;
-using SOLDELIN.Entities.PhysicalQuantities;
 using SOLDELIN.Entities.Xml2;
-using SOLDELIN.DriftLoss;
 using SOLDELIN.Entities;
 
 namespace SOLDELIN.Help.License

@@ -201,5 +201,53 @@ namespace SOLDELIN.Help.License
 
             return item != null && item.AV_MA_H_HygienicMaterialAvailability;
         }
+
+        /// <summary>
+        /// The availability lookups below take the first row whose diameter reaches the given one,
+        /// and no such row means not available.
+        /// </summary>
+        public bool UtGetAvailabilityBearingGalvanizedSteel(double wheelDiameter)
+        {
+            var item = CurrentLicense.WheelData.DataItems
+                .FirstOrDefault(new GalvanizedSteelBearingFilter { ThresholdDiameter = wheelDiameter }.IsAtLeastThreshold);
+
+            return item != null && item.AV_BRN_GS_BearingGalvanizedSteelAvailability;
+        }
+
+        public bool UtGetAvailabilityBearingStainlessSteel(double wheelDiameter)
+        {
+            var item = CurrentLicense.WheelData.DataItems
+                .FirstOrDefault(new GalvanizedSteelWheelFilter { ThresholdDiameter = wheelDiameter }.IsAtLeastThreshold);
+
+            return item != null && item.AV_BRN_SS_BearingStainlessSteelAvailability;
+        }
+
+        public bool UtGetAvailabilityCasing(double wheelDiameter)
+        {
+            var item = CurrentLicense.WheelData.DataItems
+                .FirstOrDefault(new CasingWheelFilter { ThresholdDiameter = wheelDiameter }.IsAtLeastThreshold);
+
+            return item != null && item.AV_CSG_CasingAvailability;
+        }
+
+        public bool UtGetAvailabilityPurgeSector(double wheelDiameter)
+        {
+            var item = CurrentLicense.WheelData.DataItems
+                .FirstOrDefault(new PurgeSectorWheelFilter { ThresholdDiameter = wheelDiameter }.IsAtLeastThreshold);
+
+            return item != null && item.AV_PGS_PurgeSectorAvailability;
+        }
+
+        /// <summary>
+        /// The licence holds no column per installation position, so every position is available
+        /// where the casing is.
+        /// </summary>
+        public bool UtGetAvailability_CasingInstallationPosition(double wheelDiameter, Enums.DorviRixArrangementType at)
+        {
+            var item = CurrentLicense.WheelData.DataItems
+                .FirstOrDefault(new CasingInstallationPositionFilter { ThresholdDiameter = wheelDiameter }.IsAtLeastThreshold);
+
+            return item != null && item.AV_CSG_CasingAvailability;
+        }
     }
 }

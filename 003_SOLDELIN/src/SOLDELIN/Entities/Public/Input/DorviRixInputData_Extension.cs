@@ -28,7 +28,7 @@ namespace SOLDELIN.Entities.Public.Input
 
         #endregion
         
-        [PhysicalQuantityAttribute(FENLANIX.Component.PhysicalQuantities.Enums.PhysicalQuantityType.VolumeFlow)]
+        [PhysicalQuantityAttribute(FENLANIX.Component.PhysicalQuantities.Enums.PhysicalQuantityType.AIRFLOW)]
         public double S_Airflow
         {
             get { return s_AirflowField; }
@@ -52,7 +52,7 @@ namespace SOLDELIN.Entities.Public.Input
             get { return AirflowRatio != 1 ;}
         }
 
-        [PhysicalQuantityAttribute(FENLANIX.Component.PhysicalQuantities.Enums.PhysicalQuantityType.MassFlow)]
+        [PhysicalQuantityAttribute(FENLANIX.Component.PhysicalQuantities.Enums.PhysicalQuantityType.MASSFLOW)]
         public double S_Massflow
         {
             get { return s_MassflowField; }
@@ -61,7 +61,7 @@ namespace SOLDELIN.Entities.Public.Input
                 s_MassflowField = value;
             }
         }
-        [PhysicalQuantityAttribute(FENLANIX.Component.PhysicalQuantities.Enums.PhysicalQuantityType.RelativeHumidity)]
+        [PhysicalQuantityAttribute(FENLANIX.Component.PhysicalQuantities.Enums.PhysicalQuantityType.PERCENT)]
         public double S_RelativeHumidity
         {
             get { return s_RelativeHumidityField; }
@@ -70,13 +70,13 @@ namespace SOLDELIN.Entities.Public.Input
                 s_RelativeHumidityField = value;
             }
         }
-        [PhysicalQuantityAttribute(FENLANIX.Component.PhysicalQuantities.Enums.PhysicalQuantityType.Temperature)]
+        [PhysicalQuantityAttribute(FENLANIX.Component.PhysicalQuantities.Enums.PhysicalQuantityType.TEMPERATURE)]
         public double S_Temperature
         {
             get { return s_TemperatureField; }
             set { s_TemperatureField = value; }
         }
-        [PhysicalQuantityAttribute(FENLANIX.Component.PhysicalQuantities.Enums.PhysicalQuantityType.VolumeFlow)]
+        [PhysicalQuantityAttribute(FENLANIX.Component.PhysicalQuantities.Enums.PhysicalQuantityType.AIRFLOW)]
         public double E_Airflow
         {
             get { return e_AirflowField; }
@@ -86,7 +86,7 @@ namespace SOLDELIN.Entities.Public.Input
             }
         }
 
-        [PhysicalQuantityAttribute(FENLANIX.Component.PhysicalQuantities.Enums.PhysicalQuantityType.MassFlow)]
+        [PhysicalQuantityAttribute(FENLANIX.Component.PhysicalQuantities.Enums.PhysicalQuantityType.MASSFLOW)]
         public double E_Massflow
         {
             get { return e_MassflowField; }
@@ -96,7 +96,7 @@ namespace SOLDELIN.Entities.Public.Input
             }
         }
 
-        [PhysicalQuantityAttribute(FENLANIX.Component.PhysicalQuantities.Enums.PhysicalQuantityType.RelativeHumidity)]
+        [PhysicalQuantityAttribute(FENLANIX.Component.PhysicalQuantities.Enums.PhysicalQuantityType.PERCENT)]
         public double E_RelativeHumidity
         {
             get { return e_RelativeHumidityField; }
@@ -105,7 +105,7 @@ namespace SOLDELIN.Entities.Public.Input
                 e_RelativeHumidityField = value;
             }
         }
-        [PhysicalQuantityAttribute(FENLANIX.Component.PhysicalQuantities.Enums.PhysicalQuantityType.Temperature)]
+        [PhysicalQuantityAttribute(FENLANIX.Component.PhysicalQuantities.Enums.PhysicalQuantityType.TEMPERATURE)]
         public double E_Temperature
         {
             get { return e_TemperatureField; }
@@ -215,7 +215,7 @@ namespace SOLDELIN.Entities.Public.Input
             set { projectInfoField = value; }
         }
 
-        [PhysicalQuantityAttribute(FENLANIX.Component.PhysicalQuantities.Enums.PhysicalQuantityType.Pressure)]
+        [PhysicalQuantityAttribute(FENLANIX.Component.PhysicalQuantities.Enums.PhysicalQuantityType.PRESSURE)]
         public double PressureDifference
         {
             get { return pressureDifferenceField; }

@@ -135,7 +135,7 @@ namespace SOLDELIN.Entities.Public.Input
         /// <summary>
         /// Backpressure correction in front of the air handling unit in kPa
         /// </summary>
-        [PhysicalQuantityAttribute(PhysicalQuantityType.Pressure)]
+        [PhysicalQuantityAttribute(PhysicalQuantityType.PRESSURE)]
         public PhysicalQuantity PressureDifference { get; set; }
 
         /// <summary>
@@ -153,25 +153,25 @@ namespace SOLDELIN.Entities.Public.Input
         /// <summary>
         /// Air flow at the start of the air treatment
         /// </summary>
-        [PhysicalQuantityAttribute(PhysicalQuantityType.AirFlow)]
+        [PhysicalQuantityAttribute(PhysicalQuantityType.AIRFLOW)]
         public PhysicalQuantity S_Airflow { get; set; }
 
         /// <summary>
         /// Air mass flow at the start of the air treatment
         /// </summary>
-        [PhysicalQuantityAttribute(PhysicalQuantityType.MassFlow)]
+        [PhysicalQuantityAttribute(PhysicalQuantityType.MASSFLOW)]
         public PhysicalQuantity S_Massflow { get; set; }
 
         /// <summary>
         /// Relative humidity of p.a. at the start of the air treatment
         /// </summary>
-        [PhysicalQuantityAttribute(PhysicalQuantityType.RelativeHumidity)]
+        [PhysicalQuantityAttribute(PhysicalQuantityType.PERCENT)]
         public PhysicalQuantity S_RelativeHumidity { get; set; }
 
         /// <summary>
         /// Air temperature at the start of the air treatment
         /// </summary>
-        [PhysicalQuantityAttribute(PhysicalQuantityType.Temperature)]
+        [PhysicalQuantityAttribute(PhysicalQuantityType.TEMPERATURE)]
         public PhysicalQuantity S_Temperature { get; set; }
         #endregion
 
@@ -180,25 +180,25 @@ namespace SOLDELIN.Entities.Public.Input
         /// <summary>
         /// Air flow at the end of the air treatment
         /// </summary>
-        [PhysicalQuantityAttribute(PhysicalQuantityType.AirFlow)]
+        [PhysicalQuantityAttribute(PhysicalQuantityType.AIRFLOW)]
         public PhysicalQuantity E_Airflow { get; set; }
 
         /// <summary>
         /// Mass flow at the end of the air treatment
         /// </summary>
-        [PhysicalQuantityAttribute(PhysicalQuantityType.MassFlow)]
+        [PhysicalQuantityAttribute(PhysicalQuantityType.MASSFLOW)]
         public PhysicalQuantity E_Massflow { get; set; }
 
         /// <summary>
         /// Relative humidity of the p.a. at the end of the air treatment
         /// </summary>
-        [PhysicalQuantityAttribute(PhysicalQuantityType.RelativeHumidity)]
+        [PhysicalQuantityAttribute(PhysicalQuantityType.PERCENT)]
         public PhysicalQuantity E_RelativeHumidity { get; set; }
 
         /// <summary>
         /// Air temperature at the end of the machined air treatment
         /// </summary>
-        [PhysicalQuantityAttribute(PhysicalQuantityType.Temperature)]
+        [PhysicalQuantityAttribute(PhysicalQuantityType.TEMPERATURE)]
         public PhysicalQuantity E_Temperature { get; set; }
         #endregion
     }

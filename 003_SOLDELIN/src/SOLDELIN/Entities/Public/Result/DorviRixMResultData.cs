@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 using FENLANIX.Component.PhysicalQuantities.Attributes;
 using FENLANIX.Component.PhysicalQuantities.Entities;
 using FENLANIX.Component.PhysicalQuantities.Enums;
-using FENLANIX.Component.PhysicalQuantities.Extensions;
 using SOLDELIN.Abstracts;
 using SOLDELIN.Entities.Public.Input;
 using SOLDELIN.Enums;
@@ -159,13 +158,13 @@ namespace SOLDELIN.Entities.Public.Result
         /// <summary>
         /// Barometric pressure at location (Luftdruck)
         /// </summary>
-        [PhysicalQuantity (PhysicalQuantityType.Pressure)]
+        [PhysicalQuantity (PhysicalQuantityType.PRESSURE)]
         public PhysicalQuantity BarometricPressure { get; set; }
 
         /// <summary>
         /// Height above sea level of the place of performing the test, as defined in 10.2.5
         /// </summary>
-        [PhysicalQuantity (PhysicalQuantityType.Length)]
+        [PhysicalQuantity (PhysicalQuantityType.LENGTH)]
         public PhysicalQuantity HeightAboveSeaLevel { get; set; }
 
         /// <summary>
@@ -176,13 +175,13 @@ namespace SOLDELIN.Entities.Public.Result
         /// <summary>
         /// Specific Fan Power (Nt) “Fan Efficiency Calculation”
         /// </summary>
-        [PhysicalQuantity (PhysicalQuantityType.Percentage)]
+        [PhysicalQuantity (PhysicalQuantityType.PERCENT)]
         public PhysicalQuantity EnergyEfficiency { get; set; }
 
         /// <summary>
         /// Total weight of the device
         /// </summary>
-        [PhysicalQuantity (PhysicalQuantityType.Weight)]
+        [PhysicalQuantity (PhysicalQuantityType.WEIGHT)]
         public PhysicalQuantity TotalWeight { get; set; }
 
         /// <summary>
@@ -199,7 +198,7 @@ namespace SOLDELIN.Entities.Public.Result
         /// <summary>
         /// Temperature efficiency as per EN308 – Calculation Summary
         /// </summary>
-        [PhysicalQuantity (PhysicalQuantityType.Percentage)]
+        [PhysicalQuantity (PhysicalQuantityType.PERCENT)]
         public PhysicalQuantity EN308TemperatureEfficiency { get; set; }
 
         /// <summary>
@@ -219,236 +218,236 @@ namespace SOLDELIN.Entities.Public.Result
         /// <summary>
         /// Actual airflow on the supply air side (Soll-Volumenstrom SUP) m3/h
         /// </summary>
-        [PhysicalQuantity (PhysicalQuantityType.VolumeFlow)]
+        [PhysicalQuantity (PhysicalQuantityType.AIRFLOW)]
         public PhysicalQuantity S_ActualAirflow { get; set; }
 
 
         /// <summary>
         /// Moisture content inlet for sensible temperature
         /// </summary>
-        [PhysicalQuantity (PhysicalQuantityType.WaterContent)]
+        [PhysicalQuantity (PhysicalQuantityType.HUMIDITY)]
         public PhysicalQuantity S_BE_WaterContent { get; set; }
 
         /// <summary>
         /// Enthalpy inlet for sensible temperature
         /// </summary>
-        [PhysicalQuantity (PhysicalQuantityType.Enthalpy)]
+        [PhysicalQuantity (PhysicalQuantityType.ENTHALPY)]
         public PhysicalQuantity S_BE_Enthalpy { get; set; }
 
 
         /// <summary>
         /// Actual airflow on the extract air side (Soll-Volumenstrom ETA)
         /// </summary>
-        [PhysicalQuantity (PhysicalQuantityType.VolumeFlow)]
+        [PhysicalQuantity (PhysicalQuantityType.AIRFLOW)]
         public PhysicalQuantity E_ActualAirflow { get; set; }
 
         /// <summary>
         /// Moisture content inlet for sensible temperature
         /// </summary>
-        [PhysicalQuantity (PhysicalQuantityType.WaterContent)]
+        [PhysicalQuantity (PhysicalQuantityType.HUMIDITY)]
         public PhysicalQuantity E_BE_WaterContent { get; set; }
 
         /// <summary>
         /// Enthalpy inlet for sensible temperature
         /// </summary>
-        [PhysicalQuantity (PhysicalQuantityType.Enthalpy)]
+        [PhysicalQuantity (PhysicalQuantityType.ENTHALPY)]
         public PhysicalQuantity E_BE_Enthalpy { get; set; }
 
 
         /// <summary>
         /// Corrected airflow on the supply air side
         /// </summary>
-        [PhysicalQuantity (PhysicalQuantityType.VolumeFlow)]
+        [PhysicalQuantity (PhysicalQuantityType.AIRFLOW)]
         public PhysicalQuantity S_AE_ActualAirflow { get; set; }
 
         /// <summary>
         /// Mass air flow at outlet for sensible temperature
         /// </summary>
-        [PhysicalQuantity (PhysicalQuantityType.MassFlow)]
+        [PhysicalQuantity (PhysicalQuantityType.MASSFLOW)]
         public PhysicalQuantity S_AE_Massflow { get; set; }
 
         /// <summary>
         /// Corrected outlet temperature (sensible) 
         /// </summary>
-        [PhysicalQuantity (PhysicalQuantityType.Temperature)]
+        [PhysicalQuantity (PhysicalQuantityType.TEMPERATURE)]
         public PhysicalQuantity S_AE_Temperature { get; set; }
 
         /// <summary>
         /// Corrected outlet conditions (humidity) Moisture content outlet for sensible temperature
         /// </summary>
-        [PhysicalQuantity (PhysicalQuantityType.WaterContent)]
+        [PhysicalQuantity (PhysicalQuantityType.HUMIDITY)]
         public PhysicalQuantity S_AE_WaterContent { get; set; }
 
 
         /// <summary>
         /// Relative Humidity at outlet for latent temperature
         /// </summary>
-        [PhysicalQuantity (PhysicalQuantityType.Percentage)]
+        [PhysicalQuantity (PhysicalQuantityType.PERCENT)]
         public PhysicalQuantity S_AE_RelativeHumidity { get; set; }
 
         /// <summary>
         /// Enthalpy outlet for sensible temperature 
         /// </summary>
-        [PhysicalQuantity (PhysicalQuantityType.Enthalpy)]
+        [PhysicalQuantity (PhysicalQuantityType.ENTHALPY)]
         public PhysicalQuantity S_AE_Enthalpy { get; set; }
 
         /// <summary>
         /// (Face velocity) (Frontgeschwindigkeit am SUP-Ausgang)
         /// </summary>
-        [PhysicalQuantity (PhysicalQuantityType.AirVelocity)]
+        [PhysicalQuantity (PhysicalQuantityType.SPEED)]
         public PhysicalQuantity S_VelocityFace { get; set; }
 
         /// <summary>
         /// Pressure drop supply air side (Druckabfall)
         /// </summary>
-        [PhysicalQuantity (PhysicalQuantityType.Pressure)]
+        [PhysicalQuantity (PhysicalQuantityType.PRESSURE)]
         public PhysicalQuantity S_PressureDrop { get; set; }
 
         /// <summary>
         /// Pressure drop supply air side (Druckabfall)
         /// </summary>
-        [PhysicalQuantity (PhysicalQuantityType.Pressure)]
+        [PhysicalQuantity (PhysicalQuantityType.PRESSURE)]
         public PhysicalQuantity S_PressureDropActualAirflow { get; set; }
 
         /// <summary>
         /// Amount of condensation on the supply air side (l/h)
         /// </summary>
-        [PhysicalQuantity (PhysicalQuantityType.MassFlow)]
+        [PhysicalQuantity (PhysicalQuantityType.MASSFLOW)]
         public PhysicalQuantity S_Condensation { get; set; }
 
 
         /// <summary>
         /// Humidity Efficiency Ratio
         /// </summary>
-        [PhysicalQuantity (PhysicalQuantityType.Percentage)]
+        [PhysicalQuantity (PhysicalQuantityType.PERCENT)]
         public PhysicalQuantity S_HumidityEfficiency { get; set; }
 
         /// <summary>
         /// Enthalpy Efficiency Ratio
         /// </summary>
-        [PhysicalQuantity (PhysicalQuantityType.Percentage)]
+        [PhysicalQuantity (PhysicalQuantityType.PERCENT)]
         public PhysicalQuantity S_EnthalpyEfficiency { get; set; }
 
         /// <summary>
         /// Temperature Efficiency Ratio
         /// </summary>
-        [PhysicalQuantity (PhysicalQuantityType.Percentage)]
+        [PhysicalQuantity (PhysicalQuantityType.PERCENT)]
         public PhysicalQuantity S_TemperatureEfficiency { get; set; }
 
         /// <summary>
         /// Latent Heat Recovery on the supply air side
         /// </summary>
-        [PhysicalQuantity (PhysicalQuantityType.Power)]
+        [PhysicalQuantity (PhysicalQuantityType.POWER)]
         public PhysicalQuantity S_HR_Latent { get; set; }
 
         /// <summary>
         /// Sensible Heat Recovery on the supply air side
         /// </summary>
-        [PhysicalQuantity (PhysicalQuantityType.Power)]
+        [PhysicalQuantity (PhysicalQuantityType.POWER)]
         public PhysicalQuantity S_HR_Sensible { get; set; }
 
         /// <summary>
         /// Total Heat Recovery
         /// </summary>
-        [PhysicalQuantity (PhysicalQuantityType.Power)]
+        [PhysicalQuantity (PhysicalQuantityType.POWER)]
         public PhysicalQuantity S_HR_Total { get; set; }
 
 
         /// <summary>
         /// corrected airflow on the extract air side (Wahre Volumenstrom ETA)
         /// </summary>
-        [PhysicalQuantity (PhysicalQuantityType.VolumeFlow)]
+        [PhysicalQuantity (PhysicalQuantityType.AIRFLOW)]
         public PhysicalQuantity E_AE_ActualAirflow { get; set; }
 
         /// <summary>
         /// Mass air flow at outlet for sensible temperature
         /// </summary>
-        [PhysicalQuantity (PhysicalQuantityType.MassFlow)]
+        [PhysicalQuantity (PhysicalQuantityType.MASSFLOW)]
         public PhysicalQuantity E_AE_Massflow { get; set; }
 
         /// <summary>
         /// Corrected outlet temperature (sensible) 
         /// </summary>
-        [PhysicalQuantity (PhysicalQuantityType.Temperature)]
+        [PhysicalQuantity (PhysicalQuantityType.TEMPERATURE)]
         public PhysicalQuantity E_AE_Temperature { get; set; }
 
         /// <summary>
         /// Corrected outlet conditions (humidity) Moisture content outlet for sensible temperature
         /// </summary>
-        [PhysicalQuantity (PhysicalQuantityType.WaterContent)]
+        [PhysicalQuantity (PhysicalQuantityType.HUMIDITY)]
         public PhysicalQuantity E_AE_WaterContent { get; set; }
 
         /// <summary>
         /// Relative Humidity at outlet for latent temperature
         /// </summary>
-        [PhysicalQuantity (PhysicalQuantityType.Percentage)]
+        [PhysicalQuantity (PhysicalQuantityType.PERCENT)]
         public PhysicalQuantity E_AE_RelativeHumidity { get; set; }
 
         /// <summary>
         /// Enthalpy outlet for sensible temperature
         /// </summary>
-        [PhysicalQuantity (PhysicalQuantityType.Enthalpy)]
+        [PhysicalQuantity (PhysicalQuantityType.ENTHALPY)]
         public PhysicalQuantity E_AE_Enthalpy { get; set; }
 
         /// <summary>
         /// Face velocity at EAF outlet
         /// </summary>
-        [PhysicalQuantity (PhysicalQuantityType.AirVelocity)]
+        [PhysicalQuantity (PhysicalQuantityType.SPEED)]
         public PhysicalQuantity E_VelocityFace { get; set; }
 
         /// <summary>
         /// Pressure drop extract (calculated) (Druckabfall) ((ART))
         /// </summary>
-        [PhysicalQuantity (PhysicalQuantityType.Pressure)]
+        [PhysicalQuantity (PhysicalQuantityType.PRESSURE)]
         public PhysicalQuantity E_PressureDrop { get; set; }
 
         /// <summary>
         /// Pressure drop extract air side (Druckabfall)
         /// </summary>
-        [PhysicalQuantity (PhysicalQuantityType.Pressure)]
+        [PhysicalQuantity (PhysicalQuantityType.PRESSURE)]
         public PhysicalQuantity E_PressureDropActualAirflow { get; set; }
 
         /// <summary>
         /// Amount of condensation on the extract air side (l/h)
         /// </summary>
-        [PhysicalQuantity (PhysicalQuantityType.MassFlow)]
+        [PhysicalQuantity (PhysicalQuantityType.MASSFLOW)]
         public PhysicalQuantity E_Condensation { get; set; }
 
 
         /// <summary>
         /// Humidity Efficiency Ratio
         /// </summary>
-        [PhysicalQuantity (PhysicalQuantityType.Percentage)]
+        [PhysicalQuantity (PhysicalQuantityType.PERCENT)]
         public PhysicalQuantity E_HumidityEfficiency { get; set; }
 
         /// <summary>
         /// Enthalpy Efficiency Ratio
         /// </summary>
-        [PhysicalQuantity (PhysicalQuantityType.Percentage)]
+        [PhysicalQuantity (PhysicalQuantityType.PERCENT)]
         public PhysicalQuantity E_EnthalpyEfficiency { get; set; }
 
         /// <summary>
         /// Temperature Efficiency Ratio
         /// </summary>
-        [PhysicalQuantity (PhysicalQuantityType.Percentage)]
+        [PhysicalQuantity (PhysicalQuantityType.PERCENT)]
         public PhysicalQuantity E_TemperatureEfficiency { get; set; }
 
         /// <summary>
         /// Latent Heating Recovery on the extract air side
         /// </summary>
-        [PhysicalQuantity (PhysicalQuantityType.Power)]
+        [PhysicalQuantity (PhysicalQuantityType.POWER)]
         public PhysicalQuantity E_HR_Latent { get; set; }
 
         /// <summary>
         /// Sensible Heating Recovery on the extract air side
         /// </summary>
-        [PhysicalQuantity (PhysicalQuantityType.Power)]
+        [PhysicalQuantity (PhysicalQuantityType.POWER)]
         public PhysicalQuantity E_HR_Sensible { get; set; }
 
         /// <summary>
         /// Total Heat Recovery on the extract air side
         /// </summary>
-        [PhysicalQuantity (PhysicalQuantityType.Power)]
+        [PhysicalQuantity (PhysicalQuantityType.POWER)]
         public PhysicalQuantity E_HR_Total { get; set; }
 
         #endregion

@@ -1,0 +1,9 @@
+namespace FENLANIX.Component.Base.Entities
+{
+   /// <summary>
+   /// The base of the components' entities.
+   /// </summary>
+   public abstract class FenlanixBaseEntity
+   {
+   }
+}
