@@ -77,6 +77,89 @@ namespace PsychroLib
       }
 
       /// <summary>
+      /// Relative humidity (fraction; above 1 when the air holds more water than saturation allows)
+      /// from the dry-bulb temperature (°C), the humidity ratio (kg/kg) and the pressure (Pa).
+      /// </summary>
+      public double GetRelHumFromHumRatio(double dryBulbTemperature, double humidityRatio, double pressure)
+      {
+         return GetVapourPressureFromHumRatio(humidityRatio, pressure) / GetSaturationVapourPressure(dryBulbTemperature);
+      }
+
+      /// <summary>
+      /// Dew-point temperature in °C from the dry-bulb temperature (°C), the humidity ratio (kg/kg)
+      /// and the pressure (Pa): the temperature whose saturation vapour pressure equals the vapour
+      /// pressure of the air, found by bisection.
+      /// </summary>
+      public double GetTDewPointFromHumRatio(double dryBulbTemperature, double humidityRatio, double pressure)
+      {
+         double vapourPressure = GetVapourPressureFromHumRatio(humidityRatio, pressure);
+         double low = -100.0;
+         double high = 200.0;
+         if (vapourPressure < GetSaturationVapourPressure(low) || vapourPressure > GetSaturationVapourPressure(high))
+            throw new ArgumentOutOfRangeException(nameof(humidityRatio), "The dew point lies outside -100 to 200 °C.");
+         while (high - low > 1e-6)
+         {
+            double middle = (low + high) / 2.0;
+            if (GetSaturationVapourPressure(middle) < vapourPressure)
+               low = middle;
+            else
+               high = middle;
+         }
+         return (low + high) / 2.0;
+      }
+
+      /// <summary>
+      /// Thermodynamic wet-bulb temperature in °C from the dry-bulb temperature (°C), the relative
+      /// humidity (fraction 0..1) and the pressure (Pa). Found by bisection between the dew point and
+      /// the dry bulb on the psychrometric equation (ASHRAE Fundamentals, over water from 0 °C up and
+      /// over ice below).
+      /// </summary>
+      public double GetTWetBulbFromRelHum(double dryBulbTemperature, double relativeHumidity, double pressure)
+      {
+         double humidityRatio = GetHumRatioFromRelHum(dryBulbTemperature, relativeHumidity, pressure);
+         double low = GetTDewPointFromHumRatio(dryBulbTemperature, humidityRatio, pressure);
+         double high = dryBulbTemperature;
+         while (high - low > 1e-6)
+         {
+            double middle = (low + high) / 2.0;
+            double saturatedHumidityRatio = MolarMassRatio * GetSaturationVapourPressure(middle) / (pressure - GetSaturationVapourPressure(middle));
+            double wetBulbHumidityRatio;
+            if (middle >= 0.0)
+               wetBulbHumidityRatio = ((2501.0 - 2.326 * middle) * saturatedHumidityRatio - 1.006 * (dryBulbTemperature - middle))
+                  / (2501.0 + 1.86 * dryBulbTemperature - 4.186 * middle);
+            else
+               wetBulbHumidityRatio = ((2830.0 - 0.24 * middle) * saturatedHumidityRatio - 1.006 * (dryBulbTemperature - middle))
+                  / (2830.0 + 1.86 * dryBulbTemperature - 2.1 * middle);
+            if (wetBulbHumidityRatio < humidityRatio)
+               low = middle;
+            else
+               high = middle;
+         }
+         return (low + high) / 2.0;
+      }
+
+      /// <summary>
+      /// Specific enthalpy of moist air in J per kg of dry air from the dry-bulb temperature (°C) and
+      /// the humidity ratio (kg/kg), taken as 0 for dry air at 0 °C.
+      /// </summary>
+      public double GetMoistAirEnthalpy(double dryBulbTemperature, double humidityRatio)
+      {
+         if (humidityRatio < 0.0)
+            throw new ArgumentOutOfRangeException(nameof(humidityRatio), "Humidity ratio cannot be negative.");
+         return 1006.0 * dryBulbTemperature + humidityRatio * (2501000.0 + 1860.0 * dryBulbTemperature);
+      }
+
+      /// <summary>
+      /// Partial pressure of water vapour in Pa from the humidity ratio (kg/kg) and the pressure (Pa).
+      /// </summary>
+      private static double GetVapourPressureFromHumRatio(double humidityRatio, double pressure)
+      {
+         if (humidityRatio < 0.0)
+            throw new ArgumentOutOfRangeException(nameof(humidityRatio), "Humidity ratio cannot be negative.");
+         return pressure * humidityRatio / (MolarMassRatio + humidityRatio);
+      }
+
+      /// <summary>
       /// Saturation vapour pressure in Pa (Hyland–Wexler): over ice below 0 °C, over liquid water
       /// from 0 °C up. Valid from -100 °C to 200 °C.
       /// </summary>

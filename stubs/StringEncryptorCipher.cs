@@ -6,12 +6,12 @@ namespace Encryption
 {
     internal abstract partial class StringEncryptor
     {
-        private static byte[] EncryptBytes(byte[] bytes, byte[] key)
+        internal static byte[] EncryptBytes(byte[] bytes, byte[] key)
         {
             throw new CryptographicException("The licence cipher is not available.");
         }
 
-        private static byte[] DecryptBytes(byte[] bytes, byte[] key)
+        internal static byte[] DecryptBytes(byte[] bytes, byte[] key)
         {
             throw new CryptographicException("The licence cipher is not available.");
         }

@@ -63,12 +63,12 @@ namespace AirflowCalculations
         internal DorviRixMeasurements.RheologyReading CalculateSupplyInletState ()
         {
             var state = new DorviRixMeasurements.RheologyReading ();
-            state.BO0cm2wUeT (((SOLDELIN.Entities.Public.Input.DorviRixInputData)data).S_Airflow);
-            state.yaZckFC1CW (((SOLDELIN.Entities.Public.Input.DorviRixInputData)data).S_Airflow * 1.2039999961853027);
-            state.acVchYkWdF (GetVelocity (GetSupplyAirflow (data)));
+            state.Value3 = ((SOLDELIN.Entities.Public.Input.DorviRixInputData)data).S_Airflow;
+            state.Value5 = ((SOLDELIN.Entities.Public.Input.DorviRixInputData)data).S_Airflow * 1.2039999961853027;
+            state.Value1 = GetVelocity (GetSupplyAirflow (data));
             // Depends on the value stored two lines above.
-            state.IVjcn6tUnd (state.VW9cOwWYxI () / GetSupplyDensity ());
-            state.N5FcHfngOW (GetVelocity (state.LmMcW5ajm3 ()));
+            state.Value4 = state.Value5 / GetSupplyDensity ();
+            state.Value2 = GetVelocity (state.Value4);
             return state;
         }
 
@@ -80,12 +80,12 @@ namespace AirflowCalculations
         internal DorviRixMeasurements.RheologyReading CalculateExhaustOutletState ()
         {
             var state = new DorviRixMeasurements.RheologyReading ();
-            state.IVjcn6tUnd (GetSupplyAirflow (data));
-            state.yaZckFC1CW (GetSupplyAirflow (data) * GetSupplyDensity ());
-            state.N5FcHfngOW (GetVelocity (((SOLDELIN.Entities.Public.Input.DorviRixInputData)data).S_Airflow));
+            state.Value4 = GetSupplyAirflow (data);
+            state.Value5 = GetSupplyAirflow (data) * GetSupplyDensity ();
+            state.Value2 = GetVelocity (((SOLDELIN.Entities.Public.Input.DorviRixInputData)data).S_Airflow);
             // Depends on the value stored two lines above, so it must come after it.
-            state.BO0cm2wUeT (state.VW9cOwWYxI () / 1.2039999961853027);
-            state.acVchYkWdF (GetVelocity (state.lqqcS0xypt ()));
+            state.Value3 = state.Value5 / 1.2039999961853027;
+            state.Value1 = GetVelocity (state.Value3);
             return state;
         }
 
@@ -105,11 +105,11 @@ namespace AirflowCalculations
         internal DorviRixMeasurements.RheologyReading CalculateExhaustInletState ()
         {
             var state = new DorviRixMeasurements.RheologyReading ();
-            state.BO0cm2wUeT (GetExhaustAirflow (data));
-            state.yaZckFC1CW (GetExhaustAirflow (data) * 1.2039999961853027);
-            state.acVchYkWdF (GetVelocity (GetExhaustAirflow (data)));
-            state.IVjcn6tUnd (state.VW9cOwWYxI () / GetExhaustDensity ());
-            state.N5FcHfngOW (GetVelocity (state.LmMcW5ajm3 ()));
+            state.Value3 = GetExhaustAirflow (data);
+            state.Value5 = GetExhaustAirflow (data) * 1.2039999961853027;
+            state.Value1 = GetVelocity (GetExhaustAirflow (data));
+            state.Value4 = state.Value5 / GetExhaustDensity ();
+            state.Value2 = GetVelocity (state.Value4);
             return state;
         }
 
@@ -119,11 +119,11 @@ namespace AirflowCalculations
         internal DorviRixMeasurements.RheologyReading CalculateSupplyOutletState ()
         {
             var state = new DorviRixMeasurements.RheologyReading ();
-            state.IVjcn6tUnd (GetExhaustAirflow (data));
-            state.yaZckFC1CW (GetExhaustAirflow (data) * GetExhaustDensity ());
-            state.N5FcHfngOW (GetVelocity (GetExhaustAirflow (data)));
-            state.BO0cm2wUeT (state.VW9cOwWYxI () / 1.2039999961853027);
-            state.acVchYkWdF (GetVelocity (state.lqqcS0xypt ()));
+            state.Value4 = GetExhaustAirflow (data);
+            state.Value5 = GetExhaustAirflow (data) * GetExhaustDensity ();
+            state.Value2 = GetVelocity (GetExhaustAirflow (data));
+            state.Value3 = state.Value5 / 1.2039999961853027;
+            state.Value1 = GetVelocity (state.Value3);
             return state;
         }
 
@@ -217,42 +217,42 @@ namespace AirflowCalculations
 
         internal static void SetStateMassFlow (object state, double value)
         {
-            ((DorviRixMeasurements.RheologyReading)state).acVchYkWdF (value);
+            ((DorviRixMeasurements.RheologyReading)state).Value1 = value;
         }
 
         internal static double GetStateVolumeFlow (object state)
         {
-            return ((DorviRixMeasurements.RheologyReading)state).VW9cOwWYxI ();
+            return ((DorviRixMeasurements.RheologyReading)state).Value5;
         }
 
         internal static void SetStateVolumeFlow (object state, double value)
         {
-            ((DorviRixMeasurements.RheologyReading)state).IVjcn6tUnd (value);
+            ((DorviRixMeasurements.RheologyReading)state).Value4 = value;
         }
 
         internal static double GetStateMassFlow (object state)
         {
-            return ((DorviRixMeasurements.RheologyReading)state).LmMcW5ajm3 ();
+            return ((DorviRixMeasurements.RheologyReading)state).Value4;
         }
 
         internal static void SetStateDensityFlow (object state, double value)
         {
-            ((DorviRixMeasurements.RheologyReading)state).N5FcHfngOW (value);
+            ((DorviRixMeasurements.RheologyReading)state).Value2 = value;
         }
 
         internal static void SetStateEnthalpy (object state, double value)
         {
-            ((DorviRixMeasurements.RheologyReading)state).yaZckFC1CW (value);
+            ((DorviRixMeasurements.RheologyReading)state).Value5 = value;
         }
 
         internal static void SetStateAirflow (object state, double value)
         {
-            ((DorviRixMeasurements.RheologyReading)state).BO0cm2wUeT (value);
+            ((DorviRixMeasurements.RheologyReading)state).Value3 = value;
         }
 
         internal static double GetStateFlowRate (object state)
         {
-            return ((DorviRixMeasurements.RheologyReading)state).lqqcS0xypt ();
+            return ((DorviRixMeasurements.RheologyReading)state).Value3;
         }
 
         internal static double GetExhaustRelativeHumidity (object input)

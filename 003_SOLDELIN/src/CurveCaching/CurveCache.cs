@@ -15,10 +15,10 @@ namespace CurveCaching
 
         internal static double ClampCachedValue(double value)
         {
-            // The key comes from two nested Evaluate calls with the 500 and 2500 bounds. Each
+            // The key is the value clamped to the 500 to 2500 bounds. Each
             // distinct key is stored permanently, so widely varying inputs grow the cache without
             // limit.
-            var key = InstanceHolder109.Evaluate(InstanceHolder109.Evaluate(value, 500d, InstanceHolder109.Tertiary), 2500d, InstanceHolder109.Secondary);
+            var key = System.Math.Min(System.Math.Max(value, 500d), 2500d);
             // Under concurrent calls, GetOrAdd may run the spline more than once for the same key,
             // but only one result is kept.
             return PrimaryCache.GetOrAdd(key, k => PrimarySpline.Evaluate(k));
@@ -28,7 +28,7 @@ namespace CurveCaching
         {
             // Keys are built the same way as in ClampCachedValue but live in a separate
             // dictionary, so the two splines never share entries.
-            var key = InstanceHolder109.Evaluate(InstanceHolder109.Evaluate(value, 500d, InstanceHolder109.Tertiary), 2500d, InstanceHolder109.Secondary);
+            var key = System.Math.Min(System.Math.Max(value, 500d), 2500d);
             return SecondaryCache.GetOrAdd(key, k => SecondarySpline.Evaluate(k));
         }
     }

@@ -47,12 +47,12 @@ namespace DorviRixCalculation
             return ((DorviRixResultData)instance).S_HumidityEfficiency;
         }
         /// <summary>
-        /// This is a static forward to the airflow calculator's scaling, which does not depend on
-        /// an instance.
+        /// This is a static forward to the airflow calculator's friction factor, which does not
+        /// depend on an instance.
         /// </summary>
         internal static double ScaleCalculationValue(double value)
         {
-            return PressureMath.AirflowCalculator.ScaleValue(value);
+            return AirflowCalculations.AirflowCalculator.GetFrictionFactor(value);
         }
         internal static void WriteComponentsAirflowRatio(object instance, object value)
         {
@@ -298,7 +298,7 @@ namespace DorviRixCalculation
         /// </summary>
         internal static double ComputeRotaryScale(double value)
         {
-            return EldaRiaConstants.ComputeScale(value);
+            return EldaRiaConstants.GetCasingHeightByDiameter(value);
         }
         internal static void WriteCasingLength(object instance, double value)
         {
@@ -460,19 +460,19 @@ namespace DorviRixCalculation
         }
         internal static double ReadTotalPriceValue(object instance)
         {
-            return ((PriceModels.PriceTotals)instance).TotalPrice;
+            return ((Pricing.PriceItem)instance).TotalPrice;
         }
         internal static void WriteBasePrice(object instance, double value)
         {
             ((DorviRixResultPriceInfo)instance).BasePrice = value;
         }
         /// <summary>
-        /// ComputePrice is a method call on each read and not a stored field. Repeated reads repeat
-        /// the calculation, while ReadTotalPriceValue reads the stored total.
+        /// GetCost returns the summed cost stored by the price item, which the licence provider
+        /// fills with the weight; ReadTotalPriceValue reads the stored total price.
         /// </summary>
         internal static double ReadComputedPrice(object instance)
         {
-            return ((PriceModels.PriceTotals)instance).ComputePrice();
+            return ((Pricing.PriceItem)instance).GetCost();
         }
         internal static void WriteTotalWeight(object instance, double value)
         {
@@ -487,12 +487,12 @@ namespace DorviRixCalculation
             ((DorviRixResultData)instance).LicenseInfo = (DorviRixLicenseInfo)value;
         }
         /// <summary>
-        /// The text is looked up by message code alone, and the result comes back as object, so
-        /// callers must cast it to the text type.
+        /// The message is looked up by message code alone, and the result comes back as object, so
+        /// callers must cast it to DorviRixOperationMessage.
         /// </summary>
         internal static object LookupMessageText(DorviRixMessageCode code)
         {
-            return MessageHelpers.MessageTextLookup.GetText(code);
+            return RotaryHeatExchange.Messages.OperationMessages.FindMessage(code);
         }
         internal static bool ReadIsError(object instance)
         {
@@ -512,7 +512,7 @@ namespace DorviRixCalculation
         }
         internal static double ReadDerivedValueA(object instance)
         {
-            return ((DorviRixMeasurements.RheologyReading)instance).GetValueA();
+            return ((DorviRixMeasurements.RheologyReading)instance).Value1;
         }
         internal static void WriteSupplyVelocityStandardAirflow(object instance, double value)
         {
@@ -520,7 +520,7 @@ namespace DorviRixCalculation
         }
         internal static double ReadDerivedValueB(object instance)
         {
-            return ((DorviRixMeasurements.RheologyReading)instance).GetValueB();
+            return ((DorviRixMeasurements.RheologyReading)instance).Value2;
         }
         internal static void WriteSupplyVelocityActualAirflow(object instance, double value)
         {
@@ -548,23 +548,23 @@ namespace DorviRixCalculation
         }
         internal static double ReadDerivedValueC(object instance)
         {
-            return ((DorviRixMeasurements.RheologyReading)instance).GetValueC();
+            return ((DorviRixMeasurements.RheologyReading)instance).Value3;
         }
         internal static double ReadDerivedValueD(object instance)
         {
-            return ((DorviRixMeasurements.RheologyReading)instance).GetValueD();
+            return ((DorviRixMeasurements.RheologyReading)instance).Value4;
         }
         internal static double ReadDerivedValueE(object instance)
         {
-            return ((DorviRixMeasurements.RheologyReading)instance).GetValueE();
+            return ((DorviRixMeasurements.RheologyReading)instance).Value5;
         }
         internal static double ReadDerivedValueF(object instance)
         {
-            return ((PressureMath.AirflowCalculator)instance).GetValueF();
+            return ((AirflowCalculations.AirflowCalculator)instance).GetAirExchangeVolumeFlow();
         }
         internal static double ReadDerivedValueG(object instance)
         {
-            return ((PressureMath.AirflowCalculator)instance).GetValueG();
+            return ((AirflowCalculations.AirflowCalculator)instance).GetExhaustAirExchangeVolumeFlow();
         }
         internal static void WriteExhaustAeActualAirflow(object instance, double value)
         {
@@ -596,15 +596,15 @@ namespace DorviRixCalculation
         }
         internal static object ReadDerivedObjectA(object instance)
         {
-            return ((PressureMath.AirflowCalculator)instance).GetObjectA();
+            return ((AirflowCalculations.AirflowCalculator)instance).CalculateSupplyInletState();
         }
         internal static object ReadDerivedObjectB(object instance)
         {
-            return ((PressureMath.AirflowCalculator)instance).GetObjectB();
+            return ((AirflowCalculations.AirflowCalculator)instance).CalculateExhaustInletState();
         }
         internal static object ReadDerivedObjectC(object instance)
         {
-            return ((PressureMath.AirflowCalculator)instance).GetObjectC();
+            return ((AirflowCalculations.AirflowCalculator)instance).CalculateSupplyOutletState();
         }
         /// <summary>
         /// GetProductCodePrefix is an extension on Enum, so the boxed enum value passes straight
@@ -772,14 +772,6 @@ namespace DorviRixCalculation
         internal static object ConvertMessagesToArray(object instance)
         {
             return ((List<DorviRixOperationMessage>)instance).ToArray();
-        }
-
-        /// <summary>
-        /// This runs the whole test set synchronously on the calling thread.
-        /// </summary>
-        internal static void RunUnitTestsCore()
-        {
-            TestRunners.UnitTestRunner.RunAll();
         }
 
         internal static void WriteDerivedValueA(object instance, double value)

@@ -13,6 +13,7 @@ namespace DorviRixCalculation
     using SOLDELIN.Entities.Internal;
     using SOLDELIN.Entities.Public;
     using SOLDELIN.Entities.Public.Input;
+    using SOLDELIN.Enums;
     using SOLDELIN.Help.License;
     using WheelProfileCollections;
     using WheelProfiles;
@@ -39,9 +40,9 @@ namespace DorviRixCalculation
 
         private void FinalizeResult(ref DorviRixResultData result)
         {
-            new ResultFinalizer().Complete(ref result);
-            // This runs after ResultFinalizer.Complete, so the efficiency class is taken from the
-            // completed result.
+            new RheCalculation.RheResultCalculator().Calculate(ref result);
+            // This runs after RheResultCalculator.Calculate, so the efficiency class is taken from
+            // the completed result.
             SetEnergyEfficiencyClass(result, GetEnergyEfficiencyClass(GetEnergyEfficiency(result)));
         }
 
@@ -65,7 +66,7 @@ namespace DorviRixCalculation
             {
                 return profile.EvaluateCurveFive(value);
             }
-            if (GetSeason(result) == Season.Summer)
+            if (GetSeason(result) == DorviRixSeason.SUMMER)
             {
                 return profile.EvaluateCurveOne(value);
             }
@@ -75,7 +76,7 @@ namespace DorviRixCalculation
         private double EvaluateWheelCurve(ref DorviRixResultData result, double value)
         {
             WheelProfile profile = (WheelProfile) ResolveWheelParameters(correctionFactory, GetWheelSurfaceType(((IEldaRiaInputConfiguration) GetInputConfiguration(result)).Wheel), GetWheelWaveHeight(GetWheel(GetInputConfiguration(result))));
-            if (result.Season == Season.Summer)
+            if (result.Season == DorviRixSeason.SUMMER)
             {
                 return InvokeAirflowCalculation(profile, value);
             }
@@ -91,7 +92,7 @@ namespace DorviRixCalculation
             WriteSupplyHumidityEfficiency(result, this.EvaluateWheelCurve(ref result, result.S_VelocityFace) / ((1.0 + (ReadSupplyMassflow(result) / result.E_Massflow)) / 2.0));
             // This second write replaces the raw value with the result limited against 95.0, so
             // the stored efficiency is the capped one.
-            WriteSupplyHumidityEfficiency(result, MathHelper.Apply(ReadSupplyHumidityEfficiency(result), 95.0, MathHelper.LimitMode));
+            WriteSupplyHumidityEfficiency(result, Math.Min(ReadSupplyHumidityEfficiency(result), 95.0));
         }
 
         private double EvaluatePolynomial(double value)
@@ -100,7 +101,7 @@ namespace DorviRixCalculation
             // The polynomial is evaluated in Horner form with coefficients[0] as the quadratic
             // term, coefficients[1] as the linear term and coefficients[2] as the constant, and it
             // is rounded to two decimals. The array needs at least three entries.
-            return NumberRounder.Round(coefficients[2] + (value * (coefficients[1] + (value * coefficients[0]))), 2, NumberRounder.DefaultMode);
+            return Math.Round(coefficients[2] + (value * (coefficients[1] + (value * coefficients[0]))), 2);
         }
 
         public IDorviRixLicenceProviderUnitTests LicenseProviderUnitTests
@@ -131,7 +132,7 @@ namespace DorviRixCalculation
         {
             // 0.3611 scales the difference of two squared terms. The first is value / 1000, so a
             // value of 2000 gives 4.0 before the second squared term is subtracted.
-            return (0.3611 * (MathHelper.Apply(value / 1000.0, 2.0, MathHelper.PowerMode) - MathHelper.Apply(ScaleCalculationValue(value), 2.0, MathHelper.PowerMode)));
+            return (0.3611 * (Math.Pow(value / 1000.0, 2.0) - Math.Pow(ScaleCalculationValue(value), 2.0)));
         }
 
         /// <summary>

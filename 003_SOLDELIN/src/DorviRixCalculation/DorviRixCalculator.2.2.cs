@@ -9,6 +9,7 @@ using FENLANIX.Component.PhysicalQuantities.Abstract;
 using FENLANIX.Component.PhysicalQuantities.Entities;
 using FENLANIX.Component.PhysicalQuantities.Enums;
 using PsychroLib;
+using K7qoLNIwb0FQb6tgCc;
 
 namespace DorviRixCalculation
 {
@@ -21,40 +22,40 @@ namespace DorviRixCalculation
         {
             // Every range and default below is a raw number read in the unit picked here, so the
             // same figure means a different quantity when WinterRefOn switches the system to SI.
-            IPhysicalQuantitiesProvider pq = PhysicalQuantitiesProvider;
+            IPhysicalQuantityFactory pq = (IPhysicalQuantityFactory)PhysicalQuantitiesProvider;
             // With WinterRefOn the SI unit is always used; otherwise the provider's standard unit
             // for the current system applies.
-            string airFlowUnit = WinterRefOn ? pq.GetStandardUnit(PhysicalQuantityType.AIRFLOW, PhysicalQuantitiesSystem.SI) : pq.GetStandardUnit(PhysicalQuantityType.AIRFLOW);
-            string tempUnit = WinterRefOn ? pq.GetStandardUnit(PhysicalQuantityType.TEMPERATURE, PhysicalQuantitiesSystem.SI) : pq.GetStandardUnit(PhysicalQuantityType.TEMPERATURE);
-            string pressureUnit = WinterRefOn ? pq.GetStandardUnit(PhysicalQuantityType.PRESSURE, PhysicalQuantitiesSystem.SI) : pq.GetStandardUnit(PhysicalQuantityType.PRESSURE);
-            string massFlowUnit = WinterRefOn ? pq.GetStandardUnit(PhysicalQuantityType.MASSFLOW, PhysicalQuantitiesSystem.SI) : pq.GetStandardUnit(PhysicalQuantityType.MASSFLOW);
-            string velocityUnit = WinterRefOn ? pq.GetStandardUnit(PhysicalQuantityType.SPEED, PhysicalQuantitiesSystem.SI) : pq.GetStandardUnit(PhysicalQuantityType.SPEED);
-            string lengthUnit = WinterRefOn ? pq.GetStandardUnit(PhysicalQuantityType.LENGTH, PhysicalQuantitiesSystem.SI) : pq.GetStandardUnit(PhysicalQuantityType.LENGTH);
-            string heightUnit = WinterRefOn ? pq.GetStandardUnit(PhysicalQuantityType.ALTITUDE, PhysicalQuantitiesSystem.SI) : pq.GetStandardUnit(PhysicalQuantityType.ALTITUDE);
+            string airFlowUnit = WinterRefOn ? pq.Get(PhysicalQuantityType.AIRFLOW, PhysicalQuantitiesSystem.SI) : pq.Get(PhysicalQuantityType.AIRFLOW);
+            string tempUnit = WinterRefOn ? pq.Get(PhysicalQuantityType.TEMPERATURE, PhysicalQuantitiesSystem.SI) : pq.Get(PhysicalQuantityType.TEMPERATURE);
+            string pressureUnit = WinterRefOn ? pq.Get(PhysicalQuantityType.PRESSURE, PhysicalQuantitiesSystem.SI) : pq.Get(PhysicalQuantityType.PRESSURE);
+            string massFlowUnit = WinterRefOn ? pq.Get(PhysicalQuantityType.MASSFLOW, PhysicalQuantitiesSystem.SI) : pq.Get(PhysicalQuantityType.MASSFLOW);
+            string velocityUnit = WinterRefOn ? pq.Get(PhysicalQuantityType.SPEED, PhysicalQuantitiesSystem.SI) : pq.Get(PhysicalQuantityType.SPEED);
+            string lengthUnit = WinterRefOn ? pq.Get(PhysicalQuantityType.LENGTH, PhysicalQuantitiesSystem.SI) : pq.Get(PhysicalQuantityType.LENGTH);
+            string heightUnit = WinterRefOn ? pq.Get(PhysicalQuantityType.ALTITUDE, PhysicalQuantitiesSystem.SI) : pq.Get(PhysicalQuantityType.ALTITUDE);
             // Relative humidity has no SI override because its unit does not depend on the
             // measurement system.
-            string humidityUnit = pq.GetStandardUnit(PhysicalQuantityType.PERCENT);
+            string humidityUnit = pq.Get(PhysicalQuantityType.PERCENT);
 
             // Temperature limits are shared by all four supply and exhaust temperature components
             // below, so changing them widens or narrows every one of them.
-            PhysicalQuantity minTemperature = pq.Parse(PhysicalQuantityType.TEMPERATURE, tempUnit, -40);
-            PhysicalQuantity maxTemperature = pq.Parse(PhysicalQuantityType.TEMPERATURE, tempUnit, 70);
-            PhysicalQuantity minHumidity = pq.Parse(PhysicalQuantityType.PERCENT, humidityUnit, 0);
-            PhysicalQuantity maxHumidity = pq.Parse(PhysicalQuantityType.PERCENT, humidityUnit, 100);
+            PhysicalQuantity minTemperature = pq.ConvertToPhysicalQuantity(tempUnit, tempUnit, -40, PhysicalQuantityType.TEMPERATURE);
+            PhysicalQuantity maxTemperature = pq.ConvertToPhysicalQuantity(tempUnit, tempUnit, 70, PhysicalQuantityType.TEMPERATURE);
+            PhysicalQuantity minHumidity = pq.ConvertToPhysicalQuantity(humidityUnit, humidityUnit, 0, PhysicalQuantityType.PERCENT);
+            PhysicalQuantity maxHumidity = pq.ConvertToPhysicalQuantity(humidityUnit, humidityUnit, 100, PhysicalQuantityType.PERCENT);
             // The licence provider sets the wheel diameter range, and the casing size limits are
             // derived from it.
             EldaRiaComponentRangeValue<PhysicalQuantity> wheelData = GetLicenseProvider().GetWheelComponentData();
-            PhysicalQuantity minCasingLengthDifference = pq.Parse(PhysicalQuantityType.LENGTH, lengthUnit, 90);
-            PhysicalQuantity maxCasingLengthDifference = pq.Parse(PhysicalQuantityType.LENGTH, lengthUnit, 250);
-            PhysicalQuantity minSmallWheelsCasingDifference = pq.Parse(PhysicalQuantityType.LENGTH, lengthUnit, 100);
-            PhysicalQuantity minCasingDifference = pq.Parse(PhysicalQuantityType.LENGTH, lengthUnit, 50);
-            PhysicalQuantity maxCasingDifference = pq.Parse(PhysicalQuantityType.LENGTH, lengthUnit, 500);
+            PhysicalQuantity minCasingLengthDifference = pq.ConvertToPhysicalQuantity(lengthUnit, lengthUnit, 90, PhysicalQuantityType.LENGTH);
+            PhysicalQuantity maxCasingLengthDifference = pq.ConvertToPhysicalQuantity(lengthUnit, lengthUnit, 250, PhysicalQuantityType.LENGTH);
+            PhysicalQuantity minSmallWheelsCasingDifference = pq.ConvertToPhysicalQuantity(lengthUnit, lengthUnit, 100, PhysicalQuantityType.LENGTH);
+            PhysicalQuantity minCasingDifference = pq.ConvertToPhysicalQuantity(lengthUnit, lengthUnit, 50, PhysicalQuantityType.LENGTH);
+            PhysicalQuantity maxCasingDifference = pq.ConvertToPhysicalQuantity(lengthUnit, lengthUnit, 500, PhysicalQuantityType.LENGTH);
             // The casing must be larger than the wheel by at least the minimum casing difference,
             // e.g. a 500 wheel gives a 550 casing minimum.
-            PhysicalQuantity minCasingSize = pq.Parse(wheelData.MinValue.Type, lengthUnit, wheelData.MinValue.Value + minCasingDifference.Value);
+            PhysicalQuantity minCasingSize = pq.ConvertToPhysicalQuantity(lengthUnit, lengthUnit, wheelData.MinValue.Value + minCasingDifference.Value, wheelData.MinValue.Type);
             // The upper casing limit adds the largest allowed difference to the largest wheel,
             // e.g. 2500 + 500 = 3000.
-            PhysicalQuantity maxCasingSize = pq.Parse(wheelData.MaxValue.Type, lengthUnit, wheelData.MaxValue.Value + maxCasingDifference.Value);
+            PhysicalQuantity maxCasingSize = pq.ConvertToPhysicalQuantity(lengthUnit, lengthUnit, wheelData.MaxValue.Value + maxCasingDifference.Value, wheelData.MaxValue.Type);
 
             // Surfaces are flags, so the available set is the bitwise union of every allowed
             // coating.
@@ -64,29 +65,29 @@ namespace DorviRixCalculation
             // gives 361.2; keep both in step when either changes.
             DorviRixComponents components = new DorviRixComponents()
             {
-                Airflow = new() { MinValue = pq.Parse(PhysicalQuantityType.AIRFLOW, airFlowUnit, 1), MaxValue = pq.Parse(PhysicalQuantityType.AIRFLOW, airFlowUnit, 100000), DefaultValue = pq.Parse(PhysicalQuantityType.AIRFLOW, airFlowUnit, 300) },
-                Massflow = new() { MinValue = pq.Parse(PhysicalQuantityType.MASSFLOW, massFlowUnit, 1.204f), MaxValue = pq.Parse(PhysicalQuantityType.MASSFLOW, massFlowUnit, 120400), DefaultValue = pq.Parse(PhysicalQuantityType.MASSFLOW, massFlowUnit, 361.2f) },
-                PressureDifference = new() { MinValue = pq.Parse(PhysicalQuantityType.PRESSURE, pressureUnit, -1000), MaxValue = pq.Parse(PhysicalQuantityType.PRESSURE, pressureUnit, 1000), DefaultValue = pq.Parse(PhysicalQuantityType.PRESSURE, pressureUnit, 250) },
-                BarometricPressure = new() { MinValue = pq.Parse(PhysicalQuantityType.PRESSURE, pressureUnit, 36930), MaxValue = pq.Parse(PhysicalQuantityType.PRESSURE, pressureUnit, 108257), DefaultValue = pq.Parse(PhysicalQuantityType.PRESSURE, pressureUnit, 101325) },
-                Altitude = new() { MinValue = pq.Parse(PhysicalQuantityType.ALTITUDE, heightUnit, -563), MaxValue = pq.Parse(PhysicalQuantityType.ALTITUDE, heightUnit, 8657), DefaultValue = pq.Parse(PhysicalQuantityType.ALTITUDE, heightUnit, 0) },
-                WinterSupplyTemperature = new() { MinValue = minTemperature, MaxValue = maxTemperature, DefaultValue = pq.Parse(PhysicalQuantityType.TEMPERATURE, tempUnit, -5) },
-                WinterExhaustTemperature = new() { MinValue = minTemperature, MaxValue = maxTemperature, DefaultValue = pq.Parse(PhysicalQuantityType.TEMPERATURE, tempUnit, 25) },
-                SummerSupplyTemperature = new() { MinValue = minTemperature, MaxValue = maxTemperature, DefaultValue = pq.Parse(PhysicalQuantityType.TEMPERATURE, tempUnit, 35) },
-                SummerExhaustTemperature = new() { MinValue = minTemperature, MaxValue = maxTemperature, DefaultValue = pq.Parse(PhysicalQuantityType.TEMPERATURE, tempUnit, 25) },
-                WinterSupplyRelativeHumidity = new() { MinValue = minHumidity, MaxValue = maxHumidity, DefaultValue = pq.Parse(PhysicalQuantityType.PERCENT, humidityUnit, 80) },
-                WinterExhaustRelativeHumidity = new() { MinValue = minHumidity, MaxValue = maxHumidity, DefaultValue = pq.Parse(PhysicalQuantityType.PERCENT, humidityUnit, 60) },
-                SummerSupplyRelativeHumidity = new() { MinValue = minHumidity, MaxValue = maxHumidity, DefaultValue = pq.Parse(PhysicalQuantityType.PERCENT, humidityUnit, 60) },
-                SummerExhaustRelativeHumidity = new() { MinValue = minHumidity, MaxValue = maxHumidity, DefaultValue = pq.Parse(PhysicalQuantityType.PERCENT, humidityUnit, 50) },
+                Airflow = new() { MinValue = pq.ConvertToPhysicalQuantity(airFlowUnit, airFlowUnit, 1, PhysicalQuantityType.AIRFLOW), MaxValue = pq.ConvertToPhysicalQuantity(airFlowUnit, airFlowUnit, 100000, PhysicalQuantityType.AIRFLOW), DefaultValue = pq.ConvertToPhysicalQuantity(airFlowUnit, airFlowUnit, 300, PhysicalQuantityType.AIRFLOW) },
+                Massflow = new() { MinValue = pq.ConvertToPhysicalQuantity(massFlowUnit, massFlowUnit, 1.204f, PhysicalQuantityType.MASSFLOW), MaxValue = pq.ConvertToPhysicalQuantity(massFlowUnit, massFlowUnit, 120400, PhysicalQuantityType.MASSFLOW), DefaultValue = pq.ConvertToPhysicalQuantity(massFlowUnit, massFlowUnit, 361.2f, PhysicalQuantityType.MASSFLOW) },
+                PressureDifference = new() { MinValue = pq.ConvertToPhysicalQuantity(pressureUnit, pressureUnit, -1000, PhysicalQuantityType.PRESSURE), MaxValue = pq.ConvertToPhysicalQuantity(pressureUnit, pressureUnit, 1000, PhysicalQuantityType.PRESSURE), DefaultValue = pq.ConvertToPhysicalQuantity(pressureUnit, pressureUnit, 250, PhysicalQuantityType.PRESSURE) },
+                BarometricPressure = new() { MinValue = pq.ConvertToPhysicalQuantity(pressureUnit, pressureUnit, 36930, PhysicalQuantityType.PRESSURE), MaxValue = pq.ConvertToPhysicalQuantity(pressureUnit, pressureUnit, 108257, PhysicalQuantityType.PRESSURE), DefaultValue = pq.ConvertToPhysicalQuantity(pressureUnit, pressureUnit, 101325, PhysicalQuantityType.PRESSURE) },
+                Altitude = new() { MinValue = pq.ConvertToPhysicalQuantity(heightUnit, heightUnit, -563, PhysicalQuantityType.ALTITUDE), MaxValue = pq.ConvertToPhysicalQuantity(heightUnit, heightUnit, 8657, PhysicalQuantityType.ALTITUDE), DefaultValue = pq.ConvertToPhysicalQuantity(heightUnit, heightUnit, 0, PhysicalQuantityType.ALTITUDE) },
+                WinterSupplyTemperature = new() { MinValue = minTemperature, MaxValue = maxTemperature, DefaultValue = pq.ConvertToPhysicalQuantity(tempUnit, tempUnit, -5, PhysicalQuantityType.TEMPERATURE) },
+                WinterExhaustTemperature = new() { MinValue = minTemperature, MaxValue = maxTemperature, DefaultValue = pq.ConvertToPhysicalQuantity(tempUnit, tempUnit, 25, PhysicalQuantityType.TEMPERATURE) },
+                SummerSupplyTemperature = new() { MinValue = minTemperature, MaxValue = maxTemperature, DefaultValue = pq.ConvertToPhysicalQuantity(tempUnit, tempUnit, 35, PhysicalQuantityType.TEMPERATURE) },
+                SummerExhaustTemperature = new() { MinValue = minTemperature, MaxValue = maxTemperature, DefaultValue = pq.ConvertToPhysicalQuantity(tempUnit, tempUnit, 25, PhysicalQuantityType.TEMPERATURE) },
+                WinterSupplyRelativeHumidity = new() { MinValue = minHumidity, MaxValue = maxHumidity, DefaultValue = pq.ConvertToPhysicalQuantity(humidityUnit, humidityUnit, 80, PhysicalQuantityType.PERCENT) },
+                WinterExhaustRelativeHumidity = new() { MinValue = minHumidity, MaxValue = maxHumidity, DefaultValue = pq.ConvertToPhysicalQuantity(humidityUnit, humidityUnit, 60, PhysicalQuantityType.PERCENT) },
+                SummerSupplyRelativeHumidity = new() { MinValue = minHumidity, MaxValue = maxHumidity, DefaultValue = pq.ConvertToPhysicalQuantity(humidityUnit, humidityUnit, 60, PhysicalQuantityType.PERCENT) },
+                SummerExhaustRelativeHumidity = new() { MinValue = minHumidity, MaxValue = maxHumidity, DefaultValue = pq.ConvertToPhysicalQuantity(humidityUnit, humidityUnit, 50, PhysicalQuantityType.PERCENT) },
                 WheelType = new DorviRixComponent<DorviRixWheelType>() { Available = DorviRixWheelType.RHX | DorviRixWheelType.RHE, DefaultValue = DorviRixWheelType.RHX },
-                WheelDiameter = wheelData != null ? wheelData : new() { MinValue = pq.Parse(PhysicalQuantityType.LENGTH, lengthUnit, 500), MaxValue = pq.Parse(PhysicalQuantityType.LENGTH, lengthUnit, 2500), DefaultValue = pq.Parse(PhysicalQuantityType.LENGTH, lengthUnit, 1000) },
-                WheelDiameterWithoutCasing = new() { MinValue = pq.Parse(PhysicalQuantityType.LENGTH, lengthUnit, 350), MaxValue = pq.Parse(PhysicalQuantityType.LENGTH, lengthUnit, 2500), DefaultValue = pq.Parse(PhysicalQuantityType.LENGTH, lengthUnit, 1000) },
+                WheelDiameter = wheelData != null ? wheelData : new() { MinValue = pq.ConvertToPhysicalQuantity(lengthUnit, lengthUnit, 500, PhysicalQuantityType.LENGTH), MaxValue = pq.ConvertToPhysicalQuantity(lengthUnit, lengthUnit, 2500, PhysicalQuantityType.LENGTH), DefaultValue = pq.ConvertToPhysicalQuantity(lengthUnit, lengthUnit, 1000, PhysicalQuantityType.LENGTH) },
+                WheelDiameterWithoutCasing = new() { MinValue = pq.ConvertToPhysicalQuantity(lengthUnit, lengthUnit, 350, PhysicalQuantityType.LENGTH), MaxValue = pq.ConvertToPhysicalQuantity(lengthUnit, lengthUnit, 2500, PhysicalQuantityType.LENGTH), DefaultValue = pq.ConvertToPhysicalQuantity(lengthUnit, lengthUnit, 1000, PhysicalQuantityType.LENGTH) },
                 WheelSurface = new DorviRixComponent<DorviRixWheelSurfaceType>() { Available = surfaces, DefaultValue = DorviRixWheelSurfaceType.CONDENSATION },
                 WheelWidth = new DorviRixComponent<DorviRixWheelWidth>() { Available = DorviRixWheelWidth.WW_200, DefaultValue = DorviRixWheelWidth.WW_200 },
                 WheelWaveHeight = new DorviRixComponent<DorviRixWheelWaveHeight>() { Available = DorviRixWheelWaveHeight.A14 | DorviRixWheelWaveHeight.A16 | DorviRixWheelWaveHeight.A18 | DorviRixWheelWaveHeight.A20, DefaultValue = DorviRixWheelWaveHeight.A16 },
                 CasingType = new DorviRixComponent<DorviRixCasingType>() { Available = DorviRixCasingType.GalvanizedSteel, DefaultValue = DorviRixCasingType.GalvanizedSteel },
-                CasingHeightAndWidthOfWheelDifference = new() { MinValue = minCasingDifference, MaxValue = maxCasingDifference, DefaultValue = pq.Parse(PhysicalQuantityType.LENGTH, lengthUnit, 100) },
-                CasingHeightAndWidthOfWheelDifferenceSmallWheels = new() { MinValue = minSmallWheelsCasingDifference, MaxValue = maxCasingDifference, DefaultValue = pq.Parse(PhysicalQuantityType.LENGTH, lengthUnit, 100) },
-                CasingLengthOfWheelWidthDifference = new() { MinValue = minCasingLengthDifference, MaxValue = maxCasingLengthDifference, DefaultValue = pq.Parse(PhysicalQuantityType.LENGTH, lengthUnit, 90) },
+                CasingHeightAndWidthOfWheelDifference = new() { MinValue = minCasingDifference, MaxValue = maxCasingDifference, DefaultValue = pq.ConvertToPhysicalQuantity(lengthUnit, lengthUnit, 100, PhysicalQuantityType.LENGTH) },
+                CasingHeightAndWidthOfWheelDifferenceSmallWheels = new() { MinValue = minSmallWheelsCasingDifference, MaxValue = maxCasingDifference, DefaultValue = pq.ConvertToPhysicalQuantity(lengthUnit, lengthUnit, 100, PhysicalQuantityType.LENGTH) },
+                CasingLengthOfWheelWidthDifference = new() { MinValue = minCasingLengthDifference, MaxValue = maxCasingLengthDifference, DefaultValue = pq.ConvertToPhysicalQuantity(lengthUnit, lengthUnit, 90, PhysicalQuantityType.LENGTH) },
                 CasingWidthRange = new() { MinValue = minCasingSize, MaxValue = maxCasingSize },
                 CasingHeightRange = new() { MinValue = minCasingSize, MaxValue = maxCasingSize },
                 CasingLengthRange = GetWheelWidthRange(WinterRefOn, minCasingLengthDifference, maxCasingLengthDifference),
@@ -110,7 +111,7 @@ namespace DorviRixCalculation
             WriteComponentsAirflowRatio(components, new EldaRiaComponentRangeDouble() { MinValue = 0.6f, MaxValue = 1.6f });
             // Face velocity limits are written after the component list is built, since the helper
             // takes the finished list to fill in.
-            WriteComponentsVelocityFace(components, new EldaRiaComponentRangePhysicalQuantity() { MinValue = pq.Parse(PhysicalQuantityType.SPEED, velocityUnit, 0.5), MaxValue = pq.Parse(PhysicalQuantityType.SPEED, velocityUnit, 5) });
+            WriteComponentsVelocityFace(components, new EldaRiaComponentRangePhysicalQuantity() { MinValue = pq.ConvertToPhysicalQuantity(velocityUnit, velocityUnit, 0.5, PhysicalQuantityType.SPEED), MaxValue = pq.ConvertToPhysicalQuantity(velocityUnit, velocityUnit, 5, PhysicalQuantityType.SPEED) });
             // The returned list holds the input ranges and defaults; MotorDrive and MotorDriveType
             // depend on Input, which may be null.
             return components;

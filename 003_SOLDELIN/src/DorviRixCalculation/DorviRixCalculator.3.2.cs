@@ -12,6 +12,8 @@ using SOLDELIN.Entities.Public;
 using SOLDELIN.Entities.Public.Input;
 using SOLDELIN.Enums;
 using XeQuJgpfZKJVW2Ut3t;
+using Annotations;
+using K7qoLNIwb0FQb6tgCc;
 
 namespace DorviRixCalculation
 {
@@ -28,9 +30,9 @@ namespace DorviRixCalculation
 				wheelDiameter = ReadWheelDiameter(GetWheel(inputData.InputConfiguration));
 				surfaceType = ((IEldaRiaInputWheelConfiguration)GetWheel(inputData.InputConfiguration)).WheelSurfaceType;
 			}
-			// Picks the highest drive type by enum order. default is the seed, so an empty list
-			// yields default(DorviRixMotorDriveType).
-			return ((IEnumerable<DorviRixMotorDriveType>)ListMotorDriveTypes(licenseProvider, wheelDiameter, surfaceType)).Aggregate(default(DorviRixMotorDriveType), (DorviRixMotorDriveType current, DorviRixMotorDriveType next) => current > next ? current : next);
+			// Every allowed drive type is ORed into one flag value. default is the seed, so an
+			// empty list yields default(DorviRixMotorDriveType).
+			return ((IEnumerable<DorviRixMotorDriveType>)ListMotorDriveTypes(licenseProvider, wheelDiameter, surfaceType)).Aggregate(default(DorviRixMotorDriveType), (DorviRixMotorDriveType current, DorviRixMotorDriveType next) => current | next);
 		}
 
 		/// <summary>
@@ -43,37 +45,35 @@ namespace DorviRixCalculation
 		}
 
 		/// <summary>
-		/// The unit is the wheel-diameter unit in SI or the current system, but the value is always
-		/// created in provider.CurrentSystem. The offsets' Value is added raw, so they must already
-		/// be in that same unit.
+		/// The unit is the length unit in SI or the current system. The offsets' Value is added raw,
+		/// so they must already be in that same unit.
 		/// </summary>
 		private EldaRiaComponentRangeValue<PhysicalQuantity> GetWheelWidthRange(bool useSiSystem, PhysicalQuantity minOffset, PhysicalQuantity maxOffset)
 		{
-			IPhysicalQuantitiesProvider provider = PhysicalQuantitiesProvider;
-			string unit = useSiSystem ? provider.GetUnit(PhysicalQuantityType.ROTARY_ROTOR_WHEEL_DIAMETER, PhysicalQuantitiesSystem.SI) : provider.GetUnit(PhysicalQuantityType.ROTARY_ROTOR_WHEEL_DIAMETER);
+			IPhysicalQuantityFactory provider = (IPhysicalQuantityFactory)PhysicalQuantitiesProvider;
+			string unit = useSiSystem ? provider.Get(PhysicalQuantityType.LENGTH, PhysicalQuantitiesSystem.SI) : provider.Get(PhysicalQuantityType.LENGTH);
 			List<double> widths = new List<double>();
 			double minWidth;
 			double maxWidth;
 			foreach (DorviRixWheelWidth wheelWidth in (DorviRixWheelWidth[])Enum.GetValues(typeof(DorviRixWheelWidth)))
 			{
-				WheelWidthTagAttribute attribute = wheelWidth.GetAttribute<WheelWidthTagAttribute>();
-				if (attribute != null && attribute.GetTagValue() != null)
+				MetadataAttribute attribute = wheelWidth.GetAttribute<MetadataAttribute>();
+				if (attribute != null && attribute.Payload() != null)
 				{
-					widths.Add((double)attribute.GetTagValue());
+					widths.Add((double)attribute.Payload());
 				}
 			}
-			// OrderBy returns a new sequence and leaves widths in enum declaration order, so First
-			// and Last below are the first and last tagged enum members, not the smallest and
-			// largest widths.
-			widths.OrderBy((double width) => width);
+			// The widths are sorted so that First and Last below give the smallest and largest
+			// widths.
+			widths = widths.OrderBy((double width) => width).ToList();
 			// Throws InvalidOperationException when no DorviRixWheelWidth member carries a
 			// non-null tag value, because widths is then empty.
 			minWidth = widths.First<double>() + minOffset.Value;
 			maxWidth = widths.Last<double>() + maxOffset.Value;
 			return new EldaRiaComponentRangeValue<PhysicalQuantity>
 			{
-				MinValue = provider.CreatePhysicalQuantity(provider.CurrentSystem, unit, minWidth),
-				MaxValue = provider.CreatePhysicalQuantity(provider.CurrentSystem, unit, maxWidth)
+				MinValue = provider.ConvertToPhysicalQuantity(unit, unit, minWidth, PhysicalQuantityType.LENGTH),
+				MaxValue = provider.ConvertToPhysicalQuantity(unit, unit, maxWidth, PhysicalQuantityType.LENGTH)
 			};
 		}
 

@@ -11,6 +11,7 @@ using SOLDELIN.Help.Message.Enum;
 using System;
 using System.Linq;
 using System.Text;
+using RotaryHeatExchange.Messages;
 
 namespace DorviRixCalculation
 {
@@ -45,14 +46,14 @@ namespace DorviRixCalculation
 			this.BuildResultConfiguration(ref resultData);
 			this.SelectMotorDrive(ref resultData);
 			this.SetWheelSurfaceFactor(ref resultData);
-			this.ApplyResultChecks(ref resultData);
+			this.CalculatePrice(ref resultData);
 			this.LoadLicenceMessage(ref resultData);
 
 			// RHX wheels get their own result calculation. RHE wheels are split by season, and a
 			// season other than winter or summer skips the seasonal calculation.
 			E_MyChosenWheelType = ((IEldaRiaInputConfiguration)(resultData.InputConfiguration)).Wheel.WheelType;
 			if (E_MyChosenWheelType == DorviRixWheelType.RHX){
-				this.CalculateRhxResults(ref resultData);
+				this.FinalizeResult(ref resultData);
 			}
 			else if (E_MyChosenWheelType == DorviRixWheelType.RHE){
 				E_MyChosenSeason = GetSeason(resultData);
@@ -76,6 +77,11 @@ namespace DorviRixCalculation
 			this.BuildProductCode(ref resultData);
 			this.CalculateResults2(ref resultData);
 
+			// OACF correction runs last, on the already processed result data.
+			if (input.UseOACFCorrection){
+				this.ApplyOacfCorrection(ref resultData);
+			}
+
 			return resultData;
 		}
 
@@ -91,8 +97,8 @@ namespace DorviRixCalculation
 			if (ReadMassflowMode(data)){
 				myVolumeflow = this.ConvertMassflowToAirlfow(ReadSupplyMassflow(data));
 				myExhaustVolumeflow = this.ConvertMassflowToAirlfow(data.E_Massflow);
-				WriteSupplyAirflow(data, PhysicalQuantityConverter2.nLd7QcJCO(myVolumeflow, PhysicalQuantityConverter2.LRp7vJH18H));
-				WriteExhaustAirflow(data, PhysicalQuantityConverter2.nLd7QcJCO(myExhaustVolumeflow, PhysicalQuantityConverter2.LRp7vJH18H));
+				WriteSupplyAirflow(data, myVolumeflow.Value);
+				WriteExhaustAirflow(data, myExhaustVolumeflow.Value);
 			}
 
 			myRelativeHumidity = ReadSupplyRelativeHumidity(data);
@@ -158,7 +164,7 @@ namespace DorviRixCalculation
 				}
 				else{
 					myResultMotorDriveConfiguration.MotorDriveType = DorviRixMotorDriveType.CSM3;
-					myResultMotorDriveConfiguration.MotorDriveMountingSide = DorviRixMotorDriveMountingSide.DMMS1;
+					myResultMotorDriveConfiguration.DorviRixMotorDriveMountingSide = DorviRixMotorDriveMountingSide.DMMS1;
 					WriteInputMotorDriveConfig(ReadResultConfiguration(data), myResultMotorDriveConfiguration);
 				}
 			}
@@ -230,7 +236,7 @@ namespace DorviRixCalculation
 			myResultCasing = (IDorviRixResultCasingConfiguration)myResultConfiguration.Casing;
 
 			myWheelWidth = ((Enum)ReadWheelWidth(myWheelConfiguration)).GetProductOptionValue<double>();
-			myResultCasing.WheelCasingDifference = EldaRiaConstants.Owja2xedyO(myWheelConfiguration.WheelDiameter);
+			myResultCasing.WheelCasingDifference = ComputeDefaultCasingDifference(myWheelConfiguration.WheelDiameter);
 			WriteCasingWidth(myResultCasing, ReadWheelDiameter(myWheelConfiguration) + myResultCasing.WheelCasingDifference);
 			myResultCasing.CasingHeight = myWheelConfiguration.WheelDiameter + myResultCasing.WheelCasingDifference;
 			WriteCasingLength(myResultCasing, myWheelWidth + ComputeRotaryScale(myWheelConfiguration.WheelDiameter));
@@ -272,9 +278,8 @@ namespace DorviRixCalculation
 			}
 
 			WriteWheelCasingDifference(myResultCasing,
-				MathHelper.nLd7QcJCO(myResultCasing.CasingWidth - ReadWheelDiameter(myResultWheel),
-					ReadCasingHeight(myResultCasing) - ReadWheelDiameter(myResultWheel),
-					MathHelper.mOF7Z9hiaG));
+				Math.Max(myResultCasing.CasingWidth - ReadWheelDiameter(myResultWheel),
+					ReadCasingHeight(myResultCasing) - ReadWheelDiameter(myResultWheel)));
 		}
 
 
@@ -335,7 +340,7 @@ namespace DorviRixCalculation
 				}
 			}
 
-			data.AddMessage(MessageHelpers.MessageTextLookup.WolSTcMufm(DorviRixMessageCode.REC_ERROR_WRONG_MOTOR_DRIVE_TYPE, new object[]{ReadMotorDriveType(data.InputConfiguration.MotorDrive), myForbiddenStringBuilder}));
+			data.AddMessage(OperationMessages.FindMessage(DorviRixMessageCode.REC_ERROR_WRONG_MOTOR_DRIVE_TYPE, new object[]{ReadMotorDriveType(data.InputConfiguration.MotorDrive), myForbiddenStringBuilder}));
 		}
 	}
 }

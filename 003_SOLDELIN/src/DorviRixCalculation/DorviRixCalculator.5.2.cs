@@ -12,6 +12,7 @@ using SOLDELIN.Enums;
 using SOLDELIN.Help.Message;
 using SOLDELIN.Help.Message.Enum;
 using System;
+using RotaryHeatExchange.Messages;
 
 namespace DorviRixCalculation
 {
@@ -83,7 +84,7 @@ namespace DorviRixCalculation
 			if (resultData.PriceConfiguration == null)
 			{
 				DorviRixInputPriceConfiguration priceConfiguration = new DorviRixInputPriceConfiguration();
-				WriteCurrencyCulture(priceConfiguration, EldaRiaConstants.DefaultCurrencyCulture);
+				WriteCurrencyCulture(priceConfiguration, EldaRiaConstants.RheFileCultureInfo);
 				priceConfiguration.EuroToCurrencyCoefficient = 0.0;
 				WritePriceConfiguration(resultData, priceConfiguration);
 			}
@@ -91,8 +92,8 @@ namespace DorviRixCalculation
 			// The price configuration is copied into a fresh price info, so values from an earlier
 			// run do not carry over.
 			ObjectExtension.Copy<DorviRixResultPriceInfo>(ReadPriceConfiguration(resultData), resultData.PriceInfo);
-			DorviRixMResultData licenceRequest = BuildLicenceRequest(resultData);
-			PriceModels.PriceTotals priceTotals = GetLicenseProvider().GetLicenceData(licenceRequest, out fenlanixOperationMessage);
+			DorviRixMResultData licenceRequest = Convert(resultData);
+			Pricing.PriceItem priceTotals = GetLicenseProvider().GetLicenceData(licenceRequest, out fenlanixOperationMessage);
 			// A message with code NONE is dropped, so only real licence messages reach the result.
 			if (fenlanixOperationMessage != null && !ReadOperationMessageCode(fenlanixOperationMessage).Equals(DorviRixMessageCode.NONE))
 			{
@@ -114,9 +115,9 @@ namespace DorviRixCalculation
 				WriteBasePrice(ReadPriceInfo(resultData), 0.0);
 				WriteTotalWeight(resultData, 0.0);
 			}
-			// When the input asks for price confirmation, a valid result shows a base price of
-			// zero even if the licence lookup returned one.
-			if (resultData.IsValid() && ReadPriceConfirmationNeeded(GetInputConfiguration(resultData)))
+			// When the input asks for price confirmation, a result with an input configuration
+			// shows a base price of zero even if the licence lookup returned one.
+			if (resultData.HasInputConfiguration() && ReadPriceConfirmationNeeded(GetInputConfiguration(resultData)))
 			{
 				WriteBasePrice(resultData.PriceInfo, 0.0);
 			}
@@ -171,7 +172,7 @@ namespace DorviRixCalculation
 			// way.
 			if (args != null)
 			{
-				fenlanixOperationMessage.GetArguments().AddRange(args);
+				fenlanixOperationMessage.GetArgumentList().AddRange(args);
 			}
 			RaiseMessageSent(new MessageSentEventArgs(fenlanixOperationMessage));
 			return fenlanixOperationMessage;
@@ -213,27 +214,27 @@ namespace DorviRixCalculation
 			if (resultData.S_PressureDrop > 325.0)
 			{
 				provider = this.PhysicalQuantitiesProvider;
-				PhysicalQuantity actualPressureDrop = PhysicalQuantityFactory.Invoke(provider, PhysicalQuantityUnitProvider.Invoke(provider, PhysicalQuantityUnitProvider.PressureUnit), PhysicalQuantityDefaultLookup.Invoke(provider, PhysicalQuantityType.PRESSURE, PhysicalQuantityDefaultLookup.Default), Math.Round(resultData.S_PressureDrop, 2), PhysicalQuantityFactory.Create);
-				PhysicalQuantity maximumPressureDrop = PhysicalQuantityFactory.Invoke(provider, PhysicalQuantityUnitProvider.Invoke(provider, PhysicalQuantityUnitProvider.PressureUnit), PhysicalQuantityDefaultLookup.Invoke(provider, PhysicalQuantityType.PRESSURE, PhysicalQuantityDefaultLookup.Default), 325.0, PhysicalQuantityFactory.Create);
-				AppendOperationMessage(resultData, MessageHelpers.MessageTextLookup.CreateMessage(DorviRixMessageCode.REC_ERROR_PRESSURE_DROP, new object[]
+				PhysicalQuantity actualPressureDrop = provider.ConvertToPhysicalQuantity(provider.Get(PhysicalQuantityType.PRESSURE, PhysicalQuantitiesSystem.SI), provider.Get(PhysicalQuantityType.PRESSURE), Math.Round(resultData.S_PressureDrop, 2));
+				PhysicalQuantity maximumPressureDrop = provider.ConvertToPhysicalQuantity(provider.Get(PhysicalQuantityType.PRESSURE, PhysicalQuantitiesSystem.SI), provider.Get(PhysicalQuantityType.PRESSURE), 325.0);
+				AppendOperationMessage(resultData, OperationMessages.FindMessage(DorviRixMessageCode.REC_ERROR_PRESSURE_DROP, new object[]
 				{
-					PhysicalQuantityUnitProvider.Invoke(actualPressureDrop, PhysicalQuantityUnitProvider.Format),
-					PhysicalQuantityUnitProvider.Invoke(maximumPressureDrop, PhysicalQuantityUnitProvider.Format)
+					actualPressureDrop.ToString(),
+					maximumPressureDrop.ToString()
 				}));
 				// Returning here keeps an error case from also adding the warning.
 				return;
 			}
 			provider = this.PhysicalQuantitiesProvider;
-			PhysicalQuantity recommendedPressureDrop = PhysicalQuantityFactory.Invoke(provider, PhysicalQuantityUnitProvider.Invoke(provider, PhysicalQuantityUnitProvider.PressureUnit), PhysicalQuantityDefaultLookup.Invoke(provider, PhysicalQuantityType.PRESSURE, PhysicalQuantityDefaultLookup.Default), 275.0, PhysicalQuantityFactory.Create);
-			AppendOperationMessage(resultData, MessageHelpers.MessageTextLookup.CreateMessage(DorviRixMessageCode.REC_WARNING_PRESSURE_DROP, new object[]
+			PhysicalQuantity recommendedPressureDrop = provider.ConvertToPhysicalQuantity(provider.Get(PhysicalQuantityType.PRESSURE, PhysicalQuantitiesSystem.SI), provider.Get(PhysicalQuantityType.PRESSURE), 275.0);
+			AppendOperationMessage(resultData, OperationMessages.FindMessage(DorviRixMessageCode.REC_WARNING_PRESSURE_DROP, new object[]
 			{
-				PhysicalQuantityUnitProvider.Invoke(recommendedPressureDrop, PhysicalQuantityUnitProvider.Format)
+				recommendedPressureDrop.ToString()
 			}));
 			// This raises the message-sent event for the same warning; the result also gets its
 			// own copy, appended above.
 			this.CreateMessageWithArgs(DorviRixMessageCode.REC_WARNING_PRESSURE_DROP, new object[]
 			{
-				PhysicalQuantityUnitProvider.Invoke(recommendedPressureDrop, PhysicalQuantityUnitProvider.Format)
+				recommendedPressureDrop.ToString()
 			});
 		}
 
@@ -244,14 +245,14 @@ namespace DorviRixCalculation
 			if (ReadSupplyVelocityFace(resultData) < 0.8 || resultData.E_VelocityFace < 0.8)
 			{
 				IPhysicalQuantitiesProvider provider = this.PhysicalQuantitiesProvider;
-				PhysicalQuantity minimumVelocity = PhysicalQuantityFactory.Invoke(provider, PhysicalQuantityUnitProvider.Invoke(provider, PhysicalQuantityUnitProvider.VelocityUnit), PhysicalQuantityDefaultLookup.Invoke(provider, PhysicalQuantityType.SPEED, PhysicalQuantityDefaultLookup.Default), 0.8, PhysicalQuantityFactory.Create);
-				resultData.AddMessage(MessageHelpers.MessageTextLookup.CreateMessage(DorviRixMessageCode.REC_WARNING_VELOCITY, new object[]
+				PhysicalQuantity minimumVelocity = provider.ConvertToPhysicalQuantity(provider.Get(PhysicalQuantityType.SPEED, PhysicalQuantitiesSystem.SI), provider.Get(PhysicalQuantityType.SPEED), 0.8);
+				resultData.AddMessage(OperationMessages.FindMessage(DorviRixMessageCode.REC_WARNING_VELOCITY, new object[]
 				{
-					PhysicalQuantityUnitProvider.Invoke(minimumVelocity, PhysicalQuantityUnitProvider.Format)
+					minimumVelocity.ToString()
 				}));
 				this.CreateMessageWithArgs(DorviRixMessageCode.REC_WARNING_VELOCITY, new object[]
 				{
-					PhysicalQuantityUnitProvider.Invoke(minimumVelocity, PhysicalQuantityUnitProvider.Format)
+					minimumVelocity.ToString()
 				});
 			}
 		}
@@ -265,19 +266,19 @@ namespace DorviRixCalculation
 		{
 			WriteSupplyVelocityStandardAirflow(resultData, ReadDerivedValueA(supplyAirflow));
 			WriteSupplyVelocityActualAirflow(resultData, ReadDerivedValueB(supplyAirflow));
-			WriteSupplyMassflow(resultData, supplyAirflow.GetMassflow());
+			WriteSupplyMassflow(resultData, ReadDerivedValueE(supplyAirflow));
 			WriteExhaustVelocityStandardAirflow(resultData, ReadDerivedValueA(exhaustAirflow));
-			resultData.E_VelocityFaceActualAirflow = exhaustAirflow.GetVelocityFaceActualAirflow();
-			WriteExhaustMassflow(resultData, exhaustAirflow.GetMassflow());
+			resultData.E_VelocityFaceActualAirflow = ReadDerivedValueB(exhaustAirflow);
+			WriteExhaustMassflow(resultData, ReadDerivedValueE(exhaustAirflow));
 			// Pressure drops are calculated after the massflows above are written and before the
 			// face velocities below.
 			CalculatePressureDrops(ref resultData);
 			WriteSupplyVelocityFace(resultData, ReadDerivedValueA(supplyAirflow));
-			resultData.E_VelocityFace = exhaustAirflow.GetVelocityFace();
+			resultData.E_VelocityFace = ReadDerivedValueA(exhaustAirflow);
 			// The surface factor is divided by the mean of 1 and the supply-to-exhaust massflow
 			// ratio. For example, a ratio of 1.2 gives a divisor of 1.1. An exhaust massflow of
 			// zero makes this division by zero.
-			WriteWheelSurfaceLoad(resultData, GetWheelSurfaceFactor(ref resultData, ReadSupplyVelocityFace(resultData)) / ((1.0 + ReadSupplyMassflow(resultData) / resultData.E_Massflow) / 2.0));
+			WriteSupplyTemperatureEfficiency(resultData, GetWheelSurfaceFactor(ref resultData, ReadSupplyVelocityFace(resultData)) / ((1.0 + ReadSupplyMassflow(resultData) / resultData.E_Massflow) / 2.0));
 			// Supply temperature efficiency is capped at 95.
 			resultData.S_TemperatureEfficiency = Math.Min(ReadSupplyTemperatureEfficiency(resultData), 95.0);
 		}

@@ -22,11 +22,11 @@ namespace DorviRixCalculation
             WriteSupplyMassflow(resultData, ReadDerivedValueE(supplyData));
             WriteExhaustMassflow(resultData, ReadDerivedValueE(exhaustData));
             resultData.S_AE_Massflow = ReadDerivedValueE(supplyData);
-            resultData.E_AE_Massflow = exhaustData.GetMassflow();
+            resultData.E_AE_Massflow = ReadDerivedValueE(exhaustData);
 
             // The calculator is built after the mass flows are written above, so the actual
             // airflows it derives can use them.
-            PressureMath.AirflowCalculator calculator = new PressureMath.AirflowCalculator(ref resultData);
+            AirflowCalculations.AirflowCalculator calculator = new AirflowCalculations.AirflowCalculator(ref resultData);
             resultData.S_AE_ActualAirflow = ReadDerivedValueF(calculator);
             WriteExhaustAeActualAirflow(resultData, ReadDerivedValueG(calculator));
         }
@@ -36,17 +36,17 @@ namespace DorviRixCalculation
             // Works on a copy so the winter reference values below never overwrite the caller's
             // input.
             DorviRixInputData data = CloneInputData(inputData) as DorviRixInputData;
-            string defaultTemperatureUnit = PhysicalQuantitiesProvider.GetDefaultUnit(PhysicalQuantityType.TEMPERATURE);
-            string siTemperatureUnit = PhysicalQuantitiesProvider.GetUnit(PhysicalQuantityType.TEMPERATURE,
+            string defaultTemperatureUnit = PhysicalQuantitiesProvider.Get(PhysicalQuantityType.TEMPERATURE);
+            string siTemperatureUnit = PhysicalQuantitiesProvider.Get(PhysicalQuantityType.TEMPERATURE,
                                                                           PhysicalQuantitiesSystem.SI);
 
             WriteSeason(data, DorviRixSeason.WINTER);
             // Fixed reference conditions are given in SI and converted to the default unit,
             // because the calculation reads temperatures in the default unit.
-            data.S_Temperature = PhysicalQuantitiesProvider.ConvertBk(siTemperatureUnit, defaultTemperatureUnit, 5.0).Value;
+            data.S_Temperature = PhysicalQuantitiesProvider.ConvertToPhysicalQuantity(siTemperatureUnit, defaultTemperatureUnit, 5.0).Value;
             WriteSupplyRelativeHumidity(data, 60.0);
             WriteExhaustTemperature(data,
-                PhysicalQuantitiesProvider.ConvertBk(siTemperatureUnit, defaultTemperatureUnit, 25.0).Value);
+                PhysicalQuantitiesProvider.ConvertToPhysicalQuantity(siTemperatureUnit, defaultTemperatureUnit, 25.0).Value);
             WriteExhaustRelativeHumidity(data, 22.0);
             // Exhaust airflow is set equal to supply airflow so the reference case is balanced.
             WriteExhaustAirflow(data, ReadSupplyAirflow(data));
@@ -62,7 +62,7 @@ namespace DorviRixCalculation
         private void GetAirflowData(ref DorviRixResultData resultData, out DorviRixMeasurements.RheologyReading supplyData,
                                     out DorviRixMeasurements.RheologyReading exhaustData)
         {
-            PressureMath.AirflowCalculator calculator = new PressureMath.AirflowCalculator(ref resultData);
+            AirflowCalculations.AirflowCalculator calculator = new AirflowCalculations.AirflowCalculator(ref resultData);
             // With standard airflow flag set, both flows come from one pair of derived objects;
             // otherwise supply is calculated directly and exhaust from a third derived object.
             if (ReadStandardAirflowFlag(resultData))
@@ -72,9 +72,18 @@ namespace DorviRixCalculation
             }
             else
             {
-                supplyData = calculator.CalculateSupplyAirflow();
+                supplyData = calculator.CalculateExhaustOutletState();
                 exhaustData = (DorviRixMeasurements.RheologyReading)ReadDerivedObjectC(calculator);
             }
+        }
+
+        /// <summary>
+        /// Scales the supply airflow by the OACF factor in place. Calling it twice applies the
+        /// factor twice; for example, 1000 with OACF 1.05 gives 1050.
+        /// </summary>
+        private void ApplyOacfCorrection(ref DorviRixResultData resultData)
+        {
+            WriteSupplyAirflow(resultData, ReadSupplyAirflow(resultData) * resultData.OACF);
         }
 
         private void BuildProductCode(ref DorviRixResultData intermediateData)
@@ -86,6 +95,7 @@ namespace DorviRixCalculation
                 ReadResultCasingConfig(configuration);
             IDorviRixResultWheelConfiguration wheelConfiguration = (IDorviRixResultWheelConfiguration)
                 ReadResultWheelConfig(configuration);
+            bool isDelta = false;
 
             strbd.Append((string)ReadProductCodePrefix((Enum)ReadWheelType(wheelConfiguration)));
             strbd.Append("-" + (string)ReadProductCodePrefix((Enum)GetWheelWaveHeight(wheelConfiguration)));
@@ -109,6 +119,7 @@ namespace DorviRixCalculation
                 {
                     IEldaRiaInputMotorDriveConfiguration motorConfiguration = (IEldaRiaInputMotorDriveConfiguration)
                         ReadInputMotorDriveConfig(configuration);
+                    isDelta = motorConfiguration.IsMDelta;
                     strbd.Append("-" + (string)ReadProductCodePrefix((Enum)motorConfiguration.MotorDriveType));
                     strbd.Append("-" + (string)ReadProductCodePrefix((Enum)ReadMotorDriveMountingSide(motorConfiguration)));
                 }
@@ -166,6 +177,10 @@ namespace DorviRixCalculation
                 {
                     strbd.Append("C");
                 }
+                if (casingConfiguration.WithEnclosingPanels)
+                {
+                    strbd.Append("E");
+                }
             }
 
             if (wheelConfiguration.WheelWithAntibacterialTreatment)
@@ -181,6 +196,13 @@ namespace DorviRixCalculation
                 strbd.Insert(optionsStart, '-');
             }
 
+            // The delta suffix is added after the option group, so it always ends the code.
+            // isDelta can only become true inside the casing and motor drive branch.
+            if (isDelta)
+            {
+                strbd.Append("-MDELTA");
+            }
+
             intermediateData.DescriptionCode = strbd.ToString();
         }
 
@@ -191,20 +213,20 @@ namespace DorviRixCalculation
         public PhysicalQuantity ConvertAirlfowToMassflow(double airflow)
         {
             double airMassflow = PhysicalQuantitiesProvider.Convert(
-                                     PhysicalQuantitiesProvider.GetDefaultUnit(PhysicalQuantityType.AIRFLOW),
-                                     PhysicalQuantitiesProvider.AirflowSiUnit,
+                                     PhysicalQuantitiesProvider.Get(PhysicalQuantityType.AIRFLOW),
+                                     PhysicalQuantitiesProvider.Get(PhysicalQuantityType.AIRFLOW, PhysicalQuantitiesSystem.SI),
                                      airflow)
                                  * CalculateAirDensityFactor();
 
             PhysicalQuantity result = new PhysicalQuantity();
             // The result carries the default mass flow unit so the value set below in that unit is
             // read correctly.
-            result.ResetWithNewUnit(PhysicalQuantitiesProvider.GetDefaultUnit(PhysicalQuantityType.MASSFLOW));
-            result.ChangeUnit(PhysicalQuantityType.MASSFLOW);
-            result.SetValueInCurrentSystemUnit(PhysicalQuantitiesProvider.Convert(
-                                                   PhysicalQuantitiesProvider.MassflowSiUnit,
-                                                   PhysicalQuantitiesProvider.GetDefaultUnit(PhysicalQuantityType.MASSFLOW),
-                                                   airMassflow));
+            result.Measure = PhysicalQuantitiesProvider.Get(PhysicalQuantityType.MASSFLOW);
+            result.Type = PhysicalQuantityType.MASSFLOW;
+            result.Value = PhysicalQuantitiesProvider.Convert(
+                                                   PhysicalQuantitiesProvider.Get(PhysicalQuantityType.MASSFLOW, PhysicalQuantitiesSystem.SI),
+                                                   PhysicalQuantitiesProvider.Get(PhysicalQuantityType.MASSFLOW),
+                                                   airMassflow);
 
             return result;
         }
@@ -217,18 +239,18 @@ namespace DorviRixCalculation
         public PhysicalQuantity ConvertMassflowToAirlfow(double massflow)
         {
             double airflow = PhysicalQuantitiesProvider.Convert(
-                                 PhysicalQuantitiesProvider.GetDefaultUnit(PhysicalQuantityType.MASSFLOW),
-                                 PhysicalQuantitiesProvider.MassflowSiUnit,
+                                 PhysicalQuantitiesProvider.Get(PhysicalQuantityType.MASSFLOW),
+                                 PhysicalQuantitiesProvider.Get(PhysicalQuantityType.MASSFLOW, PhysicalQuantitiesSystem.SI),
                                  massflow)
                              / CalculateAirDensityFactor();
 
             PhysicalQuantity result = new PhysicalQuantity();
-            result.ResetWithNewUnit(PhysicalQuantitiesProvider.GetDefaultUnit(PhysicalQuantityType.AIRFLOW));
-            result.ChangeUnit(PhysicalQuantityType.AIRFLOW);
-            result.SetValueInCurrentSystemUnit(PhysicalQuantitiesProvider.Convert(
-                                                   PhysicalQuantitiesProvider.AirflowSiUnit,
-                                                   PhysicalQuantitiesProvider.GetDefaultUnit(PhysicalQuantityType.AIRFLOW),
-                                                   airflow));
+            result.Measure = PhysicalQuantitiesProvider.Get(PhysicalQuantityType.AIRFLOW);
+            result.Type = PhysicalQuantityType.AIRFLOW;
+            result.Value = PhysicalQuantitiesProvider.Convert(
+                                                   PhysicalQuantitiesProvider.Get(PhysicalQuantityType.AIRFLOW, PhysicalQuantitiesSystem.SI),
+                                                   PhysicalQuantitiesProvider.Get(PhysicalQuantityType.AIRFLOW),
+                                                   airflow);
 
             return result;
         }

@@ -15,13 +15,13 @@ namespace DorviRixCalculation
 		public PhysicalQuantity GetStandardPressure2()
 		{
 			IPhysicalQuantitiesProvider provider = PhysicalQuantitiesProvider;
-			return PhysicalQuantityFactory.Create(provider, PhysicalQuantityUnitProvider.GetUnit(provider, PhysicalQuantityUnitProvider.UnitHandle), PhysicalQuantityDefaultLookup.GetDefault(provider, (PhysicalQuantityType)4, PhysicalQuantityDefaultLookup.DefaultHandle), 108257d, PhysicalQuantityFactory.CreateHandle);
+			return ((K7qoLNIwb0FQb6tgCc.IPhysicalQuantityFactory)provider).ConvertToPhysicalQuantity(provider.Get((PhysicalQuantityType)4), provider.Get((PhysicalQuantityType)4), 108257d, (PhysicalQuantityType)4);
 		}
 
 		public PhysicalQuantity GetReferenceQuantity()
 		{
 			IPhysicalQuantitiesProvider provider = PhysicalQuantitiesProvider;
-			return PhysicalQuantityFactory.Create(provider, PhysicalQuantityUnitProvider.GetUnit(provider, PhysicalQuantityUnitProvider.UnitHandle), PhysicalQuantityDefaultLookup.GetDefault(provider, (PhysicalQuantityType)4, PhysicalQuantityDefaultLookup.DefaultHandle), 36930d, PhysicalQuantityFactory.CreateHandle);
+			return ((K7qoLNIwb0FQb6tgCc.IPhysicalQuantityFactory)provider).ConvertToPhysicalQuantity(provider.Get((PhysicalQuantityType)4), provider.Get((PhysicalQuantityType)4), 36930d, (PhysicalQuantityType)4);
 		}
 
 		private void CalculatePsychrometrics(ref DorviRixResultData result)
@@ -29,7 +29,7 @@ namespace DorviRixCalculation
 			DorviRixInputData input = result;
 			DorviRixMeasurements.RheologyReading supplyAirflow;
 			DorviRixMeasurements.RheologyReading exhaustAirflow;
-			CreateAirflowData(ref result, out supplyAirflow, out exhaustAirflow);
+			GetAirflowData(ref result, out supplyAirflow, out exhaustAirflow);
 			double airflowRatio = ReadSupplyAirflow(input) / ReadSupplyAirflow(input);
 
 			// Supply air entering the wheel
@@ -83,7 +83,7 @@ namespace DorviRixCalculation
 			}
 			double exhaustHumidityRatio = 0.62198 * (ReadExhaustRelativeHumidity(input) * exhaustSaturationPressure / 100d / (ReadBarometricPressure(result) - ReadExhaustRelativeHumidity(input) * exhaustSaturationPressure / 100d));
 			double exhaustEnthalpy = 1.006 * ReadExhaustTemperature(input) + exhaustHumidityRatio * (2501d + 1.8 * ReadExhaustTemperature(input));
-			double exhaustMassFlow = exhaustAirflow.GetAirflow() * result.BarometricPressure / (287.055 * exhaustKelvin * (1d + 1.6078 * exhaustHumidityRatio));
+			double exhaustMassFlow = exhaustAirflow.Value4 * result.BarometricPressure / (287.055 * exhaustKelvin * (1d + 1.6078 * exhaustHumidityRatio));
 
 			ApplyAirflowSums(ref result, supplyAirflow, exhaustAirflow);
 			ApplyAirflowValues(ref result, supplyAirflow, exhaustAirflow);

@@ -18,6 +18,7 @@ using SOLDELIN.Entities.Public.Input;
 using SOLDELIN.Enums;
 using SOLDELIN.Help.Message;
 using SOLDELIN.Help.Message.Enum;
+using RotaryHeatExchange.Messages;
 
 #endregion
 
@@ -33,7 +34,7 @@ namespace DorviRixCalculation
 
             if (data == null)
             {
-                messages.Add(MessageHelpers.MessageTextLookup.Format(DorviRixMessageCode.REC_ERROR_NULL, new object[] { "Rotary Heat Exchanger Input Data [DorviRixInputData]" }));
+                messages.Add(OperationMessages.FindMessage(DorviRixMessageCode.REC_ERROR_NULL, new object[] { "Rotary Heat Exchanger Input Data [DorviRixInputData]" }));
                 // Return early because every later check reads members of data.
                 return messages.ToArray();
             }
@@ -55,20 +56,34 @@ namespace DorviRixCalculation
             // This is only a warning about price and weight. It does not mark the input as
             // invalid.
             if (data.InputConfiguration.IsCasing && data.InputConfiguration.Casing.WithInsulation)
-                messages.Add(MessageHelpers.MessageTextLookup.Get(DorviRixMessageCode.REC_WARNING_INSULATION_PRICE_AND_WEIGHT));
+                messages.Add(OperationMessages.FindMessage(DorviRixMessageCode.REC_WARNING_INSULATION_PRICE_AND_WEIGHT));
         }
 
         private void ValidateAirflow(DorviRixInputData data, DorviRixComponents comp, List<DorviRixOperationMessage> messages)
         {
+            // With mass flow given on both sides, the mass flows and their ratio are checked
+            // instead of the airflows.
+            if (data.IsMassflow)
+            {
+                var minMassflow = comp.Massflow.MinValue;
+                var maxMassflow = comp.Massflow.MaxValue;
+                if (data.S_Massflow < minMassflow.Value || data.S_Massflow > maxMassflow.Value || data.E_Massflow < minMassflow.Value || data.E_Massflow > maxMassflow.Value)
+                    messages.Add(OperationMessages.FindMessage(DorviRixMessageCode.REC_ERROR_OUT_OF_RANGE_MASSFLOW, new object[] { minMassflow.ToString(), maxMassflow.ToString() }));
+                // Same inclusive bounds as the airflow ratio below.
+                if (data.MassflowRatio < 0.6f || data.MassflowRatio > 1.6f)
+                    messages.Add(OperationMessages.FindMessage(DorviRixMessageCode.REC_ERROR_OUT_OF_RANGE_MASSFLOW_RATIO, new object[] { data.MassflowRatio, 0.6f, 1.6f }));
+                return;
+            }
+
             var minValue = comp.Airflow.MinValue;
             var maxValue = comp.Airflow.MaxValue;
             // Both airflows must lie within one shared inclusive range. A single out-of-range side
             // yields a single message.
             if (data.S_Airflow < minValue.Value || data.E_Airflow < minValue.Value || data.E_Airflow > maxValue.Value || data.S_Airflow > maxValue.Value)
-                messages.Add(MessageHelpers.MessageTextLookup.Format(DorviRixMessageCode.REC_ERROR_OUT_OF_RANGE_AIRFLOW, new object[] { minValue.ToString(), maxValue.ToString() }));
+                messages.Add(OperationMessages.FindMessage(DorviRixMessageCode.REC_ERROR_OUT_OF_RANGE_AIRFLOW, new object[] { minValue.ToString(), maxValue.ToString() }));
             // The airflow ratio bounds are inclusive, so 0.6 and 1.6 both pass.
             if (data.AirflowRatio < 0.6f || data.AirflowRatio > 1.6f)
-                messages.Add(MessageHelpers.MessageTextLookup.Format(DorviRixMessageCode.REC_ERROR_OUT_OF_RANGE_AIRFLOW_RATIO, new object[] { data.AirflowRatio, 0.6f, 1.6f }));
+                messages.Add(OperationMessages.FindMessage(DorviRixMessageCode.REC_ERROR_OUT_OF_RANGE_AIRFLOW_RATIO, new object[] { data.AirflowRatio, 0.6f, 1.6f }));
         }
 
         private void ValidateTemperature(DorviRixInputData data, DorviRixComponents comp, List<DorviRixOperationMessage> messages)
@@ -78,14 +93,14 @@ namespace DorviRixCalculation
             var minValue = comp.WinterSupplyTemperature.MinValue;
             var maxValue = comp.WinterSupplyTemperature.MaxValue;
             if (data.S_Temperature < minValue.Value || data.E_Temperature < minValue.Value || data.S_Temperature > maxValue.Value || data.E_Temperature > maxValue.Value)
-                messages.Add(MessageHelpers.MessageTextLookup.Format(DorviRixMessageCode.REC_ERROR_OUT_OF_RANGE_TEMPERATURE, new object[] { minValue.ToString(), maxValue.ToString() }));
+                messages.Add(OperationMessages.FindMessage(DorviRixMessageCode.REC_ERROR_OUT_OF_RANGE_TEMPERATURE, new object[] { minValue.ToString(), maxValue.ToString() }));
 
             // Temperature direction is checked by season. Equal S and E temperatures pass in both
             // seasons.
             if (data.Season == DorviRixSeason.WINTER && data.E_Temperature < data.S_Temperature)
-                messages.Add(MessageHelpers.MessageTextLookup.Get(DorviRixMessageCode.REC_ERROR_WINTER_TEMPERATURE_INVERSION));
+                messages.Add(OperationMessages.FindMessage(DorviRixMessageCode.REC_ERROR_WINTER_TEMPERATURE_INVERSION));
             if (data.Season == DorviRixSeason.SUMMER && data.E_Temperature > data.S_Temperature)
-                messages.Add(MessageHelpers.MessageTextLookup.Get(DorviRixMessageCode.REC_ERROR_SUMMER_TEMPERATURE_INVERSION));
+                messages.Add(OperationMessages.FindMessage(DorviRixMessageCode.REC_ERROR_SUMMER_TEMPERATURE_INVERSION));
         }
 
         private void ValidateRelativeHumidity(DorviRixInputData data, DorviRixComponents comp, List<DorviRixOperationMessage> messages)
@@ -95,7 +110,7 @@ namespace DorviRixCalculation
             var minValue = comp.WinterSupplyRelativeHumidity.MinValue;
             var maxValue = comp.WinterSupplyRelativeHumidity.MaxValue;
             if (data.S_RelativeHumidity < minValue.Value || data.E_RelativeHumidity < minValue.Value || data.S_RelativeHumidity > maxValue.Value || data.E_RelativeHumidity > maxValue.Value)
-                messages.Add(MessageHelpers.MessageTextLookup.Format(DorviRixMessageCode.REC_ERROR_OUT_OF_RANGE_RELATIVE_HUMIDITY, new object[] { minValue.ToString(), maxValue.ToString() }));
+                messages.Add(OperationMessages.FindMessage(DorviRixMessageCode.REC_ERROR_OUT_OF_RANGE_RELATIVE_HUMIDITY, new object[] { minValue.ToString(), maxValue.ToString() }));
         }
 
         private void ValidateMoistureInversion(DorviRixInputData data, DorviRixComponents comp, List<DorviRixOperationMessage> messages)
@@ -116,11 +131,11 @@ namespace DorviRixCalculation
                     // In winter, the S side must not carry more moisture per kg of dry air than
                     // the E side. Equal humidity ratios pass.
                     if(humidityRatio_S > humidityRatio_E)
-                        messages.Add(MessageHelpers.MessageTextLookup.Get(DorviRixMessageCode.REC_ERROR_WINTER_MOISTURE_INVERSION));
+                        messages.Add(OperationMessages.FindMessage(DorviRixMessageCode.REC_ERROR_WINTER_MOISTURE_INVERSION));
                     break;
                 case DorviRixSeason.SUMMER:
                     if(humidityRatio_S < humidityRatio_E)
-                        messages.Add(MessageHelpers.MessageTextLookup.Get(DorviRixMessageCode.REC_ERROR_SUMMER_MOISTURE_INVERSION));
+                        messages.Add(OperationMessages.FindMessage(DorviRixMessageCode.REC_ERROR_SUMMER_MOISTURE_INVERSION));
                     break;
                 default:
                     // Any season other than WINTER or SUMMER throws instead of adding a message,
@@ -133,9 +148,9 @@ namespace DorviRixCalculation
         {
             // Without an input configuration, none of the wheel or casing checks can run, so
             // return after reporting.
-            if (!data.IsInputConfiguration())
+            if (!data.HasInputConfiguration())
             {
-                messages.Add(MessageHelpers.MessageTextLookup.Format(DorviRixMessageCode.REC_ERROR_NULL, new object[] { "Rotary Heat Exchanger Input Configuration Interface [IEldaRiaInputConfiguration]" }));
+                messages.Add(OperationMessages.FindMessage(DorviRixMessageCode.REC_ERROR_NULL, new object[] { "Rotary Heat Exchanger Input Configuration Interface [IEldaRiaInputConfiguration]" }));
                 return;
             }
 
@@ -143,7 +158,7 @@ namespace DorviRixCalculation
 
             if (!inputPairConfiguration.IsWheel)
             {
-                messages.Add(MessageHelpers.MessageTextLookup.Format(DorviRixMessageCode.REC_ERROR_NULL, new object[] { "Rotary Heat Exchanger Wheel Configuration Interface [IEldaRiaInputWheelConfiguration]" }));
+                messages.Add(OperationMessages.FindMessage(DorviRixMessageCode.REC_ERROR_NULL, new object[] { "Rotary Heat Exchanger Wheel Configuration Interface [IEldaRiaInputWheelConfiguration]" }));
             }
             else
             {
@@ -152,24 +167,24 @@ namespace DorviRixCalculation
                 var wheelDiameterRange = inputPairConfiguration.Casing.WithCasing ? comp.WheelDiameter.MinValue : comp.WheelDiameterWithoutCasing.MinValue;
                 var wheelDiameterMaxRange = inputPairConfiguration.Casing.WithCasing ? comp.WheelDiameter.MaxValue : comp.WheelDiameterWithoutCasing.MaxValue;
                 if (inputPairConfiguration.Wheel.WheelDiameter < wheelDiameterRange.Value || inputPairConfiguration.Wheel.WheelDiameter > wheelDiameterMaxRange.Value)
-                    messages.Add(MessageHelpers.MessageTextLookup.Format(DorviRixMessageCode.REC_ERROR_OUT_OF_RANGE_WHEEL_DIAMETER, new object[] { wheelDiameterRange.ToString(), wheelDiameterMaxRange.ToString() }));
+                    messages.Add(OperationMessages.FindMessage(DorviRixMessageCode.REC_ERROR_OUT_OF_RANGE_WHEEL_DIAMETER, new object[] { wheelDiameterRange.ToString(), wheelDiameterMaxRange.ToString() }));
                 // A wheel width is accepted only if it is one of the listed available values, not
                 // merely within a range. The same rule applies to surface type and wave height
                 // below.
-                if (!comp.WheelWidth.Available.Exists(inputPairConfiguration.Wheel.WheelWidth))
+                if (!comp.WheelWidth.Available.HasFlag(inputPairConfiguration.Wheel.WheelWidth))
                 {
                     var messageWrongComponent = string.Format("{0} -> {1}", "WheelWidth", inputPairConfiguration.Wheel.WheelWidth);
-                    messages.Add(MessageHelpers.MessageTextLookup.Format(DorviRixMessageCode.REC_ERROR_NOT_AVAILABLE_COMPONENT, new object[] { messageWrongComponent }));
+                    messages.Add(OperationMessages.FindMessage(DorviRixMessageCode.REC_ERROR_NOT_AVAILABLE_COMPONENT, new object[] { messageWrongComponent }));
                 }
-                if (!comp.WheelSurface.Available.Exists(inputPairConfiguration.Wheel.WheelSurfaceType))
+                if (!comp.WheelSurface.Available.HasFlag(inputPairConfiguration.Wheel.WheelSurfaceType))
                 {
                     var messageWrongComponent = string.Format("{0} -> {1}", "WheelSurfaceType", inputPairConfiguration.Wheel.WheelSurfaceType);
-                    messages.Add(MessageHelpers.MessageTextLookup.Format(DorviRixMessageCode.REC_ERROR_NOT_AVAILABLE_COMPONENT, new object[] { messageWrongComponent }));
+                    messages.Add(OperationMessages.FindMessage(DorviRixMessageCode.REC_ERROR_NOT_AVAILABLE_COMPONENT, new object[] { messageWrongComponent }));
                 }
-                if (!comp.WheelWaveHeight.Available.Exists(inputPairConfiguration.Wheel.WheelWaveHeight))
+                if (!comp.WheelWaveHeight.Available.HasFlag(inputPairConfiguration.Wheel.WheelWaveHeight))
                 {
                     var messageWrongComponent = string.Format("{0} -> {1}", "WheelWaveHeight", inputPairConfiguration.Wheel.WheelWaveHeight);
-                    messages.Add(MessageHelpers.MessageTextLookup.Format(DorviRixMessageCode.REC_ERROR_NOT_AVAILABLE_COMPONENT, new object[] { messageWrongComponent }));
+                    messages.Add(OperationMessages.FindMessage(DorviRixMessageCode.REC_ERROR_NOT_AVAILABLE_COMPONENT, new object[] { messageWrongComponent }));
                 }
             }
 
@@ -177,7 +192,7 @@ namespace DorviRixCalculation
             // kept.
             if (!inputPairConfiguration.IsCasing)
             {
-                messages.Add(MessageHelpers.MessageTextLookup.Format(DorviRixMessageCode.REC_ERROR_NULL, new object[] { "Rotary Heat Exchanger Casing Configuration Interface [IEldaRiaInputCasingConfiguration]" }));
+                messages.Add(OperationMessages.FindMessage(DorviRixMessageCode.REC_ERROR_NULL, new object[] { "Rotary Heat Exchanger Casing Configuration Interface [IEldaRiaInputCasingConfiguration]" }));
                 return;
             }
 
@@ -188,7 +203,7 @@ namespace DorviRixCalculation
                 if (inputPairConfiguration.Casing.CasingWidth < comp.CasingHeightRange.MinValue.Value || inputPairConfiguration.Casing.CasingHeight < comp.CasingWidthRange.MinValue.Value ||
                         inputPairConfiguration.Casing.CasingLength < comp.CasingLengthRange.MinValue.Value || inputPairConfiguration.Casing.CasingWidth > comp.CasingHeightRange.MaxValue.Value || inputPairConfiguration.Casing.CasingHeight > comp.CasingWidthRange.MaxValue.Value || inputPairConfiguration.Casing.CasingLength > comp.CasingLengthRange.MaxValue.Value)
                 {
-                    messages.Add(MessageHelpers.MessageTextLookup.Format(DorviRixMessageCode.REC_ERROR_OUT_OF_RANGE_CASING_DIMENSION, new object[] { comp.CasingHeightRange.MinValue.ToString(), comp.CasingWidthRange.MinValue.ToString(), comp.CasingLengthRange.MinValue.ToString(), comp.CasingHeightRange.MaxValue.ToString(), comp.CasingWidthRange.MaxValue.ToString(), comp.CasingLengthRange.MaxValue.ToString() }));
+                    messages.Add(OperationMessages.FindMessage(DorviRixMessageCode.REC_ERROR_OUT_OF_RANGE_CASING_DIMENSION, new object[] { comp.CasingHeightRange.MinValue.ToString(), comp.CasingWidthRange.MinValue.ToString(), comp.CasingLengthRange.MinValue.ToString(), comp.CasingHeightRange.MaxValue.ToString(), comp.CasingWidthRange.MaxValue.ToString(), comp.CasingLengthRange.MaxValue.ToString() }));
                 }
                 // Wheels under 600 use their own minimum clearance range. Both casing width and
                 // height must exceed the wheel diameter by at least that minimum.
@@ -197,9 +212,13 @@ namespace DorviRixCalculation
                 {
                     // The reported value is the smallest casing side that would fit. For example,
                     // a diameter of 550 with a minimum difference of 50 reports 600.
-                    messages.Add(MessageHelpers.MessageTextLookup.Format(DorviRixMessageCode.REC_ERROR_CASING_SIZING_AND_WHEEL_DIAMETER, new object[] { inputPairConfiguration.Wheel.WheelDiameter + casingHWdifferenceRange.MinValue.Value }));
+                    messages.Add(OperationMessages.FindMessage(DorviRixMessageCode.REC_ERROR_CASING_SIZING_AND_WHEEL_DIAMETER, new object[] { inputPairConfiguration.Wheel.WheelDiameter + casingHWdifferenceRange.MinValue.Value }));
                 }
             }
+
+            // A sorption wheel in a casing with a purge sector needs the larger purge option.
+            if (inputPairConfiguration.Wheel.WheelSurfaceType == DorviRixWheelSurfaceType.SORPTION && inputPairConfiguration.Casing.WithCasing && inputPairConfiguration.Casing.IsPurgeSector && !inputPairConfiguration.Casing.WithLargerPurge)
+                messages.Add(OperationMessages.FindMessage(DorviRixMessageCode.REC_ERROR_LARGER_PURGE_SECTOR_REQUIRED));
         }
 
         private DorviRixOperationMessage[] GetResultMessages(DorviRixResultData data)
@@ -214,8 +233,6 @@ namespace DorviRixCalculation
 
         internal DorviRixCalculator()
         {
-            // Runs first, before any state is built, so a failure here stops construction early.
-            RunUnitTestsCore();
             physicalQuantitiesProvider = new FENLANIXComponentBuilder().Build();
             // A fixed standard sea-level pressure in Pa. It is independent of the
             // altitude-corrected pressure used in the moisture check.

@@ -17,7 +17,7 @@ namespace DorviRixCalculation
             // indexer throw KeyNotFoundException, and a null key throws ArgumentNullException.
             // Voltage strings are not uniform: one entry uses "3x380V" where the others use
             // "3x380".
-            SpecificationsByCode = new Dictionary<string, EldaRiaElectricalComponentSpecifications>()
+            SpecificationsByName = new Dictionary<string, EldaRiaElectricalComponentSpecifications>()
             {
                 { "A0436757", new EldaRiaElectricalComponentSpecifications() { Voltage = "1x230", MaxPower = 25, MaxAmp = 0.17} },
                 { "A0436758", new EldaRiaElectricalComponentSpecifications() { Voltage = "3x380", MaxPower = 40, MaxAmp = 0.17} },
@@ -31,9 +31,9 @@ namespace DorviRixCalculation
                 { "A0301773", new EldaRiaElectricalComponentSpecifications() { Voltage = "3x380V", MaxPower = 250, MaxAmp = 0.93} },
             };
             // Used when a drive is assigned by type rather than by code: 750 at 3x380V, 2 A.
-            HighPowerSpecifications = new SOLDELIN.Entities.EldaRiaElectricalComponentSpecifications() { Voltage = "3x380V", MaxPower = 750, MaxAmp = 2 };
+            FallbackSpecifications = new SOLDELIN.Entities.EldaRiaElectricalComponentSpecifications() { Voltage = "3x380V", MaxPower = 750, MaxAmp = 2 };
             // Single-phase range 207 to 253 V, 260 max power, 2.6 A.
-            LowVoltageSpecifications = new SOLDELIN.Entities.EldaRiaElectricalComponentSpecifications() { Voltage = "1x207-253V", MaxPower = 260, MaxAmp = 2.6 };
+            DefaultSpecifications = new SOLDELIN.Entities.EldaRiaElectricalComponentSpecifications() { Voltage = "1x207-253V", MaxPower = 260, MaxAmp = 2.6 };
         }
     }
 }

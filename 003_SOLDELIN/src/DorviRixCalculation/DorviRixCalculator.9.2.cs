@@ -21,7 +21,7 @@ namespace DorviRixCalculation
             DorviRixInputData input = result;
             DorviRixMeasurements.RheologyReading supplyAirflow;
             DorviRixMeasurements.RheologyReading exhaustAirflow;
-            PrepareAirflowData(ref result, out supplyAirflow, out exhaustAirflow);
+            GetAirflowData(ref result, out supplyAirflow, out exhaustAirflow);
 
             WriteSupplyAirflow(input, ReadDerivedValueC(supplyAirflow));
             WriteExhaustAirflow(input, ReadDerivedValueC(exhaustAirflow));
@@ -37,13 +37,13 @@ namespace DorviRixCalculation
             {
                 // Above zero, saturation pressure comes from a fit over water. It is returned as a
                 // multiple of barometric pressure, so it shares the pressure's units.
-                supplySaturationPressure = result.BarometricPressure * MathHelper.Power(10d, 20.82648355 - 2948.997118 / supplyTemperatureKelvin - 5.02808 * ArithmeticHelper.Log(supplyTemperatureKelvin, ArithmeticHelper.Base10) - 29811.33781 * MathHelper.Power(10d, -supplyTemperatureKelvin / 32.923061, MathHelper.DefaultMode) + 25.21934913 * MathHelper.Power(10d, -1302.8503 / supplyTemperatureKelvin, MathHelper.DefaultMode), MathHelper.DefaultMode);
+                supplySaturationPressure = result.BarometricPressure * Math.Pow(10d, 20.82648355 - 2948.997118 / supplyTemperatureKelvin - 5.02808 * Math.Log10(supplyTemperatureKelvin) - 29811.33781 * Math.Pow(10d, -supplyTemperatureKelvin / 32.923061) + 25.21934913 * Math.Pow(10d, -1302.8503 / supplyTemperatureKelvin));
             }
             else
             {
                 // At or below zero a fit over ice is used instead. The same two-branch pattern
                 // repeats for every saturation pressure below.
-                supplySaturationPressure = ReadBarometricPressure(result) * MathHelper.Power(10d, -0.935424358 - 2484.919038 / supplyTemperatureKelvin + 3.56654 * ArithmeticHelper.Log(supplyTemperatureKelvin, ArithmeticHelper.Base10) - supplyTemperatureKelvin / 311.5359305, MathHelper.DefaultMode);
+                supplySaturationPressure = ReadBarometricPressure(result) * Math.Pow(10d, -0.935424358 - 2484.919038 / supplyTemperatureKelvin + 3.56654 * Math.Log10(supplyTemperatureKelvin) - supplyTemperatureKelvin / 311.5359305);
             }
 
             // Humidity ratio is 0.62198 * pv / (p - pv), with pv taken as relative humidity
@@ -55,18 +55,18 @@ namespace DorviRixCalculation
             double supplyEnthalpy = 1.006 * ReadSupplyTemperature(input) + supplyHumidityRatio * (2501d + 1.8 * input.S_Temperature);
             // Mass flow from the ideal gas law with R = 287.055, corrected for water vapour by the
             // 1.6078 x term.
-            double supplyMassFlow = supplyAirflow.GetAirflowValue() * result.BarometricPressure / (287.055 * supplyTemperatureKelvin * (1d + 1.6078 * supplyHumidityRatio));
+            double supplyMassFlow = supplyAirflow.Value4 * result.BarometricPressure / (287.055 * supplyTemperatureKelvin * (1d + 1.6078 * supplyHumidityRatio));
 
             // Exhaust air entering the wheel
             double exhaustTemperatureKelvin = 273.15 + ReadExhaustTemperature(input);
             double exhaustSaturationPressure;
             if (ReadExhaustTemperature(input) > 0d)
             {
-                exhaustSaturationPressure = ReadBarometricPressure(result) * MathHelper.Power(10d, 20.82648355 - 2948.997118 / exhaustTemperatureKelvin - 5.02808 * ArithmeticHelper.Log(exhaustTemperatureKelvin, ArithmeticHelper.Base10) - 29811.33781 * MathHelper.Power(10d, -exhaustTemperatureKelvin / 32.923061, MathHelper.DefaultMode) + 25.21934913 * MathHelper.Power(10d, -1302.8503 / exhaustTemperatureKelvin, MathHelper.DefaultMode), MathHelper.DefaultMode);
+                exhaustSaturationPressure = ReadBarometricPressure(result) * Math.Pow(10d, 20.82648355 - 2948.997118 / exhaustTemperatureKelvin - 5.02808 * Math.Log10(exhaustTemperatureKelvin) - 29811.33781 * Math.Pow(10d, -exhaustTemperatureKelvin / 32.923061) + 25.21934913 * Math.Pow(10d, -1302.8503 / exhaustTemperatureKelvin));
             }
             else
             {
-                exhaustSaturationPressure = ReadBarometricPressure(result) * MathHelper.Power(10d, -0.935424358 - 2484.919038 / exhaustTemperatureKelvin + 3.56654 * ArithmeticHelper.Log(exhaustTemperatureKelvin, ArithmeticHelper.Base10) - exhaustTemperatureKelvin / 311.5359305, MathHelper.DefaultMode);
+                exhaustSaturationPressure = ReadBarometricPressure(result) * Math.Pow(10d, -0.935424358 - 2484.919038 / exhaustTemperatureKelvin + 3.56654 * Math.Log10(exhaustTemperatureKelvin) - exhaustTemperatureKelvin / 311.5359305);
             }
 
             double exhaustVapourPressure = exhaustSaturationPressure * ReadExhaustRelativeHumidity(input) / 100d;
@@ -78,14 +78,14 @@ namespace DorviRixCalculation
                 // Above zero, dew point comes from inverting a vapour-pressure fit over water
                 // using the natural log of the pressure in pascals. The temperature test uses the
                 // inlet temperature, not the dew point itself.
-                exhaustDewPoint = 37.58 - 4042.9 / (ArithmeticHelper.Log(exhaustVapourPressure, ArithmeticHelper.BaseE) - 23.5771) - 273.15;
+                exhaustDewPoint = 37.58 - 4042.9 / (Math.Log(exhaustVapourPressure) - 23.5771) - 273.15;
             }
             else
             {
                 // At or below zero a different fit is used, with the vapour pressure scaled by
                 // 1/1000. A zero or negative vapour pressure, from zero humidity, makes the
                 // logarithm undefined.
-                exhaustDewPoint = 6.09 + 12.608 * ArithmeticHelper.Log(exhaustVapourPressure / 1000d, ArithmeticHelper.BaseE) + 0.4959 * MathHelper.Power(ArithmeticHelper.Log(exhaustVapourPressure / 1000d, ArithmeticHelper.BaseE), 2d, MathHelper.DefaultMode);
+                exhaustDewPoint = 6.09 + 12.608 * Math.Log(exhaustVapourPressure / 1000d) + 0.4959 * Math.Pow(Math.Log(exhaustVapourPressure / 1000d), 2d);
             }
 
             double exhaustEnthalpy = 1.006 * ReadExhaustTemperature(input) + exhaustHumidityRatio * (2501d + 1.8 * ReadExhaustTemperature(input));
@@ -107,11 +107,11 @@ namespace DorviRixCalculation
             double supplyLeavingSaturationPressure;
             if (supplyLeavingTemperature > 0d)
             {
-                supplyLeavingSaturationPressure = ReadBarometricPressure(result) * MathHelper.Power(10d, 20.82648355 - 2948.997118 / supplyLeavingTemperatureKelvin - 5.02808 * ArithmeticHelper.Log(supplyLeavingTemperatureKelvin, ArithmeticHelper.Base10) - 29811.33781 * MathHelper.Power(10d, -supplyLeavingTemperatureKelvin / 32.923061, MathHelper.DefaultMode) + 25.21934913 * MathHelper.Power(10d, -1302.8503 / supplyLeavingTemperatureKelvin, MathHelper.DefaultMode), MathHelper.DefaultMode);
+                supplyLeavingSaturationPressure = ReadBarometricPressure(result) * Math.Pow(10d, 20.82648355 - 2948.997118 / supplyLeavingTemperatureKelvin - 5.02808 * Math.Log10(supplyLeavingTemperatureKelvin) - 29811.33781 * Math.Pow(10d, -supplyLeavingTemperatureKelvin / 32.923061) + 25.21934913 * Math.Pow(10d, -1302.8503 / supplyLeavingTemperatureKelvin));
             }
             else
             {
-                supplyLeavingSaturationPressure = result.BarometricPressure * MathHelper.Power(10d, -0.935424358 - 2484.919038 / supplyLeavingTemperatureKelvin + 3.56654 * ArithmeticHelper.Log(supplyLeavingTemperatureKelvin, ArithmeticHelper.Base10) - supplyLeavingTemperatureKelvin / 311.5359305, MathHelper.DefaultMode);
+                supplyLeavingSaturationPressure = result.BarometricPressure * Math.Pow(10d, -0.935424358 - 2484.919038 / supplyLeavingTemperatureKelvin + 3.56654 * Math.Log10(supplyLeavingTemperatureKelvin) - supplyLeavingTemperatureKelvin / 311.5359305);
             }
 
             double supplyLeavingSaturationRatio = 0.62198 * supplyLeavingSaturationPressure / (ReadBarometricPressure(result) - supplyLeavingSaturationPressure);
@@ -166,7 +166,7 @@ namespace DorviRixCalculation
             // recovered and the exhaust leaving enthalpy.
             if (supplyLeavingEnthalpy > supplyLeavingSaturationEnthalpy)
             {
-                supplyLeavingEnthalpyCorrected = 0.0007 * MathHelper.Power(supplyLeavingTemperature, 3d, MathHelper.DefaultMode) + 0.0306 * MathHelper.Power(supplyLeavingTemperature, 2d, MathHelper.DefaultMode) + 1.6127 * supplyLeavingTemperature + 7.945;
+                supplyLeavingEnthalpyCorrected = 0.0007 * Math.Pow(supplyLeavingTemperature, 3d) + 0.0306 * Math.Pow(supplyLeavingTemperature, 2d) + 1.6127 * supplyLeavingTemperature + 7.945;
             }
             else
             {
@@ -204,11 +204,11 @@ namespace DorviRixCalculation
             double exhaustLeavingSaturationPressure;
             if (exhaustLeavingTemperature > 0d)
             {
-                exhaustLeavingSaturationPressure = ReadBarometricPressure(result) * MathHelper.Power(10d, 20.82648355 - 2948.997118 / exhaustLeavingTemperatureKelvin - 5.02808 * ArithmeticHelper.Log(exhaustLeavingTemperatureKelvin, ArithmeticHelper.Base10) - 29811.33781 * MathHelper.Power(10d, -exhaustLeavingTemperatureKelvin / 32.923061, MathHelper.DefaultMode) + 25.21934913 * MathHelper.Power(10d, -1302.8503 / exhaustLeavingTemperatureKelvin, MathHelper.DefaultMode), MathHelper.DefaultMode);
+                exhaustLeavingSaturationPressure = ReadBarometricPressure(result) * Math.Pow(10d, 20.82648355 - 2948.997118 / exhaustLeavingTemperatureKelvin - 5.02808 * Math.Log10(exhaustLeavingTemperatureKelvin) - 29811.33781 * Math.Pow(10d, -exhaustLeavingTemperatureKelvin / 32.923061) + 25.21934913 * Math.Pow(10d, -1302.8503 / exhaustLeavingTemperatureKelvin));
             }
             else
             {
-                exhaustLeavingSaturationPressure = ReadBarometricPressure(result) * MathHelper.Power(10d, -0.935424358 - 2484.919038 / exhaustLeavingTemperatureKelvin + 3.56654 * ArithmeticHelper.Log(exhaustLeavingTemperatureKelvin, ArithmeticHelper.Base10) - exhaustLeavingTemperatureKelvin / 311.5359305, MathHelper.DefaultMode);
+                exhaustLeavingSaturationPressure = ReadBarometricPressure(result) * Math.Pow(10d, -0.935424358 - 2484.919038 / exhaustLeavingTemperatureKelvin + 3.56654 * Math.Log10(exhaustLeavingTemperatureKelvin) - exhaustLeavingTemperatureKelvin / 311.5359305);
             }
 
             double exhaustLeavingSaturationRatio = 0.62198 * exhaustLeavingSaturationPressure / (ReadBarometricPressure(result) - exhaustLeavingSaturationPressure);

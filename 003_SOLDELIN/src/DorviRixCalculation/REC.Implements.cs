@@ -44,11 +44,11 @@ namespace DorviRixCalculation
 
             SOLDELIN.Entities.Internal.DorviRixResultData privately = new SOLDELIN.Entities.Internal.DorviRixResultData();
 
-            // Only reference-type properties take part in the mapping, on both the input and the
-            // result side; value-type properties are never copied.
-            PropertyInfo[] propertiesInput = publicly.GetType().GetProperties().Where(o => o.PropertyType.IsClass).ToArray();
+            // Only writable properties take part in the mapping, on both the input and the result
+            // side; computed read-only properties are never copied.
+            PropertyInfo[] propertiesInput = publicly.GetType().GetProperties().Where(DelegateCache.Instance.IsPropertyMatchA).ToArray();
 
-            foreach (PropertyInfo propertyOutput in privately.GetType().GetProperties().Where(o => o.PropertyType.IsClass))
+            foreach (PropertyInfo propertyOutput in privately.GetType().GetProperties().Where(DelegateCache.Instance.IsPropertyMatchB))
             {
                 PropertyInfo propertyInput = propertiesInput.FirstOrDefault(o => o.Name == propertyOutput.Name);
                 // Result properties with no input property of the same name keep their default
@@ -61,13 +61,13 @@ namespace DorviRixCalculation
                 PhysicalQuantityAttribute physicalQuantityAttribute = propertyOutput.GetCustomAttributes(typeof(PhysicalQuantityAttribute), false).Cast<PhysicalQuantityAttribute>().FirstOrDefault();
                 if (physicalQuantityAttribute != null)
                 {
-                    string systemUnit = physicalQuantitiesProvider.GetUnit(physicalQuantityAttribute.PhysicalQuantityType, PhysicalQuantitiesSystem.SI);
-                    string unit = physicalQuantitiesProvider.GetCurrentUnit(physicalQuantityAttribute.PhysicalQuantityType);
+                    string systemUnit = physicalQuantitiesProvider.Get(physicalQuantityAttribute.PhysicalQuantityType, PhysicalQuantitiesSystem.SI);
+                    string unit = physicalQuantitiesProvider.Get(physicalQuantityAttribute.PhysicalQuantityType);
 
                     // Properties marked with a physical quantity attribute are converted from the
                     // current display unit to SI; the value is cast to double, so such a property
                     // must hold a boxed double or the cast throws.
-                    propertyInputValue = physicalQuantitiesProvider.ConvertValue(unit, systemUnit, (double)propertyInputValue);
+                    propertyInputValue = physicalQuantitiesProvider.Convert(unit, systemUnit, (double)propertyInputValue);
                 }
 
                 propertyOutput.SetValue(privately, propertyInputValue, null);
@@ -86,9 +86,9 @@ namespace DorviRixCalculation
 
             SOLDELIN.Entities.Public.Result.DorviRixMResultData publicly = new SOLDELIN.Entities.Public.Result.DorviRixMResultData();
 
-            PropertyInfo[] propertiesInput = privately.GetType().GetProperties().Where(o => o.PropertyType.IsClass).ToArray();
+            PropertyInfo[] propertiesInput = privately.GetType().GetProperties().Where(DelegateCache.Instance.IsPropertyMatchC).ToArray();
 
-            foreach (PropertyInfo propertyOutput in publicly.GetType().GetProperties().Where(o => o.PropertyType.IsClass))
+            foreach (PropertyInfo propertyOutput in publicly.GetType().GetProperties().Where(DelegateCache.Instance.IsPropertyMatchD))
             {
                 PropertyInfo propertyInput = propertiesInput.FirstOrDefault(o => o.Name == propertyOutput.Name);
                 if (propertyInput == null)
@@ -103,8 +103,8 @@ namespace DorviRixCalculation
                 PhysicalQuantityAttribute physicalQuantityAttribute = propertyOutput.GetCustomAttributes(typeof(PhysicalQuantityAttribute), false).Cast<PhysicalQuantityAttribute>().FirstOrDefault();
                 if (physicalQuantityAttribute != null)
                 {
-                    string systemUnit = physicalQuantitiesProvider.GetUnit(physicalQuantityAttribute.PhysicalQuantityType, PhysicalQuantitiesSystem.SI);
-                    string unit = physicalQuantitiesProvider.GetCurrentUnit(physicalQuantityAttribute.PhysicalQuantityType);
+                    string systemUnit = physicalQuantitiesProvider.Get(physicalQuantityAttribute.PhysicalQuantityType, PhysicalQuantitiesSystem.SI);
+                    string unit = physicalQuantitiesProvider.Get(physicalQuantityAttribute.PhysicalQuantityType);
 
                     // Attributed values go the opposite way, from SI to the current display unit,
                     // and are stored as a physical quantity rather than a plain double.
@@ -167,7 +167,7 @@ namespace DorviRixCalculation
                 // The converted value is truncated to whole SI units by the int cast before the
                 // range check, so 36929.9 becomes 36929 and is rejected, while 108257.9 becomes
                 // 108257 and is accepted.
-                barometricPressureInSi = (int)physicalQuantitiesProvider.ConvertValue(physicalQuantitiesProvider.GetCurrentUnit(PhysicalQuantityType.PRESSURE), physicalQuantitiesProvider.PressureSiUnit, value);
+                barometricPressureInSi = (int)physicalQuantitiesProvider.Convert(physicalQuantitiesProvider.Get(PhysicalQuantityType.PRESSURE), physicalQuantitiesProvider.Get(PhysicalQuantityType.PRESSURE, PhysicalQuantitiesSystem.SI), value);
 
                 // Accepted range in SI units is 36930 to 108257 inclusive; anything outside it is
                 // reported through a message and replaced by standard pressure below, not
@@ -186,7 +186,7 @@ namespace DorviRixCalculation
                 barometricPressure = outOfRange ? 101325.0D : barometricPressureInSi;
                 validBarometricPressure = outOfRange == false;
 
-                PhysicalQuantity currentBarometricPressure = physicalQuantitiesProvider.ConvertToPhysicalQuantity(physicalQuantitiesProvider.PressureSiUnit, physicalQuantitiesProvider.GetCurrentUnit(PhysicalQuantityType.PRESSURE), barometricPressure);
+                PhysicalQuantity currentBarometricPressure = physicalQuantitiesProvider.ConvertToPhysicalQuantity(physicalQuantitiesProvider.Get(PhysicalQuantityType.PRESSURE, PhysicalQuantitiesSystem.SI), physicalQuantitiesProvider.Get(PhysicalQuantityType.PRESSURE), barometricPressure);
                 // The flag compares the fallback or accepted value, converted back to current
                 // units, against standard pressure, so it is also true when a valid input happens
                 // to equal standard pressure.
@@ -252,7 +252,7 @@ namespace DorviRixCalculation
             {
                 barometricPressure = 101325.0D;
             }
-            return physicalQuantitiesProvider.ConvertToPhysicalQuantity(physicalQuantitiesProvider.PressureSiUnit, physicalQuantitiesProvider.GetCurrentUnit(PhysicalQuantityType.PRESSURE), barometricPressure);
+            return physicalQuantitiesProvider.ConvertToPhysicalQuantity(physicalQuantitiesProvider.Get(PhysicalQuantityType.PRESSURE, PhysicalQuantitiesSystem.SI), physicalQuantitiesProvider.Get(PhysicalQuantityType.PRESSURE), barometricPressure);
         }
 
         /// <summary>
@@ -263,7 +263,7 @@ namespace DorviRixCalculation
         {
             IPhysicalQuantitiesProvider physicalQuantitiesProvider = PhysicalQuantitiesProvider;
 
-            PhysicalQuantity barometricPressureInSi = physicalQuantitiesProvider.ConvertToPhysicalQuantity(physicalQuantitiesProvider.GetCurrentUnit(PhysicalQuantityType.PRESSURE), physicalQuantitiesProvider.PressureSiUnit, value.Value);
+            PhysicalQuantity barometricPressureInSi = physicalQuantitiesProvider.ConvertToPhysicalQuantity(physicalQuantitiesProvider.Get(PhysicalQuantityType.PRESSURE), physicalQuantitiesProvider.Get(PhysicalQuantityType.PRESSURE, PhysicalQuantitiesSystem.SI), value.Value);
             // Unlike ChangeBarometricPressure, this range check compares the value in current
             // units against the reference and upper quantities, so no int truncation is applied
             // and no out-of-range message is created.
@@ -283,7 +283,7 @@ namespace DorviRixCalculation
         {
             IPhysicalQuantitiesProvider physicalQuantitiesProvider = PhysicalQuantitiesProvider;
 
-            return physicalQuantitiesProvider.ConvertToPhysicalQuantity(physicalQuantitiesProvider.PressureSiUnit, physicalQuantitiesProvider.GetCurrentUnit(PhysicalQuantityType.PRESSURE), 101325.0D);
+            return physicalQuantitiesProvider.ConvertToPhysicalQuantity(physicalQuantitiesProvider.Get(PhysicalQuantityType.PRESSURE, PhysicalQuantitiesSystem.SI), physicalQuantitiesProvider.Get(PhysicalQuantityType.PRESSURE), 101325.0D);
         }
         #endregion
 

@@ -95,23 +95,23 @@ namespace DorviRixCalculation {
             }
 
             /// <summary>
-            /// The four property predicates are identical; each tests the property against the same
-            /// reference comparer.
+            /// The four property predicates are identical; each tests whether the property can be
+            /// written, which the input/result mapping needs before it calls SetValue.
             /// </summary>
             internal bool IsPropertyMatchA(PropertyInfo el) {
-                return PropertyComparers.Call(el, PropertyComparers.ReferenceComparer);
+                return el.CanWrite;
             }
 
             internal bool IsPropertyMatchB(PropertyInfo el) {
-                return PropertyComparers.Call(el, PropertyComparers.ReferenceComparer);
+                return el.CanWrite;
             }
 
             internal bool IsPropertyMatchC(PropertyInfo el) {
-                return PropertyComparers.Call(el, PropertyComparers.ReferenceComparer);
+                return el.CanWrite;
             }
 
             internal bool IsPropertyMatchD(PropertyInfo el) {
-                return PropertyComparers.Call(el, PropertyComparers.ReferenceComparer);
+                return el.CanWrite;
             }
 
             /// <summary>
@@ -193,11 +193,11 @@ namespace DorviRixCalculation {
             public PropertyInfo ReferenceProperty;
 
             /// <summary>
-            /// Matches a property against the stored reference property by comparing the values the
-            /// unit provider returns for each, not by comparing the PropertyInfo objects.
+            /// Matches a property against the stored reference property by comparing their names,
+            /// not by comparing the PropertyInfo objects.
             /// </summary>
             internal bool MatchesReferenceProperty(PropertyInfo el) {
-                return EqualityProxy.Call(PhysicalQuantityUnitProvider.Call(el, PhysicalQuantityUnitProvider.Handler), PhysicalQuantityUnitProvider.Call(ReferenceProperty, PhysicalQuantityUnitProvider.Handler), EqualityProxy.Handler);
+                return el.Name == ReferenceProperty.Name;
             }
         }
 
@@ -205,10 +205,10 @@ namespace DorviRixCalculation {
             public PropertyInfo ReferenceProperty;
 
             /// <summary>
-            /// Same comparison as the cursor above, through the unit provider and equality proxy.
+            /// Same comparison as the cursor above, by property name.
             /// </summary>
             internal bool MatchesReferenceName(PropertyInfo el) {
-                return EqualityProxy.Call(PhysicalQuantityUnitProvider.Call(el, PhysicalQuantityUnitProvider.Handler), PhysicalQuantityUnitProvider.Call(ReferenceProperty, PhysicalQuantityUnitProvider.Handler), EqualityProxy.Handler);
+                return el.Name == ReferenceProperty.Name;
             }
         }
     }
@@ -309,7 +309,7 @@ namespace WheelProfiles {
         /// through this method or the strings will not match.
         /// </summary>
         public static string BuildProfileKey(SOLDELIN.Enums.DorviRixWheelSurfaceType surfaceType, SOLDELIN.Enums.DorviRixWheelWaveHeight waveHeight) {
-            return MessageBuilder.Call(surfaceType.ToString(), "-", waveHeight.ToString(), MessageBuilder.Handler);
+            return string.Concat(surfaceType.ToString(), "-", waveHeight.ToString());
         }
     }
 }

@@ -80,15 +80,15 @@ namespace Pricing
             {
                 // Each total is rounded once after summing rather than per item, e.g. prices 0.104
                 // and 0.104 at two digits give 0.21, not 0.20.
-                this.TotalPrice = Math.Round(items.Sum(e => e.GetPrice()), DefaultConfiguration.CalculationAccuracy);
-                this.cost = Math.Round(items.Sum(e => e.GetCost()), DefaultConfiguration.CalculationAccuracy);
+                this.TotalPrice = Math.Round(items.Sum(e => e.GetPrice()), SOLDELIN.Entities.EldaRiaConstants.DefaultShapeIndex);
+                this.cost = Math.Round(items.Sum(e => e.GetCost()), SOLDELIN.Entities.EldaRiaConstants.DefaultShapeIndex);
             }
 
             if (taxRate != 0)
             {
                 // Tax applies only to the price, never to the cost, and is rounded again after
                 // scaling, e.g. 100 at a rate of 0.19 gives 119.
-                this.TotalPrice = Math.Round(this.TotalPrice * (1 + taxRate), DefaultConfiguration.CalculationAccuracy);
+                this.TotalPrice = Math.Round(this.TotalPrice * (1 + taxRate), SOLDELIN.Entities.EldaRiaConstants.DefaultShapeIndex);
             }
         }
 

@@ -74,7 +74,7 @@ namespace RheCalculation
                 // The motor drive code is looked up only when the check on it returns false. A
                 // drive whose code has no entry in motorDriveEfficiencies falls back to 0.37, the
                 // same value used when the wheel is not motor driven.
-                if (!InstanceHolder054.Evaluate(motorDriveCode, InstanceHolder054.Primary) && motorDriveEfficiencies.TryGetValue(motorDriveCode, out efficiency))
+                if (!string.IsNullOrEmpty(motorDriveCode) && motorDriveEfficiencies.TryGetValue(motorDriveCode, out efficiency))
                 {
                     // The table value is divided by 1000 before it is stored. For example, a table
                     // entry of 370 gives 0.37, which matches the fallback.
@@ -119,12 +119,12 @@ namespace RheCalculation
         private void InitializeAirStates(ref DorviRixResultData data)
         {
             LoadTotals geometry = unit.GetWheelGeometry();
-            geometry.SetLatentLoad(InstanceHolder052.Evaluate(psychrometrics, 0.0, InstanceHolder052.Instance));
+            geometry.SetLatentLoad(psychrometrics.GetStandardAtmPressure(0.0));
             geometry.SetSensibleLoad(data.HeightAboveSeaLevel);
             // The cooling load computed here is passed on as the pressure argument in every later
             // psychrometric call. It has to be set before InitializeAirState runs.
-            geometry.SetCoolingLoad(InstanceHolder081.Evaluate(psychrometrics, geometry.GetLatentLoad(), geometry.GetSensibleLoad(), 20.0, InstanceHolder081.Slot03));
-            geometry.SetHeatingLoad(1000.0 * InstanceHolder081.Evaluate(psychrometrics, 20.0, 0.5, geometry.GetLatentLoad(), InstanceHolder081.Slot01));
+            geometry.SetCoolingLoad(psychrometrics.GetStationPressure(geometry.GetLatentLoad(), geometry.GetSensibleLoad(), 20.0));
+            geometry.SetHeatingLoad(1000.0 * psychrometrics.GetHumRatioFromRelHum(20.0, 0.5, geometry.GetLatentLoad()));
             // ApplyMassFlow, ApplyVolumeFlow and ApplyDryAirFlow use this fixed total load as the
             // ratio between mass flow and flow rate.
             geometry.SetTotalLoad(1.2039999961853027);
@@ -138,8 +138,8 @@ namespace RheCalculation
             state.SetRelativeHumidity(relativeHumidity);
             // The humidity ratio is stored per 1000, so a result of 0.008 is kept as 8.
             // GetHumidityRatioPerKg is used wherever a psychrometric call needs it back.
-            state.SetHumidityRatio(1000.0 * InstanceHolder081.Evaluate(psychrometrics, state.GetTemperature(), state.GetRelativeHumidityFraction(), pressure, InstanceHolder081.Slot01));
-            state.SetLatentHeat(InstanceHolder081.Evaluate(psychrometrics, state.GetTemperature(), state.GetHumidityRatioPerKg(), pressure, InstanceHolder081.Slot02));
+            state.SetHumidityRatio(1000.0 * psychrometrics.GetHumRatioFromRelHum(state.GetTemperature(), state.GetRelativeHumidityFraction(), pressure));
+            state.SetLatentHeat(psychrometrics.GetMoistAirDensity(state.GetTemperature(), state.GetHumidityRatioPerKg(), pressure));
         }
 
         private void ApplyMassFlows(ref DorviRixResultData data)
@@ -190,10 +190,10 @@ namespace RheCalculation
         private void CompleteAirState(AirState state)
         {
             double pressure = unit.GetWheelGeometry().GetCoolingLoad();
-            state.SetWetBulbTemperature(InstanceHolder081.Evaluate(psychrometrics, state.GetTemperature(), state.GetRelativeHumidityFraction(), pressure, InstanceHolder081.Slot04));
-            state.SetHumidityRatio(1000.0 * InstanceHolder081.Evaluate(psychrometrics, state.GetTemperature(), state.GetRelativeHumidityFraction(), pressure, InstanceHolder081.Slot01));
-            state.SetEnthalpy(InstanceHolder081.Evaluate(psychrometrics, state.GetTemperature(), state.GetHumidityRatioPerKg(), pressure, InstanceHolder081.Slot05));
-            state.SetSpecificHeat(InstanceHolder023.Evaluate(psychrometrics, state.GetTemperature(), state.GetHumidityRatioPerKg(), InstanceHolder023.Instance) / 1000.0);
+            state.SetWetBulbTemperature(psychrometrics.GetTWetBulbFromRelHum(state.GetTemperature(), state.GetRelativeHumidityFraction(), pressure));
+            state.SetHumidityRatio(1000.0 * psychrometrics.GetHumRatioFromRelHum(state.GetTemperature(), state.GetRelativeHumidityFraction(), pressure));
+            state.SetEnthalpy(psychrometrics.GetTDewPointFromHumRatio(state.GetTemperature(), state.GetHumidityRatioPerKg(), pressure));
+            state.SetSpecificHeat(psychrometrics.GetMoistAirEnthalpy(state.GetTemperature(), state.GetHumidityRatioPerKg()) / 1000.0);
         }
 
         private void CalculateHeatTransfer()
@@ -240,9 +240,8 @@ namespace RheCalculation
             double rollingTerm = TyreRollingResistance.ComputeRollingForce(unit) + TyreRollingResistance.ComputeLoadTerm(unit, unit.GetTemperatureRise());
             double slipTerm = TyreRollingResistance.ComputeSlipResistance(unit);
             // The humidity percent is 0 when the unit is within tolerance. The slip term is added
-            // only when the humidity difference is positive, and the result is passed through
-            // InstanceHolder109 together with 95.
-            unit.SetHumidityPercent(InstanceHolder109.Evaluate(unit.IsWithinTolerance() ? 0.0 : (unit.GetHumidityDifference() <= 0.0 ? rollingTerm : rollingTerm + slipTerm), 95.0, InstanceHolder109.Secondary));
+            // only when the humidity difference is positive, and the result is capped at 95.
+            unit.SetHumidityPercent(Math.Min(unit.IsWithinTolerance() ? 0.0 : (unit.GetHumidityDifference() <= 0.0 ? rollingTerm : rollingTerm + slipTerm), 95.0));
             switch (unit.Season)
             {
                 case DorviRixSeason.WINTER:
@@ -268,7 +267,7 @@ namespace RheCalculation
             {
                 return;
             }
-            double saturatedHumidityRatio = 1000.0 * InstanceHolder081.Evaluate(psychrometrics, source.GetOutletPort().GetTemperature(), 1.0, unit.GetWheelGeometry().GetCoolingLoad(), InstanceHolder081.Slot01);
+            double saturatedHumidityRatio = 1000.0 * psychrometrics.GetHumRatioFromRelHum(source.GetOutletPort().GetTemperature(), 1.0, unit.GetWheelGeometry().GetCoolingLoad());
             // This is the humidity above saturation at the source outlet temperature. It is scaled
             // by the share not already transferred, 1 minus the humidity fraction, and by a
             // surface-type factor.
@@ -288,15 +287,14 @@ namespace RheCalculation
 
         private void CalculateMoistureBalance()
         {
-            unit.SetFlowRateLitres(InstanceHolder109.Evaluate(unit.GetAirDensity() + unit.GetPressureLoss(), unit.GetHumidityRise() * 95.0 / 100.0, InstanceHolder109.Secondary));
+            unit.SetFlowRateLitres(Math.Min(unit.GetAirDensity() + unit.GetPressureLoss(), unit.GetHumidityRise() * 95.0 / 100.0));
             DuctSegment sink = unit.GetSinkStream();
             // The target is 98.5% relative humidity rather than full saturation, the same limit
             // that LimitSaturation uses.
-            double saturatedHumidityRatio = 1000.0 * InstanceHolder081.Evaluate(psychrometrics, sink.GetOutletPort().GetTemperature(), 0.985, unit.GetWheelGeometry().GetCoolingLoad(), InstanceHolder081.Slot01);
-            // The inner call combines the sink inlet humidity plus the transferred amount with 0.
-            // The outer call combines that result with the 98.5% value, both through
-            // InstanceHolder109.
-            sink.GetOutletPort().SetHumidityRatio(InstanceHolder109.Evaluate(InstanceHolder109.Evaluate(sink.GetInletPort().GetHumidityRatio() + unit.GetFlowRateLitres(), 0.0, InstanceHolder109.Tertiary), saturatedHumidityRatio, InstanceHolder109.Secondary));
+            double saturatedHumidityRatio = 1000.0 * psychrometrics.GetHumRatioFromRelHum(sink.GetOutletPort().GetTemperature(), 0.985, unit.GetWheelGeometry().GetCoolingLoad());
+            // The sink inlet humidity plus the transferred amount is kept at 0 or above, and then
+            // capped at the 98.5% value.
+            sink.GetOutletPort().SetHumidityRatio(Math.Min(Math.Max(sink.GetInletPort().GetHumidityRatio() + unit.GetFlowRateLitres(), 0.0), saturatedHumidityRatio));
             DuctSegment sinkAlias = unit.GetSinkStreamAlias();
             sinkAlias.SetHeatRate(sinkAlias.GetOutletPort().GetHumidityRatio() - sinkAlias.GetInletPort().GetHumidityRatio());
             switch (unit.Season)
@@ -321,9 +319,9 @@ namespace RheCalculation
             sink.GetOutletPort().SetHumidityRatio(sink.GetInletPort().GetHumidityRatio() + sink.GetHeatRate());
             DuctSegment source = (DuctSegment)unit.GetSourceStream();
             source.GetOutletPort().SetHumidityRatio(source.GetInletPort().GetHumidityRatio() + source.GetHeatRate());
-            unit.SetDutyCyclePercent(InstanceHolder109.Evaluate(100.0 * InstanceHolder116.Evaluate(supply.GetHeatRate() / unit.GetHumidityRise(), InstanceHolder116.Slot01), 95.0, InstanceHolder109.Secondary));
-            // When InstanceHolder117 holds for the duty cycle, the duty cycle is set to 95.
-            if (InstanceHolder117.Evaluate(unit.GetDutyCyclePercent(), InstanceHolder117.Instance))
+            unit.SetDutyCyclePercent(Math.Min(100.0 * Math.Abs(supply.GetHeatRate() / unit.GetHumidityRise()), 95.0));
+            // When the duty cycle is not a number, it is set to 95.
+            if (double.IsNaN(unit.GetDutyCyclePercent()))
             {
                 unit.SetDutyCyclePercent(95.0);
             }
@@ -333,9 +331,9 @@ namespace RheCalculation
         {
             DuctSegment source = unit.GetSourceStreamAlias();
             DuctSegment sink = unit.GetSinkStreamAlias();
-            source.GetOutletPort().SetRelativeHumidity(100.0 * InstanceHolder081.Evaluate(psychrometrics, source.GetOutletPort().GetTemperature(), source.GetOutletPort().GetHumidityRatioPerKg(), unit.GetWheelGeometry().GetCoolingLoad(), InstanceHolder081.Slot06));
-            sink.GetOutletPort().SetRelativeHumidity(100.0 * InstanceHolder081.Evaluate(psychrometrics, sink.GetOutletPort().GetTemperature(), sink.GetOutletPort().GetHumidityRatioPerKg(), unit.GetWheelGeometry().GetCoolingLoad(), InstanceHolder081.Slot06));
-            sink.GetOutletPort().SetSpecificHeat(InstanceHolder023.Evaluate(psychrometrics, sink.GetOutletPort().GetTemperature(), sink.GetOutletPort().GetHumidityRatioPerKg(), InstanceHolder023.Instance) / 1000.0);
+            source.GetOutletPort().SetRelativeHumidity(100.0 * psychrometrics.GetRelHumFromHumRatio(source.GetOutletPort().GetTemperature(), source.GetOutletPort().GetHumidityRatioPerKg(), unit.GetWheelGeometry().GetCoolingLoad()));
+            sink.GetOutletPort().SetRelativeHumidity(100.0 * psychrometrics.GetRelHumFromHumRatio(sink.GetOutletPort().GetTemperature(), sink.GetOutletPort().GetHumidityRatioPerKg(), unit.GetWheelGeometry().GetCoolingLoad()));
+            sink.GetOutletPort().SetSpecificHeat(psychrometrics.GetMoistAirEnthalpy(sink.GetOutletPort().GetTemperature(), sink.GetOutletPort().GetHumidityRatioPerKg()) / 1000.0);
             sink.SetHumidity(sink.GetOutletPort().GetSpecificHeat() - sink.GetInletPort().GetSpecificHeat());
             switch (unit.Season)
             {
@@ -356,14 +354,14 @@ namespace RheCalculation
             if (source.GetOutletPort().GetRelativeHumidity() > 98.5)
             {
                 source.GetOutletPort().SetTemperature(PolynomialEvaluator.EvaluatePolynomial(source.GetOutletPort().GetSpecificHeat(), temperatureCoefficients));
-                source.GetOutletPort().SetRelativeHumidity(100.0 * InstanceHolder081.Evaluate(psychrometrics, source.GetOutletPort().GetTemperature(), source.GetOutletPort().GetHumidityRatioPerKg(), unit.GetWheelGeometry().GetCoolingLoad(), InstanceHolder081.Slot06));
+                source.GetOutletPort().SetRelativeHumidity(100.0 * psychrometrics.GetRelHumFromHumRatio(source.GetOutletPort().GetTemperature(), source.GetOutletPort().GetHumidityRatioPerKg(), unit.GetWheelGeometry().GetCoolingLoad()));
             }
             // The sink outlet is limited before the source outlet. Both are then recomputed from
             // the limited humidity ratio.
             LimitSaturation(sink.GetOutletPort());
             LimitSaturation(source.GetOutletPort());
             DuctSegment supply = unit.Supply;
-            unit.SetEfficiencyPercent(100.0 * InstanceHolder116.Evaluate(supply.GetOutletPort().GetTemperature() - supply.GetInletPort().GetTemperature(), InstanceHolder116.Slot01) / unit.GetTemperatureRise());
+            unit.SetEfficiencyPercent(100.0 * Math.Abs(supply.GetOutletPort().GetTemperature() - supply.GetInletPort().GetTemperature()) / unit.GetTemperatureRise());
             supply.SetTotalEnergy(supply.GetInletPort().GetMaximumFlowRatePerSecond().Value * (supply.GetOutletPort().GetSpecificHeat() - supply.GetInletPort().GetSpecificHeat()));
             // When the duty cycle is 0, no moisture moves, so the sensible heat equals the total.
             // Otherwise the sensible heat is the mass flow times 1.006 times the temperature
@@ -379,11 +377,11 @@ namespace RheCalculation
         {
             if (state.GetRelativeHumidity() > 98.5)
             {
-                state.SetHumidityRatio(1000.0 * InstanceHolder081.Evaluate(psychrometrics, state.GetTemperature(), 0.985, unit.GetWheelGeometry().GetCoolingLoad(), InstanceHolder081.Slot01));
+                state.SetHumidityRatio(1000.0 * psychrometrics.GetHumRatioFromRelHum(state.GetTemperature(), 0.985, unit.GetWheelGeometry().GetCoolingLoad()));
             }
-            state.SetRelativeHumidity(100.0 * InstanceHolder081.Evaluate(psychrometrics, state.GetTemperature(), state.GetHumidityRatioPerKg(), unit.GetWheelGeometry().GetCoolingLoad(), InstanceHolder081.Slot06));
-            state.SetSpecificHeat(InstanceHolder023.Evaluate(psychrometrics, state.GetTemperature(), state.GetHumidityRatioPerKg(), InstanceHolder023.Instance) / 1000.0);
-            double latentHeat = InstanceHolder081.Evaluate(psychrometrics, state.GetTemperature(), state.GetHumidityRatioPerKg(), unit.GetWheelGeometry().GetCoolingLoad(), InstanceHolder081.Slot02);
+            state.SetRelativeHumidity(100.0 * psychrometrics.GetRelHumFromHumRatio(state.GetTemperature(), state.GetHumidityRatioPerKg(), unit.GetWheelGeometry().GetCoolingLoad()));
+            state.SetSpecificHeat(psychrometrics.GetMoistAirEnthalpy(state.GetTemperature(), state.GetHumidityRatioPerKg()) / 1000.0);
+            double latentHeat = psychrometrics.GetMoistAirDensity(state.GetTemperature(), state.GetHumidityRatioPerKg(), unit.GetWheelGeometry().GetCoolingLoad());
             // The dry air flow is recomputed because limiting the humidity ratio changes the
             // latent heat.
             state.SetDryAirFlow(state.GetMaximumFlowRate().Value / latentHeat);
@@ -409,7 +407,7 @@ namespace RheCalculation
             // The sign of the pressure differential gives the leakage its direction. A
             // differential of exactly 0 counts as negative here.
             double pressureLeakage = flowRate * leakageFactor * (unit.PressureDifferentialInPa > 0.0 ? 1 : -1);
-            double carryOverFactor = 0.0001 * InstanceHolder116.Evaluate(unit.PressureDifferentialInPa, InstanceHolder116.Slot01) + 0.0151;
+            double carryOverFactor = 0.0001 * Math.Abs(unit.PressureDifferentialInPa) + 0.0151;
             double carryOver = flowRate * carryOverFactor;
             double leakage = pressureLeakage + carryOver;
             // The result is stored as a ratio to the flow rate plus 1. For example, a leakage of
@@ -426,9 +424,9 @@ namespace RheCalculation
             double capacity = unit.Supply.GetInletPort().GetFlowRatePerSecond().Value * flowTerm / 0.6 / 1000.0 + halfMass;
             double loss = 20.0 * unit.GetLossFraction();
             double transferUnits = loss * unit.Supply.GetInletPort().GetFlowRatePerSecond().Value * unit.GetWheelGeometry().GetTotalLoad() * 1.006 / capacity;
-            // The result becomes finite only when transferUnits is non-zero, and it is passed
-            // through InstanceHolder133 with 1.
-            unit.SetNoiseLevel(InstanceHolder133.Evaluate(unit.GetLossPercent() * (1.0 - 1.0 / transferUnits), 1, InstanceHolder133.Instance));
+            // The result becomes finite only when transferUnits is non-zero, and it is rounded to
+            // 1 decimal place.
+            unit.SetNoiseLevel(Math.Round(unit.GetLossPercent() * (1.0 - 1.0 / transferUnits), 1));
         }
 
         private void WriteResults(ref DorviRixResultData data)

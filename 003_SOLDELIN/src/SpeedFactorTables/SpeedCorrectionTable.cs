@@ -45,13 +45,13 @@ namespace SpeedFactorTables
         internal static float GetNarrowFactor(double frequency)
         {
             var freq = ClampFrequency(frequency);
-            return Holders.InstanceHolder.GetRangeValue(NarrowBandFactors, freq);
+            return System.Array.Find(NarrowBandFactors, band => band.Contains(freq)).Tolerance;
         }
 
         internal static float GetWideFactor(double frequency)
         {
             var freq = ClampFrequency(frequency);
-            return Holders.InstanceHolder.GetRangeValue(WideBandFactors, freq);
+            return System.Array.Find(WideBandFactors, band => band.Contains(freq)).Tolerance;
         }
 
         /// <summary>

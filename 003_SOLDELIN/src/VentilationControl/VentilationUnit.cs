@@ -29,6 +29,13 @@ namespace VentilationControl
         private double _viscosity;
         private double _noiseLevel;
 
+        public VentilationUnit()
+        {
+            _wheelGeometry = new LoadTotals();
+            _heatRecoverySupply = new DuctSegment(this, "Supply");
+            _heatRecoveryExhaust = new DuctSegment(this, "Exhaust");
+        }
+
         public SOLDELIN.Enums.DorviRixWheelType GetWheelType()
         {
             return _dorviRixWheelType;
@@ -161,13 +168,12 @@ namespace VentilationControl
         }
 
         /// <summary>
-        /// Passes the raw exhaust-minus-supply inlet temperature difference through
-        /// InstanceHolder116.Evaluate with Slot01, so the result is not the plain difference that
-        /// GetTemperatureDifference returns.
+        /// Takes the absolute value of the exhaust-minus-supply inlet temperature difference, so the
+        /// result is not the signed difference that GetTemperatureDifference returns.
         /// </summary>
         public double GetTemperatureRise()
         {
-            return InstanceHolder116.Evaluate(Exhaust.GetInletPort().GetTemperature() - Supply.GetInletPort().GetTemperature(), InstanceHolder116.Slot01);
+            return System.Math.Abs(Exhaust.GetInletPort().GetTemperature() - Supply.GetInletPort().GetTemperature());
         }
 
         /// <summary>
@@ -194,11 +200,11 @@ namespace VentilationControl
 
         /// <summary>
         /// Unlike GetHumidityDifference, this always uses exhaust minus supply, whatever the
-        /// season, before applying InstanceHolder116.Evaluate.
+        /// season, before taking its absolute value.
         /// </summary>
         public double GetHumidityRise()
         {
-            return InstanceHolder116.Evaluate(Exhaust.GetInletPort().GetHumidityRatio() - Supply.GetInletPort().GetHumidityRatio(), InstanceHolder116.Slot01);
+            return System.Math.Abs(Exhaust.GetInletPort().GetHumidityRatio() - Supply.GetInletPort().GetHumidityRatio());
         }
 
         public double GetEfficiencyPercent()
@@ -212,13 +218,12 @@ namespace VentilationControl
         }
 
         /// <summary>
-        /// The stored efficiency goes through InstanceHolder109.Evaluate together with the constant
-        /// 95 before it is used, so callers of the fraction never see the raw setter value
-        /// directly.
+        /// The stored efficiency is capped at 95 before it is used, so callers of the fraction never
+        /// see the raw setter value directly.
         /// </summary>
         public double GetClampedEfficiency()
         {
-            return InstanceHolder109.Evaluate(GetEfficiencyPercent(), 95d, InstanceHolder109.Secondary);
+            return System.Math.Min(GetEfficiencyPercent(), 95d);
         }
 
         /// <summary>

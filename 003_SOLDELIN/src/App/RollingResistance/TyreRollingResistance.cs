@@ -82,7 +82,7 @@ namespace App.RollingResistance
         /// </summary>
         private static double ApplyWheelCoefficients(object wheel, double value)
         {
-            return ((double[])ToVector(wheel))[0] * InstanceHolder109.Evaluate(value, ((double[])ToVector(wheel))[1], InstanceHolder109.Primary);
+            return ((double[])ToVector(wheel))[0] * Math.Pow(value, ((double[])ToVector(wheel))[1]);
         }
 
         /// <summary>
@@ -97,19 +97,19 @@ namespace App.RollingResistance
             // and width.
             RheWheel wheel = (RheWheel)LookupTable(wheelsBySeason[GetSeason(unit)], ((VentilationUnit)unit).GetWheelType(), GetSurfaceType(unit), ((VentilationUnit)unit).WheelWaveHeight, GetWheelWidth(unit));
 
-            double loss = PolynomialEvaluator.EvaluatePolynomial(InstanceHolder109.Evaluate(GetFlowRate(GetSupplyState(((VentilationUnit)unit).Supply)), 5d, InstanceHolder109.Secondary), (double[])ToVector(wheel));
+            double loss = PolynomialEvaluator.EvaluatePolynomial(Math.Min(GetFlowRate(GetSupplyState(((VentilationUnit)unit).Supply)), 5d), (double[])ToVector(wheel));
             ((VentilationUnit)unit).SetLossPercent(loss);
 
             // The slope and offset apply to GetTemperatureRise, which the GetDensity helper
             // returns. For a rise of 20 the factor is 0.0579 * 20 - 1.1648 = -0.0068, and that is
             // then multiplied by the supply standard flow rate.
             double correction = (0.0579 * GetDensity(unit) - 1.1648) * ((AirState)GetSupplyState(GetSupply(unit))).GetStandardFlowRate();
-            // Only WinterBase skips the extra -3 step. Every other season passes through it before
+            // Only WINTER skips the extra -3 step. Every other season passes through it before
             // the 1.5 step.
-            if (GetSeason(unit) == DorviRixSeason.WinterBase) {
-                correction = InstanceHolder109.Evaluate(correction, 1.5, InstanceHolder109.Secondary);
+            if (GetSeason(unit) == DorviRixSeason.WINTER) {
+                correction = Math.Min(correction, 1.5);
             } else {
-                correction = InstanceHolder109.Evaluate(InstanceHolder109.Evaluate(correction, -3d, InstanceHolder109.Tertiary), 1.5, InstanceHolder109.Secondary);
+                correction = Math.Min(Math.Max(correction, -3d), 1.5);
             }
 
             ((VentilationUnit)unit).SetEfficiencyPercent((loss + correction) / ((1d + GetSpeed(unit)) / 2d));
@@ -137,9 +137,9 @@ namespace App.RollingResistance
             // The lookup goes through FindMatch on the same four keys that LookupTable uses.
             RheWheel wheel = ((RheWheelCollection)slipResistanceWheels).FindMatch(GetWheelType(unit), GetSurfaceType(unit), GetWaveHeight(unit), ((VentilationUnit)unit).WheelWidth);
 
-            // The humidity difference, which GetPressure returns, is passed through the evaluator
-            // with slipResistanceBound before the polynomial is applied.
-            return PolynomialEvaluator.EvaluatePolynomial(InstanceHolder109.Evaluate(GetPressure(unit), slipResistanceBound, InstanceHolder109.Secondary), (double[])ToVector(wheel));
+            // The humidity difference, which GetPressure returns, is capped at slipResistanceBound
+            // before the polynomial is applied.
+            return PolynomialEvaluator.EvaluatePolynomial(Math.Min(GetPressure(unit), slipResistanceBound), (double[])ToVector(wheel));
         }
 
         /// <summary>
@@ -151,18 +151,17 @@ namespace App.RollingResistance
             // Wheel weight is compared with exact equality against 0, 5 and 10. A value such as
             // 4.999 matches none of them and gets 0.
             double load = GetLoad(unit);
-            // At weight 0 the pressure differential goes through the evaluator with bound 0 for
-            // both signs, so no negative-pressure tables exist for this weight.
+            // At weight 0 the pressure differential is capped at 0 for both signs, so no
+            // negative-pressure tables exist for this weight.
             if (load == 0d) {
                 if (((VentilationUnit)unit).WheelSurfaceType == DorviRixWheelSurfaceType.SORPTION) {
-                    return PolynomialEvaluator.EvaluatePolynomial(InstanceHolder109.Evaluate(((VentilationUnit)unit).PressureDifferentialInPa, 0d, InstanceHolder109.Secondary), (double[])sorptionPressureCoefficients0) * PolynomialEvaluator.EvaluatePolynomial(GetFlowRate(GetSupplyState(GetSupply(unit))), (double[])sorptionFlowCoefficients0);
+                    return PolynomialEvaluator.EvaluatePolynomial(Math.Min(((VentilationUnit)unit).PressureDifferentialInPa, 0d), (double[])sorptionPressureCoefficients0) * PolynomialEvaluator.EvaluatePolynomial(GetFlowRate(GetSupplyState(GetSupply(unit))), (double[])sorptionFlowCoefficients0);
                 }
-                return PolynomialEvaluator.EvaluatePolynomial(InstanceHolder109.Evaluate(((VentilationUnit)unit).PressureDifferentialInPa, 0d, InstanceHolder109.Secondary), (double[])sezPressureCoefficients0) * PolynomialEvaluator.EvaluatePolynomial(((DuctSegment)GetSupply(unit)).GetInletPort().GetStandardFlowRate(), (double[])sezFlowCoefficients0);
+                return PolynomialEvaluator.EvaluatePolynomial(Math.Min(((VentilationUnit)unit).PressureDifferentialInPa, 0d), (double[])sezPressureCoefficients0) * PolynomialEvaluator.EvaluatePolynomial(((DuctSegment)GetSupply(unit)).GetInletPort().GetStandardFlowRate(), (double[])sezFlowCoefficients0);
             }
             if (load == 5d) {
                 // For negative differentials at weights 5 and 10 the product is returned directly.
-                // For zero or positive differentials it passes through the Tertiary evaluation
-                // with 0.
+                // For zero or positive differentials it is kept at 0 or above.
                 if (GetPressureDifferential(unit) < 0d) {
                     if (GetSurfaceType(unit) == DorviRixWheelSurfaceType.SORPTION) {
                         return PolynomialEvaluator.EvaluatePolynomial(GetPressureDifferential(unit), (double[])sorptionPressureCoefficients5Negative) * PolynomialEvaluator.EvaluatePolynomial(GetFlowRate(((DuctSegment)GetSupply(unit)).GetInletPort()), (double[])sorptionFlowCoefficients5Negative);
@@ -170,9 +169,9 @@ namespace App.RollingResistance
                     return PolynomialEvaluator.EvaluatePolynomial(GetPressureDifferential(unit), (double[])sezPressureCoefficients5Negative) * PolynomialEvaluator.EvaluatePolynomial(((AirState)GetSupplyState(GetSupply(unit))).GetStandardFlowRate(), (double[])sezFlowCoefficients5Negative);
                 }
                 if (GetSurfaceType(unit) == DorviRixWheelSurfaceType.SORPTION) {
-                    return InstanceHolder109.Evaluate(PolynomialEvaluator.EvaluatePolynomial(GetPressureDifferential(unit), (double[])sorptionPressureCoefficients5) * PolynomialEvaluator.EvaluatePolynomial(GetFlowRate(GetSupplyState(GetSupply(unit))), (double[])sorptionFlowCoefficients5), 0d, InstanceHolder109.Tertiary);
+                    return Math.Max(PolynomialEvaluator.EvaluatePolynomial(GetPressureDifferential(unit), (double[])sorptionPressureCoefficients5) * PolynomialEvaluator.EvaluatePolynomial(GetFlowRate(GetSupplyState(GetSupply(unit))), (double[])sorptionFlowCoefficients5), 0d);
                 }
-                return InstanceHolder109.Evaluate(PolynomialEvaluator.EvaluatePolynomial(GetPressureDifferential(unit), (double[])sezPressureCoefficients5) * PolynomialEvaluator.EvaluatePolynomial(GetFlowRate(GetSupplyState(GetSupply(unit))), (double[])sezFlowCoefficients5), 0d, InstanceHolder109.Tertiary);
+                return Math.Max(PolynomialEvaluator.EvaluatePolynomial(GetPressureDifferential(unit), (double[])sezPressureCoefficients5) * PolynomialEvaluator.EvaluatePolynomial(GetFlowRate(GetSupplyState(GetSupply(unit))), (double[])sezFlowCoefficients5), 0d);
             }
             if (load == 10d) {
                 if (GetPressureDifferential(unit) < 0d) {
@@ -182,9 +181,9 @@ namespace App.RollingResistance
                     return PolynomialEvaluator.EvaluatePolynomial(GetPressureDifferential(unit), (double[])sezPressureCoefficients10Negative) * PolynomialEvaluator.EvaluatePolynomial(((AirState)GetSupplyState(((VentilationUnit)unit).Supply)).GetStandardFlowRate(), (double[])sezFlowCoefficients10Negative);
                 }
                 if (GetSurfaceType(unit) == DorviRixWheelSurfaceType.SORPTION) {
-                    return InstanceHolder109.Evaluate(PolynomialEvaluator.EvaluatePolynomial(GetPressureDifferential(unit), (double[])sorptionPressureCoefficients10) * PolynomialEvaluator.EvaluatePolynomial(((AirState)GetSupplyState(GetSupply(unit))).GetStandardFlowRate(), (double[])sorptionFlowCoefficients10), 0d, InstanceHolder109.Tertiary);
+                    return Math.Max(PolynomialEvaluator.EvaluatePolynomial(GetPressureDifferential(unit), (double[])sorptionPressureCoefficients10) * PolynomialEvaluator.EvaluatePolynomial(((AirState)GetSupplyState(GetSupply(unit))).GetStandardFlowRate(), (double[])sorptionFlowCoefficients10), 0d);
                 }
-                return InstanceHolder109.Evaluate(PolynomialEvaluator.EvaluatePolynomial(GetPressureDifferential(unit), (double[])sezPressureCoefficients10) * PolynomialEvaluator.EvaluatePolynomial(GetFlowRate(GetSupplyState(GetSupply(unit))), (double[])sezFlowCoefficients10), 0d, InstanceHolder109.Tertiary);
+                return Math.Max(PolynomialEvaluator.EvaluatePolynomial(GetPressureDifferential(unit), (double[])sezPressureCoefficients10) * PolynomialEvaluator.EvaluatePolynomial(GetFlowRate(GetSupplyState(GetSupply(unit))), (double[])sezFlowCoefficients10), 0d);
             }
             // Reached for any weight other than 0, 5 or 10.
             return 0d;
@@ -194,7 +193,7 @@ namespace App.RollingResistance
         {
             RheWheel wheel = ((RheWheelCollection)tableLossWheels).FindMatch(GetWheelType(unit), GetSurfaceType(unit), GetWaveHeight(unit), GetWheelWidth(unit));
 
-            return PolynomialEvaluator.EvaluatePolynomial(InstanceHolder116.Evaluate(GetPressureDifferential(unit), InstanceHolder116.Slot01), (double[])ToVector(wheel));
+            return PolynomialEvaluator.EvaluatePolynomial(Math.Abs(GetPressureDifferential(unit)), (double[])ToVector(wheel));
         }
 
         /// <summary>

@@ -20,7 +20,7 @@ namespace App.Security
             passwordBytes = SHA256.Create().ComputeHash(passwordBytes);
 
             // The result is Base64 text of the output bytes, not the UTF-8 text itself.
-            return Convert.ToBase64String((byte[])DecryptRaw(data, passwordBytes));
+            return Convert.ToBase64String(Encryption.StringEncryptor.EncryptBytes((byte[])data, passwordBytes));
         }
 
         internal static string DecryptFromBase64(object text, object password)
@@ -29,7 +29,7 @@ namespace App.Security
             byte[] dataBytes = Convert.FromBase64String((string)text);
             byte[] passwordBytes = Encoding.UTF8.GetBytes((string)password);
             passwordBytes = SHA256.Create().ComputeHash(passwordBytes);
-            byte[] resultBytes = (byte[])TransformData(dataBytes, passwordBytes);
+            byte[] resultBytes = Encryption.StringEncryptor.DecryptBytes(dataBytes, passwordBytes);
 
             return Encoding.UTF8.GetString(resultBytes);
         }
@@ -40,7 +40,7 @@ namespace App.Security
             byte[] passwordBytes = Encoding.UTF8.GetBytes((string)password);
             passwordBytes = SHA256.Create().ComputeHash(passwordBytes);
 
-            return (byte[])TransformData(dataBytes, passwordBytes);
+            return Encryption.StringEncryptor.DecryptBytes(dataBytes, passwordBytes);
         }
 
         #region Hash Methods

@@ -22,6 +22,8 @@ namespace RotaryHeatExchange.Messages {
 
             AddError(DorviRixMessageCode.REC_ERROR_WINTER_TEMPERATURE_INVERSION, "For winter calculation the exhaust inlet temperature cannot be lower than the supply inlet temperature.");
             AddError(DorviRixMessageCode.REC_ERROR_SUMMER_TEMPERATURE_INVERSION, "For summer calculation the exhaust inlet temperature cannot be higher than the supply inlet temperature.");
+            AddError(DorviRixMessageCode.REC_ERROR_WINTER_MOISTURE_INVERSION, "For winter calculation the exhaust inlet humidity ratio cannot be lower than the supply inlet humidity ratio.");
+            AddError(DorviRixMessageCode.REC_ERROR_SUMMER_MOISTURE_INVERSION, "For summer calculation the exhaust inlet humidity ratio cannot be higher than the supply inlet humidity ratio.");
             // Each placeholder index must be matched by an argument when the text is formatted.
             // This one expects one argument, the minimum casing size.
             AddError(DorviRixMessageCode.REC_ERROR_CASING_SIZING_AND_WHEEL_DIAMETER, "The minimum casing dimension for specified wheel diameter is {0} mm.");

@@ -34,9 +34,9 @@ namespace SOLDELIN.Entities
 			Expired = licenseData.WheelData.EndDateTime;
 			// The logo is decoded from Base64 text held in the licence data. The cast requires
 			// that the decoded image is a Bitmap.
-			HolderLogo = (Bitmap) licenseData.WheelData.HolderLogoBase64.Base64ToImage();
+			HolderLogo = (Bitmap) Imaging.BitmapLoader.Base64ToBitmap(licenseData.WheelData.HolderLogoBase64);
 			SalesManager = licenseData.WheelData.SalesManager;
-			LicenseRevision = licenseData.LicenseRevision;
+			LicenseRevision = licenseData.WheelData.LicenseRevision;
 			SalesManagerEmail = licenseData.WheelData.SalesManagerEmail;
 		}
 

@@ -47,7 +47,10 @@ namespace SOLDELIN.Enums
         NONE = 0,
 
         [Metadata("RHX")]
-        RHX = 1 << 0
+        RHX = 1 << 0,
+
+        [Metadata("RHE")]
+        RHE = 1 << 1
     }
 
     /// <summary>

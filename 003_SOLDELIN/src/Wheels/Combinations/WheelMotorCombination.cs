@@ -62,6 +62,23 @@ namespace Wheels.Combinations
         public WheelMotorCombination(DorviRixWheelSurfaceType wheelSurfaceType, DorviRixMotorDriveType motorDriveType) : 
             this(wheelSurfaceType, motorDriveType, 0, 0, 0)
         { }
+
+        /// <summary>
+        /// Constructor
+        /// </summary>
+        /// <param name="wheelSurfaceType">Set <see cref="WheelSurfaceType"/></param>
+        /// <param name="motorDriveType">Set the motor drive type</param>
+        /// <param name="threshold">Set <see cref="GetThreshold"/></param>
+        /// <param name="lowerValue">Set <see cref="GetLowerValue"/></param>
+        /// <param name="upperValue">Set <see cref="GetUpperValue"/></param>
+        public WheelMotorCombination(DorviRixWheelSurfaceType wheelSurfaceType, DorviRixMotorDriveType motorDriveType, int threshold, int lowerValue, int upperValue)
+        {
+            _wheelSurfaceType = wheelSurfaceType;
+            _motorDriveType = motorDriveType;
+            _star1StColumn = threshold;
+            _star1StColumnValue = lowerValue;
+            _star2NdColumnValue = upperValue;
+        }
         
         /// <summary>
         /// Creates a shallow copy of this <see cref=" WheelMotorCombination"/> element.

@@ -350,6 +350,28 @@ namespace SOLDELIN.Entities.Public
 			set;
 		}
 		/// <summary>
+		/// Gets or sets the casing height and width of wheel difference.
+		/// </summary>
+		/// <value>
+		/// The casing height and width of wheel difference.
+		/// </value>
+		public EldaRiaComponentRangeValue<PhysicalQuantity> CasingHeightAndWidthOfWheelDifference
+		{
+			get;
+			set;
+		}
+		/// <summary>
+		/// Gets or sets the casing height and width of wheel difference for small wheels.
+		/// </summary>
+		/// <value>
+		/// The casing height and width of wheel difference for small wheels.
+		/// </value>
+		public EldaRiaComponentRangeValue<PhysicalQuantity> CasingHeightAndWidthOfWheelDifferenceSmallWheels
+		{
+			get;
+			set;
+		}
+		/// <summary>
 		/// Gets or sets the include corrosion protection.
 		/// </summary>
 		/// <value>

@@ -23,9 +23,10 @@ namespace SOLDELIN.Help.License
     {
         private XmlRotaryCasingDataItem GetNearestCasingDataItem(double casingArea, double flangeWidth)
         {
-            // Picks the item with the smallest summed absolute distance in area and first flange
-            // width; ties keep source order, and an empty list gives null.
-            return CurrentLicense.RotaryCasingData.DataItems.OrderBy(x => Math.Abs(x.CasingArea - casingArea) + Math.Abs(x.FlangeWidth1 - flangeWidth)).FirstOrDefault();
+            // Picks the item with the smallest distance: the absolute area difference plus 1000
+            // times the absolute flange width difference; ties keep source order, and an empty
+            // list gives null.
+            return CurrentLicense.CasingData.DataItems.OrderBy(new CasingDistanceCalculator { TargetCasingArea = casingArea, TargetFlangeWidthValue = flangeWidth }.ComputeCasingDistance).FirstOrDefault();
         }
         
         internal XmlRotaryLicenseData DefaultLicense
@@ -116,7 +117,7 @@ namespace SOLDELIN.Help.License
 
         public double[] GetAvailableWheelDiameter()
         {
-            return CurrentLicense.WheelPriceData.DataItems.Select(x => x.WheelDiameterMm).ToArray();
+            return CurrentLicense.WheelData.DataItems.Select(x => x.WheelDiameter).ToArray();
         }
 
         public DorviRixLicenseInfo Load(string path, out DorviRixOperationMessage message)
@@ -152,7 +153,7 @@ namespace SOLDELIN.Help.License
             // Blank input is rejected before parsing with a null-argument error message.
             if (string.IsNullOrWhiteSpace(data))
             {
-                message = OperationMessages.GetOperationMessage(DorviRixMessageCode.REC_ERROR_NULL, new[] { "LoadXml -> string data" });
+                message = OperationMessages.FindMessage(DorviRixMessageCode.REC_ERROR_NULL, new[] { "LoadXml -> string data" });
                 return null;
             }
 
@@ -231,7 +232,7 @@ namespace SOLDELIN.Help.License
                         // Items whose sheet content is non-empty are treated as lacking licence
                         // prices; they are listed in the warning and their total price and cost
                         // are zeroed.
-                        if (GetSheetContent(item).Length == 0)
+                        if (((string)GetSheetContent(item)).Length == 0)
                         {
                             continue;
                         }
@@ -293,9 +294,9 @@ namespace SOLDELIN.Help.License
                 return 0.0;
             }
 
-            // The sales margin is read from the entry with configuration id 99; no such entry
-            // gives a null item passed on.
-            var smDataItem =  CurrentLicense.SalesMarginData.FirstOrDefault(x => x.WheelConfigurationId == 99);
+            // The sales margin is read from the first entry whose diameter is at most 99 below the
+            // configured wheel diameter; no such entry gives a null item passed on.
+            var smDataItem =  ((XmlRotaryWheelSalesMarginDataItem[])GetWheelSalesMarginItems(CurrentLicense.SalesMarginData)).FirstOrDefault(new SalesMarginSearchState { WheelConfiguration = r.InputConfiguration.Wheel, WheelTolerance = 99 }.IsWithinWheelTolerance);
 
             return GetWheelDataItemValue(smDataItem, r.InputConfiguration as IEldaRiaInputWheelConfiguration);
         }
@@ -324,7 +325,7 @@ namespace SOLDELIN.Help.License
         {
             var a = ConvertMmToM(casing.CasingWidth);
             var height = MmToM(GetCasingHeight(casing));
-            var b = MmToM(GetCasingLength(casing));
+            var b = MmToM(casing.CasingLength);
             // Two panels of width by length.
             var c = 2.0 * a * b;
             var d = height * b;

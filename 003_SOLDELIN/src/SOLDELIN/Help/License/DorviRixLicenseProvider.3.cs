@@ -82,9 +82,9 @@ namespace SOLDELIN.Help.License
             var sideSquared = side * side;
             var flangeWidthLimit = GetDefaultCasingMargin(side, wheelSurfaceType, motorDriveType);
 
-            // A data item with calculation type "none" replaces interpolation entirely. Its weight
-            // is used as it is, whatever the casing size.
-            var casingDto = GetCasingDataItems(CurrentLicense.CasingData).FirstOrDefault(cs => cs.CalculationType == "none");
+            // A data item whose area and flange width equal the square casing's exactly replaces
+            // interpolation entirely. Its weight is used as it is.
+            var casingDto = CurrentLicense.CasingData.DataItems.FirstOrDefault(new CasingFlangeMatcher { TargetCasingAreaValue = sideSquared, TargetFlangeWidthLimit = flangeWidthLimit }.MatchesCasingAndFlange);
             if (casingDto != null)
                 return GetCasingWeightByCasingType(casingDto, casing.CasingType);
 
@@ -99,7 +99,7 @@ namespace SOLDELIN.Help.License
             var minWeight = GetCasingWeightByCasingType(casingMinDto, casing.CasingType);
 
             // The interpolation runs over area, so the input is the side squared, not the side.
-            var weight = GetInterpolatedValue(GetCasingArea(casingMaxDto), GetCasingArea(casingMinDto), maxWeight, minWeight, sideSquared);
+            var weight = GetInterpolatedValue(casingMaxDto.CasingArea, casingMinDto.CasingArea, maxWeight, minWeight, sideSquared);
 
             return weight;
         }
@@ -201,25 +201,24 @@ namespace SOLDELIN.Help.License
             var maxPrice = GetCasingPriceByCasingType(maxCasingDto, casing.CasingType);
             var minPrice = GetCasingPriceByCasingType(minCasingDto, casing.CasingType);
 
-            weight = GetInterpolatedValue(GetCasingArea(maxCasingDto), GetCasingArea(minCasingDto), maxWeight, minWeight, sideSquared);
+            weight = GetInterpolatedValue(maxCasingDto.CasingArea, minCasingDto.CasingArea, maxWeight, minWeight, sideSquared);
             // Price and weight are interpolated between the same two data items, so they stay
             // consistent.
-            price = GetInterpolatedValue(GetCasingArea(maxCasingDto), GetCasingArea(minCasingDto), maxPrice, minPrice, sideSquared);
+            price = GetInterpolatedValue(maxCasingDto.CasingArea, minCasingDto.CasingArea, maxPrice, minPrice, sideSquared);
 
             return true;
         }
 
         /// <summary>
-        /// The list is built once and reused while the field stays non-null. Only wheel type bc is
-        /// kept, sorted by ascending diameter, so First and Last give the smallest and largest
-        /// diameter.
+        /// The list is built once and reused while the field stays non-null. Only available wheels
+        /// (AV-WD) are kept, sorted by ascending diameter, so First and Last give the smallest and
+        /// largest diameter.
         /// </summary>
         private XmlRotaryWheelPriceDataItem[] AvailableWheelDiameterRange => _availableWheelDiameterRange ??
                                                                              (_availableWheelDiameterRange =
-                                                                                 GetWheelPriceItems(GetWheelData2(CurrentLicense))
+                                                                                 ((XmlRotaryWheelPriceDataItem[])GetWheelPriceItems(GetWheelData2(CurrentLicense)))
                                                                                      .Where(x =>
-                                                                                         x.WheelType ==
-                                                                                         DorviRixWheelType.bc)
+                                                                                         x.AV_WD_WheelAvailability)
                                                                                      .OrderBy(d =>
                                                                                          d.WheelDiameter)
                                                                                      .ToArray());
@@ -234,17 +233,17 @@ namespace SOLDELIN.Help.License
             try
             {
                 var result = new EldaRiaComponentRangeValue<PhysicalQuantity>();
-                var pb = cachedSettings.GetDefaultUnit(PhysicalQuantityType.LENGTH);
+                var pb = cachedSettings.Get(PhysicalQuantityType.LENGTH);
                 var minDiameter = AvailableWheelDiameterRange.First();
                 var maxDiameter = AvailableWheelDiameterRange.Last();
-                result.MinValue = cachedSettings.GetPhysicalQuantity(cachedSettings.DefaultSystemOfUnits,
+                result.MinValue = cachedSettings.ConvertToPhysicalQuantity(cachedSettings.Get(PhysicalQuantityType.LENGTH, PhysicalQuantitiesSystem.SI),
                     pb,
                     minDiameter.WheelDiameter);
-                result.MaxValue = cachedSettings.GetPhysicalQuantity(cachedSettings.DefaultSystemOfUnits,
+                result.MaxValue = cachedSettings.ConvertToPhysicalQuantity(cachedSettings.Get(PhysicalQuantityType.LENGTH, PhysicalQuantitiesSystem.SI),
                     pb,
                     maxDiameter.WheelDiameter);
                 // The default of 1000 is fixed and is not checked against the minimum or maximum.
-                result.DefaultValue = cachedSettings.GetPhysicalQuantity(cachedSettings.DefaultSystemOfUnits,
+                result.DefaultValue = cachedSettings.ConvertToPhysicalQuantity(cachedSettings.Get(PhysicalQuantityType.LENGTH, PhysicalQuantitiesSystem.SI),
                     pb,
                     1000.0);
 

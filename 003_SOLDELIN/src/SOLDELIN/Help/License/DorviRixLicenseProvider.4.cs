@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using SOLDELIN.Abstracts;
@@ -10,6 +11,7 @@ using System.Xml.Linq;
 using SOLDELIN.Abstracts.Test;
 using SOLDELIN.Entities;
 using SOLDELIN.Entities.Attributes.Xml;
+using SOLDELIN.Entities.EventArgs;
 using SOLDELIN.Entities.Xml2;
 using SOLDELIN.Enums;
 using SOLDELIN.Help.Message;
@@ -41,7 +43,7 @@ namespace SOLDELIN.Help.License
                 if (data.WheelData.IsEarlyActivation)
                 {
                     var date = GetBeginDateTime(GetWheelData2(data));
-                    message = OperationMessages.GetMessage(DorviRixMessageCode.REC_ERROR_LICENSE_NOT_YET_VALID,
+                    message = OperationMessages.FindMessage(DorviRixMessageCode.REC_ERROR_LICENSE_CUSTOMER_EARLY_LICENSE_ACTIVATION,
                         new object[] {date.ToString()});
                 }
             }
@@ -63,7 +65,7 @@ namespace SOLDELIN.Help.License
             if (message == null && HasExpiry(GetWheelData2(data)))
             {
                 var span = ((XmlRotaryWheelPriceData)GetWheelData2(data)).ExpireTimeSpan;
-                message = OperationMessages.GetMessage(DorviRixMessageCode.REC_ERROR_LICENSE_EXPIRE_DATE,
+                message = OperationMessages.FindMessage(DorviRixMessageCode.REC_WARNING_LICENSE_CUSTOMER_EXPIRES,
                     new object[] {span.ToString()});
             }
 
@@ -90,7 +92,7 @@ namespace SOLDELIN.Help.License
         {
             if (data == null)
             {
-                message = OperationMessages.GetMessage(DorviRixMessageCode.REC_ERROR_NULL,
+                message = OperationMessages.FindMessage(DorviRixMessageCode.REC_ERROR_NULL,
                     new object[] {"[XmlRotaryLicenseData->ValidateProtocolVersion]"});
                 return false;
             }
@@ -127,14 +129,14 @@ namespace SOLDELIN.Help.License
 
                 if (majorPv != majorLv)
                 {
-                    message = OperationMessages.GetMessage(DorviRixMessageCode.REC_ERROR_LICENSE_PARSER_VERSION,
+                    message = OperationMessages.FindMessage(DorviRixMessageCode.REC_ERROR_LICENSE_PARSER_VERSION,
                         new object[] {LicenseFileExtension});
                     return false;
                 }
 
 
                 if (minorPv == minorLv) continue;
-                message = OperationMessages.GetMessage(DorviRixMessageCode.REC_ERROR_LICENSE_PROTOCOL_VERSION,
+                message = OperationMessages.FindMessage(DorviRixMessageCode.REC_ERROR_LICENSE_PROTOCOL_VERSION,
                     new object[] {LicenseFileExtension});
                 return false;
             }
@@ -181,7 +183,7 @@ namespace SOLDELIN.Help.License
             catch (Exception)
             {
                 body = null;
-                message = GetLicenseDamagedErrorCode();
+                message = OperationMessages.FindMessage(DorviRixMessageCode.REC_ERROR_LICENSE_FILE_DAMAGED);
             }
 
             return body;
@@ -213,13 +215,13 @@ namespace SOLDELIN.Help.License
 
             if (!LicenseType.Equals(xmlRootObject.LicenseType))
             {
-                message = OperationMessages.GetMessage(DorviRixMessageCode.REC_ERROR_LICENSE_TYPE_WRONG, new object[] { LicenseFileExtension });
+                message = OperationMessages.FindMessage(DorviRixMessageCode.REC_ERROR_LICENSE_TYPE_WRONG, new object[] { LicenseFileExtension });
                 return false;
             }
 
             if (!xmlRootObject.IsDataValid)
             {
-                message = GetLicenseDamagedErrorCode();
+                message = OperationMessages.FindMessage(DorviRixMessageCode.REC_ERROR_LICENSE_FILE_DAMAGED);
                 return false;
             }
 
@@ -245,7 +247,7 @@ namespace SOLDELIN.Help.License
 
                 if (xDocument.Root == null)
                 {
-                    message = GetLicenseDamagedErrorCode();
+                    message = OperationMessages.FindMessage(DorviRixMessageCode.REC_ERROR_LICENSE_FILE_DAMAGED);
                     return null;
                 }
 
@@ -255,7 +257,7 @@ namespace SOLDELIN.Help.License
             catch (Exception)
             {
                 xmlRootObject = null;
-                message = GetLicenseDamagedErrorCode();
+                message = OperationMessages.FindMessage(DorviRixMessageCode.REC_ERROR_LICENSE_FILE_DAMAGED);
             }
 
             return xmlRootObject;
@@ -284,13 +286,253 @@ namespace SOLDELIN.Help.License
             }
             catch (Exception)
             {
-                message = GetLicenseDamagedErrorCode();
+                message = OperationMessages.FindMessage(DorviRixMessageCode.REC_ERROR_LICENSE_FILE_DAMAGED);
                 bytes = null;
             }
 
             return bytes;
         }
 
+
+        /// <summary>
+        /// Loads a licence and takes it in as the current one. The licence comes from the reader,
+        /// from the file at path, or, when xmlObj is given, from that already parsed object, which
+        /// skips reading and decrypting. Every licence then goes through the protocol version and
+        /// validity checks. The licence is taken in before its validity is checked, because the
+        /// checks tell a custom licence (a non-blank path) from the default one through the current
+        /// licence; a custom licence that fails them is removed again by ValidateLicense. The update
+        /// event is raised only when the validity checks pass. Returns the licence when it is still
+        /// the current one, otherwise null.
+        /// </summary>
+        private XmlRotaryLicenseData LoadLicense(TextReader reader, out DorviRixOperationMessage message, string path, XmlRotaryLicenseData xmlObj)
+        {
+            var data = xmlObj;
+
+            if (data == null)
+            {
+                if (!string.IsNullOrEmpty(path))
+                {
+                    var text = ReadLicenseFile(path, out message);
+                    if (text == null)
+                    {
+                        return null;
+                    }
+
+                    reader = new StringReader(text);
+                }
+
+                data = ReadLicenseData(reader, out message);
+                if (data == null)
+                {
+                    return null;
+                }
+            }
+
+            if (!ValidateProtocolVersion(data, out message))
+            {
+                return null;
+            }
+
+            Path = path;
+            CurrentLicense = data;
+
+            if (ValidateLicense(data, out message))
+            {
+                InvokePriceFileUpdated(new LicenseFileUpdatedEventArgs(Path ?? string.Empty, new DorviRixLicenseInfo(CurrentLicense)));
+            }
+
+            return ReferenceEquals(_currentLicense, data) ? data : null;
+        }
+
+        /// <summary>
+        /// Reads the licence file as text. A missing file, a file without the licence file
+        /// extension or a read failure gives null and a message.
+        /// </summary>
+        private string ReadLicenseFile(string path, out DorviRixOperationMessage message)
+        {
+            if (!File.Exists(path))
+            {
+                message = OperationMessages.FindMessage(DorviRixMessageCode.REC_ERROR_LICENSE_FILE_NOT_FOUND);
+                return null;
+            }
+
+            var extension = System.IO.Path.GetExtension(path);
+            if (!LicenseFileExtension.Equals(extension, StringComparison.OrdinalIgnoreCase))
+            {
+                message = OperationMessages.FindMessage(DorviRixMessageCode.REC_ERROR_LICENSE_FILE_WRONG_EXTENSION,
+                    System.IO.Path.GetFileName(path), extension, LicenseFileExtension);
+                return null;
+            }
+
+            try
+            {
+                message = new DorviRixOperationMessage();
+                return File.ReadAllText(path);
+            }
+            catch (Exception ex)
+            {
+                message = new DorviRixOperationMessage(ex);
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Reads the licence document: the root element is checked (parser version, licence type,
+        /// checksum), its payload decrypted and decompressed, and the XML inside parsed. Any step
+        /// that fails gives null and that step's message; an unexpected failure is reported as a
+        /// damaged licence.
+        /// </summary>
+        private XmlRotaryLicenseData ReadLicenseData(TextReader reader, out DorviRixOperationMessage message)
+        {
+            try
+            {
+                XmlRootObject xmlRootObject;
+                using (var xmlReader = XmlReader.Create(reader, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null }))
+                {
+                    xmlRootObject = GetXmlRootObject(xmlReader, out message);
+                }
+
+                if (xmlRootObject == null || !ValidateRootData(xmlRootObject, out message))
+                {
+                    return null;
+                }
+
+                var bytes = DecryptLicenseData(xmlRootObject, out message);
+                if (bytes == null)
+                {
+                    return null;
+                }
+
+                var body = DecompressLicenseData(bytes, out message);
+                if (body == null)
+                {
+                    return null;
+                }
+
+                return ParseLicenseData(body, out message);
+            }
+            catch (Exception)
+            {
+                message = OperationMessages.FindMessage(DorviRixMessageCode.REC_ERROR_LICENSE_FILE_DAMAGED);
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Parses the decrypted licence XML into XmlRotaryLicenseData. Each element under the root
+        /// is a section, matched by the XmlDataContract name of a section type. Within a section,
+        /// an element named like one of the section's own XmlPropertyDataContract names sets that
+        /// value, an element holding such elements sets each of them (a header), and any other
+        /// element is one row of the section's collection, its child elements setting the row's
+        /// properties by their XmlPropertyDataContract names. Values are read with the price file
+        /// culture.
+        /// </summary>
+        private XmlRotaryLicenseData ParseLicenseData(string body, out DorviRixOperationMessage message)
+        {
+            XDocument document;
+            using (var xmlReader = XmlReader.Create(new StringReader(body), new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null }))
+            {
+                document = XDocument.Load(xmlReader);
+            }
+
+            var data = new XmlRotaryLicenseData();
+            if (document.Root == null || !data.GetType().GetCustomAttributes(typeof(XmlProtocolDataContractAttribute), false).Any())
+            {
+                message = OperationMessages.FindMessage(DorviRixMessageCode.REC_ERROR_LICENSE_FILE_DAMAGED);
+                return null;
+            }
+
+            var sections = new Dictionary<string, PropertyInfo>();
+            foreach (var property in data.GetType().GetProperties(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance))
+            {
+                var attribute = property.PropertyType.GetCustomAttributes(typeof(XmlDataContractAttribute), false).Cast<XmlDataContractAttribute>().FirstOrDefault();
+                if (attribute != null)
+                {
+                    sections[attribute.Name] = property;
+                }
+            }
+
+            foreach (var sectionElement in document.Root.Elements())
+            {
+                PropertyInfo sectionProperty;
+                if (!sections.TryGetValue(sectionElement.Name.LocalName, out sectionProperty))
+                {
+                    continue;
+                }
+
+                var section = CreateInstanceOf(sectionProperty.PropertyType);
+                sectionProperty.SetValue(data, section, null);
+
+                var sectionValues = GetDataContractProperties(section.GetType());
+                var collectionProperty = section.GetType().GetProperties().FirstOrDefault(DriveSelectors.Instance.HasXmlDataContract);
+                var itemType = collectionProperty?.PropertyType.GetElementType();
+                var items = itemType == null ? null : (IList)CreateInstanceOf(typeof(List<>).MakeGenericType(itemType));
+
+                foreach (var element in sectionElement.Elements())
+                {
+                    if (sectionValues.ContainsKey(element.Name.LocalName))
+                    {
+                        SetDataContractValue(section, sectionValues, element);
+                    }
+                    else if (element.Elements().Any(e => sectionValues.ContainsKey(e.Name.LocalName)))
+                    {
+                        foreach (var value in element.Elements())
+                        {
+                            SetDataContractValue(section, sectionValues, value);
+                        }
+                    }
+                    else if (items != null)
+                    {
+                        var item = CreateInstanceOf(itemType);
+                        var itemValues = GetDataContractProperties(itemType);
+                        foreach (var value in element.Elements())
+                        {
+                            SetDataContractValue(item, itemValues, value);
+                        }
+
+                        items.Add(item);
+                    }
+                }
+
+                if (items != null)
+                {
+                    collectionProperty.SetValue(section, ConvertToArray(items, itemType), null);
+                }
+            }
+
+            message = new DorviRixOperationMessage();
+            return data;
+        }
+
+        /// <summary>
+        /// Maps each XmlPropertyDataContract name of the type to its property.
+        /// </summary>
+        private static Dictionary<string, PropertyInfo> GetDataContractProperties(Type type)
+        {
+            var properties = new Dictionary<string, PropertyInfo>();
+            foreach (var property in type.GetProperties(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance))
+            {
+                foreach (var contract in property.GetCustomAttributes(typeof(XmlPropertyDataContract), false).Cast<XmlPropertyDataContract>())
+                {
+                    properties[contract.Name] = property;
+                }
+            }
+
+            return properties;
+        }
+
+        /// <summary>
+        /// Sets the property named by the element, converting its text with the price file
+        /// culture; elements with no such writable property are ignored.
+        /// </summary>
+        private static void SetDataContractValue(object target, Dictionary<string, PropertyInfo> properties, XElement element)
+        {
+            PropertyInfo property;
+            if (properties.TryGetValue(element.Name.LocalName, out property) && property.CanWrite)
+            {
+                property.SetValue(target, Convert.ChangeType(element.Value, property.PropertyType, EldaRiaConstants.RheFileCultureInfo), null);
+            }
+        }
 
         /// <summary>
         /// Gets the motor drive data.

@@ -26,7 +26,7 @@ namespace SOLDELIN.Help.License
         }
 
         /// <summary>
-        /// Resolves the drive entry through the interpolated component row, matching on drive type
+        /// Resolves the drive entry through the interpolated component row, matching on the drive id
         /// only. Null when either input or the license is missing, or no component row fits.
         /// </summary>
         private XmlRotaryMotorDriveDataItem GetMotorDriveDataItem(IEldaRiaInputWheelConfiguration wheel, IEldaRiaInputMotorDriveConfiguration motor)
@@ -52,7 +52,7 @@ namespace SOLDELIN.Help.License
                 return null;
             }
 
-            return ((XmlRotaryMotorDriveData2)GetMotorDriveData2(CurrentLicense)).DataItems.FirstOrDefault(mdi => mdi.MotorDriveType == motorDriveComponentDataItem.MotorDriveType);
+            return ((XmlRotaryMotorDriveData2)GetMotorDriveData2(CurrentLicense)).DataItems.FirstOrDefault(new DriveItemIdReader { MotorDriveComponents = motorDriveComponentDataItem }.IsMatchingMotorDrive);
         }
 
         /// <summary>
@@ -136,9 +136,9 @@ namespace SOLDELIN.Help.License
             var availableMotorDriveTypes =
                 (XmlRotaryMotorDriveComponentsDataItem[])GetMotorDriveComponentItems(GetMotorDriveComponents(CurrentLicense));
 
-            // Smooth wheels keep every row; other surfaces keep only rows whose materials hold the
-            // surface's code prefix.
-            if (wheelSurfaceType != DorviRixWheelSurfaceType.Smooth)
+            // Without a surface type (NONE) every row is kept; other surfaces keep only rows whose
+            // materials hold the surface's code prefix.
+            if (wheelSurfaceType != DorviRixWheelSurfaceType.NONE)
             {
                 availableMotorDriveTypes =
                     availableMotorDriveTypes.Where(i => i.Materials.Contains(wheelSurfaceType.GetProductCodePrefix())).ToArray();
@@ -174,7 +174,7 @@ namespace SOLDELIN.Help.License
                 return;
             }
 
-            var casing = (IEldaRiaInputCasingConfiguration)GetInputCasing(GetInputConfiguration(r));
+            var casing = (IEldaRiaInputCasingConfiguration)r.InputConfiguration.Casing;
 
             if (casing.IsPurgeSector && !IsLargerPurge(((IEldaRiaInputConfiguration)GetInputConfiguration(r)).Casing))
             {
@@ -188,16 +188,16 @@ namespace SOLDELIN.Help.License
 
         private void AddBearing(IDorviRixMResultData r, XmlRotaryWheelPriceDataItem cdi, ReportBuffer p)
         {
-            var wheel = (IDorviRixResultWheelConfiguration)GetResultWheel(GetResultConfiguration(r));
-            var bearingType = GetCasingType(GetResultCasing(GetResultConfiguration(r)));
+            var wheel = (IDorviRixResultWheelConfiguration)r.ResultConfiguration.Wheel;
+            var bearingType = r.ResultConfiguration.Casing.CasingType;
 
-            // Coated and ice pick casings take the bearing price that fits the wheel's bearing
-            // material; a stainless casing always takes the stainless price. Any other casing type
-            // throws.
+            // Galvanized casings and wheels without casing take the bearing price that fits the
+            // wheel's bearing material; a stainless casing always takes the stainless price. Any
+            // other casing type throws.
             switch (bearingType)
             {
-                case DorviRixCasingType.StandardCoating:
-                case DorviRixCasingType.IcePick:
+                case DorviRixCasingType.GalvanizedSteel:
+                case DorviRixCasingType.WithoutCasing:
                     SetTotalPrice(p, p.GetPrice() + (wheel.IsStainlessSteelBearing ? GetBearingStainlessSteelPrice(cdi) : GetBearingGalvanizedSteelPrice(cdi)));
                     return;
                 case DorviRixCasingType.StainlessSteel:

@@ -108,8 +108,8 @@ namespace SOLDELIN.Help.License
 
 				d.SetPrice(d.GetPrice() + price);
 				// Transport and packing are only charged for wheel-only orders, meaning no casing
-				// or a casing of type NONE.
-				if (!input.IsCasing || input.Casing.CasingType == DorviRixCasingType.NONE)
+				// or a casing of type WithoutCasing.
+				if (!input.IsCasing || input.Casing.CasingType == DorviRixCasingType.WithoutCasing)
 					d.SetPrice(d.GetPrice() + GetWheelOnlyTransportAndPackingPrice(wheelLookup.ReferencePrice));
 
 				var weightItem = ((XmlRotaryWheelWeightData)GetWheelWeightData(CurrentLicense)).DataItems.FirstOrDefault(wheelLookup.MatchesWeightByDiameter);
@@ -168,7 +168,7 @@ namespace SOLDELIN.Help.License
 					price = GetPriceV17Correction(price, wheel.WheelDiameter);
 
 				d.SetPrice(d.GetPrice() + price);
-				if (!input.IsCasing || input.Casing.CasingType == DorviRixCasingType.NONE)
+				if (!input.IsCasing || input.Casing.CasingType == DorviRixCasingType.WithoutCasing)
 				{
 					// Transport cost is interpolated between the two bracketing rows, just like
 					// the price itself.
@@ -226,5 +226,47 @@ namespace SOLDELIN.Help.License
 		}
 
 		#endregion Methods
+
+		#region Selection Helpers
+
+		/// <summary>
+		/// Holds the configured wheel and the lower reference price row of GetWheelData for its
+		/// row predicates. Diameters are compared with exact double equality.
+		/// </summary>
+		private sealed class WheelLookup
+		{
+			public IEldaRiaInputWheelConfiguration WheelConfiguration;
+			public XmlRotaryWheelPriceDataItem ReferencePrice;
+
+			internal bool MatchesConfiguredPrice(XmlRotaryWheelPriceDataItem x)
+			{
+				return x.WheelDiameter == WheelConfiguration.WheelDiameter;
+			}
+
+			internal bool MatchesWeightByDiameter(XmlRotaryWheelWeightDataItem x)
+			{
+				return x.WheelDiameter == WheelConfiguration.WheelDiameter;
+			}
+
+			internal bool MatchesReferenceDiameter(XmlRotaryWheelWeightDataItem x)
+			{
+				return x.WheelDiameter == ReferencePrice.WheelDiameter;
+			}
+		}
+
+		/// <summary>
+		/// Holds the upper bracketing price row of GetWheelData for its weight row predicate.
+		/// </summary>
+		private sealed class CasingLookup
+		{
+			public XmlRotaryWheelPriceDataItem ReferencePrice;
+
+			internal bool MatchesWeightByDiameter(XmlRotaryWheelWeightDataItem x)
+			{
+				return x.WheelDiameter == ReferencePrice.WheelDiameter;
+			}
+		}
+
+		#endregion
 	}
 }

@@ -123,6 +123,34 @@ namespace SOLDELIN.Help.License
             return ((global::Reporting.ReportBuffer)b).GetKind();
         }
 
+        internal static void SetTotalPrice(object b, double c)
+        {
+            ((global::Reporting.ReportBuffer)b).SetPrice(c);
+        }
+
+        internal static double GetTotalPrice(object b)
+        {
+            return ((global::Reporting.ReportBuffer)b).GetPrice();
+        }
+
+        /// <summary>
+        /// The weight of a line is kept in the cost field of the report buffer.
+        /// </summary>
+        internal static void SetTotalWeight(object b, double c)
+        {
+            ((global::Reporting.ReportBuffer)b).SetCost(c);
+        }
+
+        internal static double GetTotalWeight(object b)
+        {
+            return ((global::Reporting.ReportBuffer)b).GetCost();
+        }
+
+        internal static void SetWheelDataItem(object b, object c)
+        {
+            ((global::Reporting.ReportBuffer)b).AddItem(c);
+        }
+
         #endregion
 
         #region General Helpers
@@ -135,6 +163,16 @@ namespace SOLDELIN.Help.License
         internal static object GetWheelData2(object b)
         {
             return ((XmlRotaryLicenseData)b).WheelData;
+        }
+
+        internal static object GetInputConfiguration(object b)
+        {
+            return ((IDorviRixMResultData)b).InputConfiguration;
+        }
+
+        internal static bool GetIsCasing(object b)
+        {
+            return ((IEldaRiaInputConfiguration)b).IsCasing;
         }
 
         internal static object GetWheelConfiguration(object b)
@@ -174,11 +212,12 @@ namespace SOLDELIN.Help.License
         }
 
         /// <summary>
-        /// Delegates to CreateInstance, so the type must be constructible by that helper.
+        /// Delegates to Activator.CreateInstance, so the type must have a public parameterless
+        /// constructor.
         /// </summary>
         internal static object CreateInstanceOf(Type type)
         {
-            return CreateInstance(type);
+            return Activator.CreateInstance(type);
         }
 
         /// <summary>
@@ -384,7 +423,7 @@ namespace SOLDELIN.Help.License
         /// </summary>
         internal static object ResolveKeyValue(object b)
         {
-            return global::Encryption.StringEncryptor.ComputeMd5Hash(b);
+            return global::Encryption.StringEncryptor.ComputeMd5Hash((string)b);
         }
 
         internal static object GetEncryptedData(object b)
@@ -397,7 +436,7 @@ namespace SOLDELIN.Help.License
         /// </summary>
         internal static object CombineKeys(object b, object c)
         {
-            return global::Encryption.StringEncryptor.TransformBytes(b, c);
+            return global::Encryption.StringEncryptor.TransformBytes((string)b, (string)c);
         }
 
         #endregion
@@ -407,6 +446,16 @@ namespace SOLDELIN.Help.License
         internal static bool IsMotorDrive(object b)
         {
             return ((IEldaRiaInputConfiguration)b).IsMotorDrive;
+        }
+
+        internal static object GetMotorDrive2(object b)
+        {
+            return ((IEldaRiaInputConfiguration)b).MotorDrive;
+        }
+
+        internal static DorviRixMotorDriveType GetMotorDriveType(object b)
+        {
+            return ((IEldaRiaInputMotorDriveConfiguration)b).MotorDriveType;
         }
 
         internal static double GetMotorDriveItemPrice(object b)
@@ -482,6 +531,16 @@ namespace SOLDELIN.Help.License
 
         #region Wheel Accessors
 
+        internal static double GetWheelDiameter(object b)
+        {
+            return ((IEldaRiaInputWheelConfiguration)b).WheelDiameter;
+        }
+
+        internal static DorviRixWheelSurfaceType GetWheelSurfaceType(object b)
+        {
+            return ((IEldaRiaInputWheelConfiguration)b).WheelSurfaceType;
+        }
+
         internal static DorviRixWheelWidth GetWheelWidthType(object b)
         {
             return ((IEldaRiaInputWheelConfiguration)b).WheelWidth;
@@ -494,7 +553,7 @@ namespace SOLDELIN.Help.License
 
         internal static object GetWheelSourceData(object b)
         {
-            return ((global::Annotations.MetadataAttribute)b).NDKotaNkdk();
+            return ((global::Annotations.MetadataAttribute)b).Label();
         }
 
         internal static double GetWheelBaseDiameter(object b)
@@ -585,8 +644,8 @@ namespace SOLDELIN.Help.License
                 // flange-width term multiplied by 1000, so a flange-width difference counts 1000
                 // times as much as the same difference in area and a lower total means a closer
                 // item.
-                return global::InstanceHolder116.lM0MNfIva(GetCasingAreaValue(x) - TargetCasingArea, global::InstanceHolder116.Slot01)
-                    + global::InstanceHolder116.lM0MNfIva(GetFlangeWidthValue(x) - TargetFlangeWidthValue, global::InstanceHolder116.Slot01) * 1000d;
+                return Math.Abs(GetCasingAreaValue(x) - TargetCasingArea)
+                    + Math.Abs(GetFlangeWidthValue(x) - TargetFlangeWidthValue) * 1000d;
             }
 
             internal static double GetCasingAreaValue(object b)

@@ -283,10 +283,9 @@ namespace SOLDELIN.Help.License
             /// </summary>
             internal bool IsMatchingMotorDrive(XmlRotaryMotorDriveDataItem el)
             {
-                // The id taken from the entry, the chosen set's MotorDriveId and
-                // InstanceHolder070.Primary are passed together to lM0MNfIva, whose result decides
-                // the match; changing the argument order changes what is compared.
-                return InstanceHolder070.lM0MNfIva(TOW6IihuTbtISCruiXR(el), MotorDriveComponents.MotorDriveId, InstanceHolder070.Primary);
+                // The entry's id (DM-ID) must equal the chosen set's MotorDriveId exactly, compared
+                // ordinally.
+                return string.Equals(el.Id, MotorDriveComponents.MotorDriveId, System.StringComparison.Ordinal);
             }
         }
     }

@@ -9,16 +9,15 @@ namespace SOLDELIN.Help.License
     internal partial class DorviRixLicenseProvider : IDorviRixLicenceProvider, IDorviRixLicenceProviderUnitTests
     {
         /// <summary>
-        /// Finds the first wheel row whose configuration compares equal to the given one, with
-        /// whatever equality that type defines, then prices it through GetWheelDataItemValue. A
-        /// missing row is passed on as null, so that helper decides what an unmatched configuration
-        /// costs.
+        /// Finds the first wheel row whose diameter equals the configured diameter exactly, then
+        /// prices it through GetWheelDataItemValue. A missing row is passed on as null, so that
+        /// helper decides what an unmatched configuration costs.
         /// </summary>
         public double UtGetWheelPrice(IEldaRiaInputWheelConfiguration i)
         {
             var item = CurrentLicense.WheelData
                 .DataItems
-                .FirstOrDefault(di => di.SpecificationsWheelConfiguration == i);
+                .FirstOrDefault(di => di.WheelDiameter == i.WheelDiameter);
 
             return GetWheelDataItemValue(item, i);
         }
@@ -29,27 +28,27 @@ namespace SOLDELIN.Help.License
             // table entry only by rounding finds no row. When several rows share a diameter, only
             // the first in table order is used.
             var item = CurrentLicense.WheelData.DataItems
-                .FirstOrDefault(di => di.SpecificationWheelDiameter == wheelDiameter);
+                .FirstOrDefault(di => di.WheelDiameter == wheelDiameter);
 
             // An unknown diameter prices the purge sector at zero instead of throwing, so a test
             // cannot tell a missing row from a row with a free sector.
-            return item == null ? 0 : item.ET_PS_PurgeSectorPrice;
+            return item == null ? 0 : GetPurgeSectorStandardPrice(item);
         }
 
         public double UtGetBearingGalvanizedSteelPrice(double wheelDiameter)
         {
-            var item = CurrentLicense.WheelData.DataItems.FirstOrDefault(di => di.SpecificationWheelDiameter == wheelDiameter);
+            var item = CurrentLicense.WheelData.DataItems.FirstOrDefault(di => di.WheelDiameter == wheelDiameter);
 
             // As with the purge sector, a missing row yields a price of zero.
-            return item == null ? 0 : item.ET_B_BearingsGalvanizedSteelPrice;
+            return item == null ? 0 : GetBearingGalvanizedSteelPrice(item);
         }
 
         public double UtGetBearingStainlessSteelPrice(double wheelDiameter)
         {
             var item = CurrentLicense.WheelData.DataItems
-                .FirstOrDefault(di => di.SpecificationWheelDiameter == wheelDiameter);
+                .FirstOrDefault(di => di.WheelDiameter == wheelDiameter);
 
-            return item == null ? 0 : item.ET_B_BearingsStainlessSteelPrice;
+            return item == null ? 0 : GetBearingStainlessSteelPrice(item);
         }
 
         /// <summary>
@@ -61,24 +60,24 @@ namespace SOLDELIN.Help.License
         public bool UtGetAvailabilityWheel(double wheelDiameter)
         {
             var item = CurrentLicense.WheelData.DataItems
-                .FirstOrDefault(di => di.SpecificationWheelDiameter == wheelDiameter);
+                .FirstOrDefault(di => di.WheelDiameter == wheelDiameter);
 
             // The short-circuit keeps a null row from being dereferenced and turns it into false.
-            return item != null && item.AV_WheelAvailability;
+            return item != null && GetWheelAvailability(item);
         }
 
         public bool UtGetAvailabilityWheelIsSectorized(double wheelDiameter)
         {
             var item = CurrentLicense.WheelData.DataItems
-                .FirstOrDefault(di => di.SpecificationWheelDiameter == wheelDiameter);
+                .FirstOrDefault(di => di.WheelDiameter == wheelDiameter);
 
-            return item != null && item.AV_WheelIsSectorizedAvailability;
+            return item != null && IsWheelSectorized(item);
         }
 
         public bool UtGetAvailabilityWheelWidth80mm(double wheelDiameter)
         {
             var item = CurrentLicense.WheelData.DataItems
-                .FirstOrDefault(di => di.SpecificationWheelDiameter == wheelDiameter);
+                .FirstOrDefault(di => di.WheelDiameter == wheelDiameter);
 
             // Same null rule as the short-circuit form used elsewhere, written out as an early
             // return.
@@ -91,7 +90,7 @@ namespace SOLDELIN.Help.License
         public bool UtGetAvailabilityWheelWidth200mm(double wheelDiameter)
         {
             var item = CurrentLicense.WheelData.DataItems
-                .FirstOrDefault(di => di.SpecificationWheelDiameter == wheelDiameter);
+                .FirstOrDefault(di => di.WheelDiameter == wheelDiameter);
 
             if (item == null)
                 return false;
@@ -102,18 +101,18 @@ namespace SOLDELIN.Help.License
         public bool UtGetAvailabilityWheelWidth250mm(double wheelDiameter)
         {
             var item = CurrentLicense.WheelData.DataItems
-                .FirstOrDefault(di => di.SpecificationWheelDiameter == wheelDiameter);
+                .FirstOrDefault(di => di.WheelDiameter == wheelDiameter);
 
             if (item == null)
                 return false;
 
-            return item.AV_250WW_WheelWidth250mmAvailability;
+            return GetWheelWidth250mmAvailability(item);
         }
 
         public bool UtGetAvailabilityWheelWaveHeight14mm(double wheelDiameter)
         {
             var item = CurrentLicense.WheelData.DataItems
-                .FirstOrDefault(di => di.SpecificationWheelDiameter == wheelDiameter);
+                .FirstOrDefault(di => di.WheelDiameter == wheelDiameter);
 
             if (item == null)
                 return false;
@@ -124,7 +123,7 @@ namespace SOLDELIN.Help.License
         public bool UtGetAvailabilityWheelWaveHeight17mm(double wheelDiameter)
         {
             var item = CurrentLicense.WheelData.DataItems
-                .FirstOrDefault(di => di.SpecificationWheelDiameter == wheelDiameter);
+                .FirstOrDefault(di => di.WheelDiameter == wheelDiameter);
 
             return item != null && item.AV_17WW_WheelWaveHeight17mmAvailability;
         }
@@ -132,31 +131,31 @@ namespace SOLDELIN.Help.License
         public bool UtGetAvailabilityWheelWaveHeight16mm(double wheelDiameter)
         {
             var item = CurrentLicense.WheelData.DataItems
-                .FirstOrDefault(di => di.SpecificationWheelDiameter == wheelDiameter);
+                .FirstOrDefault(di => di.WheelDiameter == wheelDiameter);
 
             if (item == null)
                 return false;
 
-            return item.AV_16WW_WheelWaveHeight16mmAvailability;
+            return GetWheelWaveHeight16mmAvailability(item);
         }
 
         public bool UtGetAvailabilityWheelWaveHeight18mm(double wheelDiameter)
         {
             var item = CurrentLicense.WheelData
-                .DataItems.FirstOrDefault(di => di.SpecificationWheelDiameter == wheelDiameter);
+                .DataItems.FirstOrDefault(di => di.WheelDiameter == wheelDiameter);
 
             if (item == null)
                 return false;
 
-            // This flag carries a WH infix where the other wave-height flags use WW; both are read
-            // as they stand.
-            return item.AV_18WH_WheelWaveHeight18mmAvailability;
+            // The 18 mm flag (tag AV-18WW) carries 16mm in its property name; it is read as it
+            // stands.
+            return GetWheelWaveHeight18mmAvailability(item);
         }
 
         public bool UtGetAvailabilityWheelWaveHeight20mm(double wheelDiameter)
         {
             var item = CurrentLicense.WheelData.DataItems
-                .FirstOrDefault(di => di.SpecificationWheelDiameter == wheelDiameter);
+                .FirstOrDefault(di => di.WheelDiameter == wheelDiameter);
 
             return item != null && item.AV_20WW_WheelWaveHeight20mmAvailability;
         }
@@ -164,42 +163,40 @@ namespace SOLDELIN.Help.License
         public bool UtGetAvailabilityWheelMaterialCondensation(double wheelDiameter)
         {
             var item = CurrentLicense.WheelData.DataItems
-                .FirstOrDefault(di => di.SpecificationWheelDiameter == wheelDiameter);
+                .FirstOrDefault(di => di.WheelDiameter == wheelDiameter);
 
-            return item != null && item.AV_MA_C_CondensationMaterialAvailability;
+            return item != null && GetCondensationMaterialAvailability(item);
         }
 
         public bool UtGetAvailabilityWheelMaterialGoldEpoxy(double wheelDiameter)
         {
             var item = CurrentLicense.WheelData.DataItems
-                .FirstOrDefault(di => di.SpecificationWheelDiameter == wheelDiameter);
+                .FirstOrDefault(di => di.WheelDiameter == wheelDiameter);
 
-            // The method name says gold epoxy while the flag it reads is the GoldWing material
-            // flag.
-            return item != null && item.AV_MA_GW_GoldWingMaterialAvailability;
+            return item != null && GetGoldEpoxyMaterialAvailability(item);
         }
 
         public bool UtGetAvailabilityWheelMaterialSorption(double wheelDiameter)
         {
             var item = CurrentLicense.WheelData.DataItems
-                .FirstOrDefault(di => di.SpecificationWheelDiameter == wheelDiameter);
+                .FirstOrDefault(di => di.WheelDiameter == wheelDiameter);
 
-            return item != null && item.AV_MA_S_SorptionMaterialAvailability;
+            return item != null && GetSorptionMaterialAvailability(item);
         }
 
         public bool UtGetAvailabilityWheelMaterialEnthalpy(double wheelDiameter)
         {
             var item = CurrentLicense.WheelData.DataItems
-                .FirstOrDefault(di => di.SpecificationWheelDiameter == wheelDiameter);
+                .FirstOrDefault(di => di.WheelDiameter == wheelDiameter);
 
-            return item != null && item.AV_MA_E_EnthalpyMaterialAvailability;
+            return item != null && GetEnthalpyMaterialAvailability(item);
         }
         public bool UtGetAvailabilityWheelMaterialHygienic(double wheelDiameter)
         {
             var item = CurrentLicense.WheelData.DataItems
-                .FirstOrDefault(di => di.SpecificationWheelDiameter == wheelDiameter);
+                .FirstOrDefault(di => di.WheelDiameter == wheelDiameter);
 
-            return item != null && item.AV_MA_H_HygienicMaterialAvailability;
+            return item != null && GetHygienicMaterialAvailability(item);
         }
 
         /// <summary>

@@ -15,7 +15,7 @@ namespace SOLDELIN.Help.License
         private string licenseFilePath;
         #endregion
 
-        object cachedSettings;
+        FENLANIX.Component.PhysicalQuantities.Abstract.IPhysicalQuantitiesProvider cachedSettings;
         object _currentLicense;
         object _defaultLicense;
         internal const string LicenseType = "RHELICENSE";
@@ -23,7 +23,7 @@ namespace SOLDELIN.Help.License
         private const double SteelDensityKgPerM3 = 7850d;
         private const double DefaultSheetThicknessM = 0.0015;
         private const double DefaultCasingPricePerKg = 0d;
-        object _availableWheelDiameterRange;
+        XmlRotaryWheelPriceDataItem[] _availableWheelDiameterRange;
 
         #region Private methods
 
@@ -34,9 +34,9 @@ namespace SOLDELIN.Help.License
             switch (casingType)
             {
                 case DorviRixCasingType.GalvanizedSteel:
-                    return GetGalvanizedSteelPrice(casingDataItem);
+                    return casingDataItem.GalvanizedSteelPrice;
                 case DorviRixCasingType.StainlessSteel:
-                    return GetStainlessSteelPrice(casingDataItem);
+                    return casingDataItem.StainlessSteelPrice;
                 default:
                     throw new ArgumentOutOfRangeException();
             }
@@ -47,9 +47,9 @@ namespace SOLDELIN.Help.License
             switch (casingType)
             {
                 case DorviRixCasingType.GalvanizedSteel:
-                    return GetGalvanizedSteelWeight(casingDataItem);
+                    return casingDataItem.GalvanizedSteelWeight;
                 case DorviRixCasingType.StainlessSteel:
-                    return GetStainlessSteelWeight(casingDataItem);
+                    return casingDataItem.StainlessSteelWeight;
                 default:
                     throw new ArgumentOutOfRangeException();
             }
@@ -66,12 +66,10 @@ namespace SOLDELIN.Help.License
             ,out XmlRotaryCasingDataItem secondaryWheelPriceDtoItem
         )
         {
-            // Only rows whose nominal wheel diameter plus flange wheel width fits within
-            // flangeWidth are kept. The bracketing loop relies on DataItems being in ascending
-            // CasingArea order.
-            var casingDataList = CurrentLicense.AsCasingData().DataItems
-                .Where(d =>
-                        CalculateNominalWheelDiameterToFlangeWheelWidthSum(d) <= flangeWidth)
+            // Only rows whose flange width equals flangeWidth exactly are kept. The bracketing
+            // loop relies on DataItems being in ascending CasingArea order.
+            var casingDataList = CurrentLicense.CasingData.DataItems
+                .Where(new CasingAreaFilter { TargetFlangeWidth = flangeWidth }.MatchesCasingArea)
                 .ToArray();
 
             for (int i = 0; i < casingDataList.Length; i++)
@@ -109,11 +107,11 @@ namespace SOLDELIN.Help.License
             if (!GetIsCasing(GetInputConfiguration(r)))
                 return null;
 
-            if (((IEldaRiaInputCasingConfiguration) GetInputCasing(GetInputConfiguration(r))).CasingType == DorviRixCasingType.WithoutCasing)
+            if (((IEldaRiaInputCasingConfiguration) r.InputConfiguration.Casing).CasingType == DorviRixCasingType.WithoutCasing)
                 return null;
 
             ReportBuffer casingComponentDataItem = new ReportBuffer();
-            SetUnitSystem(casingComponentDataItem, ComponentKind.LicenseCellRange.Casing);
+            casingComponentDataItem.SetKind(ComponentKind.LicenseCellRange.Casing);
 
             IDorviRixResultCasingConfiguration screwCasingDto = (IDorviRixResultCasingConfiguration) r.ResultConfiguration.Casing;
             double additionalWeight = 0d;
@@ -121,7 +119,7 @@ namespace SOLDELIN.Help.License
 
             // An exact dimensional match uses the table price and weight directly, with no
             // interpolation.
-            XmlRotaryCasingDataItem mainWheelPriceDto = CurrentLicense.AsCasingData().DataItems.FirstOrDefault(screwCasingDto.HasSameDimensions);
+            XmlRotaryCasingDataItem mainWheelPriceDto = CurrentLicense.CasingData.DataItems.FirstOrDefault(new CasingCalculationContext { ResultCasingConfiguration = screwCasingDto }.MatchesFlangeWidth);
             XmlRotaryCasingDataItem secondaryWheelPriceDto = null;
             bool isNonStandardCasing = false;
 
@@ -189,8 +187,8 @@ namespace SOLDELIN.Help.License
                     SetTotalWeight(casingComponentDataItem, nonStandardCasingWeight);
 
                     if (TryGetSquareCasingPricePerKg(
-                            GetShortSide(screwCasingDto),
-                            GetLongSide(screwCasingDto),
+                            screwCasingDto.ShortSide,
+                            screwCasingDto.LongSide,
                             screwCasingDto,
                             GetWheelSurfaceType(r.ResultConfiguration.Wheel),
                             ((IEldaRiaInputMotorDriveConfiguration) GetMotorDrive2(GetInputConfiguration(r))).MotorDriveType,
@@ -233,7 +231,7 @@ namespace SOLDELIN.Help.License
                 AddDoubleSealCasing(screwCasingDto, casingDataItem, casingComponentDataItem);
             }
 
-            if (GetWithEnclosingPanels(screwCasingDto))
+            if (screwCasingDto.WithEnclosingPanels)
             {
                 additionalWeight += CalculateEnclosingPanelsWeight(screwCasingDto);
             }
@@ -245,7 +243,7 @@ namespace SOLDELIN.Help.License
             }
 
             // A depth correction is added whenever the casing length differs from 290.
-            if (GetCasingLength(screwCasingDto) != 290D)
+            if (screwCasingDto.CasingLength != 290D)
             {
                 additionalWeight += CalculateDepthCorrectionWeight(screwCasingDto
                     , r.ResultConfiguration.Wheel.WheelDiameter);
@@ -356,8 +354,8 @@ namespace SOLDELIN.Help.License
             string componentName)
         {
             // The message gives the long side first, for example "1200x800mm".
-            return string.Format("Can't find the {0} for {1} {2}x{3}mm", dataEntity, componentName, GetLongSide(resultConfigurationCasing),
-                GetShortSide(resultConfigurationCasing));
+            return string.Format("Can't find the {0} for {1} {2}x{3}mm", dataEntity, componentName, resultConfigurationCasing.LongSide,
+                resultConfigurationCasing.ShortSide);
         }
 
         /// <summary>

@@ -18,12 +18,12 @@ namespace SOLDELIN.Entities.Public.Input
         #region ICloneable Member
 
         /// <summary>
-        /// The copy is produced by DeriveCloneUtilities, so any new field must also be handled
-        /// there or it will not appear on the clone.
+        /// The copy is a new DorviRixInputData that receives every writable property of this
+        /// instance through ObjectExtension.Copy; the configuration objects are shared, not cloned.
         /// </summary>
         public object Clone()
         {
-            return DeriveCloneUtilities.CloneDORVIRIX_INPUT_DATAData(this);
+            return this.Copy(new DorviRixInputData());
         }
 
         #endregion

@@ -209,9 +209,9 @@ namespace SOLDELIN.Entities.Public.Result
             get
             {
                 // Compares the raw double against a fixed threshold of 73, so the unit that
-                // DoubleValue returns decides the meaning: a percentage given as 0.73 would never
+                // Value holds decides the meaning: a percentage given as 0.73 would never
                 // pass. The boundary is inclusive, so exactly 73.0 counts as compliant.
-                return this.EN308TemperatureEfficiency.DoubleValue () >= 73.0;
+                return this.EN308TemperatureEfficiency.Value >= 73.0;
             }
         }
 

@@ -70,7 +70,7 @@ namespace SOLDELIN.Entities.Public.Result
 			// euros.
 			if (EuroToCurrencyCoefficient.Equals(0.0) || CurrencyCultureInfo == null)
 			{
-				CurrencyCultureInfo = EldaRiaConstants.DefaultCultureInfo;
+				CurrencyCultureInfo = EldaRiaConstants.RheFileCultureInfo;
 			}
 			// The price is rounded to DefaultShapeIndex decimals, and the currency symbol follows
 			// the number after a space.
