@@ -56,8 +56,6 @@ namespace PsychroLib
       /// </summary>
       public double GetHumRatioFromRelHum(double dryBulbTemperature, double relativeHumidity, double pressure)
       {
-         if (relativeHumidity < 0.0 || relativeHumidity > 1.0)
-            throw new ArgumentOutOfRangeException(nameof(relativeHumidity), "Relative humidity must be between 0 and 1.");
          double vapourPressure = relativeHumidity * GetSaturationVapourPressure(dryBulbTemperature);
          if (vapourPressure >= pressure)
             throw new ArgumentOutOfRangeException(nameof(pressure), "The vapour pressure reaches the total pressure.");

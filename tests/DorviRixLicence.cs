@@ -18,7 +18,7 @@ namespace Tests
     /// </summary>
     internal static class DorviRixLicence
     {
-        internal const double WheelPrice = 1000, WheelWeight = 100, BearingPrice = 10, DrivePrice = 50, DriveWeight = 5, CasingPrice = 60, CasingWeight = 6;
+        internal const double WheelPrice = 1000, WheelWeight = 100, BearingPrice = 10, DrivePrice = 50, DriveWeight = 5, CasingPrice = 60, CasingWeight = 6, SalesMargin = 0.1;
 
         internal static XmlRotaryLicenseData Data(DateTime begin, DateTime end)
         {
@@ -28,7 +28,8 @@ namespace Tests
                 WheelWeightData = new XmlRotaryWheelWeightData { BeginDateTime = begin, EndDateTime = end, DataItems = Rows(d => new XmlRotaryWheelWeightDataItem { WheelDiameter = d, AL_18_200 = WheelWeight * d / 1000 }) },
                 MotorDriveComponents = new XmlRotaryMotorDriveComponentsData { DataItems = Rows(d => new XmlRotaryMotorDriveComponentsDataItem { WheelDiameter = d, MotorDriveId = "D" + d, MotorDriveType = "CSM3", Materials = "AL", Price = DrivePrice, Weight = DriveWeight }) },
                 MotorDriveData = new XmlRotaryMotorDriveData2 { DataItems = Rows(d => new XmlRotaryMotorDriveDataItem { Id = "D" + d, Code = "CSM3", Price = DrivePrice, Weight = DriveWeight }) },
-                CasingData = new XmlRotaryCasingData { DataItems = Rows(d => new XmlRotaryCasingDataItem { CasingSize = d + 100, FlangeWidth = 50, GalvanizedSteelPrice = CasingPrice, GalvanizedSteelWeight = CasingWeight, GalvanizedSteelAvailability = true }) }
+                CasingData = new XmlRotaryCasingData { DataItems = Rows(d => new XmlRotaryCasingDataItem { CasingSize = d + 100, FlangeWidth = 50, GalvanizedSteelPrice = CasingPrice, GalvanizedSteelWeight = CasingWeight, GalvanizedSteelAvailability = true }) },
+                SalesMarginData = new XmlRotaryWheelSalesMarginData { DataItems = Rows(d => new XmlRotaryWheelSalesMarginDataItem { WheelDiameter = d, AL_18_200 = SalesMargin }) }
             };
         }
 

@@ -20,8 +20,8 @@ namespace DorviRixCalculation
         /// </summary>
         internal DorviRixComponents CreateComponents(DorviRixInputData? Input = null, bool WinterRefOn = false)
         {
-            // Every range and default below is a raw number read in the unit picked here, so the
-            // same figure means a different quantity when WinterRefOn switches the system to SI.
+            // Every range and default below is an SI figure converted to the unit picked here, so
+            // with WinterRefOn the figures come back in SI whatever the current system.
             IPhysicalQuantityFactory pq = (IPhysicalQuantityFactory)PhysicalQuantitiesProvider;
             // With WinterRefOn the SI unit is always used; otherwise the provider's standard unit
             // for the current system applies.
@@ -32,24 +32,26 @@ namespace DorviRixCalculation
             string velocityUnit = WinterRefOn ? pq.Get(PhysicalQuantityType.SPEED, PhysicalQuantitiesSystem.SI) : pq.Get(PhysicalQuantityType.SPEED);
             string lengthUnit = WinterRefOn ? pq.Get(PhysicalQuantityType.LENGTH, PhysicalQuantitiesSystem.SI) : pq.Get(PhysicalQuantityType.LENGTH);
             string heightUnit = WinterRefOn ? pq.Get(PhysicalQuantityType.ALTITUDE, PhysicalQuantitiesSystem.SI) : pq.Get(PhysicalQuantityType.ALTITUDE);
+            string siAirFlowUnit = pq.Get(PhysicalQuantityType.AIRFLOW, PhysicalQuantitiesSystem.SI), siTempUnit = pq.Get(PhysicalQuantityType.TEMPERATURE, PhysicalQuantitiesSystem.SI), siPressureUnit = pq.Get(PhysicalQuantityType.PRESSURE, PhysicalQuantitiesSystem.SI), siMassFlowUnit = pq.Get(PhysicalQuantityType.MASSFLOW, PhysicalQuantitiesSystem.SI);
+            string siVelocityUnit = pq.Get(PhysicalQuantityType.SPEED, PhysicalQuantitiesSystem.SI), siLengthUnit = pq.Get(PhysicalQuantityType.LENGTH, PhysicalQuantitiesSystem.SI), siHeightUnit = pq.Get(PhysicalQuantityType.ALTITUDE, PhysicalQuantitiesSystem.SI);
             // Relative humidity has no SI override because its unit does not depend on the
             // measurement system.
             string humidityUnit = pq.Get(PhysicalQuantityType.PERCENT);
 
             // Temperature limits are shared by all four supply and exhaust temperature components
             // below, so changing them widens or narrows every one of them.
-            PhysicalQuantity minTemperature = pq.ConvertToPhysicalQuantity(tempUnit, tempUnit, -40, PhysicalQuantityType.TEMPERATURE);
-            PhysicalQuantity maxTemperature = pq.ConvertToPhysicalQuantity(tempUnit, tempUnit, 70, PhysicalQuantityType.TEMPERATURE);
+            PhysicalQuantity minTemperature = pq.ConvertToPhysicalQuantity(siTempUnit, tempUnit, -40, PhysicalQuantityType.TEMPERATURE);
+            PhysicalQuantity maxTemperature = pq.ConvertToPhysicalQuantity(siTempUnit, tempUnit, 70, PhysicalQuantityType.TEMPERATURE);
             PhysicalQuantity minHumidity = pq.ConvertToPhysicalQuantity(humidityUnit, humidityUnit, 0, PhysicalQuantityType.PERCENT);
             PhysicalQuantity maxHumidity = pq.ConvertToPhysicalQuantity(humidityUnit, humidityUnit, 100, PhysicalQuantityType.PERCENT);
             // The licence provider sets the wheel diameter range, and the casing size limits are
             // derived from it.
             EldaRiaComponentRangeValue<PhysicalQuantity> wheelData = GetLicenseProvider().GetWheelComponentData();
-            PhysicalQuantity minCasingLengthDifference = pq.ConvertToPhysicalQuantity(lengthUnit, lengthUnit, 90, PhysicalQuantityType.LENGTH);
-            PhysicalQuantity maxCasingLengthDifference = pq.ConvertToPhysicalQuantity(lengthUnit, lengthUnit, 250, PhysicalQuantityType.LENGTH);
-            PhysicalQuantity minSmallWheelsCasingDifference = pq.ConvertToPhysicalQuantity(lengthUnit, lengthUnit, 100, PhysicalQuantityType.LENGTH);
-            PhysicalQuantity minCasingDifference = pq.ConvertToPhysicalQuantity(lengthUnit, lengthUnit, 50, PhysicalQuantityType.LENGTH);
-            PhysicalQuantity maxCasingDifference = pq.ConvertToPhysicalQuantity(lengthUnit, lengthUnit, 500, PhysicalQuantityType.LENGTH);
+            PhysicalQuantity minCasingLengthDifference = pq.ConvertToPhysicalQuantity(siLengthUnit, lengthUnit, 90, PhysicalQuantityType.LENGTH);
+            PhysicalQuantity maxCasingLengthDifference = pq.ConvertToPhysicalQuantity(siLengthUnit, lengthUnit, 250, PhysicalQuantityType.LENGTH);
+            PhysicalQuantity minSmallWheelsCasingDifference = pq.ConvertToPhysicalQuantity(siLengthUnit, lengthUnit, 100, PhysicalQuantityType.LENGTH);
+            PhysicalQuantity minCasingDifference = pq.ConvertToPhysicalQuantity(siLengthUnit, lengthUnit, 50, PhysicalQuantityType.LENGTH);
+            PhysicalQuantity maxCasingDifference = pq.ConvertToPhysicalQuantity(siLengthUnit, lengthUnit, 500, PhysicalQuantityType.LENGTH);
             // The casing must be larger than the wheel by at least the minimum casing difference,
             // e.g. a 500 wheel gives a 550 casing minimum.
             PhysicalQuantity minCasingSize = pq.ConvertToPhysicalQuantity(lengthUnit, lengthUnit, wheelData.MinValue.Value + minCasingDifference.Value, wheelData.MinValue.Type);
@@ -65,29 +67,29 @@ namespace DorviRixCalculation
             // gives 361.2; keep both in step when either changes.
             DorviRixComponents components = new DorviRixComponents()
             {
-                Airflow = new() { MinValue = pq.ConvertToPhysicalQuantity(airFlowUnit, airFlowUnit, 1, PhysicalQuantityType.AIRFLOW), MaxValue = pq.ConvertToPhysicalQuantity(airFlowUnit, airFlowUnit, 100000, PhysicalQuantityType.AIRFLOW), DefaultValue = pq.ConvertToPhysicalQuantity(airFlowUnit, airFlowUnit, 300, PhysicalQuantityType.AIRFLOW) },
-                Massflow = new() { MinValue = pq.ConvertToPhysicalQuantity(massFlowUnit, massFlowUnit, 1.204f, PhysicalQuantityType.MASSFLOW), MaxValue = pq.ConvertToPhysicalQuantity(massFlowUnit, massFlowUnit, 120400, PhysicalQuantityType.MASSFLOW), DefaultValue = pq.ConvertToPhysicalQuantity(massFlowUnit, massFlowUnit, 361.2f, PhysicalQuantityType.MASSFLOW) },
-                PressureDifference = new() { MinValue = pq.ConvertToPhysicalQuantity(pressureUnit, pressureUnit, -1000, PhysicalQuantityType.PRESSURE), MaxValue = pq.ConvertToPhysicalQuantity(pressureUnit, pressureUnit, 1000, PhysicalQuantityType.PRESSURE), DefaultValue = pq.ConvertToPhysicalQuantity(pressureUnit, pressureUnit, 250, PhysicalQuantityType.PRESSURE) },
-                BarometricPressure = new() { MinValue = pq.ConvertToPhysicalQuantity(pressureUnit, pressureUnit, 36930, PhysicalQuantityType.PRESSURE), MaxValue = pq.ConvertToPhysicalQuantity(pressureUnit, pressureUnit, 108257, PhysicalQuantityType.PRESSURE), DefaultValue = pq.ConvertToPhysicalQuantity(pressureUnit, pressureUnit, 101325, PhysicalQuantityType.PRESSURE) },
-                Altitude = new() { MinValue = pq.ConvertToPhysicalQuantity(heightUnit, heightUnit, -563, PhysicalQuantityType.ALTITUDE), MaxValue = pq.ConvertToPhysicalQuantity(heightUnit, heightUnit, 8657, PhysicalQuantityType.ALTITUDE), DefaultValue = pq.ConvertToPhysicalQuantity(heightUnit, heightUnit, 0, PhysicalQuantityType.ALTITUDE) },
-                WinterSupplyTemperature = new() { MinValue = minTemperature, MaxValue = maxTemperature, DefaultValue = pq.ConvertToPhysicalQuantity(tempUnit, tempUnit, -5, PhysicalQuantityType.TEMPERATURE) },
-                WinterExhaustTemperature = new() { MinValue = minTemperature, MaxValue = maxTemperature, DefaultValue = pq.ConvertToPhysicalQuantity(tempUnit, tempUnit, 25, PhysicalQuantityType.TEMPERATURE) },
-                SummerSupplyTemperature = new() { MinValue = minTemperature, MaxValue = maxTemperature, DefaultValue = pq.ConvertToPhysicalQuantity(tempUnit, tempUnit, 35, PhysicalQuantityType.TEMPERATURE) },
-                SummerExhaustTemperature = new() { MinValue = minTemperature, MaxValue = maxTemperature, DefaultValue = pq.ConvertToPhysicalQuantity(tempUnit, tempUnit, 25, PhysicalQuantityType.TEMPERATURE) },
+                Airflow = new() { MinValue = pq.ConvertToPhysicalQuantity(siAirFlowUnit, airFlowUnit, 1, PhysicalQuantityType.AIRFLOW), MaxValue = pq.ConvertToPhysicalQuantity(siAirFlowUnit, airFlowUnit, 100000, PhysicalQuantityType.AIRFLOW), DefaultValue = pq.ConvertToPhysicalQuantity(siAirFlowUnit, airFlowUnit, 300, PhysicalQuantityType.AIRFLOW) },
+                Massflow = new() { MinValue = pq.ConvertToPhysicalQuantity(siMassFlowUnit, massFlowUnit, 1.204f, PhysicalQuantityType.MASSFLOW), MaxValue = pq.ConvertToPhysicalQuantity(siMassFlowUnit, massFlowUnit, 120400, PhysicalQuantityType.MASSFLOW), DefaultValue = pq.ConvertToPhysicalQuantity(siMassFlowUnit, massFlowUnit, 361.2f, PhysicalQuantityType.MASSFLOW) },
+                PressureDifference = new() { MinValue = pq.ConvertToPhysicalQuantity(siPressureUnit, pressureUnit, -1000, PhysicalQuantityType.PRESSURE), MaxValue = pq.ConvertToPhysicalQuantity(siPressureUnit, pressureUnit, 1000, PhysicalQuantityType.PRESSURE), DefaultValue = pq.ConvertToPhysicalQuantity(siPressureUnit, pressureUnit, 250, PhysicalQuantityType.PRESSURE) },
+                BarometricPressure = new() { MinValue = pq.ConvertToPhysicalQuantity(siPressureUnit, pressureUnit, 36930, PhysicalQuantityType.PRESSURE), MaxValue = pq.ConvertToPhysicalQuantity(siPressureUnit, pressureUnit, 108257, PhysicalQuantityType.PRESSURE), DefaultValue = pq.ConvertToPhysicalQuantity(siPressureUnit, pressureUnit, 101325, PhysicalQuantityType.PRESSURE) },
+                Altitude = new() { MinValue = pq.ConvertToPhysicalQuantity(siHeightUnit, heightUnit, -563, PhysicalQuantityType.ALTITUDE), MaxValue = pq.ConvertToPhysicalQuantity(siHeightUnit, heightUnit, 8657, PhysicalQuantityType.ALTITUDE), DefaultValue = pq.ConvertToPhysicalQuantity(siHeightUnit, heightUnit, 0, PhysicalQuantityType.ALTITUDE) },
+                WinterSupplyTemperature = new() { MinValue = minTemperature, MaxValue = maxTemperature, DefaultValue = pq.ConvertToPhysicalQuantity(siTempUnit, tempUnit, -5, PhysicalQuantityType.TEMPERATURE) },
+                WinterExhaustTemperature = new() { MinValue = minTemperature, MaxValue = maxTemperature, DefaultValue = pq.ConvertToPhysicalQuantity(siTempUnit, tempUnit, 25, PhysicalQuantityType.TEMPERATURE) },
+                SummerSupplyTemperature = new() { MinValue = minTemperature, MaxValue = maxTemperature, DefaultValue = pq.ConvertToPhysicalQuantity(siTempUnit, tempUnit, 35, PhysicalQuantityType.TEMPERATURE) },
+                SummerExhaustTemperature = new() { MinValue = minTemperature, MaxValue = maxTemperature, DefaultValue = pq.ConvertToPhysicalQuantity(siTempUnit, tempUnit, 25, PhysicalQuantityType.TEMPERATURE) },
                 WinterSupplyRelativeHumidity = new() { MinValue = minHumidity, MaxValue = maxHumidity, DefaultValue = pq.ConvertToPhysicalQuantity(humidityUnit, humidityUnit, 80, PhysicalQuantityType.PERCENT) },
                 WinterExhaustRelativeHumidity = new() { MinValue = minHumidity, MaxValue = maxHumidity, DefaultValue = pq.ConvertToPhysicalQuantity(humidityUnit, humidityUnit, 60, PhysicalQuantityType.PERCENT) },
                 SummerSupplyRelativeHumidity = new() { MinValue = minHumidity, MaxValue = maxHumidity, DefaultValue = pq.ConvertToPhysicalQuantity(humidityUnit, humidityUnit, 60, PhysicalQuantityType.PERCENT) },
                 SummerExhaustRelativeHumidity = new() { MinValue = minHumidity, MaxValue = maxHumidity, DefaultValue = pq.ConvertToPhysicalQuantity(humidityUnit, humidityUnit, 50, PhysicalQuantityType.PERCENT) },
                 WheelType = new DorviRixComponent<DorviRixWheelType>() { Available = DorviRixWheelType.RHX | DorviRixWheelType.RHE, DefaultValue = DorviRixWheelType.RHX },
-                WheelDiameter = wheelData != null ? wheelData : new() { MinValue = pq.ConvertToPhysicalQuantity(lengthUnit, lengthUnit, 500, PhysicalQuantityType.LENGTH), MaxValue = pq.ConvertToPhysicalQuantity(lengthUnit, lengthUnit, 2500, PhysicalQuantityType.LENGTH), DefaultValue = pq.ConvertToPhysicalQuantity(lengthUnit, lengthUnit, 1000, PhysicalQuantityType.LENGTH) },
-                WheelDiameterWithoutCasing = new() { MinValue = pq.ConvertToPhysicalQuantity(lengthUnit, lengthUnit, 350, PhysicalQuantityType.LENGTH), MaxValue = pq.ConvertToPhysicalQuantity(lengthUnit, lengthUnit, 2500, PhysicalQuantityType.LENGTH), DefaultValue = pq.ConvertToPhysicalQuantity(lengthUnit, lengthUnit, 1000, PhysicalQuantityType.LENGTH) },
+                WheelDiameter = wheelData != null ? wheelData : new() { MinValue = pq.ConvertToPhysicalQuantity(siLengthUnit, lengthUnit, 500, PhysicalQuantityType.LENGTH), MaxValue = pq.ConvertToPhysicalQuantity(siLengthUnit, lengthUnit, 2500, PhysicalQuantityType.LENGTH), DefaultValue = pq.ConvertToPhysicalQuantity(siLengthUnit, lengthUnit, 1000, PhysicalQuantityType.LENGTH) },
+                WheelDiameterWithoutCasing = new() { MinValue = pq.ConvertToPhysicalQuantity(siLengthUnit, lengthUnit, 350, PhysicalQuantityType.LENGTH), MaxValue = pq.ConvertToPhysicalQuantity(siLengthUnit, lengthUnit, 2500, PhysicalQuantityType.LENGTH), DefaultValue = pq.ConvertToPhysicalQuantity(siLengthUnit, lengthUnit, 1000, PhysicalQuantityType.LENGTH) },
                 WheelSurface = new DorviRixComponent<DorviRixWheelSurfaceType>() { Available = surfaces, DefaultValue = DorviRixWheelSurfaceType.CONDENSATION },
                 WheelWidth = new DorviRixComponent<DorviRixWheelWidth>() { Available = DorviRixWheelWidth.WW_200, DefaultValue = DorviRixWheelWidth.WW_200 },
                 WheelWaveHeight = new DorviRixComponent<DorviRixWheelWaveHeight>() { Available = DorviRixWheelWaveHeight.A14 | DorviRixWheelWaveHeight.A16 | DorviRixWheelWaveHeight.A18 | DorviRixWheelWaveHeight.A20, DefaultValue = DorviRixWheelWaveHeight.A16 },
                 CasingType = new DorviRixComponent<DorviRixCasingType>() { Available = DorviRixCasingType.GalvanizedSteel, DefaultValue = DorviRixCasingType.GalvanizedSteel },
-                CasingHeightAndWidthOfWheelDifference = new() { MinValue = minCasingDifference, MaxValue = maxCasingDifference, DefaultValue = pq.ConvertToPhysicalQuantity(lengthUnit, lengthUnit, 100, PhysicalQuantityType.LENGTH) },
-                CasingHeightAndWidthOfWheelDifferenceSmallWheels = new() { MinValue = minSmallWheelsCasingDifference, MaxValue = maxCasingDifference, DefaultValue = pq.ConvertToPhysicalQuantity(lengthUnit, lengthUnit, 100, PhysicalQuantityType.LENGTH) },
-                CasingLengthOfWheelWidthDifference = new() { MinValue = minCasingLengthDifference, MaxValue = maxCasingLengthDifference, DefaultValue = pq.ConvertToPhysicalQuantity(lengthUnit, lengthUnit, 90, PhysicalQuantityType.LENGTH) },
+                CasingHeightAndWidthOfWheelDifference = new() { MinValue = minCasingDifference, MaxValue = maxCasingDifference, DefaultValue = pq.ConvertToPhysicalQuantity(siLengthUnit, lengthUnit, 100, PhysicalQuantityType.LENGTH) },
+                CasingHeightAndWidthOfWheelDifferenceSmallWheels = new() { MinValue = minSmallWheelsCasingDifference, MaxValue = maxCasingDifference, DefaultValue = pq.ConvertToPhysicalQuantity(siLengthUnit, lengthUnit, 100, PhysicalQuantityType.LENGTH) },
+                CasingLengthOfWheelWidthDifference = new() { MinValue = minCasingLengthDifference, MaxValue = maxCasingLengthDifference, DefaultValue = pq.ConvertToPhysicalQuantity(siLengthUnit, lengthUnit, 90, PhysicalQuantityType.LENGTH) },
                 CasingWidthRange = new() { MinValue = minCasingSize, MaxValue = maxCasingSize },
                 CasingHeightRange = new() { MinValue = minCasingSize, MaxValue = maxCasingSize },
                 CasingLengthRange = GetWheelWidthRange(WinterRefOn, minCasingLengthDifference, maxCasingLengthDifference),
@@ -111,7 +113,7 @@ namespace DorviRixCalculation
             WriteComponentsAirflowRatio(components, new EldaRiaComponentRangeDouble() { MinValue = 0.6f, MaxValue = 1.6f });
             // Face velocity limits are written after the component list is built, since the helper
             // takes the finished list to fill in.
-            WriteComponentsVelocityFace(components, new EldaRiaComponentRangePhysicalQuantity() { MinValue = pq.ConvertToPhysicalQuantity(velocityUnit, velocityUnit, 0.5, PhysicalQuantityType.SPEED), MaxValue = pq.ConvertToPhysicalQuantity(velocityUnit, velocityUnit, 5, PhysicalQuantityType.SPEED) });
+            WriteComponentsVelocityFace(components, new EldaRiaComponentRangePhysicalQuantity() { MinValue = pq.ConvertToPhysicalQuantity(siVelocityUnit, velocityUnit, 0.5, PhysicalQuantityType.SPEED), MaxValue = pq.ConvertToPhysicalQuantity(siVelocityUnit, velocityUnit, 5, PhysicalQuantityType.SPEED) });
             // The returned list holds the input ranges and defaults; MotorDrive and MotorDriveType
             // depend on Input, which may be null.
             return components;

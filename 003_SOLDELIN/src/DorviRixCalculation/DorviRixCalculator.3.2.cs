@@ -45,8 +45,8 @@ namespace DorviRixCalculation
 		}
 
 		/// <summary>
-		/// The unit is the length unit in SI or the current system. The offsets' Value is added raw,
-		/// so they must already be in that same unit.
+		/// The unit is the length unit in SI or the current system. The widths, in millimetres, are
+		/// converted to it; the offsets' Value is added raw, so they must already be in that unit.
 		/// </summary>
 		private EldaRiaComponentRangeValue<PhysicalQuantity> GetWheelWidthRange(bool useSiSystem, PhysicalQuantity minOffset, PhysicalQuantity maxOffset)
 		{
@@ -68,8 +68,8 @@ namespace DorviRixCalculation
 			widths = widths.OrderBy((double width) => width).ToList();
 			// Throws InvalidOperationException when no DorviRixWheelWidth member carries a
 			// non-null tag value, because widths is then empty.
-			minWidth = widths.First<double>() + minOffset.Value;
-			maxWidth = widths.Last<double>() + maxOffset.Value;
+			minWidth = provider.Convert(provider.Get(PhysicalQuantityType.LENGTH, PhysicalQuantitiesSystem.SI), unit, widths.First<double>()) + minOffset.Value;
+			maxWidth = provider.Convert(provider.Get(PhysicalQuantityType.LENGTH, PhysicalQuantitiesSystem.SI), unit, widths.Last<double>()) + maxOffset.Value;
 			return new EldaRiaComponentRangeValue<PhysicalQuantity>
 			{
 				MinValue = provider.ConvertToPhysicalQuantity(unit, unit, minWidth, PhysicalQuantityType.LENGTH),

@@ -169,9 +169,11 @@ namespace DorviRixCalculation
 		{
 			DorviRixOperationMessage fenlanixOperationMessage = (DorviRixOperationMessage)LookupMessageText(code);
 			// A null argument array adds no arguments. The message-sent event is raised either
-			// way.
+			// way. The message is the shared instance for the code, so the arguments of an
+			// earlier call are cleared first.
 			if (args != null)
 			{
+				fenlanixOperationMessage.GetArgumentList().Clear();
 				fenlanixOperationMessage.GetArgumentList().AddRange(args);
 			}
 			RaiseMessageSent(new MessageSentEventArgs(fenlanixOperationMessage));

@@ -187,10 +187,10 @@ namespace DorviRixCalculation
                 validBarometricPressure = outOfRange == false;
 
                 PhysicalQuantity currentBarometricPressure = physicalQuantitiesProvider.ConvertToPhysicalQuantity(physicalQuantitiesProvider.Get(PhysicalQuantityType.PRESSURE, PhysicalQuantitiesSystem.SI), physicalQuantitiesProvider.Get(PhysicalQuantityType.PRESSURE), barometricPressure);
-                // The flag compares the fallback or accepted value, converted back to current
-                // units, against standard pressure, so it is also true when a valid input happens
-                // to equal standard pressure.
-                RaiseBarometricPressureChanged(new BarometricPressureChangedEventArgs(currentBarometricPressure, currentBarometricPressure == GetStandardPressure()));
+                // The flag (IsNotStandard) compares the fallback or accepted value, converted back
+                // to current units, against standard pressure, so it is also false when a valid
+                // input happens to equal standard pressure.
+                RaiseBarometricPressureChanged(new BarometricPressureChangedEventArgs(currentBarometricPressure, currentBarometricPressure != GetStandardPressure()));
             }
             catch (Exception exception)
             {
@@ -272,7 +272,7 @@ namespace DorviRixCalculation
             // both cases.
             barometricPressure = validBarometricPressure ? barometricPressureInSi.Value : 101325.0D;
 
-            HandleBarometricPressureChanged(this, new BarometricPressureChangedEventArgs(GetBarometricPressure(), GetBarometricPressure() == GetStandardPressure()));
+            HandleBarometricPressureChanged(this, new BarometricPressureChangedEventArgs(GetBarometricPressure(), GetBarometricPressure() != GetStandardPressure()));
         }
 
         /// <summary>

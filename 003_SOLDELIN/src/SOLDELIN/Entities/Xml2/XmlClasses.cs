@@ -50,7 +50,8 @@ namespace SOLDELIN.Entities.Xml2
         {
             get
             {
-                return new Version((string) this._version);
+                // Null without a Version attribute, so that ValidateRootData can skip its check.
+                return this._version == null ? null : new Version((string) this._version);
             }
         }
 

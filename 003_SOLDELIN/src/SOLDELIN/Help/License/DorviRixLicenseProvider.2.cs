@@ -298,7 +298,7 @@ namespace SOLDELIN.Help.License
             // configured wheel diameter; no such entry gives a null item passed on.
             var smDataItem =  ((XmlRotaryWheelSalesMarginDataItem[])GetWheelSalesMarginItems(CurrentLicense.SalesMarginData)).FirstOrDefault(new SalesMarginSearchState { WheelConfiguration = r.InputConfiguration.Wheel, WheelTolerance = 99 }.IsWithinWheelTolerance);
 
-            return GetWheelDataItemValue(smDataItem, r.InputConfiguration as IEldaRiaInputWheelConfiguration);
+            return GetWheelDataItemValue(smDataItem, r.InputConfiguration.Wheel);
         }
 
         private double GetInterpolatedValue(double minWidth, double maxWidth, double minValue, double maxValue, double value)

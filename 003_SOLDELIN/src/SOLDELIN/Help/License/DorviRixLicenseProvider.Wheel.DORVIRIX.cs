@@ -236,15 +236,17 @@ namespace SOLDELIN.Help.License
         }
 
         /// <summary>
-        /// The licence holds no column per installation position, so every position is available
-        /// where the casing is.
+        /// The price row holds one installation-position flag per arrangement letter, CIP-…-A to
+        /// CIP-…-T for SlotA to SlotT, vertical or horizontal as the arrangement's orientation.
         /// </summary>
         public bool UtGetAvailability_CasingInstallationPosition(double wheelDiameter, Enums.DorviRixArrangementType at)
         {
             var item = CurrentLicense.WheelData.DataItems
                 .FirstOrDefault(new CasingInstallationPositionFilter { ThresholdDiameter = wheelDiameter }.IsAtLeastThreshold);
+            var flag = typeof(XmlRotaryWheelPriceDataItem).GetProperties()
+                .FirstOrDefault(p => p.Name.StartsWith("CIP_") && p.Name.EndsWith(at.ToString().Replace("Slot", "_")));
 
-            return item != null && item.AV_CSG_CasingAvailability;
+            return item != null && flag != null && (bool)flag.GetValue(item);
         }
     }
 }
