@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
+using FENLANIX.Component.PhysicalQuantities.Abstract;
+using FENLANIX.Component.PhysicalQuantities.Enums;
 using SOLDELIN;
 using SOLDELIN.Abstracts;
 using SOLDELIN.Entities;
@@ -188,6 +190,27 @@ namespace Tests
             Assert.Equal(new[] { DorviRixMessageCode.REC_WARNING_VELOCITY }, Codes(result));
             Assert.Equal(1000, result.S_Airflow.Value, 0.01);
             Assert.Equal(1500, result.E_Airflow.Value, 0.01);
+        }
+
+        [Fact]
+        public void CalculationTakesAndGivesTheUnitsSet()
+        {
+            IDorviRixCalculator calculator = Calculator();
+            IPhysicalQuantitiesProvider units = calculator.PhysicalQuantitiesProvider;
+            units.Set(units.CubicFootPerMinute, PhysicalQuantityType.AIRFLOW);
+            units.Set(units.Fahrenheit, PhysicalQuantityType.TEMPERATURE);
+            units.Set(units.Pound, PhysicalQuantityType.WEIGHT);
+
+            // 588.6 cfm is 1000 m³/h; 23 °F and 71.6 °F are −5 °C and 22 °C.
+            DorviRixMResultData result = calculator.Calculate(Input(i => { i.S_Airflow = 588.6; i.E_Airflow = 588.6; i.S_Temperature = 23; i.E_Temperature = 71.6; }));
+
+            Assert.Equal(new[] { DorviRixMessageCode.REC_WARNING_VELOCITY }, Codes(result));
+            Assert.Equal((units.CubicFootPerMinute, 588.6), (result.S_Airflow.Measure, Math.Round(result.S_Airflow.Value, 1)));
+            Assert.Equal((units.Fahrenheit, 23.0), (result.S_Temperature.Measure, Math.Round(result.S_Temperature.Value, 6)));
+            // The 116 kg of the SI run, in pounds; the sizing and the price are the same.
+            Assert.Equal((units.Pound, 255.7), (result.TotalWeight.Measure, Math.Round(result.TotalWeight.Value, 1)));
+            Assert.Equal(1287, result.PriceInfo.BasePrice);
+            Assert.Equal("NA-A18-1000-200-AL-C1-SlotA-1050-1050-290-CSM3-1", result.DescriptionCode);
         }
 
         [Fact]
