@@ -272,8 +272,8 @@ namespace Counterflow.Calculation
                 num++;
             }
             while (num2 < input.RequiredPressureDrop);
-            input.S_Airflow = data.S_Airflow;
-            input.E_Airflow = data.E_Airflow;
+            input.S_Airflow = physicalQuantities.Convert(physicalQuantities.Get(PhysicalQuantityType.AIRFLOW, PhysicalQuantitiesSystem.SI), physicalQuantities.Get(PhysicalQuantityType.AIRFLOW), data.S_Airflow);
+            input.E_Airflow = physicalQuantities.Convert(physicalQuantities.Get(PhysicalQuantityType.AIRFLOW, PhysicalQuantitiesSystem.SI), physicalQuantities.Get(PhysicalQuantityType.AIRFLOW), data.E_Airflow);
             // The required drop is cleared before the recursive Calculate call. Otherwise
             // CalculateInternal would route straight back here.
             input.RequiredPressureDrop = 0.0;
@@ -632,9 +632,9 @@ namespace Counterflow.Calculation
             }
             NordeVexResultData resultData = CreateResultData(input, true);
             NordeVexOperationMessage resultMessage = CalculateResult(ref resultData);
-            // CalculateResult returns null both on success and after a caught exception. A null
-            // result data then marks the generic failure.
-            if ((resultMessage == null) && (resultData == null))
+            // CalculateResult returns null after a caught exception. A null message or null
+            // result data marks the generic failure.
+            if ((resultMessage == null) || (resultData == null))
             {
                 message = messageRegistry.GetOrCreateMessage(MessageCode.CEC_ERROR_CODE_1, new object[0]);
                 if (raiseEvent)
@@ -847,6 +847,10 @@ namespace Counterflow.Calculation
             {
                 list.Add(num2);
             }
+            if (resultData.ResultBypassConfiguration == null)
+            {
+                return NordeVexOperationMessage.CreateEmpty();
+            }
             ResultDampersConfiguration dampersConfiguration = new ResultDampersConfiguration(input.InputBypassConfiguration.InputDampersConfiguration, list.ToArray());
             resultData.ResultBypassConfiguration = resultData.ResultBypassConfiguration.WithDampersConfiguration(dampersConfiguration);
             return NordeVexOperationMessage.CreateEmpty();
@@ -914,7 +918,7 @@ namespace Counterflow.Calculation
         /// <summary>
         /// The main pipeline runs in order: licence, season, input ranges, bypass, dimensions,
         /// dampers, then the psychrometric results. The bypass step has to come first because it
-        /// reduces the width that the dimensions use. Returns null on success and on exception,
+        /// reduces the width that the dimensions use. Returns null on exception,
         /// otherwise the message.
         /// </summary>
         private NordeVexOperationMessage CalculateResult(ref NordeVexResultData resultData)
@@ -3196,11 +3200,11 @@ namespace Counterflow.Calculation
                 }
                 else if (t >= 0.0)
                 {
-                    result = 1.006 * t + num2 * (2501.0 + 1.8 * t) + 4.19 * t;
+                    result = 1.006 * t + num2 * (2501.0 + 1.8 * t) + (num - num2) * 4.19 * t;
                 }
                 else
                 {
-                    result = 1.006 * t + num2 * (2501.0 + 1.8 * t) * (num - num2) * (2.05 * t - 334.0);
+                    result = 1.006 * t + num2 * (2501.0 + 1.8 * t) + (num - num2) * (2.05 * t - 334.0);
                 }
                 return result;
             }
