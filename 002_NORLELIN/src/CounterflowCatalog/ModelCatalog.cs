@@ -1259,7 +1259,7 @@ namespace CounterflowCatalog
             model30.SetCoefficientB(coefficientB30);
             model30.SetCoefficientC(coefficientC30);
             model30.SetCoefficientA(1.98);
-            model30.IsJumbo = true;
+            model30.IsHexa = true;
             model30.CanBeEquippedDampers = true;
 
             // The insertion order is the order callers see through Models and GetModels.
