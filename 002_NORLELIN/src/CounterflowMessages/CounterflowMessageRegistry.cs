@@ -8,7 +8,7 @@ using NORLELIN.Enums;
 namespace CounterflowMessages {
 	/// <summary>
 	/// Holds one message template per code; the constructor registers every code once and lookups
-	/// return the shared registered instance.
+	/// return a copy of the registered instance.
 	/// </summary>
 	internal class CounterflowMessageRegistry {
 		private readonly List<NordeVexOperationMessage> messages;
@@ -65,8 +65,8 @@ namespace CounterflowMessages {
 		}
 
 		/// <summary>
-		/// Returns the registered instance itself, so the arguments set here replace those of any
-		/// earlier caller holding the same message object.
+		/// Returns a copy of the registered instance carrying the arguments set here, so earlier
+		/// callers keep their own message object and arguments.
 		/// </summary>
 		public NordeVexOperationMessage GetOrCreateMessage(MessageCode b, params object[] args) {
 			try {
@@ -79,7 +79,7 @@ namespace CounterflowMessages {
 						m.GetArguments().Clear();
 						m.GetArguments().AddRange(args);
 					}
-					return m;
+					return m.Copy();
 				}
 
 				// For an unknown code the requested code is stored as the only argument, so it can

@@ -857,7 +857,7 @@ namespace Counterflow.Calculation
         }
 
         /// <summary>
-        /// The arguments are added to the registry message object itself. Publishing skips the NONE
+        /// The arguments are added to the registry's copy of the message. Publishing skips the NONE
         /// and UNREGISTERED codes but still returns the message.
         /// </summary>
         private NordeVexOperationMessage SendMessage(MessageCode code, params object[] args)

@@ -160,6 +160,16 @@ namespace NORLELIN.Entities
             return _arguments;
         }
 
+        /// <summary>
+        /// Copies the message with its own argument list.
+        /// </summary>
+        internal NordeVexOperationMessage Copy()
+        {
+            NordeVexOperationMessage copy = (NordeVexOperationMessage)MemberwiseClone();
+            copy._arguments = new List<object>(GetArguments());
+            return copy;
+        }
+
         #endregion
 
         #region Constructor
