@@ -84,10 +84,10 @@ namespace NORLELIN.Entities
                     return _message;
                 }
 
-                // GetArguments never returns null, so any non-null message goes through
-                // string.Format; a message with braces but no arguments can throw FormatException,
-                // and one whose placeholder index exceeds the argument count does so as well.
-                if (_message != null && GetArguments() != null)
+                // GetArguments never returns null; a non-null message goes through string.Format
+                // only when arguments exist, and one whose placeholder index exceeds the argument
+                // count can throw FormatException.
+                if (_message != null && GetArguments().Count > 0)
                     return string.Format(_message, GetArguments().ToArray());
 
                 return _message;
