@@ -1232,15 +1232,15 @@ namespace FENLANIX.Component.PhysicalQuantities
       [MethodImpl(MethodImplOptions.NoInlining)]
       private double ConvertMeterPerSecondToFeetPerMinute(double value)
       {
-         // 1 m/s gives 196.85 fpm. The reverse factor of 0.0051 is coarse, so 196.85 fpm gives
-         // 1.003935 m/s.
+         // 1 m/s gives 196.85 fpm. The reverse factor is 0.00508, so 196.85 fpm gives about
+         // 1 m/s.
          return value * 196.85d;
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
       private double ConvertFeetPerMinuteToMeterPerSecond(double value)
       {
-         return value * 0.0051d;
+         return value * 0.00508d;
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
