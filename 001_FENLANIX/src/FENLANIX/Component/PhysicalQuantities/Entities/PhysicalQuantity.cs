@@ -25,11 +25,11 @@ namespace FENLANIX.Component.PhysicalQuantities.Entities
         }
 
         /// <summary>
-        /// This hides object.ToString rather than overriding it, so a call through an object or
-        /// interface reference does not reach it. It formats Value and Measure, for example "12.5
+        /// This overrides object.ToString, so a call through an object or interface reference
+        /// reaches it. It formats Value and Measure, for example "12.5
         /// mm".
         /// </summary>
-        public string ToString()
+        public override string ToString()
         {
             return string.Format("{0} {1}", Value, Measure);
         }
