@@ -348,8 +348,8 @@ namespace NORLELIN.Helper
                     default:
                         throw new ArgumentOutOfRangeException();
                 }
-                data.SetSecondaryValue(data.GetSecondaryValue() +
-                                       (isPD3mm ? modelPlateData.Weight3mm : modelPlateData.Weight));
+                var blockWeight = isPD3mm ? modelPlateData.Weight3mm : modelPlateData.Weight;
+                data.SetSecondaryValue(data.GetSecondaryValue() + blockWeight);
                 if (result.IncludeAntibacterialTreatment)
                 {
                     var antibacterialPrice = modelPlateData.AntibacterialPrice;
@@ -361,7 +361,7 @@ namespace NORLELIN.Helper
                             blockWidth));
                     }
                     data.SetPrimaryValue(data.GetPrimaryValue() + antibacterialPrice);
-                    data.SetSecondaryValue(data.GetSecondaryValue() + data.GetSecondaryValue() * 0.005);
+                    data.SetSecondaryValue(data.GetSecondaryValue() + blockWeight * 0.005);
                 }
                 if (result.IncludePlasticStripHandle)
                 {
@@ -377,7 +377,7 @@ namespace NORLELIN.Helper
                             LocalizedStrings.GetString(8210), blockWidth));
                     }
                     data.SetPrimaryValue(data.GetPrimaryValue() + innerSealingPrice);
-                    data.SetSecondaryValue(data.GetSecondaryValue() + data.GetSecondaryValue() * 0.03);
+                    data.SetSecondaryValue(data.GetSecondaryValue() + blockWeight * 0.03);
                 }
             }
             return data;
