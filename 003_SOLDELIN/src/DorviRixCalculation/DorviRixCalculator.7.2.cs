@@ -30,7 +30,7 @@ namespace DorviRixCalculation
 			DorviRixMeasurements.RheologyReading supplyAirflow;
 			DorviRixMeasurements.RheologyReading exhaustAirflow;
 			GetAirflowData(ref result, out supplyAirflow, out exhaustAirflow);
-			double airflowRatio = ReadSupplyAirflow(input) / ReadSupplyAirflow(input);
+			double airflowRatio = ReadSupplyAirflow(input) / ReadExhaustAirflow(input);
 
 			// Supply air entering the wheel
 			double supplyKelvin = 273.15 + ReadSupplyTemperature(input);
@@ -216,7 +216,6 @@ namespace DorviRixCalculation
 			}
 
 			double leavingExhaustWaterContent = leavingExhaustHumidityRatio > leavingExhaustSaturationRatio ? leavingExhaustSaturationRatio : leavingExhaustHumidityRatio;
-			leavingExhaustWaterContent *= 1.08;
 
 			double exhaustTemperatureEfficiency = 100d * (leavingExhaustTemperature - ReadExhaustTemperature(input)) / (input.S_Temperature - ReadExhaustTemperature(input));
 			result.E_TemperatureEfficiency = exhaustTemperatureEfficiency * ReadDerivedValueH(GetLicenseHandle());
