@@ -40,7 +40,7 @@ namespace DorviRixCalculation
 		/// </summary>
 		private EldaRiaMotorDrive CreateMotorDrive(DorviRixInputData inputData = null)
 		{
-			object motorDrive = FindMotorDrive(licenseProvider, (inputData != null) ? GetWheel(inputData.InputConfiguration) : null, (inputData != null) ? ReadMotorDriveConfig(inputData.InputConfiguration) : null);
+			object motorDrive = FindMotorDrive(licenseProvider, (inputData != null && inputData.HasInputConfiguration()) ? GetWheel(inputData.InputConfiguration) : null, (inputData != null && inputData.HasInputConfiguration()) ? ReadMotorDriveConfig(inputData.InputConfiguration) : null);
 			return (EldaRiaMotorDrive)motorDrive;
 		}
 

@@ -55,7 +55,7 @@ namespace DorviRixCalculation
         {
             // This is only a warning about price and weight. It does not mark the input as
             // invalid.
-            if (data.InputConfiguration.IsCasing && data.InputConfiguration.Casing.WithInsulation)
+            if (data.HasInputConfiguration() && data.InputConfiguration.IsCasing && data.InputConfiguration.Casing.WithInsulation)
                 messages.Add(OperationMessages.FindMessage(DorviRixMessageCode.REC_WARNING_INSULATION_PRICE_AND_WEIGHT));
         }
 
@@ -164,8 +164,8 @@ namespace DorviRixCalculation
             {
                 // The allowed diameter range depends on whether the wheel sits in a casing. Both
                 // bounds come from the same choice, so they always belong to one range.
-                var wheelDiameterRange = inputPairConfiguration.Casing.WithCasing ? comp.WheelDiameter.MinValue : comp.WheelDiameterWithoutCasing.MinValue;
-                var wheelDiameterMaxRange = inputPairConfiguration.Casing.WithCasing ? comp.WheelDiameter.MaxValue : comp.WheelDiameterWithoutCasing.MaxValue;
+                var wheelDiameterRange = inputPairConfiguration.IsCasing && inputPairConfiguration.Casing.WithCasing ? comp.WheelDiameter.MinValue : comp.WheelDiameterWithoutCasing.MinValue;
+                var wheelDiameterMaxRange = inputPairConfiguration.IsCasing && inputPairConfiguration.Casing.WithCasing ? comp.WheelDiameter.MaxValue : comp.WheelDiameterWithoutCasing.MaxValue;
                 if (inputPairConfiguration.Wheel.WheelDiameter < wheelDiameterRange.Value || inputPairConfiguration.Wheel.WheelDiameter > wheelDiameterMaxRange.Value)
                     messages.Add(OperationMessages.FindMessage(DorviRixMessageCode.REC_ERROR_OUT_OF_RANGE_WHEEL_DIAMETER, new object[] { wheelDiameterRange.ToString(), wheelDiameterMaxRange.ToString() }));
                 // A wheel width is accepted only if it is one of the listed available values, not
@@ -200,15 +200,15 @@ namespace DorviRixCalculation
             // configuration is manual. In any other case, the sizes are not checked here.
             if (inputPairConfiguration.Casing.WithCasing && inputPairConfiguration.IsConfigurationManual)
             {
-                if (inputPairConfiguration.Casing.CasingWidth < comp.CasingHeightRange.MinValue.Value || inputPairConfiguration.Casing.CasingHeight < comp.CasingWidthRange.MinValue.Value ||
-                        inputPairConfiguration.Casing.CasingLength < comp.CasingLengthRange.MinValue.Value || inputPairConfiguration.Casing.CasingWidth > comp.CasingHeightRange.MaxValue.Value || inputPairConfiguration.Casing.CasingHeight > comp.CasingWidthRange.MaxValue.Value || inputPairConfiguration.Casing.CasingLength > comp.CasingLengthRange.MaxValue.Value)
+                if (inputPairConfiguration.Casing.CasingWidth < comp.CasingWidthRange.MinValue.Value || inputPairConfiguration.Casing.CasingHeight < comp.CasingHeightRange.MinValue.Value ||
+                        inputPairConfiguration.Casing.CasingLength < comp.CasingLengthRange.MinValue.Value || inputPairConfiguration.Casing.CasingWidth > comp.CasingWidthRange.MaxValue.Value || inputPairConfiguration.Casing.CasingHeight > comp.CasingHeightRange.MaxValue.Value || inputPairConfiguration.Casing.CasingLength > comp.CasingLengthRange.MaxValue.Value)
                 {
                     messages.Add(OperationMessages.FindMessage(DorviRixMessageCode.REC_ERROR_OUT_OF_RANGE_CASING_DIMENSION, new object[] { comp.CasingHeightRange.MinValue.ToString(), comp.CasingWidthRange.MinValue.ToString(), comp.CasingLengthRange.MinValue.ToString(), comp.CasingHeightRange.MaxValue.ToString(), comp.CasingWidthRange.MaxValue.ToString(), comp.CasingLengthRange.MaxValue.ToString() }));
                 }
                 // Wheels under 600 use their own minimum clearance range. Both casing width and
                 // height must exceed the wheel diameter by at least that minimum.
-                var casingHWdifferenceRange = inputPairConfiguration.Wheel.WheelDiameter < 600 ? comp.CasingHeightAndWidthOfWheelDifferenceSmallWheels : comp.CasingHeightAndWidthOfWheelDifference;
-                if (inputPairConfiguration.Casing.CasingWidth - inputPairConfiguration.Wheel.WheelDiameter < casingHWdifferenceRange.MinValue.Value || inputPairConfiguration.Casing.CasingHeight - inputPairConfiguration.Wheel.WheelDiameter < casingHWdifferenceRange.MinValue.Value)
+                var casingHWdifferenceRange = inputPairConfiguration.IsWheel && inputPairConfiguration.Wheel.WheelDiameter < 600 ? comp.CasingHeightAndWidthOfWheelDifferenceSmallWheels : comp.CasingHeightAndWidthOfWheelDifference;
+                if (inputPairConfiguration.IsWheel && (inputPairConfiguration.Casing.CasingWidth - inputPairConfiguration.Wheel.WheelDiameter < casingHWdifferenceRange.MinValue.Value || inputPairConfiguration.Casing.CasingHeight - inputPairConfiguration.Wheel.WheelDiameter < casingHWdifferenceRange.MinValue.Value))
                 {
                     // The reported value is the smallest casing side that would fit. For example,
                     // a diameter of 550 with a minimum difference of 50 reports 600.
@@ -217,7 +217,7 @@ namespace DorviRixCalculation
             }
 
             // A sorption wheel in a casing with a purge sector needs the larger purge option.
-            if (inputPairConfiguration.Wheel.WheelSurfaceType == DorviRixWheelSurfaceType.SORPTION && inputPairConfiguration.Casing.WithCasing && inputPairConfiguration.Casing.IsPurgeSector && !inputPairConfiguration.Casing.WithLargerPurge)
+            if (inputPairConfiguration.IsWheel && inputPairConfiguration.Wheel.WheelSurfaceType == DorviRixWheelSurfaceType.SORPTION && inputPairConfiguration.Casing.WithCasing && inputPairConfiguration.Casing.IsPurgeSector && !inputPairConfiguration.Casing.WithLargerPurge)
                 messages.Add(OperationMessages.FindMessage(DorviRixMessageCode.REC_ERROR_LARGER_PURGE_SECTOR_REQUIRED));
         }
 
