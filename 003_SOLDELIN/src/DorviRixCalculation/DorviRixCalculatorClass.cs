@@ -108,7 +108,7 @@ namespace DorviRixCalculation
         {
             // Insulation only affects price and weight, so it produces a warning rather than an
             // error.
-            if (iinputData.InputConfiguration.IsCasing && iinputData.InputConfiguration.Casing.WithInsulation)
+            if (iinputData.HasInputConfiguration() && iinputData.InputConfiguration.IsCasing && iinputData.InputConfiguration.Casing.WithInsulation)
             {
                 result.Add(OperationMessages.FindMessage(DorviRixMessageCode.REC_WARNING_INSULATION_PRICE_AND_WEIGHT));
             }
@@ -236,8 +236,8 @@ namespace DorviRixCalculation
             {
                 // Diameter limits depend on whether the wheel comes with a casing, so the casing
                 // flag must be set before this check runs.
-                PhysicalQuantity wheelDiameterMinValue = configuration.Casing.WithCasing ? components.WheelDiameter.MinValue : components.WheelDiameterWithoutCasing.MinValue;
-                PhysicalQuantity wheelDiameterMaxValue = configuration.Casing.WithCasing ? components.WheelDiameter.MaxValue : components.WheelDiameterWithoutCasing.MaxValue;
+                PhysicalQuantity wheelDiameterMinValue = configuration.IsCasing && configuration.Casing.WithCasing ? components.WheelDiameter.MinValue : components.WheelDiameterWithoutCasing.MinValue;
+                PhysicalQuantity wheelDiameterMaxValue = configuration.IsCasing && configuration.Casing.WithCasing ? components.WheelDiameter.MaxValue : components.WheelDiameterWithoutCasing.MaxValue;
 
                 if (configuration.Wheel.WheelDiameter < wheelDiameterMinValue.GetValue<double>()
                     || configuration.Wheel.WheelDiameter > wheelDiameterMaxValue.GetValue<double>())
@@ -284,7 +284,7 @@ namespace DorviRixCalculation
             }
 
             // Manipulated manual input data
-            if (configuration.Casing.WithCasing && configuration.IsConfigurationManual)
+            if (configuration.IsWheel && configuration.Casing.WithCasing && configuration.IsConfigurationManual)
             {
                 IPhysicalQuantitiesProvider docsProvider = PhysicalQuantitiesProvider;
 
@@ -326,7 +326,7 @@ namespace DorviRixCalculation
 
             // A sorption wheel in a casing with a purge sector needs the larger purge option.
             // Without it, this error is added.
-            if (configuration.Wheel.WheelSurfaceType == DorviRixWheelSurfaceType.SORPTION
+            if (configuration.IsWheel && configuration.Wheel.WheelSurfaceType == DorviRixWheelSurfaceType.SORPTION
                 && configuration.Casing.WithCasing && configuration.Casing.IsPurgeSector && !configuration.Casing.WithLargerPurge)
             {
                 result.Add(OperationMessages.FindMessage(DorviRixMessageCode.REC_ERROR_LARGER_PURGE_SECTOR_REQUIRED));
