@@ -129,7 +129,7 @@ namespace DorviRixCalculation {
             }
 
             internal double LinearCurveB(double x) {
-                return PolynomialMath.SharedInstanceHolder.EvaluatePolynomial(x, new double[] { -8.24, 54.16 });
+                return PolynomialMath.SharedInstanceHolder.EvaluatePolynomial(x, new double[] { 54.16, -8.24 });
             }
 
             internal double ZeroCurveB(double x) {
