@@ -22,8 +22,10 @@ namespace MappingHelpers
         /// <param name="cultureInfo">culture info</param>
         public static string FormatDisplayName(this object obj, object name, object cultureInfo)
         {
-            // This changes the calling thread's culture and UI culture and never restores them, so
-            // later formatting and resource lookups on this thread use the new culture.
+            // This changes the calling thread's culture and UI culture for the lookup and restores
+            // them before returning.
+            CultureInfo previousCulture = Thread.CurrentThread.CurrentCulture;
+            CultureInfo previousUICulture = Thread.CurrentThread.CurrentUICulture;
             if (cultureInfo != null)
             {
                 if (!cultureInfo.Equals(Thread.CurrentThread.CurrentCulture))
@@ -33,26 +35,34 @@ namespace MappingHelpers
                 }
             }
 
-            // The name is cast to string, so a non-string name throws InvalidCastException; an
-            // unknown property name returns null rather than throwing.
-            PropertyInfo property = obj.GetType().GetProperty((string)name);
-            if (property == null)
+            try
             {
+                // The name is cast to string, so a non-string name throws InvalidCastException; an
+                // unknown property name returns null rather than throwing.
+                PropertyInfo property = obj.GetType().GetProperty((string)name);
+                if (property == null)
+                {
+                    return null;
+                }
+
+                // Only attributes declared on the property itself are read, and the first
+                // DisplayNameAttribute found wins.
+                object[] attributes = property.GetCustomAttributes(false);
+                for (int i = 0; i < attributes.Length; i++)
+                {
+                    DisplayNameAttribute display = attributes[i] as DisplayNameAttribute;
+                    if (display != null)
+                    {
+                        return display.DisplayName;
+                    }
+                }
                 return null;
             }
-
-            // Only attributes declared on the property itself are read, and the first
-            // DisplayNameAttribute found wins.
-            object[] attributes = property.GetCustomAttributes(false);
-            for (int i = 0; i < attributes.Length; i++)
+            finally
             {
-                DisplayNameAttribute display = attributes[i] as DisplayNameAttribute;
-                if (display != null)
-                {
-                    return display.DisplayName;
-                }
+                Thread.CurrentThread.CurrentCulture = previousCulture;
+                Thread.CurrentThread.CurrentUICulture = previousUICulture;
             }
-            return null;
         }
 
         /// <summary>
