@@ -12,5 +12,21 @@ namespace SOLDELIN.Entities
 		/// </summary>
 		/// <value>The path to the price file that was updated.</value>
 		public string FilePath { get; }
+
+		/// <summary>
+		/// Initializes a new instance of the <see cref="PriceFileUpdatedEventArgs"/> class.
+		/// </summary>
+		public PriceFileUpdatedEventArgs()
+		{
+		}
+
+		/// <summary>
+		/// Initializes a new instance of the <see cref="PriceFileUpdatedEventArgs"/> class.
+		/// </summary>
+		/// <param name="filePath">The path to the price file that was updated.</param>
+		public PriceFileUpdatedEventArgs(string filePath)
+		{
+			FilePath = filePath;
+		}
 	}
 }
