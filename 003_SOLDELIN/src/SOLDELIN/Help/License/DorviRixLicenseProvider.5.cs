@@ -144,7 +144,7 @@ namespace SOLDELIN.Help.License
                     availableMotorDriveTypes.Where(i => i.Materials.Contains(wheelSurfaceType.GetProductCodePrefix())).ToArray();
             }
 
-            if (Math.Abs(wheelDiameter - 0) > double.Epsilon)
+            if (Math.Abs(wheelDiameter - 0) > double.Epsilon && availableMotorDriveTypes.Any())
             {
                 if (wheelDiameter < availableMotorDriveTypes.Min(i => GetComponentWheelDiameter(i)))
                 {
