@@ -81,8 +81,8 @@ namespace SOLDELIN.Help.Message
                 }
 
                 // The message text is formatted with the arguments
-                if (this.GetArgumentList() != null)
-                    return string.Format(this._message, this.GetArgumentList().ToArray());
+                if (this._message != null && this._arguments != null && this._arguments.Count > 0)
+                    return string.Format(this._message, this._arguments.ToArray());
 
                 return this._message;
             }
