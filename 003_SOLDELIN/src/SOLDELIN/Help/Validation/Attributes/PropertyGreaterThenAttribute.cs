@@ -49,10 +49,10 @@ namespace SOLDELIN.Help.Validation.Attributes
 
 		public bool Validate(object o, PropertyInfo propertyInfo, ref List<DorviRixOperationMessage> errors)
 		{
-			// The comparison binds at run time. A property type without a < operator against
+			// The comparison binds at run time. A property type without a > operator against
 			// double throws instead of failing validation.
 			dynamic val = propertyInfo.GetValue(o, null);
-			if (!(val < this.value))
+			if (!(val > this.value))
 			{
 				// AllowMultiple lets several thresholds sit on one property, and each failing one
 				// adds its own message.
