@@ -18,30 +18,40 @@ namespace SOLDELIN
         /// </summary>
         public static string GetDisplayName(this object obj, string propertyName, CultureInfo cultureInfo)
         {
-            if (cultureInfo != null && cultureInfo.Equals(Thread.CurrentThread.CurrentUICulture))
+            CultureInfo previousCulture = Thread.CurrentThread.CurrentCulture;
+            CultureInfo previousUICulture = Thread.CurrentThread.CurrentUICulture;
+            if (cultureInfo != null && !cultureInfo.Equals(Thread.CurrentThread.CurrentUICulture))
             {
                 Thread.CurrentThread.CurrentCulture = cultureInfo;
                 Thread.CurrentThread.CurrentUICulture = cultureInfo;
             }
 
-            // Matches the name case-sensitively; a name shared by several overloads or indexers
-            // makes GetProperty throw AmbiguousMatchException.
-            PropertyInfo property = obj.GetType().GetProperty(propertyName);
-
-            if (property == null)
-                return null;
-
-            object[] attrs = property.GetCustomAttributes(false);
-
-            for (int i = 0; i < attrs.Length; i++)
+            try
             {
-                DisplayNameAttribute dnAttr = attrs[i] as DisplayNameAttribute;
+                // Matches the name case-sensitively; a name shared by several overloads or indexers
+                // makes GetProperty throw AmbiguousMatchException.
+                PropertyInfo property = obj.GetType().GetProperty(propertyName);
 
-                if (dnAttr != null)
-                    return dnAttr.DisplayName;
+                if (property == null)
+                    return null;
+
+                object[] attrs = property.GetCustomAttributes(false);
+
+                for (int i = 0; i < attrs.Length; i++)
+                {
+                    DisplayNameAttribute dnAttr = attrs[i] as DisplayNameAttribute;
+
+                    if (dnAttr != null)
+                        return dnAttr.DisplayName;
+                }
+
+                return null;
             }
-
-            return null;
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = previousCulture;
+                Thread.CurrentThread.CurrentUICulture = previousUICulture;
+            }
         }
 
         /// <summary>
