@@ -169,8 +169,7 @@ namespace DorviRixCalculation
 		{
 			DorviRixOperationMessage fenlanixOperationMessage = (DorviRixOperationMessage)LookupMessageText(code);
 			// A null argument array adds no arguments. The message-sent event is raised either
-			// way. The message is the shared instance for the code, so the arguments of an
-			// earlier call are cleared first.
+			// way.
 			if (args != null)
 			{
 				fenlanixOperationMessage.GetArgumentList().Clear();

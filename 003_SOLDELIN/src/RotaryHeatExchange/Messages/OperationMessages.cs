@@ -70,23 +70,19 @@ namespace RotaryHeatExchange.Messages {
         }
 
         /// <summary>
-        /// Returns the shared instance without touching its arguments, so it may still carry the
-        /// arguments of an earlier call with args.
+        /// Returns a copy of the registered instance, so arguments added to it stay with this
+        /// caller.
         /// </summary>
-        public static SOLDELIN.Help.Message.DorviRixOperationMessage FindMessage(SOLDELIN.Help.Message.Enum.DorviRixMessageCode code) => LookupMessage(code);
+        public static SOLDELIN.Help.Message.DorviRixOperationMessage FindMessage(SOLDELIN.Help.Message.Enum.DorviRixMessageCode code) => LookupMessage(code)?.Copy();
         /// <summary>
         /// Returns null when no message is registered for the code, and the arguments are then
         /// ignored. The args are used as given; the stored text keeps its {n} placeholders for a
         /// later format step.
         /// </summary>
         public static SOLDELIN.Help.Message.DorviRixOperationMessage FindMessage(SOLDELIN.Help.Message.Enum.DorviRixMessageCode code, params object[] args) {
-            SOLDELIN.Help.Message.DorviRixOperationMessage message = LookupMessage(code); if (message == null)
+            SOLDELIN.Help.Message.DorviRixOperationMessage message = FindMessage(code); if (message == null)
                 return null;
 
-            // The returned object is the single registered instance for this code, not a copy. Its
-            // argument list is cleared and refilled on every call, so every holder of this message
-            // sees the arguments of the latest call.
-            message.GetArgumentList().Clear();
             message.GetArgumentList().AddRange(args);
             return message;
         }

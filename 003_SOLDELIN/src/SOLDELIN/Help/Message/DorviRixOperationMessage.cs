@@ -111,6 +111,16 @@ namespace SOLDELIN.Help.Message
             return this._arguments;
         }
 
+        /// <summary>
+        /// Copies the message with its own argument list.
+        /// </summary>
+        internal DorviRixOperationMessage Copy()
+        {
+            DorviRixOperationMessage copy = (DorviRixOperationMessage)this.MemberwiseClone();
+            copy._arguments = this._arguments == null ? null : new List<object>(this._arguments);
+            return copy;
+        }
+
         #endregion
 
         /// <summary>
