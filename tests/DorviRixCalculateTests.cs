@@ -157,11 +157,17 @@ namespace Tests
             Check(i => i.InputConfigurationObject.WheelObject.WheelDiameter = 2200, DorviRixMessageCode.REC_ERROR_OUT_OF_RANGE_WHEEL_DIAMETER);
             Assert.Equal(new[] { DorviRixMessageCode.REC_WARNING_VELOCITY }, Codes(calculator.Calculate(Input(i => { i.InputConfigurationObject.WheelObject.WheelDiameter = 2200; i.InputConfigurationObject.CasingObject.CasingType = DorviRixCasingType.WithoutCasing; }))));
             Check(i => { i.InputConfigurationObject.WheelObject.WheelWidth = DorviRixWheelWidth.WW_250; i.InputConfigurationObject.WheelObject.WheelWaveHeight = DorviRixWheelWaveHeight.A17; }, DorviRixMessageCode.REC_ERROR_NOT_AVAILABLE_COMPONENT, DorviRixMessageCode.REC_ERROR_NOT_AVAILABLE_COMPONENT);
+            // Each of the two keeps its own component.
+            Assert.Equal(2, calculator.Calculate(Input(i => { i.InputConfigurationObject.WheelObject.WheelWidth = DorviRixWheelWidth.WW_250; i.InputConfigurationObject.WheelObject.WheelWaveHeight = DorviRixWheelWaveHeight.A17; })).OperationMessages.Select(m => m.Message).Distinct().Count());
             // Manual casing: 1020 high leaves 20 mm beside a 1000 wheel (50 needed); 600 long is
             // past the longest casing (250 wheel + 250).
             Check(i => { i.InputConfigurationObject.ConfigurationType = DorviRixRotaryConfigurationType.Manual; i.InputConfigurationObject.CasingObject.CasingWidth = 1300; i.InputConfigurationObject.CasingObject.CasingHeight = 1020; i.InputConfigurationObject.CasingObject.CasingLength = 600; }, DorviRixMessageCode.REC_ERROR_OUT_OF_RANGE_CASING_DIMENSION, DorviRixMessageCode.REC_ERROR_CASING_SIZING_AND_WHEEL_DIAMETER);
             // Sorption wheel in arrangement E (with purge sector) without the larger purge.
             Check(i => { i.InputConfigurationObject.WheelObject.WheelSurfaceType = DorviRixWheelSurfaceType.SORPTION; i.InputConfigurationObject.CasingObject.ArrangementType = DorviRixArrangementType.SlotE; }, DorviRixMessageCode.REC_ERROR_LARGER_PURGE_SECTOR_REQUIRED);
+            // A missing configuration part is reported, not dereferenced.
+            Check(i => i.InputConfiguration = null, DorviRixMessageCode.REC_ERROR_NULL);
+            Check(i => { i.InputConfigurationObject.ConfigurationType = DorviRixRotaryConfigurationType.Manual; i.InputConfigurationObject.Wheel = null; }, DorviRixMessageCode.REC_ERROR_NULL, DorviRixMessageCode.REC_ERROR_OUT_OF_RANGE_CASING_DIMENSION);
+            Check(i => i.InputConfigurationObject.Casing = null, DorviRixMessageCode.REC_ERROR_NULL);
         }
 
         [Fact]

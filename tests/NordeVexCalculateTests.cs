@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
+using FENLANIX.Component.PhysicalQuantities.Enums;
 using NORLELIN;
 using NORLELIN.Abstracts;
 using NORLELIN.Entities;
@@ -23,6 +24,7 @@ namespace Tests
 
             Assert.Null(result);
             Assert.Equal(MessageCode.CEC_ERROR_CODE_12, message.Code);
+            Assert.NotNull(message.Message);
             Assert.True(message.IsError);
             Assert.Contains(MessageCode.CEC_ERROR_CODE_12, sent);
         }
@@ -51,6 +53,16 @@ namespace Tests
             Assert.False(string.IsNullOrEmpty(result.DescriptionCode));
             Assert.Equal(NordeVexLicence.ExchangerPrice, result.PriceInfo.TotalPrice);
             Assert.Equal(NordeVexLicence.ExchangerWeight, result.TotalWeight.Value);
+
+            // Colder outside and moister inside: what the supply gains, the condensing exhaust
+            // gives up.
+            NordeVexInputData condensing = NordeVexLicence.Input(calculator);
+            condensing.S_Temperature = -15;
+            condensing.E_RelativeHumidity = 70;
+            NordeVexMResultData wet = calculator.Calculate(condensing, out message);
+            double gained = wet.IS_Massflow.Value * (wet.OS_EnthalpyAfterHeatExchange.Value - wet.IS_EnthalpyBeforeHeatExchange.Value);
+            double given = wet.IE_Massflow.Value * (wet.IE_EnthalpyBeforeHeatExchange.Value - wet.OE_EnthalpyAfterHeatExchange.Value);
+            Assert.Equal(1, given / gained, 2);
         }
 
         [Fact]
@@ -106,6 +118,14 @@ namespace Tests
             Assert.Equal(new[] { 1000.0 }, ((NORLELIN.Results.ResultDampersConfiguration)result.ResultBypassConfiguration.ResultDamperConfiguration).GetBlockWidths());
             Assert.Equal(NordeVexLicence.ExchangerPrice + NordeVexLicence.BypassPrice + NordeVexLicence.DamperPrice + NordeVexLicence.ReturnAirDamperPrice, result.PriceInfo.TotalPrice);
             Assert.Equal(NordeVexLicence.ExchangerWeight + NordeVexLicence.BypassWeight + NordeVexLicence.DamperWeight + NordeVexLicence.ReturnAirDamperWeight, result.TotalWeight.Value);
+
+            // Without a bypass no dampers are fitted, and the rest is still calculated.
+            NordeVexInputData without = NordeVexLicence.Input(calculator, 18);
+            without.InputBypassConfiguration = new NordeVexInputBypassConfiguration(BypassType.WITHOUT, BypassPosition.A, false, 0, dampers);
+            result = calculator.Calculate(without, out message);
+            Assert.False(message.IsError);
+            Assert.Null(result.ResultBypassConfiguration);
+            Assert.InRange(result.OS_TemperatureAfterHeatExchange.Value, -5, 22);
         }
 
         [Fact]
@@ -122,6 +142,12 @@ namespace Tests
             Assert.All(result.HeatExchangerDimensions.BlocksWidth, b => Assert.Equal(2500 / 3.0, b.Value, 6));
             Assert.Contains(MessageCode.CEC_MESSAGE_CODE_1, sent);
             Assert.Equal(3 * NordeVexLicence.ExchangerPrice, result.PriceInfo.TotalPrice);
+
+            // Antibacterial treatment adds 0.5 % of each block's weight.
+            wide = NordeVexLicence.Input(calculator);
+            wide.Width = 2500;
+            wide.IncludeAntibacterialTreatment = true;
+            Assert.Equal(Math.Floor(3 * NordeVexLicence.ExchangerWeight * 1.005), calculator.Calculate(wide, out _).TotalWeight.Value);
 
             // Position C: whole maximum-width blocks, then the rest in two equal end blocks.
             NordeVexInputData centre = NordeVexLicence.Input(calculator);
@@ -162,6 +188,12 @@ namespace Tests
             Assert.InRange(result.DS_PressureDrop.Value, 100, 101);
             Assert.Equal(result.IS_StandardAirflow.Value, result.IE_StandardAirflow.Value);
             Assert.True(input.UseStandardAirflow);
+
+            // The airflow found is handed on in the airflow unit set.
+            calculator.PhysicalQuantitiesProvider.Set(calculator.PhysicalQuantitiesProvider.CubicFootPerMinute, PhysicalQuantityType.AIRFLOW);
+            input = NordeVexLicence.Input(calculator);
+            input.RequiredPressureDrop = 100;
+            Assert.InRange(calculator.Calculate(input, out _).DS_PressureDrop.Value, 100, 101);
         }
 
         [Fact]

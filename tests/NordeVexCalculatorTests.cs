@@ -95,6 +95,7 @@ namespace Tests
             Assert.IsType<FENLANIX.Component.PhysicalQuantities.PhysicalQuantitiesProvider>(units);
 
             Assert.Equal(212, units.Convert(units.Celsius, units.Fahrenheit, 100), 9);
+            Assert.Equal(1, units.Convert(units.FeetPerMinute, units.MeterPerSecond, 196.85), 4);
             PhysicalQuantity inches = units.ConvertToPhysicalQuantity(units.Millimeter, units.Inch, 254);
             Assert.Equal(10, inches.Value, 9);
             Assert.Equal(units.Inch, inches.Measure);
