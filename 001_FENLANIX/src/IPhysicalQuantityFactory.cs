@@ -4,7 +4,7 @@ using FENLANIX.Component.PhysicalQuantities.Abstract;
 using FENLANIX.Component.PhysicalQuantities.Entities;
 using FENLANIX.Component.PhysicalQuantities.Enums;
 
-namespace K7qoLNIwb0FQb6tgCc
+namespace FENLANIX.Component.PhysicalQuantities.Abstract
 {
     interface IPhysicalQuantityFactory : IPhysicalQuantitiesProvider
     {

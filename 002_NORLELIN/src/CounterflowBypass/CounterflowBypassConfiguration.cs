@@ -8,7 +8,6 @@ using NORLELIN.Entities.Attributes;
 using FENLANIX.Component.PhysicalQuantities.Entities;
 using FENLANIX.Component.PhysicalQuantities.Enums;
 using NORLELIN.Results;
-using K7qoLNIwb0FQb6tgCc;
 
 namespace CounterflowBypass
 {

@@ -8,7 +8,7 @@ using BaseCostModels;
 using EnergyCostModels;
 using Counterflow.Dampers;
 using CounterflowModels;
-using K7qoLNIwb0FQb6tgCc;
+using FENLANIX.Component.PhysicalQuantities.Abstract;
 using Lookup;
 namespace CounterflowCatalog
 {

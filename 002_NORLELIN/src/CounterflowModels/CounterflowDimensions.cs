@@ -2,6 +2,7 @@ using System;
 using NORLELIN.Abstracts.Entities;
 using FENLANIX.Component.PhysicalQuantities.Entities;
 using FENLANIX.Component.PhysicalQuantities.Enums;
+using FENLANIX.Component.PhysicalQuantities.Abstract;
 
 #pragma warning disable 1591
 
@@ -101,7 +102,7 @@ namespace CounterflowModels
         /// Width, height and maximum width are required. The other measurements take defaults in
         /// millimetres, and diagonal and inner width treat 0 as "compute from the other values".
         /// </summary>
-        internal CounterflowDimensions(K7qoLNIwb0FQb6tgCc.IPhysicalQuantityFactory quantityFactory, double width, double height, double maximumWidth, double flangeWidth = 248, double flangeHeight = 22, double coverBorderWidth = 8, double minimumWidth = 100, double diagonal = 0, double innerWidth = 0) : base(quantityFactory)
+        internal CounterflowDimensions(IPhysicalQuantityFactory quantityFactory, double width, double height, double maximumWidth, double flangeWidth = 248, double flangeHeight = 22, double coverBorderWidth = 8, double minimumWidth = 100, double diagonal = 0, double innerWidth = 0) : base(quantityFactory)
         {
             // Set first because the inner-width derivation two steps later depends on it.
             SetCoverBorderWidth(coverBorderWidth);

@@ -9,7 +9,6 @@ using FENLANIX.Component.PhysicalQuantities.Abstract;
 using FENLANIX.Component.PhysicalQuantities.Entities;
 using FENLANIX.Component.PhysicalQuantities.Enums;
 using PsychroLib;
-using K7qoLNIwb0FQb6tgCc;
 
 namespace DorviRixCalculation
 {

@@ -13,7 +13,6 @@ using SOLDELIN.Entities.Public.Input;
 using SOLDELIN.Enums;
 using XeQuJgpfZKJVW2Ut3t;
 using Annotations;
-using K7qoLNIwb0FQb6tgCc;
 
 namespace DorviRixCalculation
 {

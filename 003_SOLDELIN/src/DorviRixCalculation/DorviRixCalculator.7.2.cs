@@ -15,13 +15,13 @@ namespace DorviRixCalculation
 		public PhysicalQuantity GetStandardPressure2()
 		{
 			IPhysicalQuantitiesProvider provider = PhysicalQuantitiesProvider;
-			return ((K7qoLNIwb0FQb6tgCc.IPhysicalQuantityFactory)provider).ConvertToPhysicalQuantity(provider.Get((PhysicalQuantityType)4, PhysicalQuantitiesSystem.SI), provider.Get((PhysicalQuantityType)4), 108257d, (PhysicalQuantityType)4);
+			return ((IPhysicalQuantityFactory)provider).ConvertToPhysicalQuantity(provider.Get((PhysicalQuantityType)4, PhysicalQuantitiesSystem.SI), provider.Get((PhysicalQuantityType)4), 108257d, (PhysicalQuantityType)4);
 		}
 
 		public PhysicalQuantity GetReferenceQuantity()
 		{
 			IPhysicalQuantitiesProvider provider = PhysicalQuantitiesProvider;
-			return ((K7qoLNIwb0FQb6tgCc.IPhysicalQuantityFactory)provider).ConvertToPhysicalQuantity(provider.Get((PhysicalQuantityType)4, PhysicalQuantitiesSystem.SI), provider.Get((PhysicalQuantityType)4), 36930d, (PhysicalQuantityType)4);
+			return ((IPhysicalQuantityFactory)provider).ConvertToPhysicalQuantity(provider.Get((PhysicalQuantityType)4, PhysicalQuantitiesSystem.SI), provider.Get((PhysicalQuantityType)4), 36930d, (PhysicalQuantityType)4);
 		}
 
 		private void CalculatePsychrometrics(ref DorviRixResultData result)

@@ -4,7 +4,6 @@ namespace Counterflow.Calculation
     using CounterflowCatalog;
     using CounterflowMessages;
     using FENLANIX.Component.PhysicalQuantities.Abstract;
-    using K7qoLNIwb0FQb6tgCc;
     using Lookup;
     using Counterflow.Models;
     using NORLELIN.Abstracts;

@@ -1,6 +1,5 @@
 using Counterflow.Calculation;
 using Counterflow.Dampers;
-using K7qoLNIwb0FQb6tgCc;
 using CounterflowModels;
 using FENLANIX.Component.PhysicalQuantities.Abstract;
 using NORLELIN.Abstracts.Entities;

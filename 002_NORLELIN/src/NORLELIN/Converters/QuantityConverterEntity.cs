@@ -1,6 +1,6 @@
 namespace NORLELIN.Converters
 {
-    using K7qoLNIwb0FQb6tgCc;
+    using FENLANIX.Component.PhysicalQuantities.Abstract;
 
 
 

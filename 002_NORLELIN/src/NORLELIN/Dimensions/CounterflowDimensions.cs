@@ -4,7 +4,6 @@ namespace NORLELIN.Dimensions
     using NORLELIN.Abstracts.Entities;
 
     using FENLANIX.Component.PhysicalQuantities.Entities;
-    using K7qoLNIwb0FQb6tgCc;
 
     using System;
     using System.Linq;

@@ -1,7 +1,6 @@
 using FENLANIX.Component.PhysicalQuantities.Abstract;
 using FENLANIX.Component.PhysicalQuantities.Entities;
 using FENLANIX.Component.PhysicalQuantities.Enums;
-using K7qoLNIwb0FQb6tgCc;
 using Lookup;
 using PhysicalQuantityConversion;
 using System;
