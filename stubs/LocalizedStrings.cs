@@ -7,11 +7,6 @@ namespace Lookup
     {
         internal static string GetString(int key)
         {
-            return BvncHUQASB(key);
-        }
-
-        internal static string BvncHUQASB(int key)
-        {
             return "a" + key.ToString("x31");
         }
     }

@@ -48,36 +48,36 @@ namespace CounterflowCatalog
             // Guid makes the Guid constructor throw FormatException, and with it the whole
             // catalogue construction. Two equal results are rejected later by the check in
             // ValidateModels.
-            Guid guid01 = new Guid(LocalizedStrings.BvncHUQASB(4770));
-            Guid guid02 = new Guid(LocalizedStrings.BvncHUQASB(4846));
-            Guid guid03 = new Guid(LocalizedStrings.BvncHUQASB(4922));
-            Guid guid04 = new Guid(LocalizedStrings.BvncHUQASB(4998));
-            Guid guid05 = new Guid(LocalizedStrings.BvncHUQASB(5074));
-            Guid guid06 = new Guid(LocalizedStrings.BvncHUQASB(5150));
-            Guid guid07 = new Guid(LocalizedStrings.BvncHUQASB(5226));
-            Guid guid08 = new Guid(LocalizedStrings.BvncHUQASB(5302));
-            Guid guid09 = new Guid(LocalizedStrings.BvncHUQASB(5378));
-            Guid guid10 = new Guid(LocalizedStrings.BvncHUQASB(5454));
-            Guid guid11 = new Guid(LocalizedStrings.BvncHUQASB(5530));
-            Guid guid12 = new Guid(LocalizedStrings.BvncHUQASB(5606));
-            Guid guid13 = new Guid(LocalizedStrings.BvncHUQASB(5682));
-            Guid guid14 = new Guid(LocalizedStrings.BvncHUQASB(5758));
-            Guid guid15 = new Guid(LocalizedStrings.BvncHUQASB(5834));
-            Guid guid16 = new Guid(LocalizedStrings.BvncHUQASB(5910));
-            Guid guid17 = new Guid(LocalizedStrings.BvncHUQASB(5986));
-            Guid guid18 = new Guid(LocalizedStrings.BvncHUQASB(6062));
-            Guid guid19 = new Guid(LocalizedStrings.BvncHUQASB(6138));
-            Guid guid20 = new Guid(LocalizedStrings.BvncHUQASB(6214));
-            Guid guid21 = new Guid(LocalizedStrings.BvncHUQASB(6290));
-            Guid guid22 = new Guid(LocalizedStrings.BvncHUQASB(6366));
-            Guid guid23 = new Guid(LocalizedStrings.BvncHUQASB(6442));
-            Guid guid24 = new Guid(LocalizedStrings.BvncHUQASB(6518));
-            Guid guid25 = new Guid(LocalizedStrings.BvncHUQASB(6594));
-            Guid guid26 = new Guid(LocalizedStrings.BvncHUQASB(6670));
-            Guid guid27 = new Guid(LocalizedStrings.BvncHUQASB(6746));
-            Guid guid28 = new Guid(LocalizedStrings.BvncHUQASB(6822));
-            Guid guid29 = new Guid(LocalizedStrings.BvncHUQASB(6898));
-            Guid guid30 = new Guid(LocalizedStrings.BvncHUQASB(6974));
+            Guid guid01 = new Guid(LocalizedStrings.GetString(4770));
+            Guid guid02 = new Guid(LocalizedStrings.GetString(4846));
+            Guid guid03 = new Guid(LocalizedStrings.GetString(4922));
+            Guid guid04 = new Guid(LocalizedStrings.GetString(4998));
+            Guid guid05 = new Guid(LocalizedStrings.GetString(5074));
+            Guid guid06 = new Guid(LocalizedStrings.GetString(5150));
+            Guid guid07 = new Guid(LocalizedStrings.GetString(5226));
+            Guid guid08 = new Guid(LocalizedStrings.GetString(5302));
+            Guid guid09 = new Guid(LocalizedStrings.GetString(5378));
+            Guid guid10 = new Guid(LocalizedStrings.GetString(5454));
+            Guid guid11 = new Guid(LocalizedStrings.GetString(5530));
+            Guid guid12 = new Guid(LocalizedStrings.GetString(5606));
+            Guid guid13 = new Guid(LocalizedStrings.GetString(5682));
+            Guid guid14 = new Guid(LocalizedStrings.GetString(5758));
+            Guid guid15 = new Guid(LocalizedStrings.GetString(5834));
+            Guid guid16 = new Guid(LocalizedStrings.GetString(5910));
+            Guid guid17 = new Guid(LocalizedStrings.GetString(5986));
+            Guid guid18 = new Guid(LocalizedStrings.GetString(6062));
+            Guid guid19 = new Guid(LocalizedStrings.GetString(6138));
+            Guid guid20 = new Guid(LocalizedStrings.GetString(6214));
+            Guid guid21 = new Guid(LocalizedStrings.GetString(6290));
+            Guid guid22 = new Guid(LocalizedStrings.GetString(6366));
+            Guid guid23 = new Guid(LocalizedStrings.GetString(6442));
+            Guid guid24 = new Guid(LocalizedStrings.GetString(6518));
+            Guid guid25 = new Guid(LocalizedStrings.GetString(6594));
+            Guid guid26 = new Guid(LocalizedStrings.GetString(6670));
+            Guid guid27 = new Guid(LocalizedStrings.GetString(6746));
+            Guid guid28 = new Guid(LocalizedStrings.GetString(6822));
+            Guid guid29 = new Guid(LocalizedStrings.GetString(6898));
+            Guid guid30 = new Guid(LocalizedStrings.GetString(6974));
             // Cost objects 05 to 07 are reused unchanged by models 18 to 20, which are built on
             // models 05 to 07.
             BaseCostModel cost01 = new BaseCostModel(16.5, 180, 1.6, 2.6, 30, 0.36, 0.44);
@@ -562,7 +562,7 @@ namespace CounterflowCatalog
                 quantityFactory,
                 397,
                 172,
-                LocalizedStrings.BvncHUQASB(7050),
+                LocalizedStrings.GetString(7050),
                 string.Empty,
                 18,
                 1000,
@@ -588,7 +588,7 @@ namespace CounterflowCatalog
                 quantityFactory,
                 454,
                 230,
-                LocalizedStrings.BvncHUQASB(7050),
+                LocalizedStrings.GetString(7050),
                 string.Empty,
                 25,
                 1000,
@@ -612,7 +612,7 @@ namespace CounterflowCatalog
                 quantityFactory,
                 496,
                 271,
-                LocalizedStrings.BvncHUQASB(7050),
+                LocalizedStrings.GetString(7050),
                 string.Empty,
                 30,
                 1000,
@@ -636,7 +636,7 @@ namespace CounterflowCatalog
                 quantityFactory,
                 537,
                 312,
-                LocalizedStrings.BvncHUQASB(7050),
+                LocalizedStrings.GetString(7050),
                 string.Empty,
                 35,
                 1000,
@@ -660,7 +660,7 @@ namespace CounterflowCatalog
                 quantityFactory,
                 619,
                 394,
-                LocalizedStrings.BvncHUQASB(7050),
+                LocalizedStrings.GetString(7050),
                 string.Empty,
                 45,
                 1000,
@@ -684,7 +684,7 @@ namespace CounterflowCatalog
                 quantityFactory,
                 700,
                 477,
-                LocalizedStrings.BvncHUQASB(7050),
+                LocalizedStrings.GetString(7050),
                 string.Empty,
                 55,
                 1000,
@@ -708,7 +708,7 @@ namespace CounterflowCatalog
                 quantityFactory,
                 758,
                 534,
-                LocalizedStrings.BvncHUQASB(7050),
+                LocalizedStrings.GetString(7050),
                 string.Empty,
                 62,
                 1000,
@@ -733,8 +733,8 @@ namespace CounterflowCatalog
                 guid08,
                 model04,
                 2,
-                LocalizedStrings.BvncHUQASB(7060),
-                LocalizedStrings.BvncHUQASB(7074),
+                LocalizedStrings.GetString(7060),
+                LocalizedStrings.GetString(7074),
                 35,
                 1000,
                 extendedCost08,
@@ -759,8 +759,8 @@ namespace CounterflowCatalog
                 guid09,
                 model05,
                 2,
-                LocalizedStrings.BvncHUQASB(7060),
-                LocalizedStrings.BvncHUQASB(7090),
+                LocalizedStrings.GetString(7060),
+                LocalizedStrings.GetString(7090),
                 45,
                 1000,
                 extendedCost09,
@@ -781,8 +781,8 @@ namespace CounterflowCatalog
                 guid10,
                 model06,
                 2,
-                LocalizedStrings.BvncHUQASB(7060),
-                LocalizedStrings.BvncHUQASB(7106),
+                LocalizedStrings.GetString(7060),
+                LocalizedStrings.GetString(7106),
                 55,
                 1000,
                 extendedCost10,
@@ -803,7 +803,7 @@ namespace CounterflowCatalog
                 guid11,
                 model07,
                 2,
-                LocalizedStrings.BvncHUQASB(7060),
+                LocalizedStrings.GetString(7060),
                 string.Empty,
                 62,
                 1000,
@@ -827,7 +827,7 @@ namespace CounterflowCatalog
                 guid12,
                 model04,
                 4,
-                LocalizedStrings.BvncHUQASB(7060),
+                LocalizedStrings.GetString(7060),
                 string.Empty,
                 80,
                 1000,
@@ -849,7 +849,7 @@ namespace CounterflowCatalog
                 guid13,
                 model05,
                 4,
-                LocalizedStrings.BvncHUQASB(7060),
+                LocalizedStrings.GetString(7060),
                 string.Empty,
                 95,
                 1000,
@@ -871,7 +871,7 @@ namespace CounterflowCatalog
                 guid14,
                 model06,
                 4,
-                LocalizedStrings.BvncHUQASB(7060),
+                LocalizedStrings.GetString(7060),
                 string.Empty,
                 110,
                 1000,
@@ -894,7 +894,7 @@ namespace CounterflowCatalog
                 guid15,
                 model07,
                 4,
-                LocalizedStrings.BvncHUQASB(7060),
+                LocalizedStrings.GetString(7060),
                 string.Empty,
                 248,
                 1000,
@@ -917,7 +917,7 @@ namespace CounterflowCatalog
                 guid16,
                 model05,
                 6,
-                LocalizedStrings.BvncHUQASB(7060),
+                LocalizedStrings.GetString(7060),
                 string.Empty,
                 270,
                 1000,
@@ -939,7 +939,7 @@ namespace CounterflowCatalog
                 guid17,
                 model07,
                 6,
-                LocalizedStrings.BvncHUQASB(7060),
+                LocalizedStrings.GetString(7060),
                 string.Empty,
                 372,
                 1000,
@@ -964,7 +964,7 @@ namespace CounterflowCatalog
                 guid18,
                 model05,
                 1,
-                LocalizedStrings.BvncHUQASB(7124),
+                LocalizedStrings.GetString(7124),
                 string.Empty,
                 45,
                 1000,
@@ -987,7 +987,7 @@ namespace CounterflowCatalog
                 guid19,
                 model06,
                 1,
-                LocalizedStrings.BvncHUQASB(7124),
+                LocalizedStrings.GetString(7124),
                 string.Empty,
                 55,
                 1000,
@@ -1010,7 +1010,7 @@ namespace CounterflowCatalog
                 guid20,
                 model07,
                 1,
-                LocalizedStrings.BvncHUQASB(7124),
+                LocalizedStrings.GetString(7124),
                 string.Empty,
                 62,
                 1000,
@@ -1036,7 +1036,7 @@ namespace CounterflowCatalog
                 guid21,
                 model04,
                 2,
-                LocalizedStrings.BvncHUQASB(7124),
+                LocalizedStrings.GetString(7124),
                 string.Empty,
                 80,
                 1000,
@@ -1059,7 +1059,7 @@ namespace CounterflowCatalog
                 guid22,
                 model05,
                 2,
-                LocalizedStrings.BvncHUQASB(7124),
+                LocalizedStrings.GetString(7124),
                 string.Empty,
                 95,
                 1000,
@@ -1082,7 +1082,7 @@ namespace CounterflowCatalog
                 guid23,
                 model06,
                 2,
-                LocalizedStrings.BvncHUQASB(7124),
+                LocalizedStrings.GetString(7124),
                 string.Empty,
                 110,
                 1000,
@@ -1105,7 +1105,7 @@ namespace CounterflowCatalog
                 guid24,
                 model07,
                 2,
-                LocalizedStrings.BvncHUQASB(7124),
+                LocalizedStrings.GetString(7124),
                 string.Empty,
                 124,
                 1000,
@@ -1128,7 +1128,7 @@ namespace CounterflowCatalog
                 guid25,
                 model04,
                 4,
-                LocalizedStrings.BvncHUQASB(7124),
+                LocalizedStrings.GetString(7124),
                 string.Empty,
                 140,
                 1000,
@@ -1151,7 +1151,7 @@ namespace CounterflowCatalog
                 guid26,
                 model05,
                 4,
-                LocalizedStrings.BvncHUQASB(7124),
+                LocalizedStrings.GetString(7124),
                 string.Empty,
                 180,
                 1000,
@@ -1174,7 +1174,7 @@ namespace CounterflowCatalog
                 guid27,
                 model06,
                 4,
-                LocalizedStrings.BvncHUQASB(7124),
+                LocalizedStrings.GetString(7124),
                 string.Empty,
                 220,
                 1000,
@@ -1197,7 +1197,7 @@ namespace CounterflowCatalog
                 guid28,
                 model07,
                 4,
-                LocalizedStrings.BvncHUQASB(7124),
+                LocalizedStrings.GetString(7124),
                 string.Empty,
                 248,
                 1000,
@@ -1220,7 +1220,7 @@ namespace CounterflowCatalog
                 guid29,
                 model05,
                 6,
-                LocalizedStrings.BvncHUQASB(7124),
+                LocalizedStrings.GetString(7124),
                 string.Empty,
                 270,
                 1000,
@@ -1243,7 +1243,7 @@ namespace CounterflowCatalog
                 guid30,
                 model07,
                 6,
-                LocalizedStrings.BvncHUQASB(7124),
+                LocalizedStrings.GetString(7124),
                 string.Empty,
                 372,
                 1000,
@@ -1314,7 +1314,7 @@ namespace CounterflowCatalog
                 // The message text comes from the localized string table, so its wording depends
                 // on that table, not on this file.
                 throw new Exception(
-                    LocalizedStrings.BvncHUQASB(7138));
+                    LocalizedStrings.GetString(7138));
             }
 
             // ToDictionary throws ArgumentException when two models share a Guid, so this call is

@@ -17,7 +17,7 @@ namespace ExceptionSerialization {
             // after the using block ends.
             StringWriter _w = new StringWriter();
             using (XmlWriter xml = XmlWriter.Create(_w)) {
-                WriteException(xml, Lookup.LocalizedStrings.BvncHUQASB(0), exception);
+                WriteException(xml, Lookup.LocalizedStrings.GetString(0), exception);
             }
             return _w.ToString();
         }
@@ -27,13 +27,13 @@ namespace ExceptionSerialization {
             if (exception == null) { return; }
 
             writer.WriteStartElement(elementName);
-            writer.WriteElementString(Lookup.LocalizedStrings.BvncHUQASB(28), exception.Message);
-            writer.WriteElementString(Lookup.LocalizedStrings.BvncHUQASB(46), exception.Source);
-            writer.WriteElementString(Lookup.LocalizedStrings.BvncHUQASB(62), exception.StackTrace);
+            writer.WriteElementString(Lookup.LocalizedStrings.GetString(28), exception.Message);
+            writer.WriteElementString(Lookup.LocalizedStrings.GetString(46), exception.Source);
+            writer.WriteElementString(Lookup.LocalizedStrings.GetString(62), exception.StackTrace);
             // Each inner exception nests inside its outer one's element, so the XML depth equals
             // the length of the chain.
             if (exception.InnerException != null) {
-                WriteException(writer, Lookup.LocalizedStrings.BvncHUQASB(86), exception.InnerException);
+                WriteException(writer, Lookup.LocalizedStrings.GetString(86), exception.InnerException);
             }
 
             writer.WriteEndElement();

@@ -8,10 +8,10 @@ namespace NORLELIN.Enums
     /// </summary>
     internal static class NordeVexHeatExchangerType
     {
-        internal static readonly string COUNTERFLOW = LocalizedStrings.BvncHUQASB(7050);
+        internal static readonly string COUNTERFLOW = LocalizedStrings.GetString(7050);
 
-        internal static readonly string COUNTERFLOW_K = LocalizedStrings.BvncHUQASB(7060);
+        internal static readonly string COUNTERFLOW_K = LocalizedStrings.GetString(7060);
 
-        internal static readonly string COUNTERFLOW_I = LocalizedStrings.BvncHUQASB(7124);
+        internal static readonly string COUNTERFLOW_I = LocalizedStrings.GetString(7124);
     }
 }
