@@ -11,33 +11,33 @@ namespace PhysicalQuantityConversion
     /// </summary>
     internal class QuantityConversionInfo
     {
-        private readonly string name;
-        private readonly string symbol;
+        private readonly string fromUnit;
+        private readonly string toUnit;
         private readonly ConvertPhysicalQuantity converter;
         private readonly PhysicalQuantityType quantityType;
-        private readonly bool isEnabled;
+        private readonly bool isHidden;
 
         /// <summary>
-        /// Units created without the isEnabled argument are disabled, since it defaults to false.
-        /// Arguments are stored unchecked, so a null converter or name is kept and returned as is.
+        /// Units created without the isHidden argument are not hidden, since it defaults to false.
+        /// Arguments are stored unchecked, so a null converter or fromUnit is kept and returned as is.
         /// </summary>
-        internal QuantityConversionInfo(string name, string symbol, ConvertPhysicalQuantity converter, PhysicalQuantityType quantityType, bool isEnabled = false)
+        internal QuantityConversionInfo(string fromUnit, string toUnit, ConvertPhysicalQuantity converter, PhysicalQuantityType quantityType, bool isHidden = false)
         {
-            this.name = name;
-            this.symbol = symbol;
+            this.fromUnit = fromUnit;
+            this.toUnit = toUnit;
             this.converter = converter;
             this.quantityType = quantityType;
-            this.isEnabled = isEnabled;
+            this.isHidden = isHidden;
         }
 
-        public string GetName()
+        public string GetFromUnit()
         {
-            return name;
+            return fromUnit;
         }
 
-        public string GetSymbol()
+        public string GetToUnit()
         {
-            return symbol;
+            return toUnit;
         }
 
         public ConvertPhysicalQuantity GetConverter()
@@ -50,9 +50,9 @@ namespace PhysicalQuantityConversion
             return quantityType;
         }
 
-        public bool GetIsEnabled()
+        public bool GetIsHidden()
         {
-            return isEnabled;
+            return isHidden;
         }
     }
 }

@@ -1461,7 +1461,7 @@ namespace FENLANIX.Component.PhysicalQuantities
          // Relations are looked up by exact, case-sensitive unit string, and the first match wins,
          // so a duplicate pair further down the list would never be used. A pair not in the table
          // throws instead of returning a value, including a pair that only exists in reverse.
-         QuantityConversionInfo item = _relations.FirstOrDefault((QuantityConversionInfo el) => el.GetName().Equals(from) && el.GetSymbol().Equals(to));
+         QuantityConversionInfo item = _relations.FirstOrDefault((QuantityConversionInfo el) => el.GetFromUnit().Equals(from) && el.GetToUnit().Equals(to));
          if (item == null)
             throw new NotImplementedException(string.Format(LocalizedStrings.GetString(13844), from, to));
          return item.GetConverter()(value);
@@ -1503,12 +1503,12 @@ namespace FENLANIX.Component.PhysicalQuantities
          // the ALTITUDE rows. A unit that is never a source makes FirstOrDefault return null, and
          // reading Type then throws NullReferenceException.
          if (from.Equals(to))
-            return _relations.FirstOrDefault((QuantityConversionInfo el) => el.GetName().Equals(from)).GetQuantityType();
+            return _relations.FirstOrDefault((QuantityConversionInfo el) => el.GetFromUnit().Equals(from)).GetQuantityType();
 
          // The same pair can belong to only one type, so the first match is taken. Meter and
          // Pascal appear under both LENGTH/PRESSURE and ALTITUDE only in cross-type pairs, which
          // is how a pair such as m to Pa resolves to ALTITUDE.
-         QuantityConversionInfo item = _relations.FirstOrDefault((QuantityConversionInfo el) => el.GetName().Equals(from) && el.GetSymbol().Equals(to));
+         QuantityConversionInfo item = _relations.FirstOrDefault((QuantityConversionInfo el) => el.GetFromUnit().Equals(from) && el.GetToUnit().Equals(to));
          if (item == null)
             throw new NotImplementedException(string.Format(LocalizedStrings.GetString(13844), from, to));
          return item.GetQuantityType();
@@ -1525,14 +1525,14 @@ namespace FENLANIX.Component.PhysicalQuantities
          // listed per type according to its rows under that type.
          QuantityConversionInfo[] items = _relations.Where((QuantityConversionInfo el) => el.GetQuantityType().Equals(type)).ToArray();
          List<string> r = new List<string>();
-         // This is meant to collect each source unit once. Because GetIsEnabled() sits inside the
+         // This is meant to collect each source unit once. Because GetIsHidden() sits inside the
          // Exists predicate, a row marked default is skipped as soon as r holds any entry. For
          // LENGTH that yields mm, inch, ft; "m" is dropped because every Meter-source row is
          // flagged true. For ALTITUDE it yields m and ft, and the pressure-unit sources are
          // dropped. The query runs lazily against r while r is filled, so each check sees the
          // entries added so far.
-         foreach (QuantityConversionInfo item in items.Where((QuantityConversionInfo v) => !r.Exists((string el) => el.Equals(v.GetName()) || v.GetIsEnabled())))
-            r.Add(item.GetName());
+         foreach (QuantityConversionInfo item in items.Where((QuantityConversionInfo v) => !r.Exists((string el) => el.Equals(v.GetFromUnit()) || v.GetIsHidden())))
+            r.Add(item.GetFromUnit());
          return r.ToArray();
       }
 
@@ -1634,7 +1634,7 @@ namespace FENLANIX.Component.PhysicalQuantities
          // The unit must appear as a source for this exact type. "m" for ALTITUDE passes, but "Pa"
          // for ALTITUDE does not even though Pascal is an altitude target, and a failed check
          // throws before anything changes.
-         if (_relations.Count((QuantityConversionInfo el) => el.GetName().Equals(measure) && el.GetQuantityType().Equals(type)).Equals(0))
+         if (_relations.Count((QuantityConversionInfo el) => el.GetFromUnit().Equals(measure) && el.GetQuantityType().Equals(type)).Equals(0))
             throw new NotImplementedException(string.Format(LocalizedStrings.GetString(14046), measure, type));
          string value;
          _currentMeasures.TryGetValue(type, out value);
