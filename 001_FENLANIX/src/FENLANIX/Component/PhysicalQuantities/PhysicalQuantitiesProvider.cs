@@ -1044,31 +1044,31 @@ namespace FENLANIX.Component.PhysicalQuantities
          // Pressure-to-pressure pairs that are not from Pascal always go through Pascal. The
          // result therefore depends on both the source-to-Pascal factor and the Pascal-to-target
          // factor in this table. For example, 1 atm gives 101325.01 × 1E-05 = 1.0132501 bar.
-         double value2 = ConvertAtmosphereToPascal(value);
+         double pascals = ConvertAtmosphereToPascal(value);
          // The second step looks up the Pascal row in _relations at call time, so removing or
          // reordering that row changes this conversion or makes it throw.
-         return Convert(Pascal, InchWaterGauge, value2);
+         return Convert(Pascal, InchWaterGauge, pascals);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
       private double ConvertAtmosphereToTorr(double value)
       {
-         double value2 = ConvertAtmosphereToPascal(value);
-         return Convert(Pascal, Torr, value2);
+         double pascals = ConvertAtmosphereToPascal(value);
+         return Convert(Pascal, Torr, pascals);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
       private double ConvertAtmosphereToBar(double value)
       {
-         double value2 = ConvertAtmosphereToPascal(value);
-         return Convert(Pascal, Bar, value2);
+         double pascals = ConvertAtmosphereToPascal(value);
+         return Convert(Pascal, Bar, pascals);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
       private double ConvertAtmosphereToPoundsPerSquareInch(double value)
       {
-         double value2 = ConvertAtmosphereToPascal(value);
-         return Convert(Pascal, PoundsPerSquareInch, value2);
+         double pascals = ConvertAtmosphereToPascal(value);
+         return Convert(Pascal, PoundsPerSquareInch, pascals);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1080,113 +1080,113 @@ namespace FENLANIX.Component.PhysicalQuantities
       [MethodImpl(MethodImplOptions.NoInlining)]
       private double ConvertInchWaterGaugeToPoundsPerSquareInch(double value)
       {
-         double value2 = ConvertInchWaterGaugeToPascal(value);
-         return Convert(Pascal, PoundsPerSquareInch, value2);
+         double pascals = ConvertInchWaterGaugeToPascal(value);
+         return Convert(Pascal, PoundsPerSquareInch, pascals);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
       private double ConvertInchWaterGaugeToTorr(double value)
       {
-         double value2 = ConvertInchWaterGaugeToPascal(value);
-         return Convert(Pascal, Torr, value2);
+         double pascals = ConvertInchWaterGaugeToPascal(value);
+         return Convert(Pascal, Torr, pascals);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
       private double ConvertInchWaterGaugeToAtmosphere(double value)
       {
-         double value2 = ConvertInchWaterGaugeToPascal(value);
-         return Convert(Pascal, Atmosphere, value2);
+         double pascals = ConvertInchWaterGaugeToPascal(value);
+         return Convert(Pascal, Atmosphere, pascals);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
       private double ConvertInchWaterGaugeToBar(double value)
       {
-         double value2 = ConvertInchWaterGaugeToPascal(value);
-         return Convert(Pascal, Bar, value2);
+         double pascals = ConvertInchWaterGaugeToPascal(value);
+         return Convert(Pascal, Bar, pascals);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
       private double ConvertPoundsPerSquareInchToInchwaterGauge(double value)
       {
-         double value2 = ConvertPoundsPerSquareInchToPascal(value);
-         return Convert(Pascal, InchWaterGauge, value2);
+         double pascals = ConvertPoundsPerSquareInchToPascal(value);
+         return Convert(Pascal, InchWaterGauge, pascals);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
       private double ConvertPoundsPerSquareInchToTorr(double value)
       {
-         double value2 = ConvertPoundsPerSquareInchToPascal(value);
-         return Convert(Pascal, Torr, value2);
+         double pascals = ConvertPoundsPerSquareInchToPascal(value);
+         return Convert(Pascal, Torr, pascals);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
       private double ConvertPoundsPerSquareInchToAtmosphere(double value)
       {
-         double value2 = ConvertPoundsPerSquareInchToPascal(value);
-         return Convert(Pascal, Atmosphere, value2);
+         double pascals = ConvertPoundsPerSquareInchToPascal(value);
+         return Convert(Pascal, Atmosphere, pascals);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
       private double ConvertPoundsPerSquareInchToBar(double value)
       {
-         double value2 = ConvertPoundsPerSquareInchToPascal(value);
-         return Convert(Pascal, Bar, value2);
+         double pascals = ConvertPoundsPerSquareInchToPascal(value);
+         return Convert(Pascal, Bar, pascals);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
       private double ConvertTorrToPoundsPerSquareInch(double value)
       {
-         double value2 = ConvertTorrToPascal(value);
-         return Convert(Pascal, PoundsPerSquareInch, value2);
+         double pascals = ConvertTorrToPascal(value);
+         return Convert(Pascal, PoundsPerSquareInch, pascals);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
       private double ConvertTorrToAtmosphere(double value)
       {
-         double value2 = ConvertTorrToPascal(value);
-         return Convert(Pascal, Atmosphere, value2);
+         double pascals = ConvertTorrToPascal(value);
+         return Convert(Pascal, Atmosphere, pascals);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
       private double ConvertTorrToBar(double value)
       {
-         double value2 = ConvertTorrToPascal(value);
-         return Convert(Pascal, Bar, value2);
+         double pascals = ConvertTorrToPascal(value);
+         return Convert(Pascal, Bar, pascals);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
       private double ConvertTorrToInchWaterGauge(double value)
       {
-         double value2 = ConvertTorrToPascal(value);
-         return Convert(Pascal, InchWaterGauge, value2);
+         double pascals = ConvertTorrToPascal(value);
+         return Convert(Pascal, InchWaterGauge, pascals);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
       private double ConvertBarToInchWaterGauge(double value)
       {
-         double value2 = ConvertBarToPascal(value);
-         return Convert(Pascal, InchWaterGauge, value2);
+         double pascals = ConvertBarToPascal(value);
+         return Convert(Pascal, InchWaterGauge, pascals);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
       private double ConvertBarToTorr(double value)
       {
-         double value2 = ConvertBarToPascal(value);
-         return Convert(Pascal, Torr, value2);
+         double pascals = ConvertBarToPascal(value);
+         return Convert(Pascal, Torr, pascals);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
       private double ConvertBarToAtmosphere(double value)
       {
-         double value2 = ConvertBarToPascal(value);
-         return Convert(Pascal, Atmosphere, value2);
+         double pascals = ConvertBarToPascal(value);
+         return Convert(Pascal, Atmosphere, pascals);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
       private double ConvertBarToPoundsPerSquareInch(double value)
       {
-         double value2 = ConvertBarToPascal(value);
-         return Convert(Pascal, PoundsPerSquareInch, value2);
+         double pascals = ConvertBarToPascal(value);
+         return Convert(Pascal, PoundsPerSquareInch, pascals);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1273,9 +1273,9 @@ namespace FENLANIX.Component.PhysicalQuantities
          // Altitude conversions from other units first go through Pascal and the barometric
          // formula, then through Meter. Both steps use Convert, so the Pascal and Foot relations
          // must stay in _relations.
-         double value2 = Convert(InchWaterGauge, Pascal, value);
-         double value3 = ConvertPascalToMeter(value2);
-         return Convert(Meter, Foot, value3);
+         double pascals = Convert(InchWaterGauge, Pascal, value);
+         double meters = ConvertPascalToMeter(pascals);
+         return Convert(Meter, Foot, meters);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1283,23 +1283,23 @@ namespace FENLANIX.Component.PhysicalQuantities
       {
          // Feet are changed to metres first because the barometric constant is expressed per
          // metre.
-         double value2 = Convert(Foot, Meter, value);
-         double value3 = ConvertMeterToPascal(value2);
-         return Convert(Pascal, InchWaterGauge, value3);
+         double meters = Convert(Foot, Meter, value);
+         double pascals = ConvertMeterToPascal(meters);
+         return Convert(Pascal, InchWaterGauge, pascals);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
       private double ConvertInchWaterGaugeToMeter(double value)
       {
-         double value2 = Convert(InchWaterGauge, Pascal, value);
-         return ConvertPascalToMeter(value2);
+         double pascals = Convert(InchWaterGauge, Pascal, value);
+         return ConvertPascalToMeter(pascals);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
       private double ConvertMeterToInchWaterGauge(double value)
       {
-         double value2 = ConvertMeterToPascal(value);
-         return Convert(Pascal, InchWaterGauge, value2);
+         double pascals = ConvertMeterToPascal(value);
+         return Convert(Pascal, InchWaterGauge, pascals);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1323,131 +1323,131 @@ namespace FENLANIX.Component.PhysicalQuantities
       [MethodImpl(MethodImplOptions.NoInlining)]
       private double ConvertFootToPascal(double value)
       {
-         double value2 = Convert(Foot, Meter, value);
-         return ConvertMeterToPascal(value2);
+         double meters = Convert(Foot, Meter, value);
+         return ConvertMeterToPascal(meters);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
       private double ConvertPascalToFoot(double value)
       {
-         double value2 = ConvertPascalToMeter(value);
-         return Convert(Meter, Foot, value2);
+         double meters = ConvertPascalToMeter(value);
+         return Convert(Meter, Foot, meters);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
       private double ConvertMeterToPoundsPerSquareInch(double value)
       {
-         double value2 = ConvertMeterToPascal(value);
-         return Convert(Pascal, PoundsPerSquareInch, value2);
+         double pascals = ConvertMeterToPascal(value);
+         return Convert(Pascal, PoundsPerSquareInch, pascals);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
       private double ConvertFootToPoundsPerSquareInch(double value)
       {
-         double value2 = ConvertFootToPascal(value);
-         return Convert(Pascal, PoundsPerSquareInch, value2);
+         double pascals = ConvertFootToPascal(value);
+         return Convert(Pascal, PoundsPerSquareInch, pascals);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
       private double ConvertMeterToTorr(double value)
       {
-         double value2 = ConvertMeterToPascal(value);
-         return Convert(Pascal, Torr, value2);
+         double pascals = ConvertMeterToPascal(value);
+         return Convert(Pascal, Torr, pascals);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
       private double ConvertFootToTorr(double value)
       {
-         double value2 = ConvertFootToPascal(value);
-         return Convert(Pascal, Torr, value2);
+         double pascals = ConvertFootToPascal(value);
+         return Convert(Pascal, Torr, pascals);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
       private double ConvertMeterToAtmosphere(double value)
       {
-         double value2 = ConvertMeterToPascal(value);
-         return Convert(Pascal, Atmosphere, value2);
+         double pascals = ConvertMeterToPascal(value);
+         return Convert(Pascal, Atmosphere, pascals);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
       private double ConvertFootToAtmosphere(double value)
       {
-         double value2 = ConvertFootToPascal(value);
-         return Convert(Pascal, Atmosphere, value2);
+         double pascals = ConvertFootToPascal(value);
+         return Convert(Pascal, Atmosphere, pascals);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
       private double ConvertMeterToBar(double value)
       {
-         double value2 = ConvertMeterToPascal(value);
-         return Convert(Pascal, Bar, value2);
+         double pascals = ConvertMeterToPascal(value);
+         return Convert(Pascal, Bar, pascals);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
       private double ConvertFootToBar(double value)
       {
-         double value2 = ConvertFootToPascal(value);
-         return Convert(Pascal, Bar, value2);
+         double pascals = ConvertFootToPascal(value);
+         return Convert(Pascal, Bar, pascals);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
       private double ConvertPoundsPerSquareInchToMeter(double value)
       {
-         double value2 = Convert(PoundsPerSquareInch, Pascal, value);
-         return ConvertPascalToMeter(value2);
+         double pascals = Convert(PoundsPerSquareInch, Pascal, value);
+         return ConvertPascalToMeter(pascals);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
       private double ConvertPoundsPerSquareInchToFoot(double value)
       {
-         double value2 = Convert(PoundsPerSquareInch, Pascal, value);
-         double value3 = ConvertPascalToMeter(value2);
-         return Convert(Meter, Foot, value3);
+         double pascals = Convert(PoundsPerSquareInch, Pascal, value);
+         double meters = ConvertPascalToMeter(pascals);
+         return Convert(Meter, Foot, meters);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
       private double ConvertTorrToMeter(double value)
       {
-         double value2 = Convert(Torr, Pascal, value);
-         return ConvertPascalToMeter(value2);
+         double pascals = Convert(Torr, Pascal, value);
+         return ConvertPascalToMeter(pascals);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
       private double ConvertTorrToFoot(double value)
       {
-         double value2 = Convert(Torr, Pascal, value);
-         double value3 = ConvertPascalToMeter(value2);
-         return Convert(Meter, Foot, value3);
+         double pascals = Convert(Torr, Pascal, value);
+         double meters = ConvertPascalToMeter(pascals);
+         return Convert(Meter, Foot, meters);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
       private double ConvertAtmosphereToMeter(double value)
       {
-         double value2 = Convert(Atmosphere, Pascal, value);
-         return ConvertPascalToMeter(value2);
+         double pascals = Convert(Atmosphere, Pascal, value);
+         return ConvertPascalToMeter(pascals);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
       private double ConvertAtmosphereToFoot(double value)
       {
-         double value2 = Convert(Atmosphere, Pascal, value);
-         double value3 = ConvertPascalToMeter(value2);
-         return Convert(Meter, Foot, value3);
+         double pascals = Convert(Atmosphere, Pascal, value);
+         double meters = ConvertPascalToMeter(pascals);
+         return Convert(Meter, Foot, meters);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
       private double ConvertBarToMeter(double value)
       {
-         double value2 = Convert(Bar, Pascal, value);
-         return ConvertPascalToMeter(value2);
+         double pascals = Convert(Bar, Pascal, value);
+         return ConvertPascalToMeter(pascals);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
       private double ConvertBarToFoot(double value)
       {
-         double value2 = Convert(Bar, Pascal, value);
-         double value3 = ConvertPascalToMeter(value2);
-         return Convert(Meter, Foot, value3);
+         double pascals = Convert(Bar, Pascal, value);
+         double meters = ConvertPascalToMeter(pascals);
+         return Convert(Meter, Foot, meters);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
