@@ -1485,11 +1485,11 @@ namespace FENLANIX.Component.PhysicalQuantities
       {
          // UNDEFINED means "derive from the units". Any other value is trusted and stored even if
          // it disagrees with the relation table.
-         PhysicalQuantityType type3 = (type.Equals(PhysicalQuantityType.UNDEFINED)) ? GetPhysicalQuantityType(from, to) : type;
+         PhysicalQuantityType resolvedType = (type.Equals(PhysicalQuantityType.UNDEFINED)) ? GetPhysicalQuantityType(from, to) : type;
          return new PhysicalQuantity
          {
             Measure = to,
-            Type = type3,
+            Type = resolvedType,
             Value = Convert(from, to, value)
          };
       }
@@ -1524,16 +1524,16 @@ namespace FENLANIX.Component.PhysicalQuantities
          // Only rows of the requested type are considered, so a unit used in several types is
          // listed per type according to its rows under that type.
          QuantityConversionInfo[] items = _relations.Where((QuantityConversionInfo el) => el.GetQuantityType().Equals(type)).ToArray();
-         List<string> r = new List<string>();
+         List<string> measures = new List<string>();
          // This is meant to collect each source unit once. Because GetIsHidden() sits inside the
-         // Exists predicate, a row marked default is skipped as soon as r holds any entry. For
+         // Exists predicate, a row marked hidden is skipped as soon as measures holds any entry. For
          // LENGTH that yields mm, inch, ft; "m" is dropped because every Meter-source row is
          // flagged true. For ALTITUDE it yields m and ft, and the pressure-unit sources are
-         // dropped. The query runs lazily against r while r is filled, so each check sees the
+         // dropped. The query runs lazily against measures while measures is filled, so each check sees the
          // entries added so far.
-         foreach (QuantityConversionInfo item in items.Where((QuantityConversionInfo v) => !r.Exists((string el) => el.Equals(v.GetFromUnit()) || v.GetIsHidden())))
-            r.Add(item.GetFromUnit());
-         return r.ToArray();
+         foreach (QuantityConversionInfo item in items.Where((QuantityConversionInfo v) => !measures.Exists((string el) => el.Equals(v.GetFromUnit()) || v.GetIsHidden())))
+            measures.Add(item.GetFromUnit());
+         return measures.ToArray();
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1601,7 +1601,7 @@ namespace FENLANIX.Component.PhysicalQuantities
          // The previous mapping is captured before the loop so the single event can report old and
          // new state together. An invalid entry throws partway through, leaving earlier entries
          // applied and no event raised.
-         IPhysicalQuantityTypeRelation[] relations2 = Get();
+         IPhysicalQuantityTypeRelation[] previousRelations = Get();
          // A null or empty batch changes nothing and raises no event.
          if (relations == null || relations.Length.Equals(0))
             return;
@@ -1610,7 +1610,7 @@ namespace FENLANIX.Component.PhysicalQuantities
             _set(v.Measure, v.Type, false);
          // The event is raised even if no measure actually changed, for example when re-applying
          // the current system.
-         InvokePhysicalQuantitiesRelationsChanged(new PhysicalQuantityEventArgs(relations2, Get()));
+         InvokePhysicalQuantitiesRelationsChanged(new PhysicalQuantityEventArgs(previousRelations, Get()));
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
