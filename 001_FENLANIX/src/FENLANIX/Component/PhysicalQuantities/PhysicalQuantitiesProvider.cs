@@ -1605,8 +1605,7 @@ namespace FENLANIX.Component.PhysicalQuantities
          // A null or empty batch changes nothing and raises no event.
          if (relations == null || relations.Length.Equals(0))
             return;
-         IPhysicalQuantityTypeRelation[] array = relations;
-         foreach (IPhysicalQuantityTypeRelation v in array)
+         foreach (IPhysicalQuantityTypeRelation v in relations)
             _set(v.Measure, v.Type, false);
          // The event is raised even if no measure actually changed, for example when re-applying
          // the current system.
