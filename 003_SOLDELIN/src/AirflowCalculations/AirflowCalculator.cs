@@ -63,12 +63,12 @@ namespace AirflowCalculations
         internal DorviRixMeasurements.RheologyReading CalculateSupplyInletState ()
         {
             var state = new DorviRixMeasurements.RheologyReading ();
-            state.Value3 = ((SOLDELIN.Entities.Public.Input.DorviRixInputData)data).S_Airflow;
-            state.Value5 = ((SOLDELIN.Entities.Public.Input.DorviRixInputData)data).S_Airflow * 1.2039999961853027;
-            state.Value1 = GetVelocity (GetSupplyAirflow (data));
+            state.StandardAirflow = ((SOLDELIN.Entities.Public.Input.DorviRixInputData)data).S_Airflow;
+            state.Massflow = ((SOLDELIN.Entities.Public.Input.DorviRixInputData)data).S_Airflow * 1.2039999961853027;
+            state.VelocityFaceStandardAirflow = GetVelocity (GetSupplyAirflow (data));
             // Depends on the value stored two lines above.
-            state.Value4 = state.Value5 / GetSupplyDensity ();
-            state.Value2 = GetVelocity (state.Value4);
+            state.ActualAirflow = state.Massflow / GetSupplyDensity ();
+            state.VelocityFaceActualAirflow = GetVelocity (state.ActualAirflow);
             return state;
         }
 
@@ -80,12 +80,12 @@ namespace AirflowCalculations
         internal DorviRixMeasurements.RheologyReading CalculateExhaustOutletState ()
         {
             var state = new DorviRixMeasurements.RheologyReading ();
-            state.Value4 = GetSupplyAirflow (data);
-            state.Value5 = GetSupplyAirflow (data) * GetSupplyDensity ();
-            state.Value2 = GetVelocity (((SOLDELIN.Entities.Public.Input.DorviRixInputData)data).S_Airflow);
+            state.ActualAirflow = GetSupplyAirflow (data);
+            state.Massflow = GetSupplyAirflow (data) * GetSupplyDensity ();
+            state.VelocityFaceActualAirflow = GetVelocity (((SOLDELIN.Entities.Public.Input.DorviRixInputData)data).S_Airflow);
             // Depends on the value stored two lines above, so it must come after it.
-            state.Value3 = state.Value5 / 1.2039999961853027;
-            state.Value1 = GetVelocity (state.Value3);
+            state.StandardAirflow = state.Massflow / 1.2039999961853027;
+            state.VelocityFaceStandardAirflow = GetVelocity (state.StandardAirflow);
             return state;
         }
 
@@ -105,11 +105,11 @@ namespace AirflowCalculations
         internal DorviRixMeasurements.RheologyReading CalculateExhaustInletState ()
         {
             var state = new DorviRixMeasurements.RheologyReading ();
-            state.Value3 = GetExhaustAirflow (data);
-            state.Value5 = GetExhaustAirflow (data) * 1.2039999961853027;
-            state.Value1 = GetVelocity (GetExhaustAirflow (data));
-            state.Value4 = state.Value5 / GetExhaustDensity ();
-            state.Value2 = GetVelocity (state.Value4);
+            state.StandardAirflow = GetExhaustAirflow (data);
+            state.Massflow = GetExhaustAirflow (data) * 1.2039999961853027;
+            state.VelocityFaceStandardAirflow = GetVelocity (GetExhaustAirflow (data));
+            state.ActualAirflow = state.Massflow / GetExhaustDensity ();
+            state.VelocityFaceActualAirflow = GetVelocity (state.ActualAirflow);
             return state;
         }
 
@@ -119,11 +119,11 @@ namespace AirflowCalculations
         internal DorviRixMeasurements.RheologyReading CalculateSupplyOutletState ()
         {
             var state = new DorviRixMeasurements.RheologyReading ();
-            state.Value4 = GetExhaustAirflow (data);
-            state.Value5 = GetExhaustAirflow (data) * GetExhaustDensity ();
-            state.Value2 = GetVelocity (GetExhaustAirflow (data));
-            state.Value3 = state.Value5 / 1.2039999961853027;
-            state.Value1 = GetVelocity (state.Value3);
+            state.ActualAirflow = GetExhaustAirflow (data);
+            state.Massflow = GetExhaustAirflow (data) * GetExhaustDensity ();
+            state.VelocityFaceActualAirflow = GetVelocity (GetExhaustAirflow (data));
+            state.StandardAirflow = state.Massflow / 1.2039999961853027;
+            state.VelocityFaceStandardAirflow = GetVelocity (state.StandardAirflow);
             return state;
         }
 
@@ -215,44 +215,44 @@ namespace AirflowCalculations
             return ((SOLDELIN.Entities.Public.Input.DorviRixInputData)input).S_Airflow;
         }
 
-        internal static void SetStateMassFlow (object state, double value)
+        internal static void SetStateVelocityFaceStandardAirflow (object state, double value)
         {
-            ((DorviRixMeasurements.RheologyReading)state).Value1 = value;
+            ((DorviRixMeasurements.RheologyReading)state).VelocityFaceStandardAirflow = value;
         }
 
-        internal static double GetStateVolumeFlow (object state)
+        internal static double GetStateMassflow (object state)
         {
-            return ((DorviRixMeasurements.RheologyReading)state).Value5;
+            return ((DorviRixMeasurements.RheologyReading)state).Massflow;
         }
 
-        internal static void SetStateVolumeFlow (object state, double value)
+        internal static void SetStateActualAirflow (object state, double value)
         {
-            ((DorviRixMeasurements.RheologyReading)state).Value4 = value;
+            ((DorviRixMeasurements.RheologyReading)state).ActualAirflow = value;
         }
 
-        internal static double GetStateMassFlow (object state)
+        internal static double GetStateActualAirflow (object state)
         {
-            return ((DorviRixMeasurements.RheologyReading)state).Value4;
+            return ((DorviRixMeasurements.RheologyReading)state).ActualAirflow;
         }
 
-        internal static void SetStateDensityFlow (object state, double value)
+        internal static void SetStateVelocityFaceActualAirflow (object state, double value)
         {
-            ((DorviRixMeasurements.RheologyReading)state).Value2 = value;
+            ((DorviRixMeasurements.RheologyReading)state).VelocityFaceActualAirflow = value;
         }
 
-        internal static void SetStateEnthalpy (object state, double value)
+        internal static void SetStateMassflow (object state, double value)
         {
-            ((DorviRixMeasurements.RheologyReading)state).Value5 = value;
+            ((DorviRixMeasurements.RheologyReading)state).Massflow = value;
         }
 
-        internal static void SetStateAirflow (object state, double value)
+        internal static void SetStateStandardAirflow (object state, double value)
         {
-            ((DorviRixMeasurements.RheologyReading)state).Value3 = value;
+            ((DorviRixMeasurements.RheologyReading)state).StandardAirflow = value;
         }
 
-        internal static double GetStateFlowRate (object state)
+        internal static double GetStateStandardAirflow (object state)
         {
-            return ((DorviRixMeasurements.RheologyReading)state).Value3;
+            return ((DorviRixMeasurements.RheologyReading)state).StandardAirflow;
         }
 
         internal static double GetExhaustRelativeHumidity (object input)

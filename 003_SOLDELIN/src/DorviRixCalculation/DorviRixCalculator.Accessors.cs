@@ -512,7 +512,7 @@ namespace DorviRixCalculation
         }
         internal static double ReadDerivedValueA(object instance)
         {
-            return ((DorviRixMeasurements.RheologyReading)instance).Value1;
+            return ((DorviRixMeasurements.RheologyReading)instance).VelocityFaceStandardAirflow;
         }
         internal static void WriteSupplyVelocityStandardAirflow(object instance, double value)
         {
@@ -520,7 +520,7 @@ namespace DorviRixCalculation
         }
         internal static double ReadDerivedValueB(object instance)
         {
-            return ((DorviRixMeasurements.RheologyReading)instance).Value2;
+            return ((DorviRixMeasurements.RheologyReading)instance).VelocityFaceActualAirflow;
         }
         internal static void WriteSupplyVelocityActualAirflow(object instance, double value)
         {
@@ -548,15 +548,15 @@ namespace DorviRixCalculation
         }
         internal static double ReadDerivedValueC(object instance)
         {
-            return ((DorviRixMeasurements.RheologyReading)instance).Value3;
+            return ((DorviRixMeasurements.RheologyReading)instance).StandardAirflow;
         }
         internal static double ReadDerivedValueD(object instance)
         {
-            return ((DorviRixMeasurements.RheologyReading)instance).Value4;
+            return ((DorviRixMeasurements.RheologyReading)instance).ActualAirflow;
         }
         internal static double ReadDerivedValueE(object instance)
         {
-            return ((DorviRixMeasurements.RheologyReading)instance).Value5;
+            return ((DorviRixMeasurements.RheologyReading)instance).Massflow;
         }
         internal static double ReadDerivedValueF(object instance)
         {

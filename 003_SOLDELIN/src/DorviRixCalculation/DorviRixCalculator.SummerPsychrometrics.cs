@@ -83,7 +83,7 @@ namespace DorviRixCalculation
 			}
 			double exhaustHumidityRatio = 0.62198 * (ReadExhaustRelativeHumidity(input) * exhaustSaturationPressure / 100d / (ReadBarometricPressure(result) - ReadExhaustRelativeHumidity(input) * exhaustSaturationPressure / 100d));
 			double exhaustEnthalpy = 1.006 * ReadExhaustTemperature(input) + exhaustHumidityRatio * (2501d + 1.8 * ReadExhaustTemperature(input));
-			double exhaustMassFlow = exhaustAirflow.Value4 * result.BarometricPressure / (287.055 * exhaustKelvin * (1d + 1.6078 * exhaustHumidityRatio));
+			double exhaustMassFlow = exhaustAirflow.ActualAirflow * result.BarometricPressure / (287.055 * exhaustKelvin * (1d + 1.6078 * exhaustHumidityRatio));
 
 			ApplyAirflowSums(ref result, supplyAirflow, exhaustAirflow);
 			ApplyAirflowValues(ref result, supplyAirflow, exhaustAirflow);

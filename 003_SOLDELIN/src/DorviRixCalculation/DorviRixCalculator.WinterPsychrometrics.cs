@@ -55,7 +55,7 @@ namespace DorviRixCalculation
             double supplyEnthalpy = 1.006 * ReadSupplyTemperature(input) + supplyHumidityRatio * (2501d + 1.8 * input.S_Temperature);
             // Mass flow from the ideal gas law with R = 287.055, corrected for water vapour by the
             // 1.6078 x term.
-            double supplyMassFlow = supplyAirflow.Value4 * result.BarometricPressure / (287.055 * supplyTemperatureKelvin * (1d + 1.6078 * supplyHumidityRatio));
+            double supplyMassFlow = supplyAirflow.ActualAirflow * result.BarometricPressure / (287.055 * supplyTemperatureKelvin * (1d + 1.6078 * supplyHumidityRatio));
 
             // Exhaust air entering the wheel
             double exhaustTemperatureKelvin = 273.15 + ReadExhaustTemperature(input);

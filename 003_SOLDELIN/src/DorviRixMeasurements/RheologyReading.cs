@@ -8,26 +8,26 @@ namespace DorviRixMeasurements
         /// <summary>
         /// První hodnota
         /// </summary>
-        public double Value1 { get; set; }
+        public double VelocityFaceStandardAirflow { get; set; }
 
         /// <summary>
         /// Druhá hodnota
         /// </summary>
-        public double Value2 { get; set; }
+        public double VelocityFaceActualAirflow { get; set; }
 
         /// <summary>
         /// Třetí hodnota
         /// </summary>
-        public double Value3 { get; set; }
+        public double StandardAirflow { get; set; }
 
         /// <summary>
         /// Čtvrtá hodnota
         /// </summary>
-        public double Value4 { get; set; }
+        public double ActualAirflow { get; set; }
 
         /// <summary>
         /// Pátá hodnota
         /// </summary>
-        public double Value5 { get; set; }
+        public double Massflow { get; set; }
     }
 }
