@@ -60,7 +60,7 @@ namespace AirflowCalculations
         /// The airflow times 1.204 is stored first. The volume set below is read from that stored
         /// value divided by the actual moist-air density, so the call order matters.
         /// </summary>
-        internal DorviRixMeasurements.RheologyReading CalculateSupplyInletState ()
+        internal DorviRixMeasurements.RheologyReading CalculateSupplyFromStandardAirflow ()
         {
             var state = new DorviRixMeasurements.RheologyReading ();
             state.StandardAirflow = ((SOLDELIN.Entities.Public.Input.DorviRixInputData)data).S_Airflow;
@@ -73,11 +73,11 @@ namespace AirflowCalculations
         }
 
         /// <summary>
-        /// Works in the reverse direction from the inlet state. The airflow is stored as is, the
+        /// Works in the reverse direction from the standard-airflow state. The airflow is stored as is, the
         /// mass comes from the actual supply density, and the other volume is that mass divided by
         /// 1.204.
         /// </summary>
-        internal DorviRixMeasurements.RheologyReading CalculateExhaustOutletState ()
+        internal DorviRixMeasurements.RheologyReading CalculateSupplyFromActualAirflow ()
         {
             var state = new DorviRixMeasurements.RheologyReading ();
             state.ActualAirflow = GetSupplyAirflow (data);
@@ -100,9 +100,9 @@ namespace AirflowCalculations
         }
 
         /// <summary>
-        /// Same steps as the supply inlet, using exhaust airflow and exhaust density.
+        /// Same steps as CalculateSupplyFromStandardAirflow, using exhaust airflow and exhaust density.
         /// </summary>
-        internal DorviRixMeasurements.RheologyReading CalculateExhaustInletState ()
+        internal DorviRixMeasurements.RheologyReading CalculateExhaustFromStandardAirflow ()
         {
             var state = new DorviRixMeasurements.RheologyReading ();
             state.StandardAirflow = GetExhaustAirflow (data);
@@ -114,9 +114,9 @@ namespace AirflowCalculations
         }
 
         /// <summary>
-        /// Same steps as the exhaust outlet, using exhaust airflow and exhaust density.
+        /// Same steps as CalculateSupplyFromActualAirflow, using exhaust airflow and exhaust density.
         /// </summary>
-        internal DorviRixMeasurements.RheologyReading CalculateSupplyOutletState ()
+        internal DorviRixMeasurements.RheologyReading CalculateExhaustFromActualAirflow ()
         {
             var state = new DorviRixMeasurements.RheologyReading ();
             state.ActualAirflow = GetExhaustAirflow (data);

@@ -510,7 +510,7 @@ namespace DorviRixCalculation
         {
             ((DorviRixResultData)instance).OACF = value;
         }
-        internal static double ReadDerivedValueA(object instance)
+        internal static double ReadVelocityFaceStandardAirflow(object instance)
         {
             return ((DorviRixMeasurements.RheologyReading)instance).VelocityFaceStandardAirflow;
         }
@@ -518,7 +518,7 @@ namespace DorviRixCalculation
         {
             ((DorviRixResultData)instance).S_VelocityFaceStandardAirflow = value;
         }
-        internal static double ReadDerivedValueB(object instance)
+        internal static double ReadVelocityFaceActualAirflow(object instance)
         {
             return ((DorviRixMeasurements.RheologyReading)instance).VelocityFaceActualAirflow;
         }
@@ -546,23 +546,23 @@ namespace DorviRixCalculation
         {
             ((DorviRixResultData)instance).S_TemperatureEfficiency = value;
         }
-        internal static double ReadDerivedValueC(object instance)
+        internal static double ReadStandardAirflow(object instance)
         {
             return ((DorviRixMeasurements.RheologyReading)instance).StandardAirflow;
         }
-        internal static double ReadDerivedValueD(object instance)
+        internal static double ReadActualAirflow(object instance)
         {
             return ((DorviRixMeasurements.RheologyReading)instance).ActualAirflow;
         }
-        internal static double ReadDerivedValueE(object instance)
+        internal static double ReadMassflow(object instance)
         {
             return ((DorviRixMeasurements.RheologyReading)instance).Massflow;
         }
-        internal static double ReadDerivedValueF(object instance)
+        internal static double ReadSupplyAeActualAirflow(object instance)
         {
             return ((AirflowCalculations.AirflowCalculator)instance).GetAirExchangeVolumeFlow();
         }
-        internal static double ReadDerivedValueG(object instance)
+        internal static double ReadExhaustAeActualAirflow(object instance)
         {
             return ((AirflowCalculations.AirflowCalculator)instance).GetExhaustAirExchangeVolumeFlow();
         }
@@ -594,17 +594,17 @@ namespace DorviRixCalculation
         {
             return ((DorviRixInputData)instance).UseStandardAirflow;
         }
-        internal static object ReadDerivedObjectA(object instance)
+        internal static object ReadSupplyFromStandardAirflow(object instance)
         {
-            return ((AirflowCalculations.AirflowCalculator)instance).CalculateSupplyInletState();
+            return ((AirflowCalculations.AirflowCalculator)instance).CalculateSupplyFromStandardAirflow();
         }
-        internal static object ReadDerivedObjectB(object instance)
+        internal static object ReadExhaustFromStandardAirflow(object instance)
         {
-            return ((AirflowCalculations.AirflowCalculator)instance).CalculateExhaustInletState();
+            return ((AirflowCalculations.AirflowCalculator)instance).CalculateExhaustFromStandardAirflow();
         }
-        internal static object ReadDerivedObjectC(object instance)
+        internal static object ReadExhaustFromActualAirflow(object instance)
         {
-            return ((AirflowCalculations.AirflowCalculator)instance).CalculateSupplyOutletState();
+            return ((AirflowCalculations.AirflowCalculator)instance).CalculateExhaustFromActualAirflow();
         }
         /// <summary>
         /// GetProductCodePrefix is an extension on Enum, so the boxed enum value passes straight
@@ -680,7 +680,7 @@ namespace DorviRixCalculation
         {
             return ((DorviRixInputData)instance).E_Temperature;
         }
-        internal static double ReadDerivedValueH(object instance)
+        internal static double ReadExhaustEfficiencyFactor(object instance)
         {
             return ((EnergyModels.EnergyValues)instance).ValueH;
         }

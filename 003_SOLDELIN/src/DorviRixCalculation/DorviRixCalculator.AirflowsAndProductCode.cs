@@ -19,16 +19,16 @@ namespace DorviRixCalculation
         private void MapAirflowResults(ref DorviRixResultData resultData, DorviRixMeasurements.RheologyReading supplyData,
                                        DorviRixMeasurements.RheologyReading exhaustData)
         {
-            WriteSupplyMassflow(resultData, ReadDerivedValueE(supplyData));
-            WriteExhaustMassflow(resultData, ReadDerivedValueE(exhaustData));
-            resultData.S_AE_Massflow = ReadDerivedValueE(supplyData);
-            resultData.E_AE_Massflow = ReadDerivedValueE(exhaustData);
+            WriteSupplyMassflow(resultData, ReadMassflow(supplyData));
+            WriteExhaustMassflow(resultData, ReadMassflow(exhaustData));
+            resultData.S_AE_Massflow = ReadMassflow(supplyData);
+            resultData.E_AE_Massflow = ReadMassflow(exhaustData);
 
             // The calculator is built after the mass flows are written above, so the actual
             // airflows it derives can use them.
             AirflowCalculations.AirflowCalculator calculator = new AirflowCalculations.AirflowCalculator(ref resultData);
-            resultData.S_AE_ActualAirflow = ReadDerivedValueF(calculator);
-            WriteExhaustAeActualAirflow(resultData, ReadDerivedValueG(calculator));
+            resultData.S_AE_ActualAirflow = ReadSupplyAeActualAirflow(calculator);
+            WriteExhaustAeActualAirflow(resultData, ReadExhaustAeActualAirflow(calculator));
         }
 
         private void CalculateWinterResults(DorviRixInputData inputData, DorviRixResultData resultData)
@@ -67,13 +67,13 @@ namespace DorviRixCalculation
             // otherwise supply is calculated directly and exhaust from a third derived object.
             if (ReadStandardAirflowFlag(resultData))
             {
-                supplyData = (DorviRixMeasurements.RheologyReading)ReadDerivedObjectA(calculator);
-                exhaustData = (DorviRixMeasurements.RheologyReading)ReadDerivedObjectB(calculator);
+                supplyData = (DorviRixMeasurements.RheologyReading)ReadSupplyFromStandardAirflow(calculator);
+                exhaustData = (DorviRixMeasurements.RheologyReading)ReadExhaustFromStandardAirflow(calculator);
             }
             else
             {
-                supplyData = calculator.CalculateExhaustOutletState();
-                exhaustData = (DorviRixMeasurements.RheologyReading)ReadDerivedObjectC(calculator);
+                supplyData = calculator.CalculateSupplyFromActualAirflow();
+                exhaustData = (DorviRixMeasurements.RheologyReading)ReadExhaustFromActualAirflow(calculator);
             }
         }
 

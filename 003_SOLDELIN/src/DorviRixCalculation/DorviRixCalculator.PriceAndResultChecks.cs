@@ -265,17 +265,17 @@ namespace DorviRixCalculation
 
 		private void ApplyAirflowValues(ref DorviRixResultData resultData, DorviRixMeasurements.RheologyReading supplyAirflow, DorviRixMeasurements.RheologyReading exhaustAirflow)
 		{
-			WriteSupplyVelocityStandardAirflow(resultData, ReadDerivedValueA(supplyAirflow));
-			WriteSupplyVelocityActualAirflow(resultData, ReadDerivedValueB(supplyAirflow));
-			WriteSupplyMassflow(resultData, ReadDerivedValueE(supplyAirflow));
-			WriteExhaustVelocityStandardAirflow(resultData, ReadDerivedValueA(exhaustAirflow));
-			resultData.E_VelocityFaceActualAirflow = ReadDerivedValueB(exhaustAirflow);
-			WriteExhaustMassflow(resultData, ReadDerivedValueE(exhaustAirflow));
+			WriteSupplyVelocityStandardAirflow(resultData, ReadVelocityFaceStandardAirflow(supplyAirflow));
+			WriteSupplyVelocityActualAirflow(resultData, ReadVelocityFaceActualAirflow(supplyAirflow));
+			WriteSupplyMassflow(resultData, ReadMassflow(supplyAirflow));
+			WriteExhaustVelocityStandardAirflow(resultData, ReadVelocityFaceStandardAirflow(exhaustAirflow));
+			resultData.E_VelocityFaceActualAirflow = ReadVelocityFaceActualAirflow(exhaustAirflow);
+			WriteExhaustMassflow(resultData, ReadMassflow(exhaustAirflow));
 			// Pressure drops are calculated after the massflows above are written and before the
 			// face velocities below.
 			CalculatePressureDrops(ref resultData);
-			WriteSupplyVelocityFace(resultData, ReadDerivedValueA(supplyAirflow));
-			resultData.E_VelocityFace = ReadDerivedValueA(exhaustAirflow);
+			WriteSupplyVelocityFace(resultData, ReadVelocityFaceStandardAirflow(supplyAirflow));
+			resultData.E_VelocityFace = ReadVelocityFaceStandardAirflow(exhaustAirflow);
 			// The surface factor is divided by the mean of 1 and the supply-to-exhaust massflow
 			// ratio. For example, a ratio of 1.2 gives a divisor of 1.1. An exhaust massflow of
 			// zero makes this division by zero.
@@ -286,10 +286,10 @@ namespace DorviRixCalculation
 
 		private void ApplyAirflowSums(ref DorviRixResultData resultData, DorviRixMeasurements.RheologyReading supplyAirflow, DorviRixMeasurements.RheologyReading exhaustAirflow)
 		{
-			resultData.S_Airflow = ReadDerivedValueC(supplyAirflow);
-			resultData.S_ActualAirflow = ReadDerivedValueD(supplyAirflow);
-			WriteExhaustAirflow(resultData, ReadDerivedValueC(exhaustAirflow));
-			resultData.E_ActualAirflow = ReadDerivedValueD(exhaustAirflow);
+			resultData.S_Airflow = ReadStandardAirflow(supplyAirflow);
+			resultData.S_ActualAirflow = ReadActualAirflow(supplyAirflow);
+			WriteExhaustAirflow(resultData, ReadStandardAirflow(exhaustAirflow));
+			resultData.E_ActualAirflow = ReadActualAirflow(exhaustAirflow);
 		}
 	}
 }

@@ -68,7 +68,7 @@ namespace DorviRixCalculation
 			double supplyEnthalpy = 1.006 * ReadSupplyTemperature(input) + supplyHumidityRatio * (2501d + 1.8 * input.S_Temperature);
 			// The ideal-gas density of moist air uses R = 287.055 for dry air. The factor 1 +
 			// 1.6078·W corrects for the lighter water vapour.
-			double supplyMassFlow = ReadDerivedValueD(supplyAirflow) * ReadBarometricPressure(result) / (287.055 * supplyKelvin * (1d + 1.6078 * supplyHumidityRatio));
+			double supplyMassFlow = ReadActualAirflow(supplyAirflow) * ReadBarometricPressure(result) / (287.055 * supplyKelvin * (1d + 1.6078 * supplyHumidityRatio));
 
 			// Exhaust air entering the wheel
 			double exhaustKelvin = 273.15 + ReadExhaustTemperature(input);
@@ -218,7 +218,7 @@ namespace DorviRixCalculation
 			double leavingExhaustWaterContent = leavingExhaustHumidityRatio > leavingExhaustSaturationRatio ? leavingExhaustSaturationRatio : leavingExhaustHumidityRatio;
 
 			double exhaustTemperatureEfficiency = 100d * (leavingExhaustTemperature - ReadExhaustTemperature(input)) / (input.S_Temperature - ReadExhaustTemperature(input));
-			result.E_TemperatureEfficiency = exhaustTemperatureEfficiency * ReadDerivedValueH(GetLicenseHandle());
+			result.E_TemperatureEfficiency = exhaustTemperatureEfficiency * ReadExhaustEfficiencyFactor(GetLicenseHandle());
 
 			// Results
 			result.S_AE_Temperature = (ReadExhaustTemperature(input) - ReadSupplyTemperature(input)) * (result.S_TemperatureEfficiency / 100d) + ReadSupplyTemperature(input);

@@ -23,8 +23,8 @@ namespace DorviRixCalculation
             DorviRixMeasurements.RheologyReading exhaustAirflow;
             GetAirflowData(ref result, out supplyAirflow, out exhaustAirflow);
 
-            WriteSupplyAirflow(input, ReadDerivedValueC(supplyAirflow));
-            WriteExhaustAirflow(input, ReadDerivedValueC(exhaustAirflow));
+            WriteSupplyAirflow(input, ReadStandardAirflow(supplyAirflow));
+            WriteExhaustAirflow(input, ReadStandardAirflow(exhaustAirflow));
 
             // Taken after the airflows are written back to the input, so the ratio uses those
             // written values. A zero exhaust airflow makes the ratio infinite.
@@ -89,7 +89,7 @@ namespace DorviRixCalculation
             }
 
             double exhaustEnthalpy = 1.006 * ReadExhaustTemperature(input) + exhaustHumidityRatio * (2501d + 1.8 * ReadExhaustTemperature(input));
-            double exhaustMassFlow = ReadDerivedValueD(exhaustAirflow) * ReadBarometricPressure(result) / (287.055 * exhaustTemperatureKelvin * (1d + 1.6078 * exhaustHumidityRatio));
+            double exhaustMassFlow = ReadActualAirflow(exhaustAirflow) * ReadBarometricPressure(result) / (287.055 * exhaustTemperatureKelvin * (1d + 1.6078 * exhaustHumidityRatio));
 
             // The derived airflow values are applied only after both inlet states are computed.
             // The supply efficiency is then read from the result, once these have been applied.
@@ -255,7 +255,7 @@ namespace DorviRixCalculation
             double exhaustTemperatureEfficiency = 100d * (exhaustLeavingTemperature - ReadExhaustTemperature(input)) / (ReadSupplyTemperature(input) - ReadExhaustTemperature(input));
 
             // Results
-            WriteExhaustTemperatureEfficiency(result, exhaustTemperatureEfficiency * ReadDerivedValueH(GetLicenseHandle()));
+            WriteExhaustTemperatureEfficiency(result, exhaustTemperatureEfficiency * ReadExhaustEfficiencyFactor(GetLicenseHandle()));
             // The supply leaving temperature is recomputed from the result's supply efficiency. It
             // feeds the sensible heat and the leaving enthalpy below.
             SetSupplyAirTemperature(result, (input.E_Temperature - input.S_Temperature) * (result.S_TemperatureEfficiency / 100d) + ReadSupplyTemperature(input));
