@@ -98,19 +98,19 @@ namespace DorviRixCalculation {
             /// The four property predicates are identical; each tests whether the property can be
             /// written, which the input/result mapping needs before it calls SetValue.
             /// </summary>
-            internal bool IsPropertyMatchA(PropertyInfo el) {
+            internal bool IsWritableInputProperty(PropertyInfo el) {
                 return el.CanWrite;
             }
 
-            internal bool IsPropertyMatchB(PropertyInfo el) {
+            internal bool IsWritableInternalTargetProperty(PropertyInfo el) {
                 return el.CanWrite;
             }
 
-            internal bool IsPropertyMatchC(PropertyInfo el) {
+            internal bool IsWritableInternalSourceProperty(PropertyInfo el) {
                 return el.CanWrite;
             }
 
-            internal bool IsPropertyMatchD(PropertyInfo el) {
+            internal bool IsWritablePublicResultProperty(PropertyInfo el) {
                 return el.CanWrite;
             }
 

@@ -46,9 +46,9 @@ namespace DorviRixCalculation
 
             // Only writable properties take part in the mapping, on both the input and the result
             // side; computed read-only properties are never copied.
-            PropertyInfo[] propertiesInput = publicly.GetType().GetProperties().Where(DelegateCache.Instance.IsPropertyMatchA).ToArray();
+            PropertyInfo[] propertiesInput = publicly.GetType().GetProperties().Where(DelegateCache.Instance.IsWritableInputProperty).ToArray();
 
-            foreach (PropertyInfo propertyOutput in privately.GetType().GetProperties().Where(DelegateCache.Instance.IsPropertyMatchB))
+            foreach (PropertyInfo propertyOutput in privately.GetType().GetProperties().Where(DelegateCache.Instance.IsWritableInternalTargetProperty))
             {
                 PropertyInfo propertyInput = propertiesInput.FirstOrDefault(o => o.Name == propertyOutput.Name);
                 // Result properties with no input property of the same name keep their default
@@ -86,9 +86,9 @@ namespace DorviRixCalculation
 
             SOLDELIN.Entities.Public.Result.DorviRixMResultData publicly = new SOLDELIN.Entities.Public.Result.DorviRixMResultData();
 
-            PropertyInfo[] propertiesInput = privately.GetType().GetProperties().Where(DelegateCache.Instance.IsPropertyMatchC).ToArray();
+            PropertyInfo[] propertiesInput = privately.GetType().GetProperties().Where(DelegateCache.Instance.IsWritableInternalSourceProperty).ToArray();
 
-            foreach (PropertyInfo propertyOutput in publicly.GetType().GetProperties().Where(DelegateCache.Instance.IsPropertyMatchD))
+            foreach (PropertyInfo propertyOutput in publicly.GetType().GetProperties().Where(DelegateCache.Instance.IsWritablePublicResultProperty))
             {
                 PropertyInfo propertyInput = propertiesInput.FirstOrDefault(o => o.Name == propertyOutput.Name);
                 if (propertyInput == null)
