@@ -362,7 +362,7 @@ namespace WheelProfileCollections {
     }
 }
 
-namespace XeQuJgpfZKJVW2Ut3t {
+namespace Annotations {
     internal class TagAttribute : Attribute {
         private readonly string tagName;
 

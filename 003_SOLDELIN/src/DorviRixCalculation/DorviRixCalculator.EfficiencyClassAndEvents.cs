@@ -11,7 +11,6 @@ using SOLDELIN.Entities.Internal;
 using SOLDELIN.Entities.Public;
 using SOLDELIN.Entities.Public.Input;
 using SOLDELIN.Enums;
-using XeQuJgpfZKJVW2Ut3t;
 using Annotations;
 using K7qoLNIwb0FQb6tgCc;
 
