@@ -8,7 +8,7 @@ namespace AirflowCalculations
         /// Takes the diameter in millimetres. Up to 1600 gives 0.1, and up to 5000 gives 0.18.
         /// Anything larger throws. There is no lower bound, so zero or a negative value gives 0.1.
         /// </summary>
-        internal static double GetFrictionFactor (double wheelDiameterMM)
+        internal static double GetHubDiameter (double wheelDiameterMM)
         {
             if (wheelDiameterMM <= 1600.0) {
                 return 0.1;
@@ -25,7 +25,7 @@ namespace AirflowCalculations
         /// </summary>
         internal static double CalculateRingArea (double wheelDiameterMM)
         {
-            return 3.141592653589793 * (System.Math.Pow (wheelDiameterMM / 1000.0, 2.0) - System.Math.Pow (GetWheelFrictionFactor (wheelDiameterMM), 2.0)) / 8.0;
+            return 3.141592653589793 * (System.Math.Pow (wheelDiameterMM / 1000.0, 2.0) - System.Math.Pow (GetWheelHubDiameter (wheelDiameterMM), 2.0)) / 8.0;
         }
 
         private double wheelArea;
@@ -175,9 +175,9 @@ namespace AirflowCalculations
             return GetExhaustAirExchangeMassflow (data) / GetExhaustAirExchangeDensity ();
         }
 
-        internal static double GetWheelFrictionFactor (double wheelDiameterMM)
+        internal static double GetWheelHubDiameter (double wheelDiameterMM)
         {
-            return GetFrictionFactor (wheelDiameterMM);
+            return GetHubDiameter (wheelDiameterMM);
         }
 
         internal static object GetWheelConfiguration (object configuration)

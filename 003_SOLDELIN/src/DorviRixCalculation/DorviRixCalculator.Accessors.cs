@@ -47,12 +47,12 @@ namespace DorviRixCalculation
             return ((DorviRixResultData)instance).S_HumidityEfficiency;
         }
         /// <summary>
-        /// This is a static forward to the airflow calculator's friction factor, which does not
+        /// This is a static forward to the airflow calculator's hub diameter (in metres), which does not
         /// depend on an instance.
         /// </summary>
-        internal static double ScaleCalculationValue(double value)
+        internal static double ReadHubDiameter(double value)
         {
-            return AirflowCalculations.AirflowCalculator.GetFrictionFactor(value);
+            return AirflowCalculations.AirflowCalculator.GetHubDiameter(value);
         }
         internal static void WriteComponentsAirflowRatio(object instance, object value)
         {

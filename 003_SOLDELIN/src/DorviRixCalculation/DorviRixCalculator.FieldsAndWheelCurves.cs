@@ -132,7 +132,7 @@ namespace DorviRixCalculation
         {
             // 0.3611 scales the difference of two squared terms. The first is value / 1000, so a
             // value of 2000 gives 4.0 before the second squared term is subtracted.
-            return (0.3611 * (Math.Pow(value / 1000.0, 2.0) - Math.Pow(ScaleCalculationValue(value), 2.0)));
+            return (0.3611 * (Math.Pow(value / 1000.0, 2.0) - Math.Pow(ReadHubDiameter(value), 2.0)));
         }
 
         /// <summary>

@@ -92,7 +92,7 @@ namespace DorviRixCalculation
         }
 
         /// <summary>
-        /// Input is scaled by 1000 before evaluation, while the friction-factor term receives the
+        /// Input is scaled by 1000 before evaluation, while the hub-diameter term receives the
         /// unscaled value, so both terms use the same exponent 2 and mode but different arguments.
         /// </summary>
         private double CalculateRadiantDifference(double b)
@@ -101,7 +101,7 @@ namespace DorviRixCalculation
                 0.3611
                 *
                 (InstanceHolder109.Evaluate(b / 1000d, 2d, InstanceHolder109.Primary)
-                - InstanceHolder109.Evaluate(AirflowCalculator.GetFrictionFactor(b), 2d, InstanceHolder109.Primary));
+                - InstanceHolder109.Evaluate(AirflowCalculator.GetHubDiameter(b), 2d, InstanceHolder109.Primary));
         }
 
         #endregion
