@@ -18,20 +18,20 @@ namespace DorviRixCalculation
         /// <summary>
         /// Returns the component list of the <see cref="DorviRixCalculator"/>.
         /// </summary>
-        internal DorviRixComponents CreateComponents(DorviRixInputData? Input = null, bool WinterRefOn = false)
+        internal DorviRixComponents CreateComponents(DorviRixInputData? inputData = null, bool useSi = false)
         {
             // Every range and default below is an SI figure converted to the unit picked here, so
-            // with WinterRefOn the figures come back in SI whatever the current system.
+            // with useSi the figures come back in SI whatever the current system.
             IPhysicalQuantityFactory pq = (IPhysicalQuantityFactory)PhysicalQuantitiesProvider;
-            // With WinterRefOn the SI unit is always used; otherwise the provider's standard unit
+            // With useSi the SI unit is always used; otherwise the provider's standard unit
             // for the current system applies.
-            string airFlowUnit = WinterRefOn ? pq.Get(PhysicalQuantityType.AIRFLOW, PhysicalQuantitiesSystem.SI) : pq.Get(PhysicalQuantityType.AIRFLOW);
-            string tempUnit = WinterRefOn ? pq.Get(PhysicalQuantityType.TEMPERATURE, PhysicalQuantitiesSystem.SI) : pq.Get(PhysicalQuantityType.TEMPERATURE);
-            string pressureUnit = WinterRefOn ? pq.Get(PhysicalQuantityType.PRESSURE, PhysicalQuantitiesSystem.SI) : pq.Get(PhysicalQuantityType.PRESSURE);
-            string massFlowUnit = WinterRefOn ? pq.Get(PhysicalQuantityType.MASSFLOW, PhysicalQuantitiesSystem.SI) : pq.Get(PhysicalQuantityType.MASSFLOW);
-            string velocityUnit = WinterRefOn ? pq.Get(PhysicalQuantityType.SPEED, PhysicalQuantitiesSystem.SI) : pq.Get(PhysicalQuantityType.SPEED);
-            string lengthUnit = WinterRefOn ? pq.Get(PhysicalQuantityType.LENGTH, PhysicalQuantitiesSystem.SI) : pq.Get(PhysicalQuantityType.LENGTH);
-            string heightUnit = WinterRefOn ? pq.Get(PhysicalQuantityType.ALTITUDE, PhysicalQuantitiesSystem.SI) : pq.Get(PhysicalQuantityType.ALTITUDE);
+            string airFlowUnit = useSi ? pq.Get(PhysicalQuantityType.AIRFLOW, PhysicalQuantitiesSystem.SI) : pq.Get(PhysicalQuantityType.AIRFLOW);
+            string tempUnit = useSi ? pq.Get(PhysicalQuantityType.TEMPERATURE, PhysicalQuantitiesSystem.SI) : pq.Get(PhysicalQuantityType.TEMPERATURE);
+            string pressureUnit = useSi ? pq.Get(PhysicalQuantityType.PRESSURE, PhysicalQuantitiesSystem.SI) : pq.Get(PhysicalQuantityType.PRESSURE);
+            string massFlowUnit = useSi ? pq.Get(PhysicalQuantityType.MASSFLOW, PhysicalQuantitiesSystem.SI) : pq.Get(PhysicalQuantityType.MASSFLOW);
+            string velocityUnit = useSi ? pq.Get(PhysicalQuantityType.SPEED, PhysicalQuantitiesSystem.SI) : pq.Get(PhysicalQuantityType.SPEED);
+            string lengthUnit = useSi ? pq.Get(PhysicalQuantityType.LENGTH, PhysicalQuantitiesSystem.SI) : pq.Get(PhysicalQuantityType.LENGTH);
+            string heightUnit = useSi ? pq.Get(PhysicalQuantityType.ALTITUDE, PhysicalQuantitiesSystem.SI) : pq.Get(PhysicalQuantityType.ALTITUDE);
             string siAirFlowUnit = pq.Get(PhysicalQuantityType.AIRFLOW, PhysicalQuantitiesSystem.SI), siTempUnit = pq.Get(PhysicalQuantityType.TEMPERATURE, PhysicalQuantitiesSystem.SI), siPressureUnit = pq.Get(PhysicalQuantityType.PRESSURE, PhysicalQuantitiesSystem.SI), siMassFlowUnit = pq.Get(PhysicalQuantityType.MASSFLOW, PhysicalQuantitiesSystem.SI);
             string siVelocityUnit = pq.Get(PhysicalQuantityType.SPEED, PhysicalQuantitiesSystem.SI), siLengthUnit = pq.Get(PhysicalQuantityType.LENGTH, PhysicalQuantitiesSystem.SI), siHeightUnit = pq.Get(PhysicalQuantityType.ALTITUDE, PhysicalQuantitiesSystem.SI);
             // Relative humidity has no SI override because its unit does not depend on the
@@ -92,7 +92,7 @@ namespace DorviRixCalculation
                 CasingLengthOfWheelWidthDifference = new() { MinValue = minCasingLengthDifference, MaxValue = maxCasingLengthDifference, DefaultValue = pq.ConvertToPhysicalQuantity(siLengthUnit, lengthUnit, 90, PhysicalQuantityType.LENGTH) },
                 CasingWidthRange = new() { MinValue = minCasingSize, MaxValue = maxCasingSize },
                 CasingHeightRange = new() { MinValue = minCasingSize, MaxValue = maxCasingSize },
-                CasingLengthRange = GetWheelWidthRange(WinterRefOn, minCasingLengthDifference, maxCasingLengthDifference),
+                CasingLengthRange = GetWheelWidthRange(useSi, minCasingLengthDifference, maxCasingLengthDifference),
                 ExchangerArrangement = new DorviRixComponent<DorviRixArrangementType>() { Available = DorviRixArrangementType.SlotA | DorviRixArrangementType.SlotB | DorviRixArrangementType.SlotE | DorviRixArrangementType.SlotF | DorviRixArrangementType.SlotG | DorviRixArrangementType.SlotH | DorviRixArrangementType.SlotI | DorviRixArrangementType.SlotJ | DorviRixArrangementType.SlotK | DorviRixArrangementType.SlotL, DefaultValue = DorviRixArrangementType.SlotA },
                 AntibacterialTreatment = new DorviRixComponent<bool>() { Available = false, DefaultValue = false },
                 SectorizedWheel = new DorviRixComponent<bool>() { Available = false, DefaultValue = false },
@@ -104,8 +104,8 @@ namespace DorviRixCalculation
                 LargerPurge = new DorviRixComponent<bool>() { Available = true, DefaultValue = false },
                 DoubleSeal = new DorviRixComponent<bool>() { Available = true, DefaultValue = false },
                 CasingForDuctMounting = new DorviRixComponent<bool>() { Available = true, DefaultValue = false },
-                MotorDriveType = new DorviRixComponent<DorviRixMotorDriveType>() { Available = GetOverallMotorDriveType(Input), DefaultValue = DorviRixMotorDriveType.CSM3 },
-                MotorDrive = new DorviRixComponentValue<EldaRiaMotorDrive>() { Value = CreateMotorDrive(Input) },
+                MotorDriveType = new DorviRixComponent<DorviRixMotorDriveType>() { Available = GetOverallMotorDriveType(inputData), DefaultValue = DorviRixMotorDriveType.CSM3 },
+                MotorDrive = new DorviRixComponentValue<EldaRiaMotorDrive>() { Value = CreateMotorDrive(inputData) },
                 MotorDriveMountingSide = new DorviRixComponent<DorviRixMotorDriveMountingSide>() { Available = DorviRixMotorDriveMountingSide.DMMS1 | DorviRixMotorDriveMountingSide.DMMS4, DefaultValue = DorviRixMotorDriveMountingSide.DMMS1 }
             };
             // The airflow ratio is dimensionless, so its 0.6 to 1.6 range needs no unit
@@ -115,7 +115,7 @@ namespace DorviRixCalculation
             // takes the finished list to fill in.
             WriteComponentsVelocityFace(components, new EldaRiaComponentRangePhysicalQuantity() { MinValue = pq.ConvertToPhysicalQuantity(siVelocityUnit, velocityUnit, 0.5, PhysicalQuantityType.SPEED), MaxValue = pq.ConvertToPhysicalQuantity(siVelocityUnit, velocityUnit, 5, PhysicalQuantityType.SPEED) });
             // The returned list holds the input ranges and defaults; MotorDrive and MotorDriveType
-            // depend on Input, which may be null.
+            // depend on inputData, which may be null.
             return components;
         }
     }
