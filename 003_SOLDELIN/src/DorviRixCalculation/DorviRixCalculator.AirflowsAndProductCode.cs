@@ -55,7 +55,7 @@ namespace DorviRixCalculation
 
             // Only the supply temperature efficiency of this reference run is kept, stored on the
             // real result as the EN 308 efficiency.
-            DorviRixResultData en308Result = Calculate2(data, false);
+            DorviRixResultData en308Result = CalculateResultData(data, false);
             WriteEn308TemperatureEfficiency(resultData, ReadSupplyTemperatureEfficiency(en308Result));
         }
 

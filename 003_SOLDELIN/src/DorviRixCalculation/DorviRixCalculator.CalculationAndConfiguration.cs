@@ -21,7 +21,7 @@ namespace DorviRixCalculation
 		/// Runs the whole selection for one input and returns the result data; messages from each
 		/// step are collected on that result.
 		/// </summary>
-		private DorviRixResultData Calculate2(DorviRixInputData input, bool checkMotiveDrives = true)
+		private DorviRixResultData CalculateResultData(DorviRixInputData input, bool checkMotiveDrives = true)
 		{
 			DorviRixOperationMessage[] messages;
 			DorviRixResultData resultData;
@@ -75,7 +75,7 @@ namespace DorviRixCalculation
 			}
 
 			this.BuildProductCode(ref resultData);
-			this.CalculateResults2(ref resultData);
+			this.CheckResultLimits(ref resultData);
 
 			// OACF correction runs last, on the already processed result data.
 			if (input.UseOACFCorrection){

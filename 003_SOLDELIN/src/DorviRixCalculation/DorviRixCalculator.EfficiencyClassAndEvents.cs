@@ -121,7 +121,7 @@ namespace DorviRixCalculation
 			WriteStandardAirflowFlag(dorviRixInputData, true);
 			// Runs a second calculation on the cloned input with the second argument set to false,
 			// so resultData itself is not touched.
-			DorviRixResultData dorviRixResultData = Calculate2(dorviRixInputData, false);
+			DorviRixResultData dorviRixResultData = CalculateResultData(dorviRixInputData, false);
 			double massFlow = airflow * airDensity;
 			// Example: an efficiency of 70 gives (25 - 5) * 0.70 + 5 = 19.
 			double supplyTemperature = (indoorTemperature - outdoorTemperature) * (ReadSupplyTemperatureEfficiency(dorviRixResultData) / 100.0) + outdoorTemperature;

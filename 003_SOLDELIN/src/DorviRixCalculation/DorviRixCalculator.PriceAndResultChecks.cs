@@ -187,7 +187,7 @@ namespace DorviRixCalculation
 		{
 		}
 
-		private void CalculateResults2(ref DorviRixResultData resultData)
+		private void CheckResultLimits(ref DorviRixResultData resultData)
 		{
 			// Error results are reset only when theoretical calculation is not allowed. The range
 			// checks still run afterwards, so their messages land on the reset result.

@@ -129,7 +129,7 @@ namespace DorviRixCalculation
             SOLDELIN.Entities.Public.Result.DorviRixMResultData publiclyResult = null;
             try
             {
-                SOLDELIN.Entities.Internal.DorviRixResultData privately = Calculate2(publicly, true);
+                SOLDELIN.Entities.Internal.DorviRixResultData privately = CalculateResultData(publicly, true);
                 // Winter results are filled into the same internal entity before conversion, so
                 // they must be computed before Convert reads it.
                 CalculateWinterResults(publicly, privately);
