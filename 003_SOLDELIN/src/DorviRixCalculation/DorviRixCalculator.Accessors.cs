@@ -470,7 +470,7 @@ namespace DorviRixCalculation
         /// GetCost returns the summed cost stored by the price item, which the licence provider
         /// fills with the weight; ReadTotalPriceValue reads the stored total price.
         /// </summary>
-        internal static double ReadComputedPrice(object instance)
+        internal static double ReadPriceItemWeight(object instance)
         {
             return ((Pricing.PriceItem)instance).GetCost();
         }

@@ -45,7 +45,7 @@ namespace DorviRixCalculation
 			this.SetAtmosphericConditions(ref resultData);
 			this.BuildResultConfiguration(ref resultData);
 			this.SelectMotorDrive(ref resultData);
-			this.SetWheelSurfaceFactor(ref resultData);
+			this.SetRotorSpeed(ref resultData);
 			this.CalculatePrice(ref resultData);
 			this.LoadLicenceMessage(ref resultData);
 
@@ -65,13 +65,13 @@ namespace DorviRixCalculation
 				}
 			}
 
-			// The mass flow update runs for every RHE wheel, while result values are set only when
+			// The OACF update runs for every RHE wheel, while result values are set only when
 			// motor drives are checked.
 			if (((IEldaRiaInputConfiguration)(resultData.InputConfiguration)).Wheel.WheelType == DorviRixWheelType.RHE){
 				if (checkMotiveDrives){
-					this.SetResultValues(ref resultData);
+					this.SetEnergyEfficiencyAndClass(ref resultData);
 				}
-				this.UpdateMassflow(ref resultData);
+				this.CalculateOacf(ref resultData);
 			}
 
 			this.BuildProductCode(ref resultData);

@@ -80,7 +80,7 @@ namespace DorviRixCalculation
 		/// Order matters: the class is graded from the efficiency that was just written back into
 		/// resultData.
 		/// </summary>
-		private void SetResultValues(ref DorviRixResultData resultData)
+		private void SetEnergyEfficiencyAndClass(ref DorviRixResultData resultData)
 		{
 			WriteEnergyEfficiency(resultData, CalculateHeatRecoveryEfficiency(resultData));
 			SetEnergyEfficiencyClass(resultData, GetEnergyEfficiencyClass(GetEnergyEfficiency(resultData)));

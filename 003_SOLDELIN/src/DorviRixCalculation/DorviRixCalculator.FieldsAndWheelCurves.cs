@@ -57,7 +57,7 @@ namespace DorviRixCalculation
             result.E_PressureDropActualAirflow = EvaluateCurve(profile, GetEffectiveFaceAirflow(result));
         }
 
-        private double GetWheelSurfaceFactor(ref DorviRixResultData result, double value)
+        private double EvaluateTemperatureEfficiencyCurve(ref DorviRixResultData result, double value)
         {
             WheelProfile profile = (WheelProfile) ResolveWheelParameters(correctionFactory, ((IEldaRiaInputConfiguration) GetInputConfiguration(result)).Wheel.WheelSurfaceType, ((IEldaRiaInputWheelConfiguration) GetWheel(result.InputConfiguration)).WheelWaveHeight);
             // The EN 308 check comes first, so with that standard curve five is used in both
@@ -73,7 +73,7 @@ namespace DorviRixCalculation
             return EvaluateSecondaryCurve(profile, value);
         }
 
-        private double EvaluateWheelCurve(ref DorviRixResultData result, double value)
+        private double EvaluateHumidityEfficiencyCurve(ref DorviRixResultData result, double value)
         {
             WheelProfile profile = (WheelProfile) ResolveWheelParameters(correctionFactory, GetWheelSurfaceType(((IEldaRiaInputConfiguration) GetInputConfiguration(result)).Wheel), GetWheelWaveHeight(GetWheel(GetInputConfiguration(result))));
             if (result.Season == DorviRixSeason.SUMMER)
@@ -83,13 +83,13 @@ namespace DorviRixCalculation
             return InvokeSecondaryCalculation(profile, value);
         }
 
-        private void UpdateDerivedValues(ref DorviRixResultData result)
+        private void UpdateSupplyHumidityEfficiency(ref DorviRixResultData result)
         {
             // Supply humidity efficiency is the wheel curve value at the supply face velocity
             // divided by the mean of 1 and the supply-to-exhaust massflow ratio. With equal
             // massflows the divisor is 1, and at a ratio of 0.8 it is 0.9. A zero exhaust massflow
             // makes the ratio divide by zero.
-            WriteSupplyHumidityEfficiency(result, this.EvaluateWheelCurve(ref result, result.S_VelocityFace) / ((1.0 + (ReadSupplyMassflow(result) / result.E_Massflow)) / 2.0));
+            WriteSupplyHumidityEfficiency(result, this.EvaluateHumidityEfficiencyCurve(ref result, result.S_VelocityFace) / ((1.0 + (ReadSupplyMassflow(result) / result.E_Massflow)) / 2.0));
             // This second write replaces the raw value with the result limited against 95.0, so
             // the stored efficiency is the capped one.
             WriteSupplyHumidityEfficiency(result, Math.Min(ReadSupplyHumidityEfficiency(result), 95.0));

@@ -68,7 +68,7 @@ namespace DorviRixCalculation
 			}
 		}
 
-		private void SetWheelSurfaceFactor(ref DorviRixResultData resultData)
+		private void SetRotorSpeed(ref DorviRixResultData resultData)
 		{
 			object resultConfiguration = ReadResultConfiguration(resultData);
 			DorviRixWheelSurfaceType wheelSurfaceType = GetWheelSurfaceType(GetWheel(resultData.InputConfiguration));
@@ -102,12 +102,12 @@ namespace DorviRixCalculation
 			if (priceTotals != null)
 			{
 				WriteBasePrice(ReadPriceInfo(resultData), ReadTotalPriceValue(priceTotals));
-				WriteTotalWeight(resultData, ReadComputedPrice(priceTotals));
+				WriteTotalWeight(resultData, ReadPriceItemWeight(priceTotals));
 				// Wheels over 2500 mm diameter get their weight from a linear formula instead of
 				// the licence figure, so the value written just above is overwritten.
 				if (ReadWheelDiameter(GetWheel(GetInputConfiguration(resultData))) > 2500.0)
 				{
-					WriteTotalWeight(resultData, this.CalculatePressureCoefficient(resultData));
+					WriteTotalWeight(resultData, this.CalculateLargeWheelWeight(resultData));
 				}
 			}
 			else
@@ -123,7 +123,7 @@ namespace DorviRixCalculation
 			}
 		}
 
-		private double CalculatePressureCoefficient(DorviRixResultData resultData)
+		private double CalculateLargeWheelWeight(DorviRixResultData resultData)
 		{
 			// Linear weight formula in wheel diameter: for example, 3000 mm gives 0.6548 * 3000 -
 			// 914.29 = 1050.11, and at the 2500 mm threshold it gives 722.71.
@@ -258,7 +258,7 @@ namespace DorviRixCalculation
 			}
 		}
 
-		private void UpdateMassflow(ref DorviRixResultData resultData)
+		private void CalculateOacf(ref DorviRixResultData resultData)
 		{
 			WriteOacf(resultData, EvaluatePolynomial(ReadPressureDifference(resultData)));
 		}
@@ -276,15 +276,15 @@ namespace DorviRixCalculation
 			CalculatePressureDrops(ref resultData);
 			WriteSupplyVelocityFace(resultData, ReadVelocityFaceStandardAirflow(supplyAirflow));
 			resultData.E_VelocityFace = ReadVelocityFaceStandardAirflow(exhaustAirflow);
-			// The surface factor is divided by the mean of 1 and the supply-to-exhaust massflow
+			// The curve value is divided by the mean of 1 and the supply-to-exhaust massflow
 			// ratio. For example, a ratio of 1.2 gives a divisor of 1.1. An exhaust massflow of
 			// zero makes this division by zero.
-			WriteSupplyTemperatureEfficiency(resultData, GetWheelSurfaceFactor(ref resultData, ReadSupplyVelocityFace(resultData)) / ((1.0 + ReadSupplyMassflow(resultData) / resultData.E_Massflow) / 2.0));
+			WriteSupplyTemperatureEfficiency(resultData, EvaluateTemperatureEfficiencyCurve(ref resultData, ReadSupplyVelocityFace(resultData)) / ((1.0 + ReadSupplyMassflow(resultData) / resultData.E_Massflow) / 2.0));
 			// Supply temperature efficiency is capped at 95.
 			resultData.S_TemperatureEfficiency = Math.Min(ReadSupplyTemperatureEfficiency(resultData), 95.0);
 		}
 
-		private void ApplyAirflowSums(ref DorviRixResultData resultData, DorviRixMeasurements.RheologyReading supplyAirflow, DorviRixMeasurements.RheologyReading exhaustAirflow)
+		private void ApplyAirflows(ref DorviRixResultData resultData, DorviRixMeasurements.RheologyReading supplyAirflow, DorviRixMeasurements.RheologyReading exhaustAirflow)
 		{
 			resultData.S_Airflow = ReadStandardAirflow(supplyAirflow);
 			resultData.S_ActualAirflow = ReadActualAirflow(supplyAirflow);

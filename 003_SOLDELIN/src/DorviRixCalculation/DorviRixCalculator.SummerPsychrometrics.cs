@@ -85,7 +85,7 @@ namespace DorviRixCalculation
 			double exhaustEnthalpy = 1.006 * ReadExhaustTemperature(input) + exhaustHumidityRatio * (2501d + 1.8 * ReadExhaustTemperature(input));
 			double exhaustMassFlow = exhaustAirflow.ActualAirflow * result.BarometricPressure / (287.055 * exhaustKelvin * (1d + 1.6078 * exhaustHumidityRatio));
 
-			ApplyAirflowSums(ref result, supplyAirflow, exhaustAirflow);
+			ApplyAirflows(ref result, supplyAirflow, exhaustAirflow);
 			ApplyAirflowValues(ref result, supplyAirflow, exhaustAirflow);
 
 			// Supply air leaving the wheel
@@ -110,7 +110,7 @@ namespace DorviRixCalculation
 
 			// The humidity efficiency is read only after this update. The temperature efficiency
 			// above is read only after the airflow values are applied.
-			UpdateDerivedValues(ref result);
+			UpdateSupplyHumidityEfficiency(ref result);
 
 			double humidityEfficiency = ReadSupplyHumidityEfficiency(result);
 			double leavingSupplySaturationEnthalpy = 1.006 * leavingSupplyTemperature + leavingSupplySaturationRatio * (2501d + 1.8 * leavingSupplyTemperature);

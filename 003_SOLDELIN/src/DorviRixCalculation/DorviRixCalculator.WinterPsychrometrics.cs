@@ -93,7 +93,7 @@ namespace DorviRixCalculation
 
             // The derived airflow values are applied only after both inlet states are computed.
             // The supply efficiency is then read from the result, once these have been applied.
-            ApplyAirflowSums(ref result, supplyAirflow, exhaustAirflow);
+            ApplyAirflows(ref result, supplyAirflow, exhaustAirflow);
             ApplyAirflowValues(ref result, supplyAirflow, exhaustAirflow);
 
             // Supply air leaving the wheel
@@ -118,7 +118,7 @@ namespace DorviRixCalculation
 
             // Derived values are updated before the humidity efficiency is read, so that read sees
             // the update.
-            UpdateDerivedValues(ref result);
+            UpdateSupplyHumidityEfficiency(ref result);
 
             double humidityEfficiency = ReadSupplyHumidityEfficiency(result);
             double supplyLeavingSaturationEnthalpy = 1.006 * supplyLeavingTemperature + supplyLeavingSaturationRatio * (2501d + 1.8 * supplyLeavingTemperature);
