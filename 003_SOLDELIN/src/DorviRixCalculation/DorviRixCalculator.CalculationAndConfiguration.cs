@@ -21,12 +21,12 @@ namespace DorviRixCalculation
 		/// Runs the whole selection for one input and returns the result data; messages from each
 		/// step are collected on that result.
 		/// </summary>
-		private DorviRixResultData CalculateResultData(DorviRixInputData input, bool checkMotiveDrives = true)
+		private DorviRixResultData CalculateResultData(DorviRixInputData input, bool setEnergyEfficiency = true)
 		{
 			DorviRixOperationMessage[] messages;
 			DorviRixResultData resultData;
-			DorviRixWheelType E_MyChosenWheelType;
-			DorviRixSeason E_MyChosenSeason;
+			DorviRixWheelType wheelType;
+			DorviRixSeason season;
 
 			messages = this.Validate(input);
 			resultData = this.MapInputToResult(input);
@@ -51,24 +51,24 @@ namespace DorviRixCalculation
 
 			// RHX wheels get their own result calculation. RHE wheels are split by season, and a
 			// season other than winter or summer skips the seasonal calculation.
-			E_MyChosenWheelType = ((IEldaRiaInputConfiguration)(resultData.InputConfiguration)).Wheel.WheelType;
-			if (E_MyChosenWheelType == DorviRixWheelType.RHX){
+			wheelType = ((IEldaRiaInputConfiguration)(resultData.InputConfiguration)).Wheel.WheelType;
+			if (wheelType == DorviRixWheelType.RHX){
 				this.FinalizeResult(ref resultData);
 			}
-			else if (E_MyChosenWheelType == DorviRixWheelType.RHE){
-				E_MyChosenSeason = GetSeason(resultData);
-				if (E_MyChosenSeason == DorviRixSeason.WINTER){
+			else if (wheelType == DorviRixWheelType.RHE){
+				season = GetSeason(resultData);
+				if (season == DorviRixSeason.WINTER){
 					this.CalculateResults(ref resultData);
 				}
-				else if (E_MyChosenSeason == DorviRixSeason.SUMMER){
+				else if (season == DorviRixSeason.SUMMER){
 					this.CalculatePsychrometrics(ref resultData);
 				}
 			}
 
-			// The OACF update runs for every RHE wheel, while result values are set only when
-			// motor drives are checked.
+			// The OACF update runs for every RHE wheel, while the energy efficiency is set only when
+			// setEnergyEfficiency is true.
 			if (((IEldaRiaInputConfiguration)(resultData.InputConfiguration)).Wheel.WheelType == DorviRixWheelType.RHE){
-				if (checkMotiveDrives){
+				if (setEnergyEfficiency){
 					this.SetEnergyEfficiencyAndClass(ref resultData);
 				}
 				this.CalculateOacf(ref resultData);

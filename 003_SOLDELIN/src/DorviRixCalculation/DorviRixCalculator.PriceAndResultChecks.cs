@@ -127,13 +127,13 @@ namespace DorviRixCalculation
 		{
 			// Linear weight formula in wheel diameter: for example, 3000 mm gives 0.6548 * 3000 -
 			// 914.29 = 1050.11, and at the 2500 mm threshold it gives 722.71.
-			double num = 0.6548 * ReadWheelDiameter(GetWheel(GetInputConfiguration(resultData))) - 914.29;
+			double weight = 0.6548 * ReadWheelDiameter(GetWheel(GetInputConfiguration(resultData))) - 914.29;
 			// A20 wave height reduces the formula result by 5%, so 1050.11 becomes about 997.60.
 			if (((IEldaRiaInputConfiguration)GetInputConfiguration(resultData)).Wheel.WheelWaveHeight == DorviRixWheelWaveHeight.A20)
 			{
-				num *= 0.95;
+				weight *= 0.95;
 			}
-			return num;
+			return weight;
 		}
 
 		private void LoadLicenceMessage(ref DorviRixResultData resultData)
