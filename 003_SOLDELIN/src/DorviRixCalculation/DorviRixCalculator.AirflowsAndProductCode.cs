@@ -97,18 +97,18 @@ namespace DorviRixCalculation
                 ReadResultWheelConfig(configuration);
             bool isDelta = false;
 
-            strbd.Append((string)ReadProductCodePrefix((Enum)ReadWheelType(wheelConfiguration)));
-            strbd.Append("-" + (string)ReadProductCodePrefix((Enum)GetWheelWaveHeight(wheelConfiguration)));
+            strbd.Append((string)ReadProductCodePrefix(ReadWheelType(wheelConfiguration)));
+            strbd.Append("-" + (string)ReadProductCodePrefix(GetWheelWaveHeight(wheelConfiguration)));
             strbd.Append(string.Format("-{0}", ReadWheelDiameter(wheelConfiguration)));
             strbd.Append("-" + wheelConfiguration.WheelWidth.GetProductCodePrefix());
-            strbd.Append("-" + ((Enum)GetWheelSurfaceType(wheelConfiguration)).GetProductCodePrefix());
-            strbd.Append("-" + (string)ReadProductCodePrefix((Enum)ReadCasingType(casingConfiguration)));
+            strbd.Append("-" + GetWheelSurfaceType(wheelConfiguration).GetProductCodePrefix());
+            strbd.Append("-" + (string)ReadProductCodePrefix(ReadCasingType(casingConfiguration)));
 
             // Arrangement, casing dimensions and drive parts appear only for products with a
             // casing, each as its own dash-separated field after the casing type.
             if (ReadIsCasingFlag(configuration))
             {
-                strbd.Append("-" + (string)ReadProductCodePrefix((Enum)ReadArrangementType(casingConfiguration)));
+                strbd.Append("-" + (string)ReadProductCodePrefix(ReadArrangementType(casingConfiguration)));
                 strbd.Append(string.Format("-{0}", ReadCasingWidth(casingConfiguration)));
                 strbd.Append(string.Format("-{0}", ReadCasingHeight(casingConfiguration)));
                 strbd.Append(string.Format("-{0}", ReadCasingLength(casingConfiguration)));
@@ -120,8 +120,8 @@ namespace DorviRixCalculation
                     IEldaRiaInputMotorDriveConfiguration motorConfiguration = (IEldaRiaInputMotorDriveConfiguration)
                         ReadInputMotorDriveConfig(configuration);
                     isDelta = motorConfiguration.IsMDelta;
-                    strbd.Append("-" + (string)ReadProductCodePrefix((Enum)motorConfiguration.MotorDriveType));
-                    strbd.Append("-" + (string)ReadProductCodePrefix((Enum)ReadMotorDriveMountingSide(motorConfiguration)));
+                    strbd.Append("-" + (string)ReadProductCodePrefix(motorConfiguration.MotorDriveType));
+                    strbd.Append("-" + (string)ReadProductCodePrefix(ReadMotorDriveMountingSide(motorConfiguration)));
                 }
             }
 

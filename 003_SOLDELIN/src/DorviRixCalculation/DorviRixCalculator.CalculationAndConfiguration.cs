@@ -51,7 +51,7 @@ namespace DorviRixCalculation
 
 			// RHX wheels get their own result calculation. RHE wheels are split by season, and a
 			// season other than winter or summer skips the seasonal calculation.
-			wheelType = ((IEldaRiaInputConfiguration)(resultData.InputConfiguration)).Wheel.WheelType;
+			wheelType = resultData.InputConfiguration.Wheel.WheelType;
 			if (wheelType == DorviRixWheelType.RHX){
 				this.FinalizeResult(ref resultData);
 			}
@@ -67,7 +67,7 @@ namespace DorviRixCalculation
 
 			// The OACF update runs for every RHE wheel, while the energy efficiency is set only when
 			// setEnergyEfficiency is true.
-			if (((IEldaRiaInputConfiguration)(resultData.InputConfiguration)).Wheel.WheelType == DorviRixWheelType.RHE){
+			if (resultData.InputConfiguration.Wheel.WheelType == DorviRixWheelType.RHE){
 				if (setEnergyEfficiency){
 					this.SetEnergyEfficiencyAndClass(ref resultData);
 				}
@@ -135,7 +135,7 @@ namespace DorviRixCalculation
 			EldaRiaResultMotorDriveConfiguration myResultMotorDriveConfiguration;
 			DorviRixRotaryConfigurationType E_CalculationType;
 
-			myInputConfiguration = ((IEldaRiaInputConfiguration)(data.InputConfiguration));
+			myInputConfiguration = data.InputConfiguration;
 
 			myResultWheelConfiguration = new DorviRixResultWheelConfiguration(this.PhysicalQuantitiesProvider);
 
@@ -215,7 +215,7 @@ namespace DorviRixCalculation
 
 			WriteWheelCasingDifference(myResultCasing, ComputeDefaultCasingDifference(ReadCasingShortSide(myInputCasing)));
 			WriteWheelDiameter(myResultWheel, ReadCasingShortSide(myInputCasing) - ReadWheelCasingDifference(myResultCasing));
-			myWheelWidth = ((Enum)ReadWheelWidth(myResultWheel)).GetProductOptionValue<double>();
+			myWheelWidth = ReadWheelWidth(myResultWheel).GetProductOptionValue<double>();
 			WriteCasingLength(myResultCasing, myWheelWidth + ComputeRotaryScale(myResultWheel.WheelDiameter));
 		}
 
@@ -231,11 +231,11 @@ namespace DorviRixCalculation
 			double myWheelWidth;
 			EldaRiaResultConfiguration myResultConfiguration;
 
-			myWheelConfiguration = (IEldaRiaInputWheelConfiguration)(data.InputConfiguration).Wheel;
-			myResultConfiguration = (EldaRiaResultConfiguration)data.ResultConfiguration;
-			myResultCasing = (IDorviRixResultCasingConfiguration)myResultConfiguration.Casing;
+			myWheelConfiguration = data.InputConfiguration.Wheel;
+			myResultConfiguration = data.ResultConfiguration;
+			myResultCasing = myResultConfiguration.Casing;
 
-			myWheelWidth = ((Enum)ReadWheelWidth(myWheelConfiguration)).GetProductOptionValue<double>();
+			myWheelWidth = ReadWheelWidth(myWheelConfiguration).GetProductOptionValue<double>();
 			myResultCasing.WheelCasingDifference = ComputeDefaultCasingDifference(myWheelConfiguration.WheelDiameter);
 			WriteCasingWidth(myResultCasing, ReadWheelDiameter(myWheelConfiguration) + myResultCasing.WheelCasingDifference);
 			myResultCasing.CasingHeight = myWheelConfiguration.WheelDiameter + myResultCasing.WheelCasingDifference;
@@ -257,8 +257,8 @@ namespace DorviRixCalculation
 			double myMinLength;
 			double myMaxLength;
 
-			myResultWheel = (IDorviRixResultWheelConfiguration)((EldaRiaResultConfiguration)ReadResultConfiguration(data)).Wheel;
-			myResultCasing = ((EldaRiaResultConfiguration)data.ResultConfiguration).Casing;
+			myResultWheel = ((EldaRiaResultConfiguration)ReadResultConfiguration(data)).Wheel;
+			myResultCasing = data.ResultConfiguration.Casing;
 
 			myMinWidth = ReadWheelDiameter(myResultWheel) + 50.0;
 			if (ReadCasingWidth(myResultCasing) < myMinWidth){
@@ -297,7 +297,7 @@ namespace DorviRixCalculation
 			int myTypeIndex;
 			DorviRixMotorDriveType myType;
 
-			myResultConfiguration = (EldaRiaResultConfiguration)(data.ResultConfiguration);
+			myResultConfiguration = data.ResultConfiguration;
 			if (!ReadIsResultMotorDrive(myResultConfiguration)){
 				return;
 			}
@@ -313,7 +313,7 @@ namespace DorviRixCalculation
 			myPreferedMotorDrive = (EldaRiaMotorDrive)FindMotorDrive(licenseProvider, GetWheel(data.InputConfiguration), ReadMotorDriveConfig(data.InputConfiguration));
 
 			if (myPreferedMotorDrive != null){
-				((IEldaRiaResultMotorDriveConfiguration)(myResultConfiguration.MotorDrive)).MotorDrive = myPreferedMotorDrive;
+				myResultConfiguration.MotorDrive.MotorDrive = myPreferedMotorDrive;
 				myInputConfiguration = data.InputConfiguration;
 				if (ReadIsInputMotorDrive(myInputConfiguration)){
 					// Input drive settings are copied over the result drive after the licensed
@@ -328,7 +328,7 @@ namespace DorviRixCalculation
 			// diameter and surface as "[A][B]", or says that none are available.
 			myForbiddenStringBuilder = new StringBuilder();
 			myTypes = ((DorviRixLicenseProvider)licenseProvider).GetAvailableMotorDriveTypes(
-				((IEldaRiaInputWheelConfiguration)myResultConfiguration.Wheel).WheelDiameter, GetWheelSurfaceType(myResultConfiguration.Wheel));
+				myResultConfiguration.Wheel.WheelDiameter, GetWheelSurfaceType(myResultConfiguration.Wheel));
 
 			if (myTypes.Length == 0){
 				myForbiddenStringBuilder.Append("No motor drives available for this configuration!");

@@ -32,15 +32,15 @@ namespace DorviRixCalculation
 			{
 				configuration.MotorDrive.Component = new EldaRiaElectricalComponent();
 			}
-			if (((IEldaRiaElectricalComponent)configuration.MotorDrive.Component).ElectricalSpecifications == null)
+			if (configuration.MotorDrive.Component.ElectricalSpecifications == null)
 			{
-				((IEldaRiaElectricalComponent)configuration.MotorDrive.Component).ElectricalSpecifications = new EldaRiaElectricalComponentSpecifications();
+				configuration.MotorDrive.Component.ElectricalSpecifications = new EldaRiaElectricalComponentSpecifications();
 			}
 			if (ReadResultMotorDrive(configuration.MotorDrive) == null)
 			{
 				return;
 			}
-			IEldaRiaElectricalComponentSpecifications specifications = ((IEldaRiaElectricalComponent)configuration.MotorDrive.Component).ElectricalSpecifications;
+			IEldaRiaElectricalComponentSpecifications specifications = configuration.MotorDrive.Component.ElectricalSpecifications;
 			DorviRixMotorDriveType dorviRixMotorDriveType = ReadMotorDriveType(configuration.MotorDrive);
 			// CSM3 takes its values from the table keyed by the motor drive code and leaves them
 			// unchanged when the code is not found. VSM3 uses the fallback specifications, STM1

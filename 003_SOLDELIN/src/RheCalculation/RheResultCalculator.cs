@@ -51,15 +51,15 @@ namespace RheCalculation
         private void Initialize(ref DorviRixResultData data)
         {
             unit = new VentilationUnit();
-            IEldaRiaInputConfiguration configuration = (IEldaRiaInputConfiguration)data.InputConfiguration;
-            IEldaRiaInputWheelConfiguration wheel = (IEldaRiaInputWheelConfiguration)configuration.Wheel;
+            IEldaRiaInputConfiguration configuration = data.InputConfiguration;
+            IEldaRiaInputWheelConfiguration wheel = configuration.Wheel;
             unit.SetWheelType(wheel.WheelType);
             unit.WheelSurfaceType = wheel.WheelSurfaceType;
             unit.WheelWaveHeight = wheel.WheelWaveHeight;
             unit.WheelWidth = wheel.WheelWidth;
             unit.SetWheelDiameter(wheel.WheelDiameter);
             unit.SetWheelLoad(data.GetAnnularWheelArea());
-            IEldaRiaInputCasingConfiguration casing = (IEldaRiaInputCasingConfiguration)configuration.Casing;
+            IEldaRiaInputCasingConfiguration casing = configuration.Casing;
             // The purge sector sets the wheel weight: 0 with no purge sector, 5 with a purge
             // sector, and 10 with the larger purge. UpdateViscosity divides this value by 5, so
             // the three cases scale the table loss by 0, 1 and 2.
@@ -68,7 +68,7 @@ namespace RheCalculation
             unit.Season = data.Season;
             if (configuration.IsMotorDrive)
             {
-                EldaRiaResultConfiguration resultConfiguration = (EldaRiaResultConfiguration)data.ResultConfiguration;
+                EldaRiaResultConfiguration resultConfiguration = data.ResultConfiguration;
                 string motorDriveCode = resultConfiguration?.MotorDrive?.MotorDrive?.Code;
                 double efficiency;
                 // The motor drive code is looked up only when the check on it returns false. A
@@ -262,7 +262,7 @@ namespace RheCalculation
             // The pressure loss is reset to 0 first, so the early return leaves no value from an
             // earlier call.
             unit.SetPressureLoss(0.0);
-            DuctSegment source = (DuctSegment)unit.GetSourceStream();
+            DuctSegment source = unit.GetSourceStream();
             if (!(source.GetOutletPort().GetTemperature() < source.GetInletPort().GetEnthalpy()))
             {
                 return;
@@ -317,7 +317,7 @@ namespace RheCalculation
             // The outlet humidity ratios are recomputed from the heat rates set just above. This
             // overwrites the sink outlet value set earlier in this method.
             sink.GetOutletPort().SetHumidityRatio(sink.GetInletPort().GetHumidityRatio() + sink.GetHeatRate());
-            DuctSegment source = (DuctSegment)unit.GetSourceStream();
+            DuctSegment source = unit.GetSourceStream();
             source.GetOutletPort().SetHumidityRatio(source.GetInletPort().GetHumidityRatio() + source.GetHeatRate());
             unit.SetDutyCyclePercent(Math.Min(100.0 * Math.Abs(supply.GetHeatRate() / unit.GetHumidityRise()), 95.0));
             // When the duty cycle is not a number, it is set to 95.
@@ -482,7 +482,7 @@ namespace RheCalculation
             data.E_AE_Enthalpy = exhaust.GetOutletPort().GetSpecificHeat();
             data.E_Condensation = exhaust.GetTemperature();
 
-            DuctSegment source = (DuctSegment)unit.GetSourceStream();
+            DuctSegment source = unit.GetSourceStream();
             DuctSegment sink = unit.GetSinkStream();
             // The reported outlet temperatures are assigned by which stream is warmer. They
             // replace the values set from the supply and exhaust outlets above.
