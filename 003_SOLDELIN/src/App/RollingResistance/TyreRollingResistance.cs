@@ -58,7 +58,7 @@ namespace App.RollingResistance
 
         /// <summary>
         /// Each duct segment gets two writes. The first, through DuctSegment.SetFlow, uses the
-        /// standard flow rate. The second goes through the SetFlow helper, which calls SetPressure
+        /// standard flow rate. The second goes through the SetPressure helper, which calls DuctSegment.SetPressure
         /// and uses the dry-air flow.
         /// </summary>
         public static void UpdateHeatFlows(object unit)
@@ -68,12 +68,12 @@ namespace App.RollingResistance
             ((DuctSegment)GetSupply(unit)).SetFlow(ScaleByFlow(wheel, GetFlowRate(GetSupplyState(GetSupply(unit)))));
             // This helper writes the segment's pressure, not its flow, so the flow set on the line
             // above stays in place.
-            SetFlow(GetSupply(unit), ScaleByFlow(wheel, ((AirState)GetSupplyState(GetSupply(unit))).GetStandardDryAirFlow()));
+            SetPressure(GetSupply(unit), ScaleByFlow(wheel, ((AirState)GetSupplyState(GetSupply(unit))).GetStandardDryAirFlow()));
 
             ((DuctSegment)GetExhaust(unit)).SetFlow(ScaleByFlow(wheel, ((DuctSegment)GetExhaust(unit)).GetInletPort().GetStandardFlowRate()));
             // The exhaust takes the same two writes as the supply, with the dry-air flow read from
             // the exhaust inlet port.
-            SetFlow(GetExhaust(unit), ApplyWheelCoefficients(wheel, GetExhaustRate(((VentilationUnit)unit).Exhaust.GetInletPort())));
+            SetPressure(GetExhaust(unit), ApplyWheelCoefficients(wheel, GetExhaustRate(((VentilationUnit)unit).Exhaust.GetInletPort())));
         }
 
         /// <summary>
@@ -100,10 +100,10 @@ namespace App.RollingResistance
             double loss = PolynomialEvaluator.EvaluatePolynomial(Math.Min(GetFlowRate(GetSupplyState(((VentilationUnit)unit).Supply)), 5d), (double[])ToVector(wheel));
             ((VentilationUnit)unit).SetLossPercent(loss);
 
-            // The slope and offset apply to GetTemperatureRise, which the GetDensity helper
+            // The slope and offset apply to GetTemperatureRise, which the static GetTemperatureRise helper
             // returns. For a rise of 20 the factor is 0.0579 * 20 - 1.1648 = -0.0068, and that is
             // then multiplied by the supply standard flow rate.
-            double correction = (0.0579 * GetDensity(unit) - 1.1648) * ((AirState)GetSupplyState(GetSupply(unit))).GetStandardFlowRate();
+            double correction = (0.0579 * GetTemperatureRise(unit) - 1.1648) * ((AirState)GetSupplyState(GetSupply(unit))).GetStandardFlowRate();
             // Only WINTER skips the extra -3 step. Every other season passes through it before
             // the 1.5 step.
             if (GetSeason(unit) == DorviRixSeason.WINTER) {
@@ -112,7 +112,7 @@ namespace App.RollingResistance
                 correction = Math.Min(Math.Max(correction, -3d), 1.5);
             }
 
-            ((VentilationUnit)unit).SetEfficiencyPercent((loss + correction) / ((1d + GetSpeed(unit)) / 2d));
+            ((VentilationUnit)unit).SetEfficiencyPercent((loss + correction) / ((1d + GetFlowRatio(unit)) / 2d));
         }
 
         public static double ComputeRollingForce(object unit)
@@ -137,9 +137,9 @@ namespace App.RollingResistance
             // The lookup goes through FindMatch on the same four keys that LookupTable uses.
             RheWheel wheel = ((RheWheelCollection)slipResistanceWheels).FindMatch(GetWheelType(unit), GetSurfaceType(unit), GetWaveHeight(unit), ((VentilationUnit)unit).WheelWidth);
 
-            // The humidity difference, which GetPressure returns, is capped at slipResistanceBound
+            // The humidity difference, which GetHumidityDifference returns, is capped at slipResistanceBound
             // before the polynomial is applied.
-            return PolynomialEvaluator.EvaluatePolynomial(Math.Min(GetPressure(unit), slipResistanceBound), (double[])ToVector(wheel));
+            return PolynomialEvaluator.EvaluatePolynomial(Math.Min(GetHumidityDifference(unit), slipResistanceBound), (double[])ToVector(wheel));
         }
 
         /// <summary>
@@ -150,7 +150,7 @@ namespace App.RollingResistance
         {
             // Wheel weight is compared with exact equality against 0, 5 and 10. A value such as
             // 4.999 matches none of them and gets 0.
-            double load = GetLoad(unit);
+            double load = GetWheelWeight(unit);
             // At weight 0 the pressure differential is capped at 0 for both signs, so no
             // negative-pressure tables exist for this weight.
             if (load == 0d) {
@@ -205,7 +205,7 @@ namespace App.RollingResistance
             if (((VentilationUnit)unit).PressureDifferentialInPa >= 0d) {
                 throw new ArgumentOutOfRangeException("PressureDifferentialInPa");
             }
-            double load = GetLoad(unit);
+            double load = GetWheelWeight(unit);
             if (load == 0d) {
                 return PolynomialEvaluator.EvaluatePolynomial(((VentilationUnit)unit).PressureDifferentialInPa, (double[])negativePressureCoefficients0);
             }
@@ -229,7 +229,7 @@ namespace App.RollingResistance
         internal static object GetSupplyState(object segment) { return ((DuctSegment)segment).GetInletPort(); }
         internal static double GetFlowRate(object state) { return ((AirState)state).GetStandardFlowRate(); }
         internal static double ScaleByFlow(object wheel, double value) { return ApplyWheelCoefficients(wheel, value); }
-        internal static void SetFlow(object segment, double value) { ((DuctSegment)segment).SetPressure(value); }
+        internal static void SetPressure(object segment, double value) { ((DuctSegment)segment).SetPressure(value); }
         internal static object GetExhaust(object unit) { return ((VentilationUnit)unit).Exhaust; }
         internal static double GetExhaustRate(object state) { return ((AirState)state).GetStandardDryAirFlow(); }
         /// <summary>
@@ -241,20 +241,20 @@ namespace App.RollingResistance
         /// This returns the temperature rise, which the correction at the top of UpdateTemperature
         /// depends on.
         /// </summary>
-        internal static double GetDensity(object unit) { return ((VentilationUnit)unit).GetTemperatureRise(); }
+        internal static double GetTemperatureRise(object unit) { return ((VentilationUnit)unit).GetTemperatureRise(); }
         /// <summary>
         /// This returns the flow ratio, which is used in the efficiency divisor.
         /// </summary>
-        internal static double GetSpeed(object unit) { return ((VentilationUnit)unit).GetFlowRatio(); }
+        internal static double GetFlowRatio(object unit) { return ((VentilationUnit)unit).GetFlowRatio(); }
         internal static DorviRixWheelType GetWheelType(object unit) { return ((VentilationUnit)unit).GetWheelType(); }
         /// <summary>
         /// This returns the humidity difference.
         /// </summary>
-        internal static double GetPressure(object unit) { return ((VentilationUnit)unit).GetHumidityDifference(); }
+        internal static double GetHumidityDifference(object unit) { return ((VentilationUnit)unit).GetHumidityDifference(); }
         /// <summary>
         /// This returns the wheel weight, which selects the 0, 5 or 10 tables.
         /// </summary>
-        internal static double GetLoad(object unit) { return ((VentilationUnit)unit).GetWheelWeight(); }
+        internal static double GetWheelWeight(object unit) { return ((VentilationUnit)unit).GetWheelWeight(); }
         internal static double GetPressureDifferential(object unit) { return ((VentilationUnit)unit).PressureDifferentialInPa; }
     }
 }
