@@ -8,7 +8,7 @@ namespace AirflowCalculations
         /// Takes the diameter in millimetres. Up to 1600 gives 0.1, and up to 5000 gives 0.18.
         /// Anything larger throws. There is no lower bound, so zero or a negative value gives 0.1.
         /// </summary>
-        internal static double GetFrictionFactor (double wheelDiameterMM)
+        internal static double GetHubDiameter (double wheelDiameterMM)
         {
             if (wheelDiameterMM <= 1600.0) {
                 return 0.1;
@@ -25,7 +25,7 @@ namespace AirflowCalculations
         /// </summary>
         internal static double CalculateRingArea (double wheelDiameterMM)
         {
-            return 3.141592653589793 * (System.Math.Pow (wheelDiameterMM / 1000.0, 2.0) - System.Math.Pow (GetWheelFrictionFactor (wheelDiameterMM), 2.0)) / 8.0;
+            return 3.141592653589793 * (System.Math.Pow (wheelDiameterMM / 1000.0, 2.0) - System.Math.Pow (GetWheelHubDiameter (wheelDiameterMM), 2.0)) / 8.0;
         }
 
         private double wheelArea;
@@ -60,32 +60,32 @@ namespace AirflowCalculations
         /// The airflow times 1.204 is stored first. The volume set below is read from that stored
         /// value divided by the actual moist-air density, so the call order matters.
         /// </summary>
-        internal DorviRixMeasurements.RheologyReading CalculateSupplyInletState ()
+        internal DorviRixMeasurements.RheologyReading CalculateSupplyFromStandardAirflow ()
         {
             var state = new DorviRixMeasurements.RheologyReading ();
-            state.Value3 = ((SOLDELIN.Entities.Public.Input.DorviRixInputData)data).S_Airflow;
-            state.Value5 = ((SOLDELIN.Entities.Public.Input.DorviRixInputData)data).S_Airflow * 1.2039999961853027;
-            state.Value1 = GetVelocity (GetSupplyAirflow (data));
+            state.StandardAirflow = ((SOLDELIN.Entities.Public.Input.DorviRixInputData)data).S_Airflow;
+            state.Massflow = ((SOLDELIN.Entities.Public.Input.DorviRixInputData)data).S_Airflow * 1.2039999961853027;
+            state.VelocityFaceStandardAirflow = GetVelocity (GetSupplyAirflow (data));
             // Depends on the value stored two lines above.
-            state.Value4 = state.Value5 / GetSupplyDensity ();
-            state.Value2 = GetVelocity (state.Value4);
+            state.ActualAirflow = state.Massflow / GetSupplyDensity ();
+            state.VelocityFaceActualAirflow = GetVelocity (state.ActualAirflow);
             return state;
         }
 
         /// <summary>
-        /// Works in the reverse direction from the inlet state. The airflow is stored as is, the
+        /// Works in the reverse direction from the standard-airflow state. The airflow is stored as is, the
         /// mass comes from the actual supply density, and the other volume is that mass divided by
         /// 1.204.
         /// </summary>
-        internal DorviRixMeasurements.RheologyReading CalculateExhaustOutletState ()
+        internal DorviRixMeasurements.RheologyReading CalculateSupplyFromActualAirflow ()
         {
             var state = new DorviRixMeasurements.RheologyReading ();
-            state.Value4 = GetSupplyAirflow (data);
-            state.Value5 = GetSupplyAirflow (data) * GetSupplyDensity ();
-            state.Value2 = GetVelocity (((SOLDELIN.Entities.Public.Input.DorviRixInputData)data).S_Airflow);
+            state.ActualAirflow = GetSupplyAirflow (data);
+            state.Massflow = GetSupplyAirflow (data) * GetSupplyDensity ();
+            state.VelocityFaceActualAirflow = GetVelocity (((SOLDELIN.Entities.Public.Input.DorviRixInputData)data).S_Airflow);
             // Depends on the value stored two lines above, so it must come after it.
-            state.Value3 = state.Value5 / 1.2039999961853027;
-            state.Value1 = GetVelocity (state.Value3);
+            state.StandardAirflow = state.Massflow / 1.2039999961853027;
+            state.VelocityFaceStandardAirflow = GetVelocity (state.StandardAirflow);
             return state;
         }
 
@@ -100,30 +100,30 @@ namespace AirflowCalculations
         }
 
         /// <summary>
-        /// Same steps as the supply inlet, using exhaust airflow and exhaust density.
+        /// Same steps as CalculateSupplyFromStandardAirflow, using exhaust airflow and exhaust density.
         /// </summary>
-        internal DorviRixMeasurements.RheologyReading CalculateExhaustInletState ()
+        internal DorviRixMeasurements.RheologyReading CalculateExhaustFromStandardAirflow ()
         {
             var state = new DorviRixMeasurements.RheologyReading ();
-            state.Value3 = GetExhaustAirflow (data);
-            state.Value5 = GetExhaustAirflow (data) * 1.2039999961853027;
-            state.Value1 = GetVelocity (GetExhaustAirflow (data));
-            state.Value4 = state.Value5 / GetExhaustDensity ();
-            state.Value2 = GetVelocity (state.Value4);
+            state.StandardAirflow = GetExhaustAirflow (data);
+            state.Massflow = GetExhaustAirflow (data) * 1.2039999961853027;
+            state.VelocityFaceStandardAirflow = GetVelocity (GetExhaustAirflow (data));
+            state.ActualAirflow = state.Massflow / GetExhaustDensity ();
+            state.VelocityFaceActualAirflow = GetVelocity (state.ActualAirflow);
             return state;
         }
 
         /// <summary>
-        /// Same steps as the exhaust outlet, using exhaust airflow and exhaust density.
+        /// Same steps as CalculateSupplyFromActualAirflow, using exhaust airflow and exhaust density.
         /// </summary>
-        internal DorviRixMeasurements.RheologyReading CalculateSupplyOutletState ()
+        internal DorviRixMeasurements.RheologyReading CalculateExhaustFromActualAirflow ()
         {
             var state = new DorviRixMeasurements.RheologyReading ();
-            state.Value4 = GetExhaustAirflow (data);
-            state.Value5 = GetExhaustAirflow (data) * GetExhaustDensity ();
-            state.Value2 = GetVelocity (GetExhaustAirflow (data));
-            state.Value3 = state.Value5 / 1.2039999961853027;
-            state.Value1 = GetVelocity (state.Value3);
+            state.ActualAirflow = GetExhaustAirflow (data);
+            state.Massflow = GetExhaustAirflow (data) * GetExhaustDensity ();
+            state.VelocityFaceActualAirflow = GetVelocity (GetExhaustAirflow (data));
+            state.StandardAirflow = state.Massflow / 1.2039999961853027;
+            state.VelocityFaceStandardAirflow = GetVelocity (state.StandardAirflow);
             return state;
         }
 
@@ -175,9 +175,9 @@ namespace AirflowCalculations
             return GetExhaustAirExchangeMassflow (data) / GetExhaustAirExchangeDensity ();
         }
 
-        internal static double GetWheelFrictionFactor (double wheelDiameterMM)
+        internal static double GetWheelHubDiameter (double wheelDiameterMM)
         {
-            return GetFrictionFactor (wheelDiameterMM);
+            return GetHubDiameter (wheelDiameterMM);
         }
 
         internal static object GetWheelConfiguration (object configuration)
@@ -215,44 +215,44 @@ namespace AirflowCalculations
             return ((SOLDELIN.Entities.Public.Input.DorviRixInputData)input).S_Airflow;
         }
 
-        internal static void SetStateMassFlow (object state, double value)
+        internal static void SetStateVelocityFaceStandardAirflow (object state, double value)
         {
-            ((DorviRixMeasurements.RheologyReading)state).Value1 = value;
+            ((DorviRixMeasurements.RheologyReading)state).VelocityFaceStandardAirflow = value;
         }
 
-        internal static double GetStateVolumeFlow (object state)
+        internal static double GetStateMassflow (object state)
         {
-            return ((DorviRixMeasurements.RheologyReading)state).Value5;
+            return ((DorviRixMeasurements.RheologyReading)state).Massflow;
         }
 
-        internal static void SetStateVolumeFlow (object state, double value)
+        internal static void SetStateActualAirflow (object state, double value)
         {
-            ((DorviRixMeasurements.RheologyReading)state).Value4 = value;
+            ((DorviRixMeasurements.RheologyReading)state).ActualAirflow = value;
         }
 
-        internal static double GetStateMassFlow (object state)
+        internal static double GetStateActualAirflow (object state)
         {
-            return ((DorviRixMeasurements.RheologyReading)state).Value4;
+            return ((DorviRixMeasurements.RheologyReading)state).ActualAirflow;
         }
 
-        internal static void SetStateDensityFlow (object state, double value)
+        internal static void SetStateVelocityFaceActualAirflow (object state, double value)
         {
-            ((DorviRixMeasurements.RheologyReading)state).Value2 = value;
+            ((DorviRixMeasurements.RheologyReading)state).VelocityFaceActualAirflow = value;
         }
 
-        internal static void SetStateEnthalpy (object state, double value)
+        internal static void SetStateMassflow (object state, double value)
         {
-            ((DorviRixMeasurements.RheologyReading)state).Value5 = value;
+            ((DorviRixMeasurements.RheologyReading)state).Massflow = value;
         }
 
-        internal static void SetStateAirflow (object state, double value)
+        internal static void SetStateStandardAirflow (object state, double value)
         {
-            ((DorviRixMeasurements.RheologyReading)state).Value3 = value;
+            ((DorviRixMeasurements.RheologyReading)state).StandardAirflow = value;
         }
 
-        internal static double GetStateFlowRate (object state)
+        internal static double GetStateStandardAirflow (object state)
         {
-            return ((DorviRixMeasurements.RheologyReading)state).Value3;
+            return ((DorviRixMeasurements.RheologyReading)state).StandardAirflow;
         }
 
         internal static double GetExhaustRelativeHumidity (object input)

@@ -11,7 +11,6 @@ using SOLDELIN.Entities.Internal;
 using SOLDELIN.Entities.Public;
 using SOLDELIN.Entities.Public.Input;
 using SOLDELIN.Enums;
-using XeQuJgpfZKJVW2Ut3t;
 using Annotations;
 
 namespace DorviRixCalculation
@@ -80,7 +79,7 @@ namespace DorviRixCalculation
 		/// Order matters: the class is graded from the efficiency that was just written back into
 		/// resultData.
 		/// </summary>
-		private void SetResultValues(ref DorviRixResultData resultData)
+		private void SetEnergyEfficiencyAndClass(ref DorviRixResultData resultData)
 		{
 			WriteEnergyEfficiency(resultData, CalculateHeatRecoveryEfficiency(resultData));
 			SetEnergyEfficiencyClass(resultData, GetEnergyEfficiencyClass(GetEnergyEfficiency(resultData)));
@@ -121,7 +120,7 @@ namespace DorviRixCalculation
 			WriteStandardAirflowFlag(dorviRixInputData, true);
 			// Runs a second calculation on the cloned input with the second argument set to false,
 			// so resultData itself is not touched.
-			DorviRixResultData dorviRixResultData = Calculate2(dorviRixInputData, false);
+			DorviRixResultData dorviRixResultData = CalculateResultData(dorviRixInputData, false);
 			double massFlow = airflow * airDensity;
 			// Example: an efficiency of 70 gives (25 - 5) * 0.70 + 5 = 19.
 			double supplyTemperature = (indoorTemperature - outdoorTemperature) * (ReadSupplyTemperatureEfficiency(dorviRixResultData) / 100.0) + outdoorTemperature;

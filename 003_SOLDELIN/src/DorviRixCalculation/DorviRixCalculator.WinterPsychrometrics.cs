@@ -23,8 +23,8 @@ namespace DorviRixCalculation
             DorviRixMeasurements.RheologyReading exhaustAirflow;
             GetAirflowData(ref result, out supplyAirflow, out exhaustAirflow);
 
-            WriteSupplyAirflow(input, ReadDerivedValueC(supplyAirflow));
-            WriteExhaustAirflow(input, ReadDerivedValueC(exhaustAirflow));
+            WriteSupplyAirflow(input, ReadStandardAirflow(supplyAirflow));
+            WriteExhaustAirflow(input, ReadStandardAirflow(exhaustAirflow));
 
             // Taken after the airflows are written back to the input, so the ratio uses those
             // written values. A zero exhaust airflow makes the ratio infinite.
@@ -55,7 +55,7 @@ namespace DorviRixCalculation
             double supplyEnthalpy = 1.006 * ReadSupplyTemperature(input) + supplyHumidityRatio * (2501d + 1.8 * input.S_Temperature);
             // Mass flow from the ideal gas law with R = 287.055, corrected for water vapour by the
             // 1.6078 x term.
-            double supplyMassFlow = supplyAirflow.Value4 * result.BarometricPressure / (287.055 * supplyTemperatureKelvin * (1d + 1.6078 * supplyHumidityRatio));
+            double supplyMassFlow = supplyAirflow.ActualAirflow * result.BarometricPressure / (287.055 * supplyTemperatureKelvin * (1d + 1.6078 * supplyHumidityRatio));
 
             // Exhaust air entering the wheel
             double exhaustTemperatureKelvin = 273.15 + ReadExhaustTemperature(input);
@@ -89,11 +89,11 @@ namespace DorviRixCalculation
             }
 
             double exhaustEnthalpy = 1.006 * ReadExhaustTemperature(input) + exhaustHumidityRatio * (2501d + 1.8 * ReadExhaustTemperature(input));
-            double exhaustMassFlow = ReadDerivedValueD(exhaustAirflow) * ReadBarometricPressure(result) / (287.055 * exhaustTemperatureKelvin * (1d + 1.6078 * exhaustHumidityRatio));
+            double exhaustMassFlow = ReadActualAirflow(exhaustAirflow) * ReadBarometricPressure(result) / (287.055 * exhaustTemperatureKelvin * (1d + 1.6078 * exhaustHumidityRatio));
 
             // The derived airflow values are applied only after both inlet states are computed.
             // The supply efficiency is then read from the result, once these have been applied.
-            ApplyAirflowSums(ref result, supplyAirflow, exhaustAirflow);
+            ApplyAirflows(ref result, supplyAirflow, exhaustAirflow);
             ApplyAirflowValues(ref result, supplyAirflow, exhaustAirflow);
 
             // Supply air leaving the wheel
@@ -118,7 +118,7 @@ namespace DorviRixCalculation
 
             // Derived values are updated before the humidity efficiency is read, so that read sees
             // the update.
-            UpdateDerivedValues(ref result);
+            UpdateSupplyHumidityEfficiency(ref result);
 
             double humidityEfficiency = ReadSupplyHumidityEfficiency(result);
             double supplyLeavingSaturationEnthalpy = 1.006 * supplyLeavingTemperature + supplyLeavingSaturationRatio * (2501d + 1.8 * supplyLeavingTemperature);
@@ -255,7 +255,7 @@ namespace DorviRixCalculation
             double exhaustTemperatureEfficiency = 100d * (exhaustLeavingTemperature - ReadExhaustTemperature(input)) / (ReadSupplyTemperature(input) - ReadExhaustTemperature(input));
 
             // Results
-            WriteExhaustTemperatureEfficiency(result, exhaustTemperatureEfficiency * ReadDerivedValueH(GetLicenseHandle()));
+            WriteExhaustTemperatureEfficiency(result, exhaustTemperatureEfficiency * ReadExhaustEfficiencyFactor(GetLicenseHandle()));
             // The supply leaving temperature is recomputed from the result's supply efficiency. It
             // feeds the sensible heat and the leaving enthalpy below.
             SetSupplyAirTemperature(result, (input.E_Temperature - input.S_Temperature) * (result.S_TemperatureEfficiency / 100d) + ReadSupplyTemperature(input));

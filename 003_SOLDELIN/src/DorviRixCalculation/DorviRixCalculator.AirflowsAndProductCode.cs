@@ -19,16 +19,16 @@ namespace DorviRixCalculation
         private void MapAirflowResults(ref DorviRixResultData resultData, DorviRixMeasurements.RheologyReading supplyData,
                                        DorviRixMeasurements.RheologyReading exhaustData)
         {
-            WriteSupplyMassflow(resultData, ReadDerivedValueE(supplyData));
-            WriteExhaustMassflow(resultData, ReadDerivedValueE(exhaustData));
-            resultData.S_AE_Massflow = ReadDerivedValueE(supplyData);
-            resultData.E_AE_Massflow = ReadDerivedValueE(exhaustData);
+            WriteSupplyMassflow(resultData, ReadMassflow(supplyData));
+            WriteExhaustMassflow(resultData, ReadMassflow(exhaustData));
+            resultData.S_AE_Massflow = ReadMassflow(supplyData);
+            resultData.E_AE_Massflow = ReadMassflow(exhaustData);
 
             // The calculator is built after the mass flows are written above, so the actual
             // airflows it derives can use them.
             AirflowCalculations.AirflowCalculator calculator = new AirflowCalculations.AirflowCalculator(ref resultData);
-            resultData.S_AE_ActualAirflow = ReadDerivedValueF(calculator);
-            WriteExhaustAeActualAirflow(resultData, ReadDerivedValueG(calculator));
+            resultData.S_AE_ActualAirflow = ReadSupplyAeActualAirflow(calculator);
+            WriteExhaustAeActualAirflow(resultData, ReadExhaustAeActualAirflow(calculator));
         }
 
         private void CalculateWinterResults(DorviRixInputData inputData, DorviRixResultData resultData)
@@ -55,7 +55,7 @@ namespace DorviRixCalculation
 
             // Only the supply temperature efficiency of this reference run is kept, stored on the
             // real result as the EN 308 efficiency.
-            DorviRixResultData en308Result = Calculate2(data, false);
+            DorviRixResultData en308Result = CalculateResultData(data, false);
             WriteEn308TemperatureEfficiency(resultData, ReadSupplyTemperatureEfficiency(en308Result));
         }
 
@@ -67,13 +67,13 @@ namespace DorviRixCalculation
             // otherwise supply is calculated directly and exhaust from a third derived object.
             if (ReadStandardAirflowFlag(resultData))
             {
-                supplyData = (DorviRixMeasurements.RheologyReading)ReadDerivedObjectA(calculator);
-                exhaustData = (DorviRixMeasurements.RheologyReading)ReadDerivedObjectB(calculator);
+                supplyData = (DorviRixMeasurements.RheologyReading)ReadSupplyFromStandardAirflow(calculator);
+                exhaustData = (DorviRixMeasurements.RheologyReading)ReadExhaustFromStandardAirflow(calculator);
             }
             else
             {
-                supplyData = calculator.CalculateExhaustOutletState();
-                exhaustData = (DorviRixMeasurements.RheologyReading)ReadDerivedObjectC(calculator);
+                supplyData = calculator.CalculateSupplyFromActualAirflow();
+                exhaustData = (DorviRixMeasurements.RheologyReading)ReadExhaustFromActualAirflow(calculator);
             }
         }
 
@@ -97,18 +97,18 @@ namespace DorviRixCalculation
                 ReadResultWheelConfig(configuration);
             bool isDelta = false;
 
-            strbd.Append((string)ReadProductCodePrefix((Enum)ReadWheelType(wheelConfiguration)));
-            strbd.Append("-" + (string)ReadProductCodePrefix((Enum)GetWheelWaveHeight(wheelConfiguration)));
+            strbd.Append((string)ReadProductCodePrefix(ReadWheelType(wheelConfiguration)));
+            strbd.Append("-" + (string)ReadProductCodePrefix(GetWheelWaveHeight(wheelConfiguration)));
             strbd.Append(string.Format("-{0}", ReadWheelDiameter(wheelConfiguration)));
             strbd.Append("-" + wheelConfiguration.WheelWidth.GetProductCodePrefix());
-            strbd.Append("-" + ((Enum)GetWheelSurfaceType(wheelConfiguration)).GetProductCodePrefix());
-            strbd.Append("-" + (string)ReadProductCodePrefix((Enum)ReadCasingType(casingConfiguration)));
+            strbd.Append("-" + GetWheelSurfaceType(wheelConfiguration).GetProductCodePrefix());
+            strbd.Append("-" + (string)ReadProductCodePrefix(ReadCasingType(casingConfiguration)));
 
             // Arrangement, casing dimensions and drive parts appear only for products with a
             // casing, each as its own dash-separated field after the casing type.
             if (ReadIsCasingFlag(configuration))
             {
-                strbd.Append("-" + (string)ReadProductCodePrefix((Enum)ReadArrangementType(casingConfiguration)));
+                strbd.Append("-" + (string)ReadProductCodePrefix(ReadArrangementType(casingConfiguration)));
                 strbd.Append(string.Format("-{0}", ReadCasingWidth(casingConfiguration)));
                 strbd.Append(string.Format("-{0}", ReadCasingHeight(casingConfiguration)));
                 strbd.Append(string.Format("-{0}", ReadCasingLength(casingConfiguration)));
@@ -120,8 +120,8 @@ namespace DorviRixCalculation
                     IEldaRiaInputMotorDriveConfiguration motorConfiguration = (IEldaRiaInputMotorDriveConfiguration)
                         ReadInputMotorDriveConfig(configuration);
                     isDelta = motorConfiguration.IsMDelta;
-                    strbd.Append("-" + (string)ReadProductCodePrefix((Enum)motorConfiguration.MotorDriveType));
-                    strbd.Append("-" + (string)ReadProductCodePrefix((Enum)ReadMotorDriveMountingSide(motorConfiguration)));
+                    strbd.Append("-" + (string)ReadProductCodePrefix(motorConfiguration.MotorDriveType));
+                    strbd.Append("-" + (string)ReadProductCodePrefix(ReadMotorDriveMountingSide(motorConfiguration)));
                 }
             }
 

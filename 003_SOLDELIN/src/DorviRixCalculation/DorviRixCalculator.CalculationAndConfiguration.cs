@@ -21,12 +21,12 @@ namespace DorviRixCalculation
 		/// Runs the whole selection for one input and returns the result data; messages from each
 		/// step are collected on that result.
 		/// </summary>
-		private DorviRixResultData Calculate2(DorviRixInputData input, bool checkMotiveDrives = true)
+		private DorviRixResultData CalculateResultData(DorviRixInputData input, bool setEnergyEfficiency = true)
 		{
 			DorviRixOperationMessage[] messages;
 			DorviRixResultData resultData;
-			DorviRixWheelType E_MyChosenWheelType;
-			DorviRixSeason E_MyChosenSeason;
+			DorviRixWheelType wheelType;
+			DorviRixSeason season;
 
 			messages = this.Validate(input);
 			resultData = this.MapInputToResult(input);
@@ -45,37 +45,37 @@ namespace DorviRixCalculation
 			this.SetAtmosphericConditions(ref resultData);
 			this.BuildResultConfiguration(ref resultData);
 			this.SelectMotorDrive(ref resultData);
-			this.SetWheelSurfaceFactor(ref resultData);
+			this.SetRotorSpeed(ref resultData);
 			this.CalculatePrice(ref resultData);
 			this.LoadLicenceMessage(ref resultData);
 
 			// RHX wheels get their own result calculation. RHE wheels are split by season, and a
 			// season other than winter or summer skips the seasonal calculation.
-			E_MyChosenWheelType = ((IEldaRiaInputConfiguration)(resultData.InputConfiguration)).Wheel.WheelType;
-			if (E_MyChosenWheelType == DorviRixWheelType.RHX){
+			wheelType = resultData.InputConfiguration.Wheel.WheelType;
+			if (wheelType == DorviRixWheelType.RHX){
 				this.FinalizeResult(ref resultData);
 			}
-			else if (E_MyChosenWheelType == DorviRixWheelType.RHE){
-				E_MyChosenSeason = GetSeason(resultData);
-				if (E_MyChosenSeason == DorviRixSeason.WINTER){
+			else if (wheelType == DorviRixWheelType.RHE){
+				season = GetSeason(resultData);
+				if (season == DorviRixSeason.WINTER){
 					this.CalculateResults(ref resultData);
 				}
-				else if (E_MyChosenSeason == DorviRixSeason.SUMMER){
+				else if (season == DorviRixSeason.SUMMER){
 					this.CalculatePsychrometrics(ref resultData);
 				}
 			}
 
-			// The mass flow update runs for every RHE wheel, while result values are set only when
-			// motor drives are checked.
-			if (((IEldaRiaInputConfiguration)(resultData.InputConfiguration)).Wheel.WheelType == DorviRixWheelType.RHE){
-				if (checkMotiveDrives){
-					this.SetResultValues(ref resultData);
+			// The OACF update runs for every RHE wheel, while the energy efficiency is set only when
+			// setEnergyEfficiency is true.
+			if (resultData.InputConfiguration.Wheel.WheelType == DorviRixWheelType.RHE){
+				if (setEnergyEfficiency){
+					this.SetEnergyEfficiencyAndClass(ref resultData);
 				}
-				this.UpdateMassflow(ref resultData);
+				this.CalculateOacf(ref resultData);
 			}
 
 			this.BuildProductCode(ref resultData);
-			this.CalculateResults2(ref resultData);
+			this.CheckResultLimits(ref resultData);
 
 			// OACF correction runs last, on the already processed result data.
 			if (input.UseOACFCorrection){
@@ -135,7 +135,7 @@ namespace DorviRixCalculation
 			EldaRiaResultMotorDriveConfiguration myResultMotorDriveConfiguration;
 			DorviRixRotaryConfigurationType E_CalculationType;
 
-			myInputConfiguration = ((IEldaRiaInputConfiguration)(data.InputConfiguration));
+			myInputConfiguration = data.InputConfiguration;
 
 			myResultWheelConfiguration = new DorviRixResultWheelConfiguration(this.PhysicalQuantitiesProvider);
 
@@ -215,7 +215,7 @@ namespace DorviRixCalculation
 
 			WriteWheelCasingDifference(myResultCasing, ComputeDefaultCasingDifference(ReadCasingShortSide(myInputCasing)));
 			WriteWheelDiameter(myResultWheel, ReadCasingShortSide(myInputCasing) - ReadWheelCasingDifference(myResultCasing));
-			myWheelWidth = ((Enum)ReadWheelWidth(myResultWheel)).GetProductOptionValue<double>();
+			myWheelWidth = ReadWheelWidth(myResultWheel).GetProductOptionValue<double>();
 			WriteCasingLength(myResultCasing, myWheelWidth + ComputeRotaryScale(myResultWheel.WheelDiameter));
 		}
 
@@ -231,11 +231,11 @@ namespace DorviRixCalculation
 			double myWheelWidth;
 			EldaRiaResultConfiguration myResultConfiguration;
 
-			myWheelConfiguration = (IEldaRiaInputWheelConfiguration)(data.InputConfiguration).Wheel;
-			myResultConfiguration = (EldaRiaResultConfiguration)data.ResultConfiguration;
-			myResultCasing = (IDorviRixResultCasingConfiguration)myResultConfiguration.Casing;
+			myWheelConfiguration = data.InputConfiguration.Wheel;
+			myResultConfiguration = data.ResultConfiguration;
+			myResultCasing = myResultConfiguration.Casing;
 
-			myWheelWidth = ((Enum)ReadWheelWidth(myWheelConfiguration)).GetProductOptionValue<double>();
+			myWheelWidth = ReadWheelWidth(myWheelConfiguration).GetProductOptionValue<double>();
 			myResultCasing.WheelCasingDifference = ComputeDefaultCasingDifference(myWheelConfiguration.WheelDiameter);
 			WriteCasingWidth(myResultCasing, ReadWheelDiameter(myWheelConfiguration) + myResultCasing.WheelCasingDifference);
 			myResultCasing.CasingHeight = myWheelConfiguration.WheelDiameter + myResultCasing.WheelCasingDifference;
@@ -257,8 +257,8 @@ namespace DorviRixCalculation
 			double myMinLength;
 			double myMaxLength;
 
-			myResultWheel = (IDorviRixResultWheelConfiguration)((EldaRiaResultConfiguration)ReadResultConfiguration(data)).Wheel;
-			myResultCasing = ((EldaRiaResultConfiguration)data.ResultConfiguration).Casing;
+			myResultWheel = ((EldaRiaResultConfiguration)ReadResultConfiguration(data)).Wheel;
+			myResultCasing = data.ResultConfiguration.Casing;
 
 			myMinWidth = ReadWheelDiameter(myResultWheel) + 50.0;
 			if (ReadCasingWidth(myResultCasing) < myMinWidth){
@@ -297,7 +297,7 @@ namespace DorviRixCalculation
 			int myTypeIndex;
 			DorviRixMotorDriveType myType;
 
-			myResultConfiguration = (EldaRiaResultConfiguration)(data.ResultConfiguration);
+			myResultConfiguration = data.ResultConfiguration;
 			if (!ReadIsResultMotorDrive(myResultConfiguration)){
 				return;
 			}
@@ -313,7 +313,7 @@ namespace DorviRixCalculation
 			myPreferedMotorDrive = (EldaRiaMotorDrive)FindMotorDrive(licenseProvider, GetWheel(data.InputConfiguration), ReadMotorDriveConfig(data.InputConfiguration));
 
 			if (myPreferedMotorDrive != null){
-				((IEldaRiaResultMotorDriveConfiguration)(myResultConfiguration.MotorDrive)).MotorDrive = myPreferedMotorDrive;
+				myResultConfiguration.MotorDrive.MotorDrive = myPreferedMotorDrive;
 				myInputConfiguration = data.InputConfiguration;
 				if (ReadIsInputMotorDrive(myInputConfiguration)){
 					// Input drive settings are copied over the result drive after the licensed
@@ -328,7 +328,7 @@ namespace DorviRixCalculation
 			// diameter and surface as "[A][B]", or says that none are available.
 			myForbiddenStringBuilder = new StringBuilder();
 			myTypes = ((DorviRixLicenseProvider)licenseProvider).GetAvailableMotorDriveTypes(
-				((IEldaRiaInputWheelConfiguration)myResultConfiguration.Wheel).WheelDiameter, GetWheelSurfaceType(myResultConfiguration.Wheel));
+				myResultConfiguration.Wheel.WheelDiameter, GetWheelSurfaceType(myResultConfiguration.Wheel));
 
 			if (myTypes.Length == 0){
 				myForbiddenStringBuilder.Append("No motor drives available for this configuration!");

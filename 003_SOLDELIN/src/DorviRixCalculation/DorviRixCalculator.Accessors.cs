@@ -47,12 +47,12 @@ namespace DorviRixCalculation
             return ((DorviRixResultData)instance).S_HumidityEfficiency;
         }
         /// <summary>
-        /// This is a static forward to the airflow calculator's friction factor, which does not
+        /// This is a static forward to the airflow calculator's hub diameter (in metres), which does not
         /// depend on an instance.
         /// </summary>
-        internal static double ScaleCalculationValue(double value)
+        internal static double ReadHubDiameter(double value)
         {
-            return AirflowCalculations.AirflowCalculator.GetFrictionFactor(value);
+            return AirflowCalculations.AirflowCalculator.GetHubDiameter(value);
         }
         internal static void WriteComponentsAirflowRatio(object instance, object value)
         {
@@ -470,7 +470,7 @@ namespace DorviRixCalculation
         /// GetCost returns the summed cost stored by the price item, which the licence provider
         /// fills with the weight; ReadTotalPriceValue reads the stored total price.
         /// </summary>
-        internal static double ReadComputedPrice(object instance)
+        internal static double ReadPriceItemWeight(object instance)
         {
             return ((Pricing.PriceItem)instance).GetCost();
         }
@@ -510,17 +510,17 @@ namespace DorviRixCalculation
         {
             ((DorviRixResultData)instance).OACF = value;
         }
-        internal static double ReadDerivedValueA(object instance)
+        internal static double ReadVelocityFaceStandardAirflow(object instance)
         {
-            return ((DorviRixMeasurements.RheologyReading)instance).Value1;
+            return ((DorviRixMeasurements.RheologyReading)instance).VelocityFaceStandardAirflow;
         }
         internal static void WriteSupplyVelocityStandardAirflow(object instance, double value)
         {
             ((DorviRixResultData)instance).S_VelocityFaceStandardAirflow = value;
         }
-        internal static double ReadDerivedValueB(object instance)
+        internal static double ReadVelocityFaceActualAirflow(object instance)
         {
-            return ((DorviRixMeasurements.RheologyReading)instance).Value2;
+            return ((DorviRixMeasurements.RheologyReading)instance).VelocityFaceActualAirflow;
         }
         internal static void WriteSupplyVelocityActualAirflow(object instance, double value)
         {
@@ -546,23 +546,23 @@ namespace DorviRixCalculation
         {
             ((DorviRixResultData)instance).S_TemperatureEfficiency = value;
         }
-        internal static double ReadDerivedValueC(object instance)
+        internal static double ReadStandardAirflow(object instance)
         {
-            return ((DorviRixMeasurements.RheologyReading)instance).Value3;
+            return ((DorviRixMeasurements.RheologyReading)instance).StandardAirflow;
         }
-        internal static double ReadDerivedValueD(object instance)
+        internal static double ReadActualAirflow(object instance)
         {
-            return ((DorviRixMeasurements.RheologyReading)instance).Value4;
+            return ((DorviRixMeasurements.RheologyReading)instance).ActualAirflow;
         }
-        internal static double ReadDerivedValueE(object instance)
+        internal static double ReadMassflow(object instance)
         {
-            return ((DorviRixMeasurements.RheologyReading)instance).Value5;
+            return ((DorviRixMeasurements.RheologyReading)instance).Massflow;
         }
-        internal static double ReadDerivedValueF(object instance)
+        internal static double ReadSupplyAeActualAirflow(object instance)
         {
             return ((AirflowCalculations.AirflowCalculator)instance).GetAirExchangeVolumeFlow();
         }
-        internal static double ReadDerivedValueG(object instance)
+        internal static double ReadExhaustAeActualAirflow(object instance)
         {
             return ((AirflowCalculations.AirflowCalculator)instance).GetExhaustAirExchangeVolumeFlow();
         }
@@ -594,17 +594,17 @@ namespace DorviRixCalculation
         {
             return ((DorviRixInputData)instance).UseStandardAirflow;
         }
-        internal static object ReadDerivedObjectA(object instance)
+        internal static object ReadSupplyFromStandardAirflow(object instance)
         {
-            return ((AirflowCalculations.AirflowCalculator)instance).CalculateSupplyInletState();
+            return ((AirflowCalculations.AirflowCalculator)instance).CalculateSupplyFromStandardAirflow();
         }
-        internal static object ReadDerivedObjectB(object instance)
+        internal static object ReadExhaustFromStandardAirflow(object instance)
         {
-            return ((AirflowCalculations.AirflowCalculator)instance).CalculateExhaustInletState();
+            return ((AirflowCalculations.AirflowCalculator)instance).CalculateExhaustFromStandardAirflow();
         }
-        internal static object ReadDerivedObjectC(object instance)
+        internal static object ReadExhaustFromActualAirflow(object instance)
         {
-            return ((AirflowCalculations.AirflowCalculator)instance).CalculateSupplyOutletState();
+            return ((AirflowCalculations.AirflowCalculator)instance).CalculateExhaustFromActualAirflow();
         }
         /// <summary>
         /// GetProductCodePrefix is an extension on Enum, so the boxed enum value passes straight
@@ -680,7 +680,7 @@ namespace DorviRixCalculation
         {
             return ((DorviRixInputData)instance).E_Temperature;
         }
-        internal static double ReadDerivedValueH(object instance)
+        internal static double ReadExhaustEfficiencyFactor(object instance)
         {
             return ((EnergyModels.EnergyValues)instance).ValueH;
         }

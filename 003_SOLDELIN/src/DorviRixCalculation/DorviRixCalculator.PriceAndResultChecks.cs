@@ -32,15 +32,15 @@ namespace DorviRixCalculation
 			{
 				configuration.MotorDrive.Component = new EldaRiaElectricalComponent();
 			}
-			if (((IEldaRiaElectricalComponent)configuration.MotorDrive.Component).ElectricalSpecifications == null)
+			if (configuration.MotorDrive.Component.ElectricalSpecifications == null)
 			{
-				((IEldaRiaElectricalComponent)configuration.MotorDrive.Component).ElectricalSpecifications = new EldaRiaElectricalComponentSpecifications();
+				configuration.MotorDrive.Component.ElectricalSpecifications = new EldaRiaElectricalComponentSpecifications();
 			}
 			if (ReadResultMotorDrive(configuration.MotorDrive) == null)
 			{
 				return;
 			}
-			IEldaRiaElectricalComponentSpecifications specifications = ((IEldaRiaElectricalComponent)configuration.MotorDrive.Component).ElectricalSpecifications;
+			IEldaRiaElectricalComponentSpecifications specifications = configuration.MotorDrive.Component.ElectricalSpecifications;
 			DorviRixMotorDriveType dorviRixMotorDriveType = ReadMotorDriveType(configuration.MotorDrive);
 			// CSM3 takes its values from the table keyed by the motor drive code and leaves them
 			// unchanged when the code is not found. VSM3 uses the fallback specifications, STM1
@@ -68,7 +68,7 @@ namespace DorviRixCalculation
 			}
 		}
 
-		private void SetWheelSurfaceFactor(ref DorviRixResultData resultData)
+		private void SetRotorSpeed(ref DorviRixResultData resultData)
 		{
 			object resultConfiguration = ReadResultConfiguration(resultData);
 			DorviRixWheelSurfaceType wheelSurfaceType = GetWheelSurfaceType(GetWheel(resultData.InputConfiguration));
@@ -102,12 +102,12 @@ namespace DorviRixCalculation
 			if (priceTotals != null)
 			{
 				WriteBasePrice(ReadPriceInfo(resultData), ReadTotalPriceValue(priceTotals));
-				WriteTotalWeight(resultData, ReadComputedPrice(priceTotals));
+				WriteTotalWeight(resultData, ReadPriceItemWeight(priceTotals));
 				// Wheels over 2500 mm diameter get their weight from a linear formula instead of
 				// the licence figure, so the value written just above is overwritten.
 				if (ReadWheelDiameter(GetWheel(GetInputConfiguration(resultData))) > 2500.0)
 				{
-					WriteTotalWeight(resultData, this.CalculatePressureCoefficient(resultData));
+					WriteTotalWeight(resultData, this.CalculateLargeWheelWeight(resultData));
 				}
 			}
 			else
@@ -123,17 +123,17 @@ namespace DorviRixCalculation
 			}
 		}
 
-		private double CalculatePressureCoefficient(DorviRixResultData resultData)
+		private double CalculateLargeWheelWeight(DorviRixResultData resultData)
 		{
 			// Linear weight formula in wheel diameter: for example, 3000 mm gives 0.6548 * 3000 -
 			// 914.29 = 1050.11, and at the 2500 mm threshold it gives 722.71.
-			double num = 0.6548 * ReadWheelDiameter(GetWheel(GetInputConfiguration(resultData))) - 914.29;
+			double weight = 0.6548 * ReadWheelDiameter(GetWheel(GetInputConfiguration(resultData))) - 914.29;
 			// A20 wave height reduces the formula result by 5%, so 1050.11 becomes about 997.60.
 			if (((IEldaRiaInputConfiguration)GetInputConfiguration(resultData)).Wheel.WheelWaveHeight == DorviRixWheelWaveHeight.A20)
 			{
-				num *= 0.95;
+				weight *= 0.95;
 			}
-			return num;
+			return weight;
 		}
 
 		private void LoadLicenceMessage(ref DorviRixResultData resultData)
@@ -187,7 +187,7 @@ namespace DorviRixCalculation
 		{
 		}
 
-		private void CalculateResults2(ref DorviRixResultData resultData)
+		private void CheckResultLimits(ref DorviRixResultData resultData)
 		{
 			// Error results are reset only when theoretical calculation is not allowed. The range
 			// checks still run afterwards, so their messages land on the reset result.
@@ -258,38 +258,38 @@ namespace DorviRixCalculation
 			}
 		}
 
-		private void UpdateMassflow(ref DorviRixResultData resultData)
+		private void CalculateOacf(ref DorviRixResultData resultData)
 		{
 			WriteOacf(resultData, EvaluatePolynomial(ReadPressureDifference(resultData)));
 		}
 
 		private void ApplyAirflowValues(ref DorviRixResultData resultData, DorviRixMeasurements.RheologyReading supplyAirflow, DorviRixMeasurements.RheologyReading exhaustAirflow)
 		{
-			WriteSupplyVelocityStandardAirflow(resultData, ReadDerivedValueA(supplyAirflow));
-			WriteSupplyVelocityActualAirflow(resultData, ReadDerivedValueB(supplyAirflow));
-			WriteSupplyMassflow(resultData, ReadDerivedValueE(supplyAirflow));
-			WriteExhaustVelocityStandardAirflow(resultData, ReadDerivedValueA(exhaustAirflow));
-			resultData.E_VelocityFaceActualAirflow = ReadDerivedValueB(exhaustAirflow);
-			WriteExhaustMassflow(resultData, ReadDerivedValueE(exhaustAirflow));
+			WriteSupplyVelocityStandardAirflow(resultData, ReadVelocityFaceStandardAirflow(supplyAirflow));
+			WriteSupplyVelocityActualAirflow(resultData, ReadVelocityFaceActualAirflow(supplyAirflow));
+			WriteSupplyMassflow(resultData, ReadMassflow(supplyAirflow));
+			WriteExhaustVelocityStandardAirflow(resultData, ReadVelocityFaceStandardAirflow(exhaustAirflow));
+			resultData.E_VelocityFaceActualAirflow = ReadVelocityFaceActualAirflow(exhaustAirflow);
+			WriteExhaustMassflow(resultData, ReadMassflow(exhaustAirflow));
 			// Pressure drops are calculated after the massflows above are written and before the
 			// face velocities below.
 			CalculatePressureDrops(ref resultData);
-			WriteSupplyVelocityFace(resultData, ReadDerivedValueA(supplyAirflow));
-			resultData.E_VelocityFace = ReadDerivedValueA(exhaustAirflow);
-			// The surface factor is divided by the mean of 1 and the supply-to-exhaust massflow
+			WriteSupplyVelocityFace(resultData, ReadVelocityFaceStandardAirflow(supplyAirflow));
+			resultData.E_VelocityFace = ReadVelocityFaceStandardAirflow(exhaustAirflow);
+			// The curve value is divided by the mean of 1 and the supply-to-exhaust massflow
 			// ratio. For example, a ratio of 1.2 gives a divisor of 1.1. An exhaust massflow of
 			// zero makes this division by zero.
-			WriteSupplyTemperatureEfficiency(resultData, GetWheelSurfaceFactor(ref resultData, ReadSupplyVelocityFace(resultData)) / ((1.0 + ReadSupplyMassflow(resultData) / resultData.E_Massflow) / 2.0));
+			WriteSupplyTemperatureEfficiency(resultData, EvaluateTemperatureEfficiencyCurve(ref resultData, ReadSupplyVelocityFace(resultData)) / ((1.0 + ReadSupplyMassflow(resultData) / resultData.E_Massflow) / 2.0));
 			// Supply temperature efficiency is capped at 95.
 			resultData.S_TemperatureEfficiency = Math.Min(ReadSupplyTemperatureEfficiency(resultData), 95.0);
 		}
 
-		private void ApplyAirflowSums(ref DorviRixResultData resultData, DorviRixMeasurements.RheologyReading supplyAirflow, DorviRixMeasurements.RheologyReading exhaustAirflow)
+		private void ApplyAirflows(ref DorviRixResultData resultData, DorviRixMeasurements.RheologyReading supplyAirflow, DorviRixMeasurements.RheologyReading exhaustAirflow)
 		{
-			resultData.S_Airflow = ReadDerivedValueC(supplyAirflow);
-			resultData.S_ActualAirflow = ReadDerivedValueD(supplyAirflow);
-			WriteExhaustAirflow(resultData, ReadDerivedValueC(exhaustAirflow));
-			resultData.E_ActualAirflow = ReadDerivedValueD(exhaustAirflow);
+			resultData.S_Airflow = ReadStandardAirflow(supplyAirflow);
+			resultData.S_ActualAirflow = ReadActualAirflow(supplyAirflow);
+			WriteExhaustAirflow(resultData, ReadStandardAirflow(exhaustAirflow));
+			resultData.E_ActualAirflow = ReadActualAirflow(exhaustAirflow);
 		}
 	}
 }
