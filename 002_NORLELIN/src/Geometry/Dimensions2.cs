@@ -1,9 +1,9 @@
 namespace Geometry
 {
     /// <summary>
-    /// Dimensions2
+    /// Dimensions
     /// </summary>
-    internal class Dimensions2
+    internal class Dimensions
     {
         #region Private Fields
 
@@ -138,7 +138,7 @@ namespace Geometry
         /// <param name="depth"></param>
         /// <param name="thickness"></param>
         /// <param name="weight"></param>
-        internal Dimensions2(double width, double height, double depth, double thickness, double weight)
+        internal Dimensions(double width, double height, double depth, double thickness, double weight)
         {
             this.SetWidth(width);
             this.SetHeight(height);
