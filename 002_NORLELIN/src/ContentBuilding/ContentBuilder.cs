@@ -17,9 +17,9 @@ namespace ContentBuilding
         private readonly List<object> _items;
 
         /// <summary>
-        /// IsEnabled
+        /// IsPriceMissing
         /// </summary>
-        private bool _isEnabled;
+        private bool _isPriceMissing;
 
         /// <summary>
         /// PrimaryValue
@@ -55,21 +55,21 @@ namespace ContentBuilding
         }
 
         /// <summary>
-        /// SetIsEnabled
+        /// SetIsPriceMissing
         /// </summary>
         /// <param name="value"></param>
-        internal void SetIsEnabled(bool value)
+        internal void SetIsPriceMissing(bool value)
         {
-            _isEnabled = value;
+            _isPriceMissing = value;
         }
 
         /// <summary>
-        /// GetIsEnabled
+        /// GetIsPriceMissing
         /// </summary>
         /// <returns></returns>
-        internal bool GetIsEnabled()
+        internal bool GetIsPriceMissing()
         {
-            return _isEnabled;
+            return _isPriceMissing;
         }
 
         /// <summary>

@@ -38,10 +38,10 @@ namespace Pricing
             this.type = type;
             // Mutates the caller's list: null items are dropped before any sum.
             priceItems.RemoveAll(el => el == null);
-            var enableRounding = priceItems.Any(el => el.GetIsEnabled());
-            // Total is set only when no item is valid; otherwise it stays 0. With items 10.2 and
+            var anyPriceMissing = priceItems.Any(el => el.GetIsPriceMissing());
+            // Total is set only when no item is missing a price; otherwise it stays 0. With items 10.2 and
             // 5.3 it becomes ceil(15.5) = 16.
-            if (!enableRounding)
+            if (!anyPriceMissing)
             {
                 totalPrice = Math.Ceiling(priceItems.Sum(el => el.GetPrimaryValue()));
             }

@@ -163,7 +163,7 @@ namespace NORLELIN.Helper
             typeToDataItemDic.TryGetValue(result.Model.Prefix, out items);
             if (items == null)
             {
-                data.SetIsEnabled(true);
+                data.SetIsPriceMissing(true);
                 data.Append(string.Format(
                     LocalizedStrings.GetString(7178),
                     result.Model.FullName, bc.Width.Value));
@@ -173,7 +173,7 @@ namespace NORLELIN.Helper
                                                   bc.widthValue - el.BypassWidth <= 5);
             if (item == null)
             {
-                data.SetIsEnabled(true);
+                data.SetIsPriceMissing(true);
                 data.Append(string.Format(
                     LocalizedStrings.GetString(7178),
                     result.Model.FullName, bc.Width.Value));
@@ -212,7 +212,7 @@ namespace NORLELIN.Helper
                     data.Append(string.Format(
                         LocalizedStrings.GetString(7300),
                         result.Model.FullName, damperBlock));
-                    data.SetIsEnabled(true);
+                    data.SetIsPriceMissing(true);
                     data.SetPrimaryValue(0);
                     data.SetSecondaryValue(0);
                     break;
@@ -262,7 +262,7 @@ namespace NORLELIN.Helper
                 }
                 else
                 {
-                    data.SetIsEnabled(true);
+                    data.SetIsPriceMissing(true);
                     price = 0;
                     weight = 0;
                     data.Append(string.Format(
@@ -300,7 +300,7 @@ namespace NORLELIN.Helper
             typeToDataItemDic.TryGetValue(result.Model.Prefix, out items);
             if (items == null)
             {
-                data.SetIsEnabled(true);
+                data.SetIsPriceMissing(true);
                 data.Append(LocalizedStrings.GetString(7572) +
                             result.Model.FullName +
                             LocalizedStrings.GetString(7628));
@@ -325,7 +325,7 @@ namespace NORLELIN.Helper
                             : modelPlateData.PlainAluminiumPrice;
                         if (paPrice.Equals(0))
                         {
-                            data.SetIsEnabled(true);
+                            data.SetIsPriceMissing(true);
                             data.Append(string.Format(
                                 LocalizedStrings.GetString(7766),
                                 result.PlatesDistanceValue, blockWidth));
@@ -338,7 +338,7 @@ namespace NORLELIN.Helper
                                           : modelPlateData.GoldEpoxyPrice;
                         if (gePrice.Equals(0))
                         {
-                            data.SetIsEnabled(true);
+                            data.SetIsPriceMissing(true);
                             data.Append(string.Format(
                                 LocalizedStrings.GetString(7920),
                                 result.PlatesDistanceValue, blockWidth));
@@ -355,7 +355,7 @@ namespace NORLELIN.Helper
                     var antibacterialPrice = modelPlateData.AntibacterialPrice;
                     if (antibacterialPrice.Equals(0))
                     {
-                        data.SetIsEnabled(true);
+                        data.SetIsPriceMissing(true);
                         data.Append(string.Format(
                             LocalizedStrings.GetString(8076),
                             blockWidth));
@@ -372,7 +372,7 @@ namespace NORLELIN.Helper
                     var innerSealingPrice = modelPlateData.InnerSealingPrice;
                     if (innerSealingPrice.Equals(0))
                     {
-                        data.SetIsEnabled(true);
+                        data.SetIsPriceMissing(true);
                         data.Append(string.Format(
                             LocalizedStrings.GetString(8210), blockWidth));
                     }
