@@ -27,9 +27,9 @@ namespace NORLELIN.Results
         private readonly bool _includeReturnAirDamper;
 
         /// <summary>
-        /// Points to weights of the damper shaft.
+        /// Points to block widths of the damper shaft.
         /// </summary>
-        private readonly double[] _weights;
+        private readonly double[] _blockWidths;
 
         /// <summary>
         /// Get the position of the damper shaft - e.g. N - North...
@@ -56,14 +56,14 @@ namespace NORLELIN.Results
         }
 
         /// <summary>
-        /// Weights of the input parameters damper shaft.
+        /// Block widths of the input parameters damper shaft.
         /// </summary>
-        /// <returns>Damper shaft weights.</returns>
+        /// <returns>Damper shaft block widths.</returns>
         internal double[] GetBlockWidths()
         {
-            // The name says block widths but the array returned is the weights array passed to the
+            // The array returned is the block widths array passed to the
             // constructor, shared by reference and possibly null.
-            return this._weights;
+            return this._blockWidths;
         }
 
 
@@ -73,17 +73,17 @@ namespace NORLELIN.Results
         internal ResultDampersConfiguration()
             : base()
         {
-            // DamperShaft is left at its enum default and weights stay null, so GetBlockWidths
+            // DamperShaft is left at its enum default and block widths stay null, so GetBlockWidths
             // returns null for an instance made this way.
             this._damperShaftPosition = DamperShaftPosition.NONE;
             this._includeReturnAirDamper = false;
         }
         /// <summary>
-        /// Constructor which takes input dampers configuration and weights as input parameters.
+        /// Constructor which takes input dampers configuration and block widths as input parameters.
         /// </summary>
         /// <param name="input">Input damper shaft configuration.</param>
-        /// <param name="weights">Damper shaft weights</param>
-        internal ResultDampersConfiguration(ICounterflowInputDampersConfiguration input, double[] weights)
+        /// <param name="blockWidths">Damper shaft block widths</param>
+        internal ResultDampersConfiguration(ICounterflowInputDampersConfiguration input, double[] blockWidths)
             : base()
         {
             // The input's values are copied once, so later changes to the input object do not
@@ -93,7 +93,7 @@ namespace NORLELIN.Results
             this._includeReturnAirDamper = input.IncludeReturnAirDamper;
             // The array is kept by reference, so the caller must not change it afterwards or the
             // result changes with it.
-            this._weights = weights;
+            this._blockWidths = blockWidths;
         }
     }
 }
