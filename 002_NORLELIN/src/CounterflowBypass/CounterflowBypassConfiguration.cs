@@ -193,10 +193,10 @@ namespace CounterflowBypass
                     break;
             }
 
-            var attr2 = type.GetAttribute<DescriptionCodeFieldAttribute>();
-            var prefix2 = attr2 != null && attr2.IsIncludeToDescriptionCode ? "-" + attr2.Prefix : string.Empty;
+            var damperTypeAttr = type.GetAttribute<DescriptionCodeFieldAttribute>();
+            var damperTypePrefix = damperTypeAttr != null && damperTypeAttr.IsIncludeToDescriptionCode ? "-" + damperTypeAttr.Prefix : string.Empty;
 
-            var string2 = string.Empty;
+            var returnAirSuffix = string.Empty;
 
             // A return-air damper adds "FRD" for a side shaft or "FRDC" for a middle shaft. Any
             // other shaft position throws ArgumentOutOfRangeException here, but only when this
@@ -207,10 +207,10 @@ namespace CounterflowBypass
                 {
                     case DamperShaftPosition.L:
                     case DamperShaftPosition.R:
-                        string2 = "FRD";
+                        returnAirSuffix = "FRD";
                         break;
                     case DamperShaftPosition.MB:
-                        string2 = "FRDC";
+                        returnAirSuffix = "FRDC";
                         break;
                     default:
                         throw new ArgumentOutOfRangeException();
@@ -226,7 +226,7 @@ namespace CounterflowBypass
 
             // The order is fixed as damper-type prefix, then shaft prefix, then return-air suffix.
             // Each prefix already carries its own leading "-".
-            var result = prefix2 + prefix + string2;
+            var result = damperTypePrefix + prefix + returnAirSuffix;
             return result;
         }
 
