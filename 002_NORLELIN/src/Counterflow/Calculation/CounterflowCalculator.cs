@@ -1304,12 +1304,12 @@ namespace Counterflow.Calculation
 
                         case ExchangerSide.Exhaust:
                             {
-                                bool flag = IsCondensing(input, side);
-                                bool flag2 = IsSaturated(input, side);
-                                if (flag || flag2)
+                                bool isCondensing = IsCondensing(input, side);
+                                bool isSaturated = IsSaturated(input, side);
+                                if (isCondensing || isSaturated)
                                 {
-                                    double num = CalculateCondensingTemperature(input, side);
-                                    double result = (input.E_Temperature - num) / (input.E_Temperature - input.S_Temperature) * 100.0;
+                                    double condensingTemperature = CalculateCondensingTemperature(input, side);
+                                    double result = (input.E_Temperature - condensingTemperature) / (input.E_Temperature - input.S_Temperature) * 100.0;
                                     return result;
                                 }
                                 return 0.0;
@@ -1322,13 +1322,13 @@ namespace Counterflow.Calculation
                     {
                         case ExchangerSide.Supply:
                             {
-                                bool flag3 = IsCondensing(input, side);
-                                bool flag4 = IsSaturated(input, side);
-                                if (flag3 || flag4)
+                                bool isCondensing = IsCondensing(input, side);
+                                bool isSaturated = IsSaturated(input, side);
+                                if (isCondensing || isSaturated)
                                 {
-                                    double num2 = CalculateCondensingTemperature(input, side);
-                                    double result2 = (input.S_Temperature - num2) / (input.S_Temperature - input.E_Temperature) * 100.0;
-                                    return result2;
+                                    double condensingTemperature = CalculateCondensingTemperature(input, side);
+                                    double result = (input.S_Temperature - condensingTemperature) / (input.S_Temperature - input.E_Temperature) * 100.0;
+                                    return result;
                                 }
                                 return 0.0;
                             }
@@ -1528,12 +1528,12 @@ namespace Counterflow.Calculation
 
                         case ExchangerSide.Exhaust:
                             {
-                                bool flag = IsCondensing(input, side);
-                                bool flag2 = IsSaturated(input, side);
-                                if (flag || flag2)
+                                bool isCondensing = IsCondensing(input, side);
+                                bool isSaturated = IsSaturated(input, side);
+                                if (isCondensing || isSaturated)
                                 {
-                                    double num = CalculateCondensingTemperature(input, side);
-                                    double result = CalculateSaturationPressureAt(num, currentBarometricPressure);
+                                    double condensingTemperature = CalculateCondensingTemperature(input, side);
+                                    double result = CalculateSaturationPressureAt(condensingTemperature, currentBarometricPressure);
                                     return result;
                                 }
                                 return 0.0;
@@ -1546,13 +1546,13 @@ namespace Counterflow.Calculation
                     {
                         case ExchangerSide.Supply:
                             {
-                                bool flag3 = IsCondensing(input, side);
-                                bool flag4 = IsSaturated(input, side);
-                                if (flag3 || flag4)
+                                bool isCondensing = IsCondensing(input, side);
+                                bool isSaturated = IsSaturated(input, side);
+                                if (isCondensing || isSaturated)
                                 {
-                                    double num2 = CalculateCondensingTemperature(input, side);
-                                    double result2 = CalculateSaturationPressureAt(num2, currentBarometricPressure);
-                                    return result2;
+                                    double condensingTemperature = CalculateCondensingTemperature(input, side);
+                                    double result = CalculateSaturationPressureAt(condensingTemperature, currentBarometricPressure);
+                                    return result;
                                 }
                                 return 0.0;
                             }
@@ -1583,12 +1583,12 @@ namespace Counterflow.Calculation
 
                         case ExchangerSide.Exhaust:
                             {
-                                bool flag = IsCondensing(input, side);
-                                bool flag2 = IsSaturated(input, side);
-                                if (flag || flag2)
+                                bool isCondensing = IsCondensing(input, side);
+                                bool isSaturated = IsSaturated(input, side);
+                                if (isCondensing || isSaturated)
                                 {
-                                    double num = CalculateCondensingVaporPressure(input, side);
-                                    double result = 0.62198 * num / (currentBarometricPressure - num);
+                                    double vaporPressure = CalculateCondensingVaporPressure(input, side);
+                                    double result = 0.62198 * vaporPressure / (currentBarometricPressure - vaporPressure);
                                     return result;
                                 }
                                 return 0.0;
@@ -1601,13 +1601,13 @@ namespace Counterflow.Calculation
                     {
                         case ExchangerSide.Supply:
                             {
-                                bool flag3 = IsCondensing(input, side);
-                                bool flag4 = IsSaturated(input, side);
-                                if (flag3 || flag4)
+                                bool isCondensing = IsCondensing(input, side);
+                                bool isSaturated = IsSaturated(input, side);
+                                if (isCondensing || isSaturated)
                                 {
-                                    double num2 = CalculateCondensingVaporPressure(input, side);
-                                    double result2 = 0.62198 * num2 / (currentBarometricPressure - num2);
-                                    return result2;
+                                    double vaporPressure = CalculateCondensingVaporPressure(input, side);
+                                    double result = 0.62198 * vaporPressure / (currentBarometricPressure - vaporPressure);
+                                    return result;
                                 }
                                 return 0.0;
                             }
@@ -1629,9 +1629,9 @@ namespace Counterflow.Calculation
         {
             try
             {
-                bool flag = IsCondensing(input, side);
-                bool flag2 = IsSaturated(input, side);
-                if (!flag && !flag2)
+                bool isCondensing = IsCondensing(input, side);
+                bool isSaturated = IsSaturated(input, side);
+                if (!isCondensing && !isSaturated)
                 {
                     return 0.0;
                 }
@@ -1641,9 +1641,9 @@ namespace Counterflow.Calculation
                     {
                         case ExchangerSide.Supply:
                             {
-                                double num = CalculateCondensingOutletTemperature(input, side);
-                                double num2 = CalculateHeatCapacityRate(input.S_Airflow, input.S_RelativeHumidity, input.S_Temperature);
-                                double result = (num - input.S_Temperature) * num2;
+                                double outletTemperature = CalculateCondensingOutletTemperature(input, side);
+                                double heatCapacityRate = CalculateHeatCapacityRate(input.S_Airflow, input.S_RelativeHumidity, input.S_Temperature);
+                                double result = (outletTemperature - input.S_Temperature) * heatCapacityRate;
                                 return result;
                             }
 
@@ -1652,8 +1652,8 @@ namespace Counterflow.Calculation
                                 // Energy balance: the exhaust condensing heat is the negative of
                                 // the supply value in winter, and the reverse holds in summer.
                                 // This recursion ends after one step.
-                                double num3 = -CalculateCondensingHeatFlow(input, ExchangerSide.Supply);
-                                return num3;
+                                double heatFlow = -CalculateCondensingHeatFlow(input, ExchangerSide.Supply);
+                                return heatFlow;
                             }
                     }
                 }
@@ -1663,16 +1663,16 @@ namespace Counterflow.Calculation
                     {
                         case ExchangerSide.Supply:
                             {
-                                double num4 = -CalculateCondensingHeatFlow(input, ExchangerSide.Exhaust);
-                                return num4;
+                                double heatFlow = -CalculateCondensingHeatFlow(input, ExchangerSide.Exhaust);
+                                return heatFlow;
                             }
 
                         case ExchangerSide.Exhaust:
                             {
-                                double num5 = CalculateCondensingOutletTemperature(input, side);
-                                double num6 = CalculateHeatCapacityRate(input.E_Airflow, input.E_RelativeHumidity, input.E_Temperature);
-                                double result2 = (num5 - input.E_Temperature) * num6;
-                                return result2;
+                                double outletTemperature = CalculateCondensingOutletTemperature(input, side);
+                                double heatCapacityRate = CalculateHeatCapacityRate(input.E_Airflow, input.E_RelativeHumidity, input.E_Temperature);
+                                double result = (outletTemperature - input.E_Temperature) * heatCapacityRate;
+                                return result;
                             }
                     }
                 }
@@ -1698,14 +1698,14 @@ namespace Counterflow.Calculation
 
                         case ExchangerSide.Exhaust:
                             {
-                                bool flag = IsCondensing(input, side);
-                                bool flag2 = IsSaturated(input, side);
-                                if (flag || flag2)
+                                bool isCondensing = IsCondensing(input, side);
+                                bool isSaturated = IsSaturated(input, side);
+                                if (isCondensing || isSaturated)
                                 {
-                                    double num = CalculateEnthalpy(input.E_Temperature, input.E_RelativeHumidity);
-                                    double num2 = CalculateCondensingHeatFlow(input, side);
-                                    double num3 = CalculateDryAirMassflow(input.E_Airflow, input.E_RelativeHumidity, input.E_Temperature);
-                                    double result = num + (num2 * 3.6 / num3);
+                                    double inletEnthalpy = CalculateEnthalpy(input.E_Temperature, input.E_RelativeHumidity);
+                                    double heatFlow = CalculateCondensingHeatFlow(input, side);
+                                    double dryAirMassflow = CalculateDryAirMassflow(input.E_Airflow, input.E_RelativeHumidity, input.E_Temperature);
+                                    double result = inletEnthalpy + (heatFlow * 3.6 / dryAirMassflow);
                                     return result;
                                 }
                                 return 0.0;
@@ -1718,15 +1718,15 @@ namespace Counterflow.Calculation
                     {
                         case ExchangerSide.Supply:
                             {
-                                bool flag3 = IsCondensing(input, side);
-                                bool flag4 = IsSaturated(input, side);
-                                if (flag3 || flag4)
+                                bool isCondensing = IsCondensing(input, side);
+                                bool isSaturated = IsSaturated(input, side);
+                                if (isCondensing || isSaturated)
                                 {
-                                    double num4 = CalculateEnthalpy(input.S_Temperature, input.S_RelativeHumidity);
-                                    double num5 = CalculateCondensingHeatFlow(input, side);
-                                    double num6 = CalculateDryAirMassflow(input.S_Airflow, input.S_RelativeHumidity, input.S_Temperature);
-                                    double result2 = num4 + (num5 * 3.6 / num6);
-                                    return result2;
+                                    double inletEnthalpy = CalculateEnthalpy(input.S_Temperature, input.S_RelativeHumidity);
+                                    double heatFlow = CalculateCondensingHeatFlow(input, side);
+                                    double dryAirMassflow = CalculateDryAirMassflow(input.S_Airflow, input.S_RelativeHumidity, input.S_Temperature);
+                                    double result = inletEnthalpy + (heatFlow * 3.6 / dryAirMassflow);
+                                    return result;
                                 }
                                 return 0.0;
                             }
@@ -1756,13 +1756,13 @@ namespace Counterflow.Calculation
 
                         case ExchangerSide.Exhaust:
                             {
-                                bool flag = IsCondensing(input, side);
-                                bool flag2 = IsSaturated(input, side);
-                                if (flag || flag2)
+                                bool isCondensing = IsCondensing(input, side);
+                                bool isSaturated = IsSaturated(input, side);
+                                if (isCondensing || isSaturated)
                                 {
-                                    double num = CalculateHumidityRatio(input.E_Temperature, input.E_RelativeHumidity);
-                                    double presaria = CalculateCondensingEnthalpy(input, side);
-                                    double result = CalculateCondensationTemperature(input.S_Temperature, input.E_Temperature, num, presaria, currentBarometricPressure);
+                                    double humidityRatio = CalculateHumidityRatio(input.E_Temperature, input.E_RelativeHumidity);
+                                    double condensingEnthalpy = CalculateCondensingEnthalpy(input, side);
+                                    double result = CalculateCondensationTemperature(input.S_Temperature, input.E_Temperature, humidityRatio, condensingEnthalpy, currentBarometricPressure);
                                     return result;
                                 }
                                 return 0.0;
@@ -1775,14 +1775,14 @@ namespace Counterflow.Calculation
                     {
                         case ExchangerSide.Supply:
                             {
-                                bool flag3 = IsCondensing(input, side);
-                                bool flag4 = IsSaturated(input, side);
-                                if (flag3 || flag4)
+                                bool isCondensing = IsCondensing(input, side);
+                                bool isSaturated = IsSaturated(input, side);
+                                if (isCondensing || isSaturated)
                                 {
-                                    double num2 = CalculateHumidityRatio(input.S_Temperature, input.S_RelativeHumidity);
-                                    double presaria2 = CalculateCondensingEnthalpy(input, side);
-                                    double result2 = CalculateCondensationTemperature(input.E_Temperature, input.S_Temperature, num2, presaria2, currentBarometricPressure);
-                                    return result2;
+                                    double humidityRatio = CalculateHumidityRatio(input.S_Temperature, input.S_RelativeHumidity);
+                                    double condensingEnthalpy = CalculateCondensingEnthalpy(input, side);
+                                    double result = CalculateCondensationTemperature(input.E_Temperature, input.S_Temperature, humidityRatio, condensingEnthalpy, currentBarometricPressure);
+                                    return result;
                                 }
                                 return 0.0;
                             }
@@ -1813,18 +1813,18 @@ namespace Counterflow.Calculation
 
                         case ExchangerSide.Exhaust:
                             {
-                                bool flag = IsCondensing(input, side);
-                                bool flag2 = IsSaturated(input, side);
-                                if (flag || flag2)
+                                bool isCondensing = IsCondensing(input, side);
+                                bool isSaturated = IsSaturated(input, side);
+                                if (isCondensing || isSaturated)
                                 {
-                                    double num = CalculateCondensingHumidityRatio(input, side);
-                                    double num2 = CalculateCondensingEnthalpy(input, side);
-                                    double num3 = CalculateCondensingTemperature(input, side);
+                                    double condensingHumidityRatio = CalculateCondensingHumidityRatio(input, side);
+                                    double condensingEnthalpy = CalculateCondensingEnthalpy(input, side);
+                                    double condensingTemperature = CalculateCondensingTemperature(input, side);
                                     // The outlet ratio is the lower of saturation at the
                                     // condensing temperature and the ratio that the condensing
                                     // enthalpy allows at that temperature.
-                                    double num4 = (num2 - 1.006 * num3) / (2501.0 + 1.8 * num3);
-                                    double result = Math.Min(num, num4);
+                                    double enthalpyHumidityRatio = (condensingEnthalpy - 1.006 * condensingTemperature) / (2501.0 + 1.8 * condensingTemperature);
+                                    double result = Math.Min(condensingHumidityRatio, enthalpyHumidityRatio);
                                     return result;
                                 }
                                 return CalculateHumidityRatio(input.E_Temperature, input.E_RelativeHumidity);
@@ -1837,15 +1837,15 @@ namespace Counterflow.Calculation
                     {
                         case ExchangerSide.Supply:
                             {
-                                bool flag3 = IsCondensing(input, side);
-                                bool flag4 = IsSaturated(input, side);
-                                if (flag3 || flag4)
+                                bool isCondensing = IsCondensing(input, side);
+                                bool isSaturated = IsSaturated(input, side);
+                                if (isCondensing || isSaturated)
                                 {
-                                    double num5 = CalculateCondensingHumidityRatio(input, side);
-                                    double num6 = CalculateCondensingEnthalpy(input, side);
-                                    double num7 = CalculateCondensingTemperature(input, side);
-                                    double result2 = Math.Min(num5, (num6 - 1.006 * num7) / (2501.0 + 1.8 * num7));
-                                    return result2;
+                                    double condensingHumidityRatio = CalculateCondensingHumidityRatio(input, side);
+                                    double condensingEnthalpy = CalculateCondensingEnthalpy(input, side);
+                                    double condensingTemperature = CalculateCondensingTemperature(input, side);
+                                    double result = Math.Min(condensingHumidityRatio, (condensingEnthalpy - 1.006 * condensingTemperature) / (2501.0 + 1.8 * condensingTemperature));
+                                    return result;
                                 }
                                 return CalculateHumidityRatio(input.S_Temperature, input.S_RelativeHumidity);
                             }
@@ -1986,18 +1986,18 @@ namespace Counterflow.Calculation
         {
             try
             {
-                bool flag = IsCondensing(input, side);
-                bool flag2 = IsSaturated(input, side);
+                bool isCondensing = IsCondensing(input, side);
+                bool isSaturated = IsSaturated(input, side);
                 if (input.Season.Equals(Season.WINTER))
                 {
                     switch (side)
                     {
                         case ExchangerSide.Supply:
-                            if (flag || flag2)
+                            if (isCondensing || isSaturated)
                             {
-                                double num = CalculateLimitedCondensationMultiplier(input, side);
-                                double num2 = CalculateDryEfficiency(input, side);
-                                return num * num2;
+                                double multiplier = CalculateLimitedCondensationMultiplier(input, side);
+                                double dryEfficiency = CalculateDryEfficiency(input, side);
+                                return multiplier * dryEfficiency;
                             }
                             return 0.0;
 
@@ -2013,11 +2013,11 @@ namespace Counterflow.Calculation
                             return 0.0;
 
                         case ExchangerSide.Exhaust:
-                            if (flag || flag2)
+                            if (isCondensing || isSaturated)
                             {
-                                double num3 = CalculateLimitedCondensationMultiplier(input, side);
-                                double num4 = CalculateDryEfficiency(input, side);
-                                return num3 * num4;
+                                double multiplier = CalculateLimitedCondensationMultiplier(input, side);
+                                double dryEfficiency = CalculateDryEfficiency(input, side);
+                                return multiplier * dryEfficiency;
                             }
                             return 0.0;
                     }
@@ -2325,12 +2325,12 @@ namespace Counterflow.Calculation
                     {
                         case ExchangerSide.Supply:
                             {
-                                bool flag = IsCondensing(input, side);
-                                bool flag2 = IsSaturated(input, side);
-                                if (flag || flag2)
+                                bool isCondensing = IsCondensing(input, side);
+                                bool isSaturated = IsSaturated(input, side);
+                                if (isCondensing || isSaturated)
                                 {
-                                    double num = CalculateCondensingEfficiencyGain(input, side);
-                                    double result = input.S_Temperature + num * (input.E_Temperature - input.S_Temperature) / 100.0;
+                                    double efficiencyGain = CalculateCondensingEfficiencyGain(input, side);
+                                    double result = input.S_Temperature + efficiencyGain * (input.E_Temperature - input.S_Temperature) / 100.0;
                                     return result;
                                 }
                                 return 0.0;
@@ -2349,13 +2349,13 @@ namespace Counterflow.Calculation
 
                         case ExchangerSide.Exhaust:
                             {
-                                bool flag3 = IsCondensing(input, side);
-                                bool flag4 = IsSaturated(input, side);
-                                if (flag3 || flag4)
+                                bool isCondensing = IsCondensing(input, side);
+                                bool isSaturated = IsSaturated(input, side);
+                                if (isCondensing || isSaturated)
                                 {
-                                    double num2 = CalculateCondensingEfficiencyGain(input, side);
-                                    double result2 = input.E_Temperature + num2 * (input.S_Temperature - input.E_Temperature) / 100.0;
-                                    return result2;
+                                    double efficiencyGain = CalculateCondensingEfficiencyGain(input, side);
+                                    double result = input.E_Temperature + efficiencyGain * (input.S_Temperature - input.E_Temperature) / 100.0;
+                                    return result;
                                 }
                                 return 0.0;
                             }
