@@ -45,7 +45,7 @@ namespace Counterflow.Calculation
         /// </summary>
         private NordeVexOperationMessage ConfigureBypass(ref NordeVexInputData input, out CounterflowBypassConfiguration bypassConfiguration)
         {
-            string text = physicalQuantities.Get(PhysicalQuantityType.LENGTH);
+            string lengthUnit = physicalQuantities.Get(PhysicalQuantityType.LENGTH);
             bypassConfiguration = null;
             NordeVexInputBypassConfiguration inputBypassConfiguration = input.InputBypassConfiguration;
             if ((inputBypassConfiguration == null) || inputBypassConfiguration.Type.Equals(BypassType.WITHOUT))
@@ -60,8 +60,8 @@ namespace Counterflow.Calculation
                 {
                     input.InputBypassConfiguration = new NordeVexInputBypassConfiguration(inputBypassConfiguration.Type, BypassPosition.C, inputBypassConfiguration.IsFixed, inputBypassConfiguration.InitialWidth, inputBypassConfiguration.GetDampers());
                     inputBypassConfiguration = input.InputBypassConfiguration;
-                    PhysicalQuantity physicalQuantity = physicalQuantities.ConvertToPhysicalQuantity(physicalQuantities.Millimeter, text, 2500.0, PhysicalQuantityType.UNDEFINED);
-                    SendMessage(MessageCode.CEC_MESSAGE_CODE_12, new object[] { physicalQuantity.ToString(4) });
+                    PhysicalQuantity widthLimit = physicalQuantities.ConvertToPhysicalQuantity(physicalQuantities.Millimeter, lengthUnit, 2500.0, PhysicalQuantityType.UNDEFINED);
+                    SendMessage(MessageCode.CEC_MESSAGE_CODE_12, new object[] { widthLimit.ToString(4) });
                 }
             }
             if (input.Width < 500.0)
@@ -70,72 +70,72 @@ namespace Counterflow.Calculation
                 {
                     input.InputBypassConfiguration = new NordeVexInputBypassConfiguration(inputBypassConfiguration.Type, BypassPosition.A, inputBypassConfiguration.IsFixed, inputBypassConfiguration.InitialWidth, inputBypassConfiguration.GetDampers());
                     inputBypassConfiguration = input.InputBypassConfiguration;
-                    PhysicalQuantity physicalQuantity2 = physicalQuantities.ConvertToPhysicalQuantity(physicalQuantities.Millimeter, text, 500.0, PhysicalQuantityType.UNDEFINED);
-                    SendMessage(MessageCode.CEC_MESSAGE_CODE_13, new object[] { physicalQuantity2.ToString(4) });
+                    PhysicalQuantity widthLimit = physicalQuantities.ConvertToPhysicalQuantity(physicalQuantities.Millimeter, lengthUnit, 500.0, PhysicalQuantityType.UNDEFINED);
+                    SendMessage(MessageCode.CEC_MESSAGE_CODE_13, new object[] { widthLimit.ToString(4) });
                 }
             }
             // Both widths are converted to millimetres and rounded to whole millimetres before any
             // comparison, so display units do not change the outcome.
-            double num = physicalQuantities.ConvertToPhysicalQuantity(text, physicalQuantities.Millimeter, inputBypassConfiguration.InitialWidth, PhysicalQuantityType.UNDEFINED).Round(0);
-            double num2 = physicalQuantities.ConvertToPhysicalQuantity(text, physicalQuantities.Millimeter, input.GetExtraInput().MinimumBypassWidth.Value, PhysicalQuantityType.UNDEFINED).Round(0);
+            double initialWidth = physicalQuantities.ConvertToPhysicalQuantity(lengthUnit, physicalQuantities.Millimeter, inputBypassConfiguration.InitialWidth, PhysicalQuantityType.UNDEFINED).Round(0);
+            double minimumBypassWidth = physicalQuantities.ConvertToPhysicalQuantity(lengthUnit, physicalQuantities.Millimeter, input.GetExtraInput().MinimumBypassWidth.Value, PhysicalQuantityType.UNDEFINED).Round(0);
             if (inputBypassConfiguration.Type.Equals(BypassType.MANUAL))
             {
-                if (num < num2)
+                if (initialWidth < minimumBypassWidth)
                 {
                     return SendMessage(MessageCode.CEC_ERROR_CODE_13, new object[] { input.GetExtraInput().MinimumBypassWidth.ToString(4) });
                 }
-                if (num > 1000.0)
+                if (initialWidth > 1000.0)
                 {
                     return SendMessage(MessageCode.CEC_ERROR_CODE_19, new object[] { input.GetExtraInput().MaximumBypassWidth.ToString(4) });
                 }
                 // In manual mode the bypass width is taken out of the rounded block width. The
                 // pressure drop is computed at the G-scaled width, then the unscaled width is
                 // restored before the minimum-width check.
-                input.Width = Math.Round(input.Width, 0) - num;
-                double num3 = input.Width;
+                input.Width = Math.Round(input.Width, 0) - initialWidth;
+                double unscaledWidth = input.Width;
                 input.Width = input.Width * input.GetExtraInput().GetCoefficientG();
-                double num4 = CalculateBypassPressureDrop(num, ref input);
-                input.Width = num3;
+                double bypassPressureDrop = CalculateBypassPressureDrop(initialWidth, ref input);
+                input.Width = unscaledWidth;
                 if (input.Width < input.GetExtraInput().GetMinimumWidth())
                 {
                     return SendMessage(MessageCode.CEC_ERROR_CODE_6, new object[] { input.GetExtraInput().MinimumWidth.ToString(4) });
                 }
-                bypassConfiguration = new CounterflowBypassConfiguration(physicalQuantities, inputBypassConfiguration.Type, inputBypassConfiguration.Position, inputBypassConfiguration.IsFixed, num, num4);
+                bypassConfiguration = new CounterflowBypassConfiguration(physicalQuantities, inputBypassConfiguration.Type, inputBypassConfiguration.Position, inputBypassConfiguration.IsFixed, initialWidth, bypassPressureDrop);
                 return NordeVexOperationMessage.CreateEmpty();
             }
             else
             {
-                double num5 = 0.0;
+                double bypassPressureDrop = 0.0;
                 // With dampers the search starts from 50 mm instead of the model minimum. The
                 // width is raised afterwards so it ends at least at the minimum.
-                double num6 = input.IncludeDampers ? 50.0 : num2;
-                input.Width -= num6;
-                bool flag = true;
+                double bypassWidth = input.IncludeDampers ? 50.0 : minimumBypassWidth;
+                input.Width -= bypassWidth;
+                bool keepWidening = true;
                 // Each pass moves 2 mm from the exchanger block to the bypass. The loop stops once
                 // the block's supply drop is no longer below the bypass drop, or the ratio rises
                 // above 0.99. Every pass starts from the uncorrected width, because the
                 // G-corrected width is only used for the drop calculation.
-                while (flag)
+                while (keepWidening)
                 {
-                    double num7 = input.Width;
+                    double unscaledWidth = input.Width;
                     // Both drops are evaluated at the width scaled by coefficient G, the same
                     // correction CalculateHeatExchangerDimensions applies to input.Width once the
                     // final width is known.
                     input.Width *= input.GetExtraInput().GetCoefficientG();
-                    double num8 = Math.Round(CalculatePressureDrop(input, ExchangerSide.Supply));
-                    num5 = Math.Round(CalculateBypassPressureDrop(num6, ref input));
+                    double supplyPressureDrop = Math.Round(CalculatePressureDrop(input, ExchangerSide.Supply));
+                    bypassPressureDrop = Math.Round(CalculateBypassPressureDrop(bypassWidth, ref input));
                     // The supply drop over the bypass drop is rounded to two decimals so the 0.99
                     // threshold is compared against a stable value. For example, 180 Pa over 200
                     // Pa gives 0.90, so the loop keeps going.
-                    double result = Math.Round(num8 / num5, 2);
-                    flag = ((num8 < num5) && (result <= 0.99));
+                    double dropRatio = Math.Round(supplyPressureDrop / bypassPressureDrop, 2);
+                    keepWidening = ((supplyPressureDrop < bypassPressureDrop) && (dropRatio <= 0.99));
                     // This restores the unscaled width. Without it, the G factor would compound on
                     // every iteration.
-                    input.Width = num7;
-                    if (flag)
+                    input.Width = unscaledWidth;
+                    if (keepWidening)
                     {
                         input.Width -= 2.0;
-                        num6 += 2.0;
+                        bypassWidth += 2.0;
                     }
                 }
                 // With dampers, 35 mm is added to the bypass found by the loop. If that is still
@@ -144,22 +144,22 @@ namespace Counterflow.Calculation
                 // gives 120 mm, and the block loses another 60 mm.
                 if (input.IncludeDampers)
                 {
-                    double num9 = num6 + 35.0;
-                    if (num9 > num2)
+                    double widthWithDampers = bypassWidth + 35.0;
+                    if (widthWithDampers > minimumBypassWidth)
                     {
-                        num6 = num9;
+                        bypassWidth = widthWithDampers;
                         input.Width -= 35.0;
                     }
                     else
                     {
-                        input.Width -= num2 - num6;
-                        num6 = num2;
+                        input.Width -= minimumBypassWidth - bypassWidth;
+                        bypassWidth = minimumBypassWidth;
                     }
                 }
                 // The chosen width is written back into the input configuration so later steps see
                 // the final bypass width.
-                input.InputBypassConfiguration.InitialWidth = num6;
-                bypassConfiguration = new CounterflowBypassConfiguration(physicalQuantities, inputBypassConfiguration.Type, inputBypassConfiguration.Position, inputBypassConfiguration.IsFixed, num6, num5);
+                input.InputBypassConfiguration.InitialWidth = bypassWidth;
+                bypassConfiguration = new CounterflowBypassConfiguration(physicalQuantities, inputBypassConfiguration.Type, inputBypassConfiguration.Position, inputBypassConfiguration.IsFixed, bypassWidth, bypassPressureDrop);
                 return new NordeVexOperationMessage();
             }
         }
@@ -179,14 +179,14 @@ namespace Counterflow.Calculation
         /// </summary>
         private double CalculateBypassPressureDrop(double bypassWidth, ref NordeVexInputData input)
         {
-            double num = input.IncludeDampers ? 1.8 : 1.45;
-            double num2 = currentBarometricPressure / 100.0;
-            double num3 = 273.15 + input.S_Temperature;
-            double num4 = (num2 * 100.0) / (287.0 * num3) * (1.0 - (274.0036 / num2) / 100.0);
+            double lossFactor = input.IncludeDampers ? 1.8 : 1.45;
+            double pressureHpa = currentBarometricPressure / 100.0;
+            double temperatureKelvin = 273.15 + input.S_Temperature;
+            double airDensity = (pressureHpa * 100.0) / (287.0 * temperatureKelvin) * (1.0 - (274.0036 / pressureHpa) / 100.0);
             CounterflowModels.CounterflowDimensions dimensions = input.GetExtraInput().WithoutDamperConfiguration();
             // For example, 3600 m³/h through an opening of 0.5 m × 0.2 m gives 1/0.1 = 10 m/s.
-            double num5 = input.S_Airflow / 3600.0 / ((dimensions.GetInnerWidth() / 1000.0) * (bypassWidth / 1000.0));
-            double result = ((num5 * num5) * num4 / 2.0) * num;
+            double velocity = input.S_Airflow / 3600.0 / ((dimensions.GetInnerWidth() / 1000.0) * (bypassWidth / 1000.0));
+            double result = ((velocity * velocity) * airDensity / 2.0) * lossFactor;
             return result;
         }
 
@@ -201,18 +201,18 @@ namespace Counterflow.Calculation
             try
             {
                 bool flag = true;
-                bool flag2 = side.Equals(ExchangerSide.Supply);
-                bool flag3 = input.PlatesDistance.Equals(PlatesDistance.PD_3);
-                double num = flag2 ? input.S_Airflow : input.E_Airflow;
-                double num2 = flag2 ? input.S_Temperature : input.E_Temperature;
-                double num3 = flag2 ? input.S_RelativeHumidity : input.E_RelativeHumidity;
+                bool isSupply = side.Equals(ExchangerSide.Supply);
+                bool isPD3mm = input.PlatesDistance.Equals(PlatesDistance.PD_3);
+                double airflow = isSupply ? input.S_Airflow : input.E_Airflow;
+                double temperature = isSupply ? input.S_Temperature : input.E_Temperature;
+                double relativeHumidity = isSupply ? input.S_RelativeHumidity : input.E_RelativeHumidity;
                 // The velocity is rounded to 3 decimals before it enters the polynomial, so the
                 // result does not depend on tiny input noise.
-                double num4 = flag3 ? Math.Round(CalculateFaceVelocity(num, num3, num2, input.GetExtraInput(), input.Width), 3) : Math.Round(CalculateChannelVelocity(num, num3, num2, input.GetExtraInput(), input.Width), 3);
-                double num5 = 0.0;
-                if (flag3)
+                double velocity = isPD3mm ? Math.Round(CalculateFaceVelocity(airflow, relativeHumidity, temperature, input.GetExtraInput(), input.Width), 3) : Math.Round(CalculateChannelVelocity(airflow, relativeHumidity, temperature, input.GetExtraInput(), input.Width), 3);
+                double pressureDrop = 0.0;
+                if (isPD3mm)
                 {
-                    num5 = ((((((0.9828 * Math.Pow(num4, 6.0)) - (12.882 * Math.Pow(num4, 5.0))) + (66.934 * Math.Pow(num4, 4.0))) - (176.2 * Math.Pow(num4, 3.0))) + ((260.34 * num4) * num4)) - (130.13 * num4)) + 30.639;
+                    pressureDrop = ((((((0.9828 * Math.Pow(velocity, 6.0)) - (12.882 * Math.Pow(velocity, 5.0))) + (66.934 * Math.Pow(velocity, 4.0))) - (176.2 * Math.Pow(velocity, 3.0))) + ((260.34 * velocity) * velocity)) - (130.13 * velocity)) + 30.639;
                 }
                 if (flag)
                 {
@@ -223,17 +223,17 @@ namespace Counterflow.Calculation
                                 // A non-zero polynomial result is kept. Only a zero result
                                 // (non-PD_3 plates) falls back to the power law. If the polynomial
                                 // evaluates to exactly 0, the power law would be used too.
-                                num5 = !num5.Equals(0.0) ? num5 : ((input.GetExtraInput().GetCoefficientA() * 30.0) * Math.Pow(num4, 1.4));
-                                num5 = flag3 ? (num5 * input.GetExtraInput().GetCoefficientC()) : (num5 * input.GetExtraInput().GetCoefficientB());
-                                double num6 = CalculatePressureDifferenceCorrection(input, ExchangerSide.Supply);
-                                return num5 + (num5 * num6);
+                                pressureDrop = !pressureDrop.Equals(0.0) ? pressureDrop : ((input.GetExtraInput().GetCoefficientA() * 30.0) * Math.Pow(velocity, 1.4));
+                                pressureDrop = isPD3mm ? (pressureDrop * input.GetExtraInput().GetCoefficientC()) : (pressureDrop * input.GetExtraInput().GetCoefficientB());
+                                double correction = CalculatePressureDifferenceCorrection(input, ExchangerSide.Supply);
+                                return pressureDrop + (pressureDrop * correction);
                             }
                         case ExchangerSide.Exhaust:
                             {
-                                num5 = !num5.Equals(0.0) ? num5 : ((input.GetExtraInput().GetCoefficientA() * 30.0) * Math.Pow(num4, 1.4));
-                                num5 = flag3 ? (num5 * input.GetExtraInput().GetCoefficientC()) : (num5 * input.GetExtraInput().GetCoefficientB());
-                                double num7 = CalculatePressureDifferenceCorrection(input, ExchangerSide.Exhaust);
-                                return num5 - (num5 * num7);
+                                pressureDrop = !pressureDrop.Equals(0.0) ? pressureDrop : ((input.GetExtraInput().GetCoefficientA() * 30.0) * Math.Pow(velocity, 1.4));
+                                pressureDrop = isPD3mm ? (pressureDrop * input.GetExtraInput().GetCoefficientC()) : (pressureDrop * input.GetExtraInput().GetCoefficientB());
+                                double correction = CalculatePressureDifferenceCorrection(input, ExchangerSide.Exhaust);
+                                return pressureDrop - (pressureDrop * correction);
                             }
                     }
                 }
@@ -259,19 +259,19 @@ namespace Counterflow.Calculation
             {
                 return null;
             }
-            int num = 100;
-            double num2 = 0.0;
+            int airflow = 100;
+            double pressureDrop = 0.0;
             // The copy converts values into SI units, so the search works in m³/h whatever the
             // display units are.
             NordeVexResultData data = CreateResultData(input, true);
             do
             {
-                data.S_Airflow = num;
-                data.E_Airflow = num;
-                num2 = CalculatePressureDrop(data, ExchangerSide.Supply);
-                num++;
+                data.S_Airflow = airflow;
+                data.E_Airflow = airflow;
+                pressureDrop = CalculatePressureDrop(data, ExchangerSide.Supply);
+                airflow++;
             }
-            while (num2 < input.RequiredPressureDrop);
+            while (pressureDrop < input.RequiredPressureDrop);
             input.S_Airflow = physicalQuantities.Convert(physicalQuantities.Get(PhysicalQuantityType.AIRFLOW, PhysicalQuantitiesSystem.SI), physicalQuantities.Get(PhysicalQuantityType.AIRFLOW), data.S_Airflow);
             input.E_Airflow = physicalQuantities.Convert(physicalQuantities.Get(PhysicalQuantityType.AIRFLOW, PhysicalQuantitiesSystem.SI), physicalQuantities.Get(PhysicalQuantityType.AIRFLOW), data.E_Airflow);
             // The required drop is cleared before the recursive Calculate call. Otherwise
@@ -438,24 +438,24 @@ namespace Counterflow.Calculation
         public PhysicalQuantity ConvertAirlfowToMassflow(double airflow)
         {
             double amount = physicalQuantities.Convert(physicalQuantities.Get(PhysicalQuantityType.AIRFLOW), physicalQuantities.CubicMeterPerHour, airflow);
-            double num2 = amount * CalculateStandardAirDensity();
+            double massflow = amount * CalculateStandardAirDensity();
             return new PhysicalQuantity
             {
                 Measure = physicalQuantities.Get(PhysicalQuantityType.MASSFLOW),
                 Type = PhysicalQuantityType.MASSFLOW,
-                Value = physicalQuantities.Convert(physicalQuantities.KilogramPerHour, physicalQuantities.Get(PhysicalQuantityType.MASSFLOW), num2)
+                Value = physicalQuantities.Convert(physicalQuantities.KilogramPerHour, physicalQuantities.Get(PhysicalQuantityType.MASSFLOW), massflow)
             };
         }
 
         public PhysicalQuantity ConvertMassflowToAirlfow(double massflow)
         {
             double amount = physicalQuantities.Convert(physicalQuantities.Get(PhysicalQuantityType.MASSFLOW), physicalQuantities.KilogramPerHour, massflow);
-            double num2 = amount / CalculateStandardAirDensity();
+            double airflow = amount / CalculateStandardAirDensity();
             return new PhysicalQuantity
             {
                 Measure = physicalQuantities.Get(PhysicalQuantityType.AIRFLOW),
                 Type = PhysicalQuantityType.AIRFLOW,
-                Value = physicalQuantities.Convert(physicalQuantities.CubicMeterPerHour, physicalQuantities.Get(PhysicalQuantityType.AIRFLOW), num2)
+                Value = physicalQuantities.Convert(physicalQuantities.CubicMeterPerHour, physicalQuantities.Get(PhysicalQuantityType.AIRFLOW), airflow)
             };
         }
 
@@ -625,10 +625,10 @@ namespace Counterflow.Calculation
             }
             if ((input.S_Massflow > 0.0) && (input.E_Massflow > 0.0))
             {
-                PhysicalQuantity physicalQuantity = ConvertMassflowToAirlfow(input.S_Massflow);
-                PhysicalQuantity physicalQuantity2 = ConvertMassflowToAirlfow(input.E_Massflow);
-                input.S_Airflow = physicalQuantity.Value;
-                input.E_Airflow = physicalQuantity2.Value;
+                PhysicalQuantity supplyAirflow = ConvertMassflowToAirlfow(input.S_Massflow);
+                PhysicalQuantity exhaustAirflow = ConvertMassflowToAirlfow(input.E_Massflow);
+                input.S_Airflow = supplyAirflow.Value;
+                input.E_Airflow = exhaustAirflow.Value;
             }
             NordeVexResultData resultData = CreateResultData(input, true);
             NordeVexOperationMessage resultMessage = CalculateResult(ref resultData);
@@ -652,7 +652,7 @@ namespace Counterflow.Calculation
                 }
             }
             NordeVexMResultData measuredResult = CreateMeasuredResult(resultData);
-            bool flag = false;
+            bool velocityTooHigh = false;
             if (resultData.HeatExchangerDimensions.BlocksCount > 1)
             {
                 if (raiseEvent)
@@ -662,9 +662,9 @@ namespace Counterflow.Calculation
             }
             if ((resultData.DS_VelocityFace > 5.0) || (resultData.DE_VelocityFace > 5.0))
             {
-                flag = true;
-                PhysicalQuantity physicalQuantity3 = physicalQuantities.ConvertToPhysicalQuantity(physicalQuantities.MeterPerSecond, physicalQuantities.Get(PhysicalQuantityType.SPEED), 5.0, PhysicalQuantityType.UNDEFINED);
-                message = messageRegistry.GetOrCreateMessage(MessageCode.CEC_ERROR_CODE_15, new object[] { physicalQuantity3.ToString(2) });
+                velocityTooHigh = true;
+                PhysicalQuantity maximumVelocity = physicalQuantities.ConvertToPhysicalQuantity(physicalQuantities.MeterPerSecond, physicalQuantities.Get(PhysicalQuantityType.SPEED), 5.0, PhysicalQuantityType.UNDEFINED);
+                message = messageRegistry.GetOrCreateMessage(MessageCode.CEC_ERROR_CODE_15, new object[] { maximumVelocity.ToString(2) });
                 if (raiseEvent)
                 {
                     PublishMessage(message);
@@ -681,7 +681,7 @@ namespace Counterflow.Calculation
             {
                 PublishMessage(message);
             }
-            if (flag)
+            if (velocityTooHigh)
             {
                 return null;
             }
@@ -730,59 +730,59 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = 0.0;
-                int num2 = 1;
+                double blockWidth = 0.0;
+                int blockCount = 1;
                 List<double> list = new List<double>();
                 CounterflowBypassConfiguration resultBypassConfiguration = resultData.ResultBypassConfiguration;
                 double widthCorrectionFactor = input.GetExtraInput().GetCoefficientG();
-                double value = (resultBypassConfiguration != null) ? physicalQuantities.ConvertToPhysicalQuantity(physicalQuantities.Get(PhysicalQuantityType.LENGTH), physicalQuantities.Millimeter, resultBypassConfiguration.Width.Value, PhysicalQuantityType.UNDEFINED).Round(0) : 0.0;
-                double num3 = Math.Round(input.Width, 0);
-                if (num3 < input.GetExtraInput().GetMinimumWidth())
+                double bypassWidth = (resultBypassConfiguration != null) ? physicalQuantities.ConvertToPhysicalQuantity(physicalQuantities.Get(PhysicalQuantityType.LENGTH), physicalQuantities.Millimeter, resultBypassConfiguration.Width.Value, PhysicalQuantityType.UNDEFINED).Round(0) : 0.0;
+                double totalWidth = Math.Round(input.Width, 0);
+                if (totalWidth < input.GetExtraInput().GetMinimumWidth())
                 {
                     return SendMessage(MessageCode.CEC_ERROR_CODE_6, new object[]
                      {
                          resultData.Model.MinimumWidth.ToString(4)
                      });
                 }
-                if (num3 > 10000.0)
+                if (totalWidth > 10000.0)
                 {
                     return SendMessage(MessageCode.CEC_ERROR_CODE_18, new object[]
                      {
                          MaximumHeatExchangerTotalWidth.ToString(4)
                      });
                 }
-                int num4 = 1;
+                int tolerance = 1;
                 while (true)
                 {
-                    // With num4 = 1 this accepts a split when ceiling(per-block × count) is within
+                    // With tolerance = 1 this accepts a split when ceiling(per-block × count) is within
                     // 1 mm of the total. For example, 3000 mm with a 1200 mm maximum gives 3
                     // blocks of 1000 mm.
-                    num = num3 / num2;
-                    if (num <= resultData.Model.GetMaximumWidth() && Math.Abs(Math.Ceiling(num * num2) - num3) < num4)
+                    blockWidth = totalWidth / blockCount;
+                    if (blockWidth <= resultData.Model.GetMaximumWidth() && Math.Abs(Math.Ceiling(blockWidth * blockCount) - totalWidth) < tolerance)
                     {
                         break;
                     }
-                    num2 = ++num2;
+                    blockCount = ++blockCount;
                 }
                 if (resultData.IncludeBypass && resultData.ResultBypassConfiguration != null && resultData.ResultBypassConfiguration.Position.Equals(BypassPosition.C))
                 {
-                    if (num3 <= input.GetExtraInput().GetMaximumWidth())
+                    if (totalWidth <= input.GetExtraInput().GetMaximumWidth())
                     {
-                        num2 = 2;
-                        num = num3 / num2;
-                        list.Add(num);
-                        list.Add(num);
+                        blockCount = 2;
+                        blockWidth = totalWidth / blockCount;
+                        list.Add(blockWidth);
+                        list.Add(blockWidth);
                     }
                     else
                     {
                         // When the width exceeds the maximum, whole maximum-width blocks are
-                        // added, and any remainder is split into two equal end blocks. num7 is not
+                        // added, and any remainder is split into two equal end blocks. fullBlocks is not
                         // rounded down, so a fractional count adds one extra loop pass.
-                        double num5 = num3 / input.GetExtraInput().GetMaximumWidth();
-                        double num6 = num5 % 2.0;
-                        double num7 = num5 - num6;
-                        double item = num6 * input.GetExtraInput().GetMaximumWidth() / 2.0;
-                        for (int i = 0; i < num7; i++)
+                        double maximumWidthBlocks = totalWidth / input.GetExtraInput().GetMaximumWidth();
+                        double remainderBlocks = maximumWidthBlocks % 2.0;
+                        double fullBlocks = maximumWidthBlocks - remainderBlocks;
+                        double item = remainderBlocks * input.GetExtraInput().GetMaximumWidth() / 2.0;
+                        for (int i = 0; i < fullBlocks; i++)
                         {
                             list.Add(input.GetExtraInput().GetMaximumWidth());
                         }
@@ -795,17 +795,17 @@ namespace Counterflow.Calculation
                 }
                 else
                 {
-                    for (int j = 0; j < num2; j++)
+                    for (int j = 0; j < blockCount; j++)
                     {
-                        list.Add(num);
+                        list.Add(blockWidth);
                     }
                 }
                 // From here on the input width carries the G correction, and the result keeps the
                 // uncorrected width.
-                input.Width = num3 * widthCorrectionFactor;
-                resultData.Width = num3;
+                input.Width = totalWidth * widthCorrectionFactor;
+                resultData.Width = totalWidth;
                 CounterflowModels.CounterflowDimensions modelDimensions = input.GetExtraInput().WithDampersConfiguration(input.InputBypassConfiguration?.InputDampersConfiguration);
-                resultData.HeatExchangerDimensions = new NORLELIN.Dimensions.CounterflowDimensions(physicalQuantities, modelDimensions, resultData.Width, value, list.ToArray());
+                resultData.HeatExchangerDimensions = new NORLELIN.Dimensions.CounterflowDimensions(physicalQuantities, modelDimensions, resultData.Width, bypassWidth, list.ToArray());
                 return NordeVexOperationMessage.CreateEmpty();
             }
             catch (Exception e)
@@ -830,22 +830,22 @@ namespace Counterflow.Calculation
             {
                 return SendMessage(MessageCode.CEC_ERROR_CODE_17, new object[0]);
             }
-            int num = 1;
+            int sectionCount = 1;
             double totalWidth = resultData.HeatExchangerDimensions.totalWidthMillimeters;
-            double num2 = 0.0;
+            double sectionWidth = 0.0;
             List<double> list = new List<double>();
             while (true)
             {
-                num2 = totalWidth / num;
-                if (num2 <= 2500.0 && num2 * num == totalWidth)
+                sectionWidth = totalWidth / sectionCount;
+                if (sectionWidth <= 2500.0 && sectionWidth * sectionCount == totalWidth)
                 {
                     break;
                 }
-                num = ++num;
+                sectionCount = ++sectionCount;
             }
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < sectionCount; i++)
             {
-                list.Add(num2);
+                list.Add(sectionWidth);
             }
             if (resultData.ResultBypassConfiguration == null)
             {
@@ -895,10 +895,10 @@ namespace Counterflow.Calculation
             messaggio = null;
             if (input != null)
             {
-                double num = (input.S_Airflow > 0.0) ? input.S_Airflow : ConvertMassflowToAirlfow(input.S_Massflow).Value;
-                double num2 = (input.E_Airflow > 0.0) ? input.E_Airflow : ConvertMassflowToAirlfow(input.E_Massflow).Value;
-                double num3 = Math.Abs(num2 / num);
-                if (num3 < 0.5 || num3 > 1.55)
+                double supplyAirflow = (input.S_Airflow > 0.0) ? input.S_Airflow : ConvertMassflowToAirlfow(input.S_Massflow).Value;
+                double exhaustAirflow = (input.E_Airflow > 0.0) ? input.E_Airflow : ConvertMassflowToAirlfow(input.E_Massflow).Value;
+                double ratio = Math.Abs(exhaustAirflow / supplyAirflow);
+                if (ratio < 0.5 || ratio > 1.55)
                 {
                     messaggio = SendMessage(MessageCode.CEC_ERROR_CODE_20, new object[]
                      {
@@ -961,12 +961,12 @@ namespace Counterflow.Calculation
                 }
                 if (inputData.S_Temperature < -40.0 || inputData.E_Temperature < -40.0 || inputData.S_Temperature > 80.0 || inputData.E_Temperature > 80.0)
                 {
-                    PhysicalQuantity physicalQuantity = physicalQuantities.ConvertToPhysicalQuantity(physicalQuantities.Celsius, physicalQuantities.Get(PhysicalQuantityType.TEMPERATURE), -40.0, PhysicalQuantityType.UNDEFINED);
-                    PhysicalQuantity physicalQuantity2 = physicalQuantities.ConvertToPhysicalQuantity(physicalQuantities.Celsius, physicalQuantities.Get(PhysicalQuantityType.TEMPERATURE), 80.0, PhysicalQuantityType.UNDEFINED);
+                    PhysicalQuantity minimumTemperature = physicalQuantities.ConvertToPhysicalQuantity(physicalQuantities.Celsius, physicalQuantities.Get(PhysicalQuantityType.TEMPERATURE), -40.0, PhysicalQuantityType.UNDEFINED);
+                    PhysicalQuantity maximumTemperature = physicalQuantities.ConvertToPhysicalQuantity(physicalQuantities.Celsius, physicalQuantities.Get(PhysicalQuantityType.TEMPERATURE), 80.0, PhysicalQuantityType.UNDEFINED);
                     return SendMessage(MessageCode.CEC_ERROR_CODE_8, new object[]
                      {
-                        physicalQuantity.ToString(2),
-                        physicalQuantity2.ToString(2)
+                        minimumTemperature.ToString(2),
+                        maximumTemperature.ToString(2)
                      });
                 }
                 if (inputData.S_RelativeHumidity < 0.0 || inputData.E_RelativeHumidity < 0.0 || inputData.S_RelativeHumidity > 100.0 || inputData.E_RelativeHumidity > 100.0)
@@ -979,10 +979,10 @@ namespace Counterflow.Calculation
                 }
                 if (inputData.S_Airflow < 1.0 || inputData.E_Airflow < 1.0)
                 {
-                    PhysicalQuantity physicalQuantity3 = physicalQuantities.ConvertToPhysicalQuantity(physicalQuantities.CubicMeterPerHour, physicalQuantities.Get(PhysicalQuantityType.AIRFLOW), 1.0, PhysicalQuantityType.UNDEFINED);
+                    PhysicalQuantity minimumAirflow = physicalQuantities.ConvertToPhysicalQuantity(physicalQuantities.CubicMeterPerHour, physicalQuantities.Get(PhysicalQuantityType.AIRFLOW), 1.0, PhysicalQuantityType.UNDEFINED);
                     return SendMessage(MessageCode.CEC_ERROR_CODE_10, new object[]
                      {
-                         physicalQuantity3.ToString(0)
+                         minimumAirflow.ToString(0)
                      });
                 }
                 if (inputData.IncludePlasticStripHandle && !inputData.GetExtraInput().CanBeEquippedPlasticStripHandle)
@@ -1023,9 +1023,9 @@ namespace Counterflow.Calculation
                 }
                 resultData.IS_ActualAirflow = CalculateActualAirflow(inputData.S_Airflow, inputData.S_RelativeHumidity, inputData.S_Temperature, inputData.UseStandardAirflow);
                 resultData.IE_ActualAirflow = CalculateActualAirflow(inputData.E_Airflow, inputData.E_RelativeHumidity, inputData.E_Temperature, inputData.UseStandardAirflow);
-                double num2 = CalculateStandardAirDensity();
-                resultData.IS_Massflow = (inputData.UseStandardAirflow ? (resultData.IS_StandardAirflow * num2) : (resultData.IS_ActualAirflow * num2));
-                resultData.IE_Massflow = (inputData.UseStandardAirflow ? (resultData.IE_StandardAirflow * num2) : (resultData.IE_ActualAirflow * num2));
+                double airDensity = CalculateStandardAirDensity();
+                resultData.IS_Massflow = (inputData.UseStandardAirflow ? (resultData.IS_StandardAirflow * airDensity) : (resultData.IS_ActualAirflow * airDensity));
+                resultData.IE_Massflow = (inputData.UseStandardAirflow ? (resultData.IE_StandardAirflow * airDensity) : (resultData.IE_ActualAirflow * airDensity));
                 resultData.IS_WaterContentBeforeHeatExchange = CalculateHumidityRatio(inputData.S_Temperature, inputData.S_RelativeHumidity) * 1000.0;
                 resultData.IE_WaterContentBeforeHeatExchange = CalculateHumidityRatio(inputData.E_Temperature, inputData.E_RelativeHumidity) * 1000.0;
                 resultData.IS_EnthalpyBeforeHeatExchange = CalculateEnthalpy(inputData.S_Temperature, inputData.S_RelativeHumidity);
@@ -1132,29 +1132,29 @@ namespace Counterflow.Calculation
             double efficiencyA = 70.9;
             double efficiencyB = 63.9;
             double efficiencyC = 54.9;
-            double num = (resultData.IS_StandardAirflow > resultData.IE_StandardAirflow) ? resultData.IS_StandardAirflow : resultData.IE_StandardAirflow;
+            double airflow = (resultData.IS_StandardAirflow > resultData.IE_StandardAirflow) ? resultData.IS_StandardAirflow : resultData.IE_StandardAirflow;
             NordeVexInputData testInput = input.Clone() as NordeVexInputData;
             testInput.S_Temperature = 5.0;
             testInput.E_Temperature = 25.0;
-            testInput.S_Airflow = (testInput.E_Airflow = num);
+            testInput.S_Airflow = (testInput.E_Airflow = airflow);
             testInput.S_RelativeHumidity = 60.0;
             testInput.E_RelativeHumidity = 0.0;
             testInput.UseStandardAirflow = true;
-            double num2 = CalculateDryEfficiency(testInput, ExchangerSide.Supply);
-            double num3 = CalculatePressureDrop(testInput, ExchangerSide.Supply);
-            double num4 = CalculatePressureDrop(testInput, ExchangerSide.Exhaust);
-            double num5 = num * summer_w_k;
+            double dryEfficiency = CalculateDryEfficiency(testInput, ExchangerSide.Supply);
+            double supplyPressureDrop = CalculatePressureDrop(testInput, ExchangerSide.Supply);
+            double exhaustPressureDrop = CalculatePressureDrop(testInput, ExchangerSide.Exhaust);
+            double massflow = airflow * summer_w_k;
             // The supply outlet temperature at test conditions. For example, at 80 % efficiency:
             // 20 × 0.8 + 5 = 21 °C.
-            double num6 = (summer_qin_t - summer_t) * (num2 / 100.0) + summer_t;
-            double num7 = num5 * 1.004 * (num6 - summer_t) / 3600.0;
-            double calore = num7;
-            double num8 = num3 + num4;
-            double num9 = num / 3600.0;
-            double num10 = num8 * num9 * 1.0 / summer_Phi / 1000.0;
-            double num11 = calore / num10;
-            double num12 = num2 / 100.0;
-            efficienza = Math.Round((1.0 - 1.0 / num11) * num12 * 100.0, 2);
+            double outletTemperature = (summer_qin_t - summer_t) * (dryEfficiency / 100.0) + summer_t;
+            double heat = massflow * 1.004 * (outletTemperature - summer_t) / 3600.0;
+            double calore = heat;
+            double totalPressureDrop = supplyPressureDrop + exhaustPressureDrop;
+            double airflowPerSecond = airflow / 3600.0;
+            double fanPower = totalPressureDrop * airflowPerSecond * 1.0 / summer_Phi / 1000.0;
+            double heatToPowerRatio = calore / fanPower;
+            double dryEfficiencyFraction = dryEfficiency / 100.0;
+            efficienza = Math.Round((1.0 - 1.0 / heatToPowerRatio) * dryEfficiencyFraction * 100.0, 2);
             return ((efficienza <= efficiencyA) ? ((efficienza <= efficiencyB) ? ((efficienza <= efficiencyC) ? EnergyEfficiencyClass.H4 : EnergyEfficiencyClass.H3) : EnergyEfficiencyClass.H2) : EnergyEfficiencyClass.H1);
         }
 
@@ -1193,25 +1193,25 @@ namespace Counterflow.Calculation
         {
             StringBuilder stringBuilder = new StringBuilder();
             string str = deviceInput.PlatesDistance.Equals(PlatesDistance.PD_3) ? LocalizedStrings.GetString(4676) : string.Empty;
-            string value = string.Format(LocalizedStrings.GetString(4684), new object[]
+            string modelCode = string.Format(LocalizedStrings.GetString(4684), new object[]
              {
                  deviceInfo.Model.Prefix,
                  str,
                  deviceInfo.Model.Number,
                  Math.Round(deviceInfo.Width, 0)
              });
-            stringBuilder.Append(value);
+            stringBuilder.Append(modelCode);
             DescriptionCodeFieldAttribute attribute = deviceInfo.MaterialType.GetAttribute<DescriptionCodeFieldAttribute>();
             if (attribute != null && attribute.IsIncludeToDescriptionCode)
             {
                 stringBuilder.Append(string.Format(LocalizedStrings.GetString(4716), attribute.Prefix));
             }
-            string value2 = deviceInfo.IncludePlasticStripHandle ? LocalizedStrings.GetString(4728) : string.Empty;
-            string value3 = deviceInfo.IncludeInnerSealing ? LocalizedStrings.GetString(4734) : string.Empty;
-            string value4 = deviceInfo.IncludeAntibacterialTreatment ? LocalizedStrings.GetString(4740) : string.Empty;
-            if (!string.IsNullOrEmpty(value2) || !string.IsNullOrEmpty(value3) || !string.IsNullOrEmpty(value4))
+            string stripHandleCode = deviceInfo.IncludePlasticStripHandle ? LocalizedStrings.GetString(4728) : string.Empty;
+            string innerSealingCode = deviceInfo.IncludeInnerSealing ? LocalizedStrings.GetString(4734) : string.Empty;
+            string antibacterialCode = deviceInfo.IncludeAntibacterialTreatment ? LocalizedStrings.GetString(4740) : string.Empty;
+            if (!string.IsNullOrEmpty(stripHandleCode) || !string.IsNullOrEmpty(innerSealingCode) || !string.IsNullOrEmpty(antibacterialCode))
             {
-                stringBuilder.Append(string.Format(LocalizedStrings.GetString(4746), value2, value3, value4));
+                stringBuilder.Append(string.Format(LocalizedStrings.GetString(4746), stripHandleCode, innerSealingCode, antibacterialCode));
             }
             if (deviceInfo.ResultBypassConfiguration != null)
             {
