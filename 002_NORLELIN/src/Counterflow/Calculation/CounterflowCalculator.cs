@@ -1228,17 +1228,17 @@ namespace Counterflow.Calculation
         {
             try
             {
-                bool flag = side.Equals(ExchangerSide.Supply);
-                double num = 0.0;
+                bool isSupply = side.Equals(ExchangerSide.Supply);
+                double condensation = 0.0;
                 if (input.Season.Equals(Season.WINTER))
                 {
                     switch (side)
                     {
                         case ExchangerSide.Supply:
-                            num = 0.0;
+                            condensation = 0.0;
                             break;
                         case ExchangerSide.Exhaust:
-                            num = CalculateCondensateFlow(input, side);
+                            condensation = CalculateCondensateFlow(input, side);
                             break;
                     }
                 }
@@ -1247,14 +1247,14 @@ namespace Counterflow.Calculation
                     switch (side)
                     {
                         case ExchangerSide.Supply:
-                            num = CalculateCondensateFlow(input, side);
+                            condensation = CalculateCondensateFlow(input, side);
                             break;
                         case ExchangerSide.Exhaust:
-                            num = 0.0;
+                            condensation = 0.0;
                             break;
                     }
                 }
-                return flag ? (num * 1.0) : (num * -1.0);
+                return isSupply ? (condensation * 1.0) : (condensation * -1.0);
             }
             catch (Exception e)
             {
@@ -1267,9 +1267,9 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = CalculateDryEfficiency(input, ExchangerSide.Supply);
-                double num2 = ((input.E_Temperature - input.S_Temperature) * (num / 100.0)) + input.S_Temperature;
-                return (gm * (num2 - taEta) * 1.004) / 3600.0;
+                double dryEfficiency = CalculateDryEfficiency(input, ExchangerSide.Supply);
+                double outletTemperature = ((input.E_Temperature - input.S_Temperature) * (dryEfficiency / 100.0)) + input.S_Temperature;
+                return (gm * (outletTemperature - taEta) * 1.004) / 3600.0;
             }
             catch (Exception e)
             {
@@ -1354,25 +1354,25 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = 0.0;
-                bool flag = input.Season.Equals(Season.WINTER);
-                bool flag2 = side.Equals(ExchangerSide.Supply);
-                if (flag)
+                double condensingEfficiency = 0.0;
+                bool isWinter = input.Season.Equals(Season.WINTER);
+                bool isSupply = side.Equals(ExchangerSide.Supply);
+                if (isWinter)
                 {
-                    num = (flag2 ? CalculateCondensingEfficiencyGain(input, side) : CalculateCondensingEfficiency(input, side));
+                    condensingEfficiency = (isSupply ? CalculateCondensingEfficiencyGain(input, side) : CalculateCondensingEfficiency(input, side));
                 }
                 else
                 {
-                    num = (flag2 ? CalculateCondensingEfficiency(input, side) : CalculateCondensingEfficiencyGain(input, side));
+                    condensingEfficiency = (isSupply ? CalculateCondensingEfficiency(input, side) : CalculateCondensingEfficiencyGain(input, side));
                 }
-                if (num.Equals(0.0))
+                if (condensingEfficiency.Equals(0.0))
                 {
                     return CalculateDryEfficiency(input, side);
                 }
-                double num2 = num * input.GetExtraInput().GetCoefficientE() / 100.0;
-                double num3 = num + num2;
-                double num4 = (num3 > 100.0) ? 100.0 : num3;
-                return Math.Round(num4, 1);
+                double correction = condensingEfficiency * input.GetExtraInput().GetCoefficientE() / 100.0;
+                double correctedEfficiency = condensingEfficiency + correction;
+                double cappedEfficiency = (correctedEfficiency > 100.0) ? 100.0 : correctedEfficiency;
+                return Math.Round(cappedEfficiency, 1);
             }
             catch (Exception e)
             {
@@ -1385,14 +1385,14 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = ExchangerSide.Exhaust.Equals(side) ? input.E_Airflow : input.S_Airflow;
-                double num2 = ExchangerSide.Exhaust.Equals(side) ? input.E_Temperature : input.S_Temperature;
-                double num3 = ExchangerSide.Exhaust.Equals(side) ? input.E_RelativeHumidity : input.S_RelativeHumidity;
-                double num4 = CalculateHumidityRatio(num2, num3);
-                double num5 = CalculateOutletHumidityRatio(input, side);
-                double num6 = CalculateDryAirMassflow(num, num3, num2);
-                double num7 = (num4 - num5) * num6;
-                return num7;
+                double airflow = ExchangerSide.Exhaust.Equals(side) ? input.E_Airflow : input.S_Airflow;
+                double temperature = ExchangerSide.Exhaust.Equals(side) ? input.E_Temperature : input.S_Temperature;
+                double relativeHumidity = ExchangerSide.Exhaust.Equals(side) ? input.E_RelativeHumidity : input.S_RelativeHumidity;
+                double inletHumidityRatio = CalculateHumidityRatio(temperature, relativeHumidity);
+                double outletHumidityRatio = CalculateOutletHumidityRatio(input, side);
+                double dryAirMassflow = CalculateDryAirMassflow(airflow, relativeHumidity, temperature);
+                double condensateFlow = (inletHumidityRatio - outletHumidityRatio) * dryAirMassflow;
+                return condensateFlow;
             }
             catch (Exception e)
             {
@@ -1411,29 +1411,29 @@ namespace Counterflow.Calculation
             {
                 return 0.0;
             }
-            bool flag = input.PressureDifference < 0.0;
-            double num = Math.Abs(input.PressureDifference);
-            double num2 = 0.0;
-            if (num > 200.0)
+            bool isNegative = input.PressureDifference < 0.0;
+            double pressureDifference = Math.Abs(input.PressureDifference);
+            double correction = 0.0;
+            if (pressureDifference > 200.0)
             {
                 if (side == ExchangerSide.Supply)
                 {
-                    double num3 = 2E-14 * Math.Pow(num, 5.0) - 7E-11 * Math.Pow(num, 4.0) + 6E-08 * Math.Pow(num, 3.0) + 3E-05 * Math.Pow(num, 2.0) - 0.0246 * num + 208.32;
-                    num3 = Math.Round(num3);
-                    num2 = 1.0 - 205.0 / num3;
+                    double fit = 2E-14 * Math.Pow(pressureDifference, 5.0) - 7E-11 * Math.Pow(pressureDifference, 4.0) + 6E-08 * Math.Pow(pressureDifference, 3.0) + 3E-05 * Math.Pow(pressureDifference, 2.0) - 0.0246 * pressureDifference + 208.32;
+                    fit = Math.Round(fit);
+                    correction = 1.0 - 205.0 / fit;
                 }
                 else
                 {
-                    double num4 = -2E-14 * Math.Pow(num, 5.0) + 7E-11 * Math.Pow(num, 4.0) - 6E-08 * Math.Pow(num, 3.0) - 3E-05 * Math.Pow(num, 2.0) + 0.0246 * num + 201.68;
-                    num4 = Math.Round(num4);
-                    num2 = 1.0 - num4 / 205.0;
+                    double fit = -2E-14 * Math.Pow(pressureDifference, 5.0) + 7E-11 * Math.Pow(pressureDifference, 4.0) - 6E-08 * Math.Pow(pressureDifference, 3.0) - 3E-05 * Math.Pow(pressureDifference, 2.0) + 0.0246 * pressureDifference + 201.68;
+                    fit = Math.Round(fit);
+                    correction = 1.0 - fit / 205.0;
                 }
             }
-            if (!flag)
+            if (!isNegative)
             {
-                return num2;
+                return correction;
             }
-            return num2 * -1.0;
+            return correction * -1.0;
         }
 
         /// <summary>
@@ -1444,9 +1444,9 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = CalculateActualAirflow(portata, humidityPercent, temperatureDegree, true);
-                double num2 = ((num / (larghezza / 1000.0 * (device.GetInnerWidth() / 1000.0))) / 3600.0);
-                return num2;
+                double actualAirflow = CalculateActualAirflow(portata, humidityPercent, temperatureDegree, true);
+                double velocity = ((actualAirflow / (larghezza / 1000.0 * (device.GetInnerWidth() / 1000.0))) / 3600.0);
+                return velocity;
             }
             catch (Exception e)
             {
@@ -1473,18 +1473,18 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = CalculateOutletTemperature(input, side);
-                double num2 = CalculateOutletTemperatureKelvin(input, side);
-                if (num > 0.0)
+                double outletTemperature = CalculateOutletTemperature(input, side);
+                double outletTemperatureKelvin = CalculateOutletTemperatureKelvin(input, side);
+                if (outletTemperature > 0.0)
                 {
                     // Saturation over water above 0 °C and over ice at or below. The result is
                     // scaled by the barometric pressure, so the formula gives a fraction of
                     // ambient pressure.
-                    double num3 = currentBarometricPressure * Math.Pow(10.0, 20.82648355 - (2948.997118 / num2) - (5.02808 * Math.Log10(num2)) - (29811.33781 * Math.Pow(10.0, -num2 / 32.923061)) + (25.21934913 * Math.Pow(10.0, -1302.8503 / num2)));
-                    return num3;
+                    double waterSaturationPressure = currentBarometricPressure * Math.Pow(10.0, 20.82648355 - (2948.997118 / outletTemperatureKelvin) - (5.02808 * Math.Log10(outletTemperatureKelvin)) - (29811.33781 * Math.Pow(10.0, -outletTemperatureKelvin / 32.923061)) + (25.21934913 * Math.Pow(10.0, -1302.8503 / outletTemperatureKelvin)));
+                    return waterSaturationPressure;
                 }
-                double num4 = currentBarometricPressure * Math.Pow(10.0, -0.935424358 - (2484.919038 / num2) + (3.56654 * Math.Log10(num2)) - num2 / 311.5359305);
-                return num4;
+                double iceSaturationPressure = currentBarometricPressure * Math.Pow(10.0, -0.935424358 - (2484.919038 / outletTemperatureKelvin) + (3.56654 * Math.Log10(outletTemperatureKelvin)) - outletTemperatureKelvin / 311.5359305);
+                return iceSaturationPressure;
             }
             catch (Exception e)
             {
@@ -1497,16 +1497,16 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = CalculateOutletHumidityRatio(input, side);
-                double num2 = CalculateOutletSaturationPressure(input, side);
+                double humidityRatio = CalculateOutletHumidityRatio(input, side);
+                double saturationPressure = CalculateOutletSaturationPressure(input, side);
                 // Relative humidity from the humidity ratio w, using the vapour pressure pw =
                 // w·p/(w + 0.62198). It is clamped at 100.
-                double num3 = 100.0 * (num * currentBarometricPressure / (num + 0.62198) / num2);
-                if (num3 > 100.0)
+                double relativeHumidity = 100.0 * (humidityRatio * currentBarometricPressure / (humidityRatio + 0.62198) / saturationPressure);
+                if (relativeHumidity > 100.0)
                 {
-                    num3 = 100.0;
+                    relativeHumidity = 100.0;
                 }
-                return num3;
+                return relativeHumidity;
             }
             catch (Exception e)
             {
@@ -1886,9 +1886,9 @@ namespace Counterflow.Calculation
             {
                 // The standard reference is 20 °C at 40 %. The flow is scaled by 1.2 over the
                 // density at the given state.
-                double num = standard ? CalculateAirDensity(20.0, 40.0) : CalculateAirDensity(temperatureDegree, humidityPercent);
-                double num2 = (portataM3hCentogradi * 1.2) / num;
-                return num2;
+                double airDensity = standard ? CalculateAirDensity(20.0, 40.0) : CalculateAirDensity(temperatureDegree, humidityPercent);
+                double actualAirflow = (portataM3hCentogradi * 1.2) / airDensity;
+                return actualAirflow;
             }
             catch (Exception e)
             {
@@ -1899,10 +1899,10 @@ namespace Counterflow.Calculation
 
         private double CalculateStandardAirDensity()
         {
-            double num = currentBarometricPressure / 100.0;
+            double pressureHpa = currentBarometricPressure / 100.0;
             // Standard density with the pressure in Pa. At 101325 Pa this is about 1.2 × (1 −
             // 0.0027) ≈ 1.20 kg/m³.
-            double result = currentBarometricPressure / 84134.04999999999 * (1.0 - 274.0036 / num / 1000.0);
+            double result = currentBarometricPressure / 84134.04999999999 * (1.0 - 274.0036 / pressureHpa / 1000.0);
             return result;
         }
 
@@ -1910,15 +1910,15 @@ namespace Counterflow.Calculation
         {
             try
             {
-                bool flag = ExchangerSide.Exhaust.Equals(side);
-                double num = flag ? input.E_Airflow : input.S_Airflow;
-                double num2 = flag ? input.E_Temperature : input.S_Temperature;
-                double num3 = flag ? input.E_RelativeHumidity : input.S_RelativeHumidity;
-                double num4 = CalculateHumidityRatio(num2, num3);
-                double num5 = CalculateOutletTemperatureKelvin(input, side);
-                double num6 = CalculateStandardAirDensity();
-                double num7 = num * num6;
-                double result = num7 / (currentBarometricPressure * (1.0 + num4) / (1.0 + 1.6078 * num4) / (287.055 * num5));
+                bool isExhaust = ExchangerSide.Exhaust.Equals(side);
+                double airflow = isExhaust ? input.E_Airflow : input.S_Airflow;
+                double temperature = isExhaust ? input.E_Temperature : input.S_Temperature;
+                double relativeHumidity = isExhaust ? input.E_RelativeHumidity : input.S_RelativeHumidity;
+                double humidityRatio = CalculateHumidityRatio(temperature, relativeHumidity);
+                double outletTemperatureKelvin = CalculateOutletTemperatureKelvin(input, side);
+                double standardAirDensity = CalculateStandardAirDensity();
+                double massflow = airflow * standardAirDensity;
+                double result = massflow / (currentBarometricPressure * (1.0 + humidityRatio) / (1.0 + 1.6078 * humidityRatio) / (287.055 * outletTemperatureKelvin));
                 return result;
             }
             catch (Exception e)
@@ -1932,8 +1932,8 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = CalculateDryOutletTemperature(input, side);
-                double result = 273.15 + num;
+                double dryOutletTemperature = CalculateDryOutletTemperature(input, side);
+                double result = 273.15 + dryOutletTemperature;
                 return result;
             }
             catch (Exception e)
@@ -1947,8 +1947,8 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = CalculateOutletTemperature(input, side);
-                double result = 273.15 + num;
+                double outletTemperature = CalculateOutletTemperature(input, side);
+                double result = 273.15 + outletTemperature;
                 return result;
             }
             catch (Exception e)
@@ -1962,18 +1962,18 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = 0.0;
-                bool flag = side.Equals(ExchangerSide.Supply);
-                double num2 = CalculateWetEfficiency(input, side);
-                if (flag)
+                double outletTemperature = 0.0;
+                bool isSupply = side.Equals(ExchangerSide.Supply);
+                double wetEfficiency = CalculateWetEfficiency(input, side);
+                if (isSupply)
                 {
-                    num = (input.E_Temperature - input.S_Temperature) * (num2 / 100.0) + input.S_Temperature;
+                    outletTemperature = (input.E_Temperature - input.S_Temperature) * (wetEfficiency / 100.0) + input.S_Temperature;
                 }
                 else
                 {
-                    num = input.E_Temperature - num2 / 100.0 * (input.E_Temperature - input.S_Temperature);
+                    outletTemperature = input.E_Temperature - wetEfficiency / 100.0 * (input.E_Temperature - input.S_Temperature);
                 }
-                return num;
+                return outletTemperature;
             }
             catch (Exception e)
             {
@@ -2044,12 +2044,12 @@ namespace Counterflow.Calculation
                             {
                                 return 1.0;
                             }
-                            double num = CalculateDewPointDifference(input);
+                            double dewPointDifference = CalculateDewPointDifference(input);
                             // An empirical wet-gain factor in the warm-air relative humidity and
                             // the dew-point margin over the cold inlet.
                             // CalculateCondensationFactor clamps it to 0–0.25. At 100 °C or above
                             // the raw factor is fixed at 1.
-                            double result = (-0.0025 * input.E_RelativeHumidity + 1.15) * input.E_RelativeHumidity / 100.0 * 0.041666666666666664 * (num - 0.0028 * Math.Pow(100.0 - input.E_RelativeHumidity, 2.0));
+                            double result = (-0.0025 * input.E_RelativeHumidity + 1.15) * input.E_RelativeHumidity / 100.0 * 0.041666666666666664 * (dewPointDifference - 0.0028 * Math.Pow(100.0 - input.E_RelativeHumidity, 2.0));
                             return result;
 
                         case ExchangerSide.Exhaust:
@@ -2068,9 +2068,9 @@ namespace Counterflow.Calculation
                             {
                                 return 1.0;
                             }
-                            double num2 = CalculateDewPointDifference(input);
-                            double result2 = (-0.0025 * input.S_RelativeHumidity + 1.15) * input.S_RelativeHumidity / 100.0 * 0.041666666666666664 * (num2 - 0.0028 * Math.Pow(100.0 - input.S_RelativeHumidity, 2.0));
-                            return result2;
+                            double dewPointDifference = CalculateDewPointDifference(input);
+                            double result = (-0.0025 * input.S_RelativeHumidity + 1.15) * input.S_RelativeHumidity / 100.0 * 0.041666666666666664 * (dewPointDifference - 0.0028 * Math.Pow(100.0 - input.S_RelativeHumidity, 2.0));
+                            return result;
                     }
                 }
                 return 0.0;
@@ -2092,16 +2092,16 @@ namespace Counterflow.Calculation
                     {
                         case ExchangerSide.Supply:
                             {
-                                double num = CalculateRawCondensationFactor(input, side);
-                                if (num < 0.0)
+                                double factor = CalculateRawCondensationFactor(input, side);
+                                if (factor < 0.0)
                                 {
                                     return 0.0;
                                 }
-                                if (num > 0.25)
+                                if (factor > 0.25)
                                 {
                                     return 0.25;
                                 }
-                                return num;
+                                return factor;
                             }
 
                         case ExchangerSide.Exhaust:
@@ -2117,16 +2117,16 @@ namespace Counterflow.Calculation
 
                         case ExchangerSide.Exhaust:
                             {
-                                double num2 = CalculateRawCondensationFactor(input, side);
-                                if (num2 < 0.0)
+                                double factor = CalculateRawCondensationFactor(input, side);
+                                if (factor < 0.0)
                                 {
                                     return 0.0;
                                 }
-                                if (num2 > 0.25)
+                                if (factor > 0.25)
                                 {
                                     return 0.25;
                                 }
-                                return num2;
+                                return factor;
                             }
                     }
                 }
@@ -2149,9 +2149,9 @@ namespace Counterflow.Calculation
                     {
                         case ExchangerSide.Supply:
                             {
-                                double num = CalculateDryEfficiency(input, side);
-                                double num2 = CalculateCondensationFactor(input, side);
-                                double result = (1.0 - Math.Pow(num / 100.0, 3.0)) * num2 + 1.0;
+                                double dryEfficiency = CalculateDryEfficiency(input, side);
+                                double condensationFactor = CalculateCondensationFactor(input, side);
+                                double result = (1.0 - Math.Pow(dryEfficiency / 100.0, 3.0)) * condensationFactor + 1.0;
                                 return result;
                             }
 
@@ -2168,10 +2168,10 @@ namespace Counterflow.Calculation
 
                         case ExchangerSide.Exhaust:
                             {
-                                double num3 = CalculateDryEfficiency(input, side);
-                                double num4 = CalculateCondensationFactor(input, side);
-                                double result2 = (1.0 - Math.Pow(num3 / 100.0, 3.0)) * num4 + 1.0;
-                                return result2;
+                                double dryEfficiency = CalculateDryEfficiency(input, side);
+                                double condensationFactor = CalculateCondensationFactor(input, side);
+                                double result = (1.0 - Math.Pow(dryEfficiency / 100.0, 3.0)) * condensationFactor + 1.0;
+                                return result;
                             }
                     }
                 }
@@ -2189,10 +2189,10 @@ namespace Counterflow.Calculation
             try
             {
                 double num = input.Season.Equals(Season.WINTER) ? input.E_Airflow : input.S_Airflow;
-                double num2 = input.Season.Equals(Season.WINTER) ? input.E_RelativeHumidity : input.S_RelativeHumidity;
+                double relativeHumidity = input.Season.Equals(Season.WINTER) ? input.E_RelativeHumidity : input.S_RelativeHumidity;
                 double temperatureDegree = input.Season.Equals(Season.WINTER) ? input.E_Temperature : input.S_Temperature;
-                double num3 = CalculateSaturationPressure(temperatureDegree);
-                return num3 * num2 / 100.0;
+                double saturationPressure = CalculateSaturationPressure(temperatureDegree);
+                return saturationPressure * relativeHumidity / 100.0;
             }
             catch (Exception e)
             {
@@ -2205,17 +2205,17 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = input.Season.Equals(Season.WINTER) ? input.E_Temperature : input.S_Temperature;
-                double num2 = CalculateWarmSideVaporPressure(input);
-                if (num > 0.0)
+                double warmTemperature = input.Season.Equals(Season.WINTER) ? input.E_Temperature : input.S_Temperature;
+                double vaporPressure = CalculateWarmSideVaporPressure(input);
+                if (warmTemperature > 0.0)
                 {
                     // Above 0 °C this inverts a Magnus-type fit. At or below 0 °C it uses a
                     // log-polynomial on kPa. A vapour pressure of 0 would make the logarithm
                     // infinite.
-                    return 37.58 - (4042.9 / (Math.Log(num2) - 23.5771)) - 273.15;
+                    return 37.58 - (4042.9 / (Math.Log(vaporPressure) - 23.5771)) - 273.15;
                 }
-                double num3 = 6.09 + 12.608 * Math.Log(num2 / 1000.0) + 0.4959 * Math.Pow(Math.Log(num2 / 1000.0), 2.0);
-                return num3;
+                double dewPoint = 6.09 + 12.608 * Math.Log(vaporPressure / 1000.0) + 0.4959 * Math.Pow(Math.Log(vaporPressure / 1000.0), 2.0);
+                return dewPoint;
             }
             catch (Exception e)
             {
@@ -2228,9 +2228,9 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = input.Season.Equals(Season.WINTER) ? input.S_Temperature : input.E_Temperature;
-                double num2 = CalculateDewPoint(input);
-                return num2 - num;
+                double coldTemperature = input.Season.Equals(Season.WINTER) ? input.S_Temperature : input.E_Temperature;
+                double dewPoint = CalculateDewPoint(input);
+                return dewPoint - coldTemperature;
             }
             catch (Exception e)
             {
@@ -2243,14 +2243,14 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = 0.0;
-                double num2 = 0.0;
-                double num3 = CalculateTemperatureEfficiency(input, side);
-                num = num3 * 100.0;
-                num2 = num * input.GetExtraInput().GetCoefficientD() / 100.0;
-                double num4 = num + num2;
-                double num5 = (num4 > 100.0) ? 100.0 : num4;
-                return Math.Round(num5, 1);
+                double efficiency = 0.0;
+                double correction = 0.0;
+                double temperatureEfficiency = CalculateTemperatureEfficiency(input, side);
+                efficiency = temperatureEfficiency * 100.0;
+                correction = efficiency * input.GetExtraInput().GetCoefficientD() / 100.0;
+                double correctedEfficiency = efficiency + correction;
+                double cappedEfficiency = (correctedEfficiency > 100.0) ? 100.0 : correctedEfficiency;
+                return Math.Round(cappedEfficiency, 1);
             }
             catch (Exception e)
             {
@@ -2269,17 +2269,17 @@ namespace Counterflow.Calculation
                     {
                         case ExchangerSide.Supply:
                             {
-                                double num = CalculateCondensationMultiplier(input, side);
-                                double num2 = CalculateDryEfficiency(input, side);
+                                double multiplier = CalculateCondensationMultiplier(input, side);
+                                double dryEfficiency = CalculateDryEfficiency(input, side);
                                 // The multiplier is capped so that multiplier × dry efficiency
                                 // does not exceed 99 %. For example, at 90 % dry efficiency the
                                 // cap is 1.1.
-                                double num3 = 99.0 / num2;
-                                if (num >= num3)
+                                double cap = 99.0 / dryEfficiency;
+                                if (multiplier >= cap)
                                 {
-                                    return num3;
+                                    return cap;
                                 }
-                                return num;
+                                return multiplier;
                             }
 
                         case ExchangerSide.Exhaust:
@@ -2295,14 +2295,14 @@ namespace Counterflow.Calculation
 
                         case ExchangerSide.Exhaust:
                             {
-                                double num4 = CalculateCondensationMultiplier(input, side);
-                                double num5 = CalculateDryEfficiency(input, side);
-                                double num6 = 99.0 / num5;
-                                if (num4 >= num6)
+                                double multiplier = CalculateCondensationMultiplier(input, side);
+                                double dryEfficiency = CalculateDryEfficiency(input, side);
+                                double cap = 99.0 / dryEfficiency;
+                                if (multiplier >= cap)
                                 {
-                                    return num6;
+                                    return cap;
                                 }
-                                return num4;
+                                return multiplier;
                             }
                     }
                 }
@@ -2385,8 +2385,8 @@ namespace Counterflow.Calculation
 
                         case ExchangerSide.Exhaust:
                             {
-                                double num = CalculateDryOutletRelativeHumidity(input, side);
-                                return num > 100.0 && input.E_Temperature < 200.0;
+                                double relativeHumidity = CalculateDryOutletRelativeHumidity(input, side);
+                                return relativeHumidity > 100.0 && input.E_Temperature < 200.0;
                             }
                     }
                 }
@@ -2396,8 +2396,8 @@ namespace Counterflow.Calculation
                     {
                         case ExchangerSide.Supply:
                             {
-                                double num2 = CalculateDryOutletRelativeHumidity(input, side);
-                                return num2 > 100.0 && input.S_Temperature < 200.0;
+                                double relativeHumidity = CalculateDryOutletRelativeHumidity(input, side);
+                                return relativeHumidity > 100.0 && input.S_Temperature < 200.0;
                             }
 
                         case ExchangerSide.Exhaust:
@@ -2423,14 +2423,14 @@ namespace Counterflow.Calculation
                     {
                         case ExchangerSide.Supply:
                             {
-                                double num = CalculateLimitedCondensationMultiplier(input, side);
-                                return num > 1.0;
+                                double multiplier = CalculateLimitedCondensationMultiplier(input, side);
+                                return multiplier > 1.0;
                             }
 
                         case ExchangerSide.Exhaust:
                             {
-                                bool result2 = IsCondensing(input, ExchangerSide.Supply);
-                                return result2;
+                                bool result = IsCondensing(input, ExchangerSide.Supply);
+                                return result;
                             }
                     }
                 }
@@ -2440,14 +2440,14 @@ namespace Counterflow.Calculation
                     {
                         case ExchangerSide.Supply:
                             {
-                                bool result3 = IsCondensing(input, ExchangerSide.Exhaust);
-                                return result3;
+                                bool result = IsCondensing(input, ExchangerSide.Exhaust);
+                                return result;
                             }
 
                         case ExchangerSide.Exhaust:
                             {
-                                double num2 = CalculateLimitedCondensationMultiplier(input, side);
-                                return num2 > 1.0;
+                                double multiplier = CalculateLimitedCondensationMultiplier(input, side);
+                                return multiplier > 1.0;
                             }
                     }
                 }
@@ -2465,11 +2465,11 @@ namespace Counterflow.Calculation
             try
             {
                 double num = ExchangerSide.Exhaust.Equals(side) ? input.E_Airflow : input.S_Airflow;
-                double num2 = ExchangerSide.Exhaust.Equals(side) ? input.E_Temperature : input.S_Temperature;
-                double num3 = ExchangerSide.Exhaust.Equals(side) ? input.E_RelativeHumidity : input.S_RelativeHumidity;
-                double num4 = CalculateHumidityRatio(num2, num3);
-                double num5 = CalculateDryOutletSaturationPressure(input, side);
-                double result = 100.0 * (num4 * currentBarometricPressure / (num4 + 0.62198) / num5);
+                double temperature = ExchangerSide.Exhaust.Equals(side) ? input.E_Temperature : input.S_Temperature;
+                double relativeHumidity = ExchangerSide.Exhaust.Equals(side) ? input.E_RelativeHumidity : input.S_RelativeHumidity;
+                double humidityRatio = CalculateHumidityRatio(temperature, relativeHumidity);
+                double saturationPressure = CalculateDryOutletSaturationPressure(input, side);
+                double result = 100.0 * (humidityRatio * currentBarometricPressure / (humidityRatio + 0.62198) / saturationPressure);
                 return result;
             }
             catch (Exception e)
@@ -2508,11 +2508,11 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = ExchangerSide.Exhaust.Equals(side) ? input.E_Temperature : input.S_Temperature;
-                double num2 = ExchangerSide.Exhaust.Equals(side) ? input.S_Temperature : input.E_Temperature;
-                double num3 = CalculateTemperatureEfficiency(input, side);
-                double num4 = num + num3 * (num2 - num);
-                return num4;
+                double inletTemperature = ExchangerSide.Exhaust.Equals(side) ? input.E_Temperature : input.S_Temperature;
+                double otherInletTemperature = ExchangerSide.Exhaust.Equals(side) ? input.S_Temperature : input.E_Temperature;
+                double temperatureEfficiency = CalculateTemperatureEfficiency(input, side);
+                double outletTemperature = inletTemperature + temperatureEfficiency * (otherInletTemperature - inletTemperature);
+                return outletTemperature;
             }
             catch (Exception e)
             {
@@ -3036,8 +3036,8 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = CalculateHumidityRatio(temperatureDegree, humidityPercent);
-                return 1.006 * temperatureDegree + num * (2501.0 + 1.8 * temperatureDegree);
+                double humidityRatio = CalculateHumidityRatio(temperatureDegree, humidityPercent);
+                return 1.006 * temperatureDegree + humidityRatio * (2501.0 + 1.8 * temperatureDegree);
             }
             catch (Exception e)
             {
@@ -3050,9 +3050,9 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = 273.15 + temperatureDegree;
-                double num2 = CalculateHumidityRatio(temperatureDegree, coolingInputHumidityPercent);
-                return currentBarometricPressure * (1.0 + num2) / (1.0 + 1.6078 * num2) / (287.055 * num);
+                double temperatureKelvin = 273.15 + temperatureDegree;
+                double humidityRatio = CalculateHumidityRatio(temperatureDegree, coolingInputHumidityPercent);
+                return currentBarometricPressure * (1.0 + humidityRatio) / (1.0 + 1.6078 * humidityRatio) / (287.055 * temperatureKelvin);
             }
             catch (Exception e)
             {
@@ -3065,10 +3065,10 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = CalculateSaturationPressure(temperatureDegree);
+                double saturationPressure = CalculateSaturationPressure(temperatureDegree);
                 // Humidity ratio in kg/kg from the partial vapour pressure. At 100 % and 20 °C
                 // (≈2339 Pa at 101325 Pa) this is about 0.0147.
-                return 0.62198 * (num * humidityPercent / 100.0 / (currentBarometricPressure - num * humidityPercent / 100.0));
+                return 0.62198 * (saturationPressure * humidityPercent / 100.0 / (currentBarometricPressure - saturationPressure * humidityPercent / 100.0));
             }
             catch (Exception e)
             {
@@ -3120,30 +3120,30 @@ namespace Counterflow.Calculation
             try
             {
                 double hEta = CalculateSaturationHumidityRatio(tAspired, 100.0, pressure);
-                bool flag = tAspired < 100.0 && humidityPercent > hEta;
-                double num = 0.0;
+                bool saturated = tAspired < 100.0 && humidityPercent > hEta;
+                double fraction = 0.0;
                 double num2 = tInput;
                 double h = CalculateSaturationHumidityRatio(num2, 100.0, pressure);
-                double num3 = tAspired;
-                double humidityPercent2 = humidityPercent;
-                double h2 = CalculateMoistAirEnthalpy(num3, humidityPercent2, pressure);
-                while (h2 > presaria)
+                double temperature = tAspired;
+                double humidity = humidityPercent;
+                double enthalpy = CalculateMoistAirEnthalpy(temperature, humidity, pressure);
+                while (enthalpy > presaria)
                 {
-                    if (!flag)
+                    if (!saturated)
                     {
-                        num3 = tAspired - num * (tAspired - num2);
-                        humidityPercent2 = humidityPercent - num * (humidityPercent - h);
-                        num += 0.01;
-                        flag = (num3 < 100.0 && humidityPercent2 > CalculateSaturationHumidityRatio(num3, 100.0, pressure));
+                        temperature = tAspired - fraction * (tAspired - num2);
+                        humidity = humidityPercent - fraction * (humidityPercent - h);
+                        fraction += 0.01;
+                        saturated = (temperature < 100.0 && humidity > CalculateSaturationHumidityRatio(temperature, 100.0, pressure));
                     }
                     else
                     {
-                        num3 -= 0.05;
-                        humidityPercent2 = CalculateSaturationHumidityRatio(num3, 100.0, pressure);
+                        temperature -= 0.05;
+                        humidity = CalculateSaturationHumidityRatio(temperature, 100.0, pressure);
                     }
-                    h2 = CalculateMoistAirEnthalpy(num3, humidityPercent2, pressure);
+                    enthalpy = CalculateMoistAirEnthalpy(temperature, humidity, pressure);
                 }
-                return num3;
+                return temperature;
             }
             catch (Exception e)
             {
@@ -3177,8 +3177,8 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = humidityPercent / 100.0 * CalculateSaturationPressureAt(temperatureDegree, pressure);
-                return 0.62198 * num / (pressure - num);
+                double vaporPressure = humidityPercent / 100.0 * CalculateSaturationPressureAt(temperatureDegree, pressure);
+                return 0.62198 * vaporPressure / (pressure - vaporPressure);
             }
             catch (Exception e)
             {
@@ -3192,19 +3192,19 @@ namespace Counterflow.Calculation
             try
             {
                 double num = hu;
-                double num2 = CalculateSaturationHumidityRatio(t, 100.0, pressure);
+                double saturationHumidityRatio = CalculateSaturationHumidityRatio(t, 100.0, pressure);
                 double result;
-                if (t >= 100.0 || num < num2)
+                if (t >= 100.0 || num < saturationHumidityRatio)
                 {
                     result = 1.006 * t + num * (2501.0 + 1.8 * t);
                 }
                 else if (t >= 0.0)
                 {
-                    result = 1.006 * t + num2 * (2501.0 + 1.8 * t) + (num - num2) * 4.19 * t;
+                    result = 1.006 * t + saturationHumidityRatio * (2501.0 + 1.8 * t) + (num - saturationHumidityRatio) * 4.19 * t;
                 }
                 else
                 {
-                    result = 1.006 * t + num2 * (2501.0 + 1.8 * t) + (num - num2) * (2.05 * t - 334.0);
+                    result = 1.006 * t + saturationHumidityRatio * (2501.0 + 1.8 * t) + (num - saturationHumidityRatio) * (2.05 * t - 334.0);
                 }
                 return result;
             }
