@@ -2525,9 +2525,9 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = CalculateMeanTemperature(input, side);
-                double num2 = 7E-07 * Math.Pow(num, 2.0) - 0.0002 * num + 0.718;
-                return num2;
+                double meanTemperature = CalculateMeanTemperature(input, side);
+                double prandtlNumber = 7E-07 * Math.Pow(meanTemperature, 2.0) - 0.0002 * meanTemperature + 0.718;
+                return prandtlNumber;
             }
             catch (Exception e)
             {
@@ -2540,10 +2540,10 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = CalculateMeanTemperature(input, side);
-                double num2 = Math.Pow(10.0, -6.0);
-                double num3 = (0.0933 * num + 13.748) * num2;
-                return num3;
+                double meanTemperature = CalculateMeanTemperature(input, side);
+                double scale = Math.Pow(10.0, -6.0);
+                double viscosity = (0.0933 * meanTemperature + 13.748) * scale;
+                return viscosity;
             }
             catch (Exception e)
             {
@@ -2556,13 +2556,13 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = ExchangerSide.Exhaust.Equals(side) ? input.E_Airflow : input.S_Airflow;
+                double airflow = ExchangerSide.Exhaust.Equals(side) ? input.E_Airflow : input.S_Airflow;
                 double temperatureDegree = ExchangerSide.Exhaust.Equals(side) ? input.E_Temperature : input.S_Temperature;
                 double humidityPercent = ExchangerSide.Exhaust.Equals(side) ? input.E_RelativeHumidity : input.S_RelativeHumidity;
-                double num2 = CalculateChannelVelocity(num, humidityPercent, temperatureDegree, input.GetExtraInput(), input.Width);
-                double num3 = GetHydraulicDiameter();
-                double num4 = CalculateKinematicViscosity(input, side);
-                double result = num2 * num3 / 1000.0 / num4;
+                double channelVelocity = CalculateChannelVelocity(airflow, humidityPercent, temperatureDegree, input.GetExtraInput(), input.Width);
+                double hydraulicDiameter = GetHydraulicDiameter();
+                double kinematicViscosity = CalculateKinematicViscosity(input, side);
+                double result = channelVelocity * hydraulicDiameter / 1000.0 / kinematicViscosity;
                 return result;
             }
             catch (Exception e)
@@ -2576,13 +2576,13 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = CalculatePrandtlNumber(input, side);
-                double num2 = CalculateReynoldsNumber(input, side);
-                double num3 = GetHydraulicDiameter();
+                double prandtlNumber = CalculatePrandtlNumber(input, side);
+                double reynoldsNumber = CalculateReynoldsNumber(input, side);
+                double hydraulicDiameter = GetHydraulicDiameter();
                 // The laminar developing-flow Nusselt correlation, with channel length taken as
                 // 250 mm.
-                double num4 = Math.Pow(336.0 + 28.6 * num2 * num * (num3 / 250.0), 0.333333);
-                return num4;
+                double nusseltNumber = Math.Pow(336.0 + 28.6 * reynoldsNumber * prandtlNumber * (hydraulicDiameter / 250.0), 0.333333);
+                return nusseltNumber;
             }
             catch (Exception e)
             {
@@ -2595,11 +2595,11 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = CalculateReynoldsNumber(input, side);
-                double num2 = CalculatePrandtlNumber(input, side);
+                double reynoldsNumber = CalculateReynoldsNumber(input, side);
+                double prandtlNumber = CalculatePrandtlNumber(input, side);
                 // Gnielinski-style turbulent term. Below Re ≈ 212 the term goes negative, but
                 // squaring it in CalculateNusseltNumber removes the sign.
-                double result = 0.027 * (Math.Pow(num, 0.86) - 100.0) * Math.Pow(num2, 0.4);
+                double result = 0.027 * (Math.Pow(reynoldsNumber, 0.86) - 100.0) * Math.Pow(prandtlNumber, 0.4);
                 return result;
             }
             catch (Exception e)
@@ -2639,12 +2639,12 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = GetHydraulicDiameter();
-                double num2 = CalculateGeometryFactor();
-                double num3 = CalculateLaminarNusselt(input, side);
-                double num4 = CalculateTurbulentNusselt(input, side);
-                double num5 = Math.Pow(num3, 2.0) + Math.Pow(num4, 2.0);
-                double result = Math.Pow(num5, 0.5) * (1.0 + Math.Pow(num / 250.0, 0.6666)) * num2;
+                double hydraulicDiameter = GetHydraulicDiameter();
+                double geometryFactor = CalculateGeometryFactor();
+                double laminarNusselt = CalculateLaminarNusselt(input, side);
+                double turbulentNusselt = CalculateTurbulentNusselt(input, side);
+                double sumOfSquares = Math.Pow(laminarNusselt, 2.0) + Math.Pow(turbulentNusselt, 2.0);
+                double result = Math.Pow(sumOfSquares, 0.5) * (1.0 + Math.Pow(hydraulicDiameter / 250.0, 0.6666)) * geometryFactor;
                 return result;
             }
             catch (Exception e)
@@ -2658,19 +2658,19 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = ExchangerSide.Supply.Equals(side) ? input.S_Temperature : input.E_Temperature;
-                double num2;
+                double inletTemperature = ExchangerSide.Supply.Equals(side) ? input.S_Temperature : input.E_Temperature;
+                double offset;
                 if ((input.Season.Equals(Season.SUMMER) && ExchangerSide.Supply.Equals(side)) || (input.Season.Equals(Season.WINTER) && ExchangerSide.Exhaust.Equals(side)))
                 {
-                    num2 = -0.5;
+                    offset = -0.5;
                 }
                 else
                 {
-                    num2 = 0.5;
+                    offset = 0.5;
                 }
-                double num3 = num2;
-                double num4 = num + num3 * (input.E_Temperature - input.S_Temperature);
-                return num4;
+                double num3 = offset;
+                double meanTemperature = inletTemperature + num3 * (input.E_Temperature - input.S_Temperature);
+                return meanTemperature;
             }
             catch (Exception e)
             {
@@ -2683,9 +2683,9 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = CalculateMeanTemperature(input, side);
-                double num2 = (0.0748 * num + 24.083) * Math.Pow(10.0, -3.0);
-                return Math.Round(num2, 6);
+                double meanTemperature = CalculateMeanTemperature(input, side);
+                double conductivity = (0.0748 * meanTemperature + 24.083) * Math.Pow(10.0, -3.0);
+                return Math.Round(conductivity, 6);
             }
             catch (Exception e)
             {
@@ -2711,10 +2711,10 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = CalculateNusseltNumber(input, side);
-                double num2 = CalculateThermalConductivity(input, side);
-                double num3 = GetHydraulicDiameter();
-                return (num * num2) / (num3 / 1000.0);
+                double nusseltNumber = CalculateNusseltNumber(input, side);
+                double thermalConductivity = CalculateThermalConductivity(input, side);
+                double hydraulicDiameter = GetHydraulicDiameter();
+                return (nusseltNumber * thermalConductivity) / (hydraulicDiameter / 1000.0);
             }
             catch (Exception e)
             {
@@ -2727,10 +2727,10 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = CalculateHeatTransferCoefficient(input, ExchangerSide.Supply);
-                double num2 = CalculateHeatTransferCoefficient(input, ExchangerSide.Exhaust);
+                double supplyCoefficient = CalculateHeatTransferCoefficient(input, ExchangerSide.Supply);
+                double exhaustCoefficient = CalculateHeatTransferCoefficient(input, ExchangerSide.Exhaust);
                 // Series resistances of the two film coefficients plus a fixed plate wall term.
-                double result = 1.0 / (1.0 / num + 1.0 / num2 + 9.090909090909091E-07);
+                double result = 1.0 / (1.0 / supplyCoefficient + 1.0 / exhaustCoefficient + 9.090909090909091E-07);
                 return result;
             }
             catch (Exception e)
@@ -2750,24 +2750,24 @@ namespace Counterflow.Calculation
                     {
                         case ExchangerSide.Supply:
                             {
-                                double num = CalculateEmpiricalEfficiency(input.S_Airflow, input.S_RelativeHumidity, input.S_Temperature, input.GetExtraInput(), input.Width);
+                                double empiricalEfficiency = CalculateEmpiricalEfficiency(input.S_Airflow, input.S_RelativeHumidity, input.S_Temperature, input.GetExtraInput(), input.Width);
                                 // The cold-side NTU comes from the empirical efficiency ε as ε/(1
                                 // − ε). For example, ε = 0.8 gives NTU = 4.
-                                double result = 1.0 / (1.0 / num - 1.0);
+                                double result = 1.0 / (1.0 / empiricalEfficiency - 1.0);
                                 return result;
                             }
 
                         case ExchangerSide.Exhaust:
                             {
-                                double num2 = CalculateOverallHeatTransferCoefficient(input);
-                                double num3 = CalculateBlockCount(input.Width);
-                                double num4 = Math.Round(CalculateHeatCapacityRate(input.E_Airflow, input.E_RelativeHumidity, input.E_Temperature), 1);
-                                double num5 = Math.Round((input.Width / num3 - 22.0) / 2.0);
+                                double overallCoefficient = CalculateOverallHeatTransferCoefficient(input);
+                                double blockCount = CalculateBlockCount(input.Width);
+                                double heatCapacityRate = Math.Round(CalculateHeatCapacityRate(input.E_Airflow, input.E_RelativeHumidity, input.E_Temperature), 1);
+                                double plateCount = Math.Round((input.Width / blockCount - 22.0) / 2.0);
                                 // The warm-side NTU is U·A/C. The area is blocks × plate count ×
                                 // (0.25 m)², with the plate count from the per-block width minus
                                 // 22 mm, halved. C is the heat capacity rate rounded to 0.1.
-                                double result2 = (num2 * 1.0 * num3 * num5 * (Math.Pow(250.0, 2.0) / Math.Pow(1000.0, 2.0))) / num4;
-                                return result2;
+                                double result = (overallCoefficient * 1.0 * blockCount * plateCount * (Math.Pow(250.0, 2.0) / Math.Pow(1000.0, 2.0))) / heatCapacityRate;
+                                return result;
                             }
                     }
                 }
@@ -2777,19 +2777,19 @@ namespace Counterflow.Calculation
                     {
                         case ExchangerSide.Supply:
                             {
-                                double num6 = CalculateOverallHeatTransferCoefficient(input);
-                                double num7 = CalculateBlockCount(input.Width);
-                                double num8 = Math.Round(CalculateHeatCapacityRate(input.S_Airflow, input.S_RelativeHumidity, input.S_Temperature), 1);
-                                double num9 = Math.Round((input.Width / num7 - 22.0) / 2.0);
-                                double result3 = (num6 * 1.0 * num7 * num9 * (Math.Pow(250.0, 2.0) / Math.Pow(1000.0, 2.0))) / num8;
-                                return result3;
+                                double overallCoefficient = CalculateOverallHeatTransferCoefficient(input);
+                                double blockCount = CalculateBlockCount(input.Width);
+                                double heatCapacityRate = Math.Round(CalculateHeatCapacityRate(input.S_Airflow, input.S_RelativeHumidity, input.S_Temperature), 1);
+                                double plateCount = Math.Round((input.Width / blockCount - 22.0) / 2.0);
+                                double result = (overallCoefficient * 1.0 * blockCount * plateCount * (Math.Pow(250.0, 2.0) / Math.Pow(1000.0, 2.0))) / heatCapacityRate;
+                                return result;
                             }
 
                         case ExchangerSide.Exhaust:
                             {
-                                double num10 = CalculateEmpiricalEfficiency(input.E_Airflow, input.E_RelativeHumidity, input.E_Temperature, input.GetExtraInput(), input.Width);
-                                double result4 = 1.0 / (1.0 / num10 - 1.0);
-                                return result4;
+                                double empiricalEfficiency = CalculateEmpiricalEfficiency(input.E_Airflow, input.E_RelativeHumidity, input.E_Temperature, input.GetExtraInput(), input.Width);
+                                double result = 1.0 / (1.0 / empiricalEfficiency - 1.0);
+                                return result;
                             }
                     }
                 }
@@ -2806,10 +2806,10 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = CalculateChannelVelocity(m3h, humidity, temperature, dat, width);
-                double num2 = (dat.Number < 25) ? 0.99 : 1.0;
-                double num3 = 0.973 * (86.0 * Math.Pow(num, -0.06) / 100.0 * num2);
-                return num3;
+                double channelVelocity = CalculateChannelVelocity(m3h, humidity, temperature, dat, width);
+                double modelFactor = (dat.Number < 25) ? 0.99 : 1.0;
+                double efficiency = 0.973 * (86.0 * Math.Pow(channelVelocity, -0.06) / 100.0 * modelFactor);
+                return efficiency;
             }
             catch (Exception e)
             {
@@ -2822,16 +2822,16 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = CalculateActualAirflow(portataM3hCentogradi, humidityPercent, temperatureDegree, true);
-                double num2 = CalculateBlockCount(larghezza);
+                double actualAirflow = CalculateActualAirflow(portataM3hCentogradi, humidityPercent, temperatureDegree, true);
+                double blockCount = CalculateBlockCount(larghezza);
                 // Large or Kombi/Quarto/Hexa models lose 5 mm per block from the channel width.
                 // Small plain models lose 10 mm per block. The open area is 45 % of height ×
                 // remaining width.
-                double num3 = (device.Number < 80 && !device.IsKombi && !device.IsQuarto && !device.IsHexa) ? 0.0 : (5.0 * num2);
-                double num4 = (device.Number < 25 && !device.IsKombi && !device.IsQuarto && !device.IsHexa) ? (10.0 * num2) : 0.0;
+                double largeModelLoss = (device.Number < 80 && !device.IsKombi && !device.IsQuarto && !device.IsHexa) ? 0.0 : (5.0 * blockCount);
+                double smallModelLoss = (device.Number < 25 && !device.IsKombi && !device.IsQuarto && !device.IsHexa) ? (10.0 * blockCount) : 0.0;
                 CounterflowModels.CounterflowDimensions dimensions = device.WithoutDamperConfiguration();
-                double num5 = num / (0.45 * (device.GetHeight() / 1000.0) * (larghezza - num3 - num4) / 1000.0) / 3600.0;
-                return num5;
+                double velocity = actualAirflow / (0.45 * (device.GetHeight() / 1000.0) * (larghezza - largeModelLoss - smallModelLoss) / 1000.0) / 3600.0;
+                return velocity;
             }
             catch (Exception e)
             {
@@ -2844,30 +2844,30 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = CalculateCapacityRatio(input, side);
-                double num2 = CalculateTransferUnits(input, side);
+                double capacityRatio = CalculateCapacityRatio(input, side);
+                double transferUnits = CalculateTransferUnits(input, side);
                 if (input.Season.Equals(Season.WINTER))
                 {
                     switch (side)
                     {
                         case ExchangerSide.Supply:
                             {
-                                if (num == 1.0)
+                                if (capacityRatio == 1.0)
                                 {
                                     // For equal capacity rates the counterflow formula becomes
                                     // 0/0, so the limit NTU/(1 + NTU) is used.
-                                    return num2 / (1.0 + num2);
+                                    return transferUnits / (1.0 + transferUnits);
                                 }
-                                double exponent = Math.Exp(-(1.0 - num) * num2);
-                                double num3 = Math.Exp(-(1.0 - num) * num2);
-                                double result = (1.0 - exponent) / (1.0 - num * num3);
+                                double exponent = Math.Exp(-(1.0 - capacityRatio) * transferUnits);
+                                double num3 = Math.Exp(-(1.0 - capacityRatio) * transferUnits);
+                                double result = (1.0 - exponent) / (1.0 - capacityRatio * num3);
                                 return result;
                             }
 
                         case ExchangerSide.Exhaust:
                             {
-                                double result2 = CalculateEffectiveness(input, ExchangerSide.Supply) * CalculateCapacityRatio(input, ExchangerSide.Supply);
-                                return result2;
+                                double result = CalculateEffectiveness(input, ExchangerSide.Supply) * CalculateCapacityRatio(input, ExchangerSide.Supply);
+                                return result;
                             }
                     }
                 }
@@ -2877,20 +2877,20 @@ namespace Counterflow.Calculation
                     {
                         case ExchangerSide.Supply:
                             {
-                                double result3 = CalculateEffectiveness(input, ExchangerSide.Exhaust) * CalculateCapacityRatio(input, ExchangerSide.Exhaust);
-                                return result3;
+                                double result = CalculateEffectiveness(input, ExchangerSide.Exhaust) * CalculateCapacityRatio(input, ExchangerSide.Exhaust);
+                                return result;
                             }
 
                         case ExchangerSide.Exhaust:
                             {
-                                if (num == 1.0)
+                                if (capacityRatio == 1.0)
                                 {
-                                    return num2 / (1.0 + num2);
+                                    return transferUnits / (1.0 + transferUnits);
                                 }
-                                double val = Math.Exp(-(1.0 - num) * num2);
-                                double num4 = Math.Exp(-(1.0 - num) * num2);
-                                double result4 = (1.0 - val) / (1.0 - num * num4);
-                                return result4;
+                                double val = Math.Exp(-(1.0 - capacityRatio) * transferUnits);
+                                double num4 = Math.Exp(-(1.0 - capacityRatio) * transferUnits);
+                                double result = (1.0 - val) / (1.0 - capacityRatio * num4);
+                                return result;
                             }
                     }
                 }
@@ -2907,21 +2907,21 @@ namespace Counterflow.Calculation
         {
             try
             {
-                bool flag = input.PlatesDistance.Equals(PlatesDistance.PD_3);
-                double num = CalculateCapacityRatio(input, side);
-                double num2 = CalculateEffectiveness(input, side);
+                bool isPD3mm = input.PlatesDistance.Equals(PlatesDistance.PD_3);
+                double capacityRatio = CalculateCapacityRatio(input, side);
+                double effectiveness = CalculateEffectiveness(input, side);
                 // Equal capacity rates give 0/0 below, so 0.9999 is returned instead. PD_3 plates
                 // reduce the result by the factor 1.0495.
-                if (num == 1.0)
+                if (capacityRatio == 1.0)
                 {
                     return 0.9999;
                 }
-                double num3 = 1.0 - (num - 1.0) / (num - Math.Pow((1.0 - num * num2) / (1.0 - num2), 1.0));
-                if (flag)
+                double efficiency = 1.0 - (capacityRatio - 1.0) / (capacityRatio - Math.Pow((1.0 - capacityRatio * effectiveness) / (1.0 - effectiveness), 1.0));
+                if (isPD3mm)
                 {
-                    num3 /= 1.0495;
+                    efficiency /= 1.0495;
                 }
-                return num3;
+                return efficiency;
             }
             catch (Exception e)
             {
@@ -2934,9 +2934,9 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = CalculateActualAirflow(portataM3hCentogradi, humidityPercent, temperatureDegree, false);
-                double num2 = CalculateAirDensity(temperatureDegree, humidityPercent);
-                return num * num2;
+                double actualAirflow = CalculateActualAirflow(portataM3hCentogradi, humidityPercent, temperatureDegree, false);
+                double airDensity = CalculateAirDensity(temperatureDegree, humidityPercent);
+                return actualAirflow * airDensity;
             }
             catch (Exception e)
             {
@@ -2949,9 +2949,9 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = CalculateMassflow(portataM3hCentogradi, humidityPercent, temperatureDegree);
-                double num2 = CalculateHumidityRatio(temperatureDegree, humidityPercent);
-                return num / (1.0 + num2);
+                double massflow = CalculateMassflow(portataM3hCentogradi, humidityPercent, temperatureDegree);
+                double humidityRatio = CalculateHumidityRatio(temperatureDegree, humidityPercent);
+                return massflow / (1.0 + humidityRatio);
             }
             catch (Exception e)
             {
@@ -2960,13 +2960,13 @@ namespace Counterflow.Calculation
             }
         }
 
-        private double CalculateVaporMassflow(double massflow, double humidityPercent, double temperatureDegree)
+        private double CalculateVaporMassflow(double airflow, double humidityPercent, double temperatureDegree)
         {
             try
             {
-                double num = CalculateMassflow(massflow, humidityPercent, temperatureDegree);
-                double num2 = CalculateDryAirMassflow(massflow, humidityPercent, temperatureDegree);
-                return num - num2;
+                double massflow = CalculateMassflow(airflow, humidityPercent, temperatureDegree);
+                double dryAirMassflow = CalculateDryAirMassflow(airflow, humidityPercent, temperatureDegree);
+                return massflow - dryAirMassflow;
             }
             catch (Exception e)
             {
@@ -2975,14 +2975,14 @@ namespace Counterflow.Calculation
             }
         }
 
-        private double CalculateSpecificHeat(double massflow, double humidityPercent, double temperatureDegree)
+        private double CalculateSpecificHeat(double airflow, double humidityPercent, double temperatureDegree)
         {
             try
             {
-                double num = CalculateMassflow(massflow, humidityPercent, temperatureDegree);
-                double num2 = CalculateDryAirMassflow(massflow, humidityPercent, temperatureDegree);
-                double num3 = CalculateVaporMassflow(massflow, humidityPercent, temperatureDegree);
-                double result = (1.006 * num2 + 1.8 * num3) / num;
+                double massflow = CalculateMassflow(airflow, humidityPercent, temperatureDegree);
+                double dryAirMassflow = CalculateDryAirMassflow(airflow, humidityPercent, temperatureDegree);
+                double vaporMassflow = CalculateVaporMassflow(airflow, humidityPercent, temperatureDegree);
+                double result = (1.006 * dryAirMassflow + 1.8 * vaporMassflow) / massflow;
                 return result;
             }
             catch (Exception e)
@@ -2992,13 +2992,13 @@ namespace Counterflow.Calculation
             }
         }
 
-        private double CalculateHeatCapacityRate(double massflow, double humidityPercent, double temperatureDegree)
+        private double CalculateHeatCapacityRate(double airflow, double humidityPercent, double temperatureDegree)
         {
             try
             {
-                double num = CalculateMassflow(massflow, humidityPercent, temperatureDegree);
-                double num2 = CalculateSpecificHeat(massflow, humidityPercent, temperatureDegree);
-                return num * num2 / 3.6;
+                double massflow = CalculateMassflow(airflow, humidityPercent, temperatureDegree);
+                double specificHeat = CalculateSpecificHeat(airflow, humidityPercent, temperatureDegree);
+                return massflow * specificHeat / 3.6;
             }
             catch (Exception e)
             {
@@ -3011,19 +3011,19 @@ namespace Counterflow.Calculation
         {
             try
             {
-                bool flag = side.Equals(ExchangerSide.Supply);
-                double num = 0.0;
-                double num2 = CalculateHeatCapacityRate(input.S_Airflow, input.S_RelativeHumidity, input.S_Temperature);
-                double num3 = CalculateHeatCapacityRate(input.E_Airflow, input.E_RelativeHumidity, input.E_Temperature);
-                if (flag)
+                bool isSupply = side.Equals(ExchangerSide.Supply);
+                double ratio = 0.0;
+                double supplyCapacityRate = CalculateHeatCapacityRate(input.S_Airflow, input.S_RelativeHumidity, input.S_Temperature);
+                double exhaustCapacityRate = CalculateHeatCapacityRate(input.E_Airflow, input.E_RelativeHumidity, input.E_Temperature);
+                if (isSupply)
                 {
-                    num = num2 / num3;
+                    ratio = supplyCapacityRate / exhaustCapacityRate;
                 }
                 else
                 {
-                    num = num3 / num2;
+                    ratio = exhaustCapacityRate / supplyCapacityRate;
                 }
-                return num;
+                return ratio;
             }
             catch (Exception e)
             {
