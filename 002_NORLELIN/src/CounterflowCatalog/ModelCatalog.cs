@@ -1388,8 +1388,7 @@ namespace CounterflowCatalog
                 // Each read builds a new array. Reordering or replacing entries in it does not
                 // affect the catalogue, but the model objects inside are the same instances the
                 // catalogue holds.
-                NORLELIN.Abstracts.Entities.ICounterflowModel[] result = this.GetModels();
-                return result;
+                return this.GetModels();
             }
         }
         /// <summary>

@@ -950,7 +950,6 @@ namespace Counterflow.Calculation
                 // condensation branch below depends on this. The caller's season is restored into
                 // the result at the end.
                 inputData.Season = ((inputData.S_Temperature > inputData.E_Temperature) ? Season.SUMMER : Season.WINTER);
-                double num = inputData.Width;
                 if (!ValidateAirflowRatio(inputData, out message))
                 {
                     return message;
@@ -1148,11 +1147,10 @@ namespace Counterflow.Calculation
             // 20 × 0.8 + 5 = 21 °C.
             double outletTemperature = (summer_qin_t - summer_t) * (dryEfficiency / 100.0) + summer_t;
             double heat = massflow * 1.004 * (outletTemperature - summer_t) / 3600.0;
-            double calore = heat;
             double totalPressureDrop = supplyPressureDrop + exhaustPressureDrop;
             double airflowPerSecond = airflow / 3600.0;
             double fanPower = totalPressureDrop * airflowPerSecond * 1.0 / summer_Phi / 1000.0;
-            double heatToPowerRatio = calore / fanPower;
+            double heatToPowerRatio = heat / fanPower;
             double dryEfficiencyFraction = dryEfficiency / 100.0;
             efficienza = Math.Round((1.0 - 1.0 / heatToPowerRatio) * dryEfficiencyFraction * 100.0, 2);
             return ((efficienza <= efficiencyA) ? ((efficienza <= efficiencyB) ? ((efficienza <= efficiencyC) ? EnergyEfficiencyClass.H4 : EnergyEfficiencyClass.H3) : EnergyEfficiencyClass.H2) : EnergyEfficiencyClass.H1);
@@ -2188,7 +2186,6 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = input.Season.Equals(Season.WINTER) ? input.E_Airflow : input.S_Airflow;
                 double relativeHumidity = input.Season.Equals(Season.WINTER) ? input.E_RelativeHumidity : input.S_RelativeHumidity;
                 double temperatureDegree = input.Season.Equals(Season.WINTER) ? input.E_Temperature : input.S_Temperature;
                 double saturationPressure = CalculateSaturationPressure(temperatureDegree);
@@ -2464,7 +2461,6 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = ExchangerSide.Exhaust.Equals(side) ? input.E_Airflow : input.S_Airflow;
                 double temperature = ExchangerSide.Exhaust.Equals(side) ? input.E_Temperature : input.S_Temperature;
                 double relativeHumidity = ExchangerSide.Exhaust.Equals(side) ? input.E_RelativeHumidity : input.S_RelativeHumidity;
                 double humidityRatio = CalculateHumidityRatio(temperature, relativeHumidity);
@@ -2625,8 +2621,7 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = CalculateGeometryFactorBase();
-                return num;
+                return CalculateGeometryFactorBase();
             }
             catch (Exception e)
             {
@@ -2668,8 +2663,7 @@ namespace Counterflow.Calculation
                 {
                     offset = 0.5;
                 }
-                double num3 = offset;
-                double meanTemperature = inletTemperature + num3 * (input.E_Temperature - input.S_Temperature);
+                double meanTemperature = inletTemperature + offset * (input.E_Temperature - input.S_Temperature);
                 return meanTemperature;
             }
             catch (Exception e)
@@ -2829,7 +2823,6 @@ namespace Counterflow.Calculation
                 // remaining width.
                 double largeModelLoss = (device.Number < 80 && !device.IsKombi && !device.IsQuarto && !device.IsHexa) ? 0.0 : (5.0 * blockCount);
                 double smallModelLoss = (device.Number < 25 && !device.IsKombi && !device.IsQuarto && !device.IsHexa) ? (10.0 * blockCount) : 0.0;
-                CounterflowModels.CounterflowDimensions dimensions = device.WithoutDamperConfiguration();
                 double velocity = actualAirflow / (0.45 * (device.GetHeight() / 1000.0) * (larghezza - largeModelLoss - smallModelLoss) / 1000.0) / 3600.0;
                 return velocity;
             }
@@ -2859,8 +2852,7 @@ namespace Counterflow.Calculation
                                     return transferUnits / (1.0 + transferUnits);
                                 }
                                 double exponent = Math.Exp(-(1.0 - capacityRatio) * transferUnits);
-                                double num3 = Math.Exp(-(1.0 - capacityRatio) * transferUnits);
-                                double result = (1.0 - exponent) / (1.0 - capacityRatio * num3);
+                                double result = (1.0 - exponent) / (1.0 - capacityRatio * exponent);
                                 return result;
                             }
 
@@ -2888,8 +2880,7 @@ namespace Counterflow.Calculation
                                     return transferUnits / (1.0 + transferUnits);
                                 }
                                 double val = Math.Exp(-(1.0 - capacityRatio) * transferUnits);
-                                double num4 = Math.Exp(-(1.0 - capacityRatio) * transferUnits);
-                                double result = (1.0 - val) / (1.0 - capacityRatio * num4);
+                                double result = (1.0 - val) / (1.0 - capacityRatio * val);
                                 return result;
                             }
                     }
@@ -3122,8 +3113,7 @@ namespace Counterflow.Calculation
                 double hEta = CalculateSaturationHumidityRatio(tAspired, 100.0, pressure);
                 bool saturated = tAspired < 100.0 && humidityPercent > hEta;
                 double fraction = 0.0;
-                double num2 = tInput;
-                double h = CalculateSaturationHumidityRatio(num2, 100.0, pressure);
+                double h = CalculateSaturationHumidityRatio(tInput, 100.0, pressure);
                 double temperature = tAspired;
                 double humidity = humidityPercent;
                 double enthalpy = CalculateMoistAirEnthalpy(temperature, humidity, pressure);
@@ -3131,7 +3121,7 @@ namespace Counterflow.Calculation
                 {
                     if (!saturated)
                     {
-                        temperature = tAspired - fraction * (tAspired - num2);
+                        temperature = tAspired - fraction * (tAspired - tInput);
                         humidity = humidityPercent - fraction * (humidityPercent - h);
                         fraction += 0.01;
                         saturated = (temperature < 100.0 && humidity > CalculateSaturationHumidityRatio(temperature, 100.0, pressure));
@@ -3156,9 +3146,8 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = temperatureDegree;
-                double num2 = num + 273.15;
-                if (num > 0.0)
+                double num2 = temperatureDegree + 273.15;
+                if (temperatureDegree > 0.0)
                 {
                     double num3 = 20.82648355 - (2948.997118 / num2) - (5.02808 * Math.Log10(num2)) - Math.Pow(298113.37810000003, -(num2 / 32.923061)) + Math.Pow(252.1934913, -(1302.8503 / num2));
                     return pressure * Math.Pow(10.0, num3);
@@ -3191,20 +3180,19 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = hu;
                 double saturationHumidityRatio = CalculateSaturationHumidityRatio(t, 100.0, pressure);
                 double result;
-                if (t >= 100.0 || num < saturationHumidityRatio)
+                if (t >= 100.0 || hu < saturationHumidityRatio)
                 {
-                    result = 1.006 * t + num * (2501.0 + 1.8 * t);
+                    result = 1.006 * t + hu * (2501.0 + 1.8 * t);
                 }
                 else if (t >= 0.0)
                 {
-                    result = 1.006 * t + saturationHumidityRatio * (2501.0 + 1.8 * t) + (num - saturationHumidityRatio) * 4.19 * t;
+                    result = 1.006 * t + saturationHumidityRatio * (2501.0 + 1.8 * t) + (hu - saturationHumidityRatio) * 4.19 * t;
                 }
                 else
                 {
-                    result = 1.006 * t + saturationHumidityRatio * (2501.0 + 1.8 * t) + (num - saturationHumidityRatio) * (2.05 * t - 334.0);
+                    result = 1.006 * t + saturationHumidityRatio * (2501.0 + 1.8 * t) + (hu - saturationHumidityRatio) * (2.05 * t - 334.0);
                 }
                 return result;
             }
