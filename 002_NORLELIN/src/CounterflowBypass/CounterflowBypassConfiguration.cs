@@ -39,7 +39,7 @@ namespace CounterflowBypass
                 // The width is stored in millimetres and is converted on each read into the length
                 // unit that the parent currently provides. The returned Type is UNDEFINED.
                 return mParent.ConvertToPhysicalQuantity(mParent.Millimeter,
-                    ((IPhysicalQuantitiesProvider) mParent).Get(PhysicalQuantityType.LENGTH), widthValue,
+                    mParent.Get(PhysicalQuantityType.LENGTH), widthValue,
                     PhysicalQuantityType.UNDEFINED);
             }
         }
@@ -52,7 +52,7 @@ namespace CounterflowBypass
                 // The pressure drop is stored in pascal and is converted on each read into the
                 // pressure unit the parent provides.
                 return mParent.ConvertToPhysicalQuantity(mParent.Pascal,
-                    ((IPhysicalQuantitiesProvider) mParent).Get(PhysicalQuantityType.PRESSURE), pressureDropValue,
+                    mParent.Get(PhysicalQuantityType.PRESSURE), pressureDropValue,
                     PhysicalQuantityType.UNDEFINED);
             }
         }
@@ -136,7 +136,7 @@ namespace CounterflowBypass
 
             // Width is converted back to millimetres, so the code never depends on the display
             // unit. A width of 449.6 mm prints as 450.
-            var width = mParent.Convert(((IPhysicalQuantitiesProvider) mParent).Get(PhysicalQuantityType.LENGTH),
+            var width = mParent.Convert(mParent.Get(PhysicalQuantityType.LENGTH),
                 mParent.Millimeter, this.Width.Value);
 
             // The position prefix comes after the width, for example "D450" followed by the

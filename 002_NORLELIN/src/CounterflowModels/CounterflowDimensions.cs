@@ -28,14 +28,14 @@ namespace CounterflowModels
         {
             get
             {
-                return GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, ((FENLANIX.Component.PhysicalQuantities.Abstract.IPhysicalQuantitiesProvider) GetConverter()).Get(PhysicalQuantityType.LENGTH), GetWidth(), PhysicalQuantityType.UNDEFINED);
+                return GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, GetConverter().Get(PhysicalQuantityType.LENGTH), GetWidth(), PhysicalQuantityType.UNDEFINED);
             }
         }
         public PhysicalQuantity Height
         {
             get
             {
-                return GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, ((FENLANIX.Component.PhysicalQuantities.Abstract.IPhysicalQuantitiesProvider) GetConverter()).Get(PhysicalQuantityType.LENGTH), GetHeight(), PhysicalQuantityType.UNDEFINED);
+                return GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, GetConverter().Get(PhysicalQuantityType.LENGTH), GetHeight(), PhysicalQuantityType.UNDEFINED);
             }
         }
 
@@ -43,7 +43,7 @@ namespace CounterflowModels
         {
             get
             {
-                return GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, ((FENLANIX.Component.PhysicalQuantities.Abstract.IPhysicalQuantitiesProvider) GetConverter()).Get(PhysicalQuantityType.LENGTH), GetInnerWidth(), PhysicalQuantityType.UNDEFINED);
+                return GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, GetConverter().Get(PhysicalQuantityType.LENGTH), GetInnerWidth(), PhysicalQuantityType.UNDEFINED);
             }
         }
 
@@ -51,7 +51,7 @@ namespace CounterflowModels
         {
             get
             {
-                return GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, ((FENLANIX.Component.PhysicalQuantities.Abstract.IPhysicalQuantitiesProvider) GetConverter()).Get(PhysicalQuantityType.LENGTH), GetDiagonal(), PhysicalQuantityType.UNDEFINED);
+                return GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, GetConverter().Get(PhysicalQuantityType.LENGTH), GetDiagonal(), PhysicalQuantityType.UNDEFINED);
             }
         }
 
@@ -59,7 +59,7 @@ namespace CounterflowModels
         {
             get
             {
-                return GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, ((FENLANIX.Component.PhysicalQuantities.Abstract.IPhysicalQuantitiesProvider) GetConverter()).Get(PhysicalQuantityType.LENGTH), GetFlangeWidth(), PhysicalQuantityType.UNDEFINED);
+                return GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, GetConverter().Get(PhysicalQuantityType.LENGTH), GetFlangeWidth(), PhysicalQuantityType.UNDEFINED);
             }
         }
 
@@ -67,7 +67,7 @@ namespace CounterflowModels
         {
             get
             {
-                return GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, ((FENLANIX.Component.PhysicalQuantities.Abstract.IPhysicalQuantitiesProvider) GetConverter()).Get(PhysicalQuantityType.LENGTH), GetFlangeHeight(), PhysicalQuantityType.UNDEFINED);
+                return GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, GetConverter().Get(PhysicalQuantityType.LENGTH), GetFlangeHeight(), PhysicalQuantityType.UNDEFINED);
             }
         }
 
@@ -75,7 +75,7 @@ namespace CounterflowModels
         {
             get
             {
-                return GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, ((FENLANIX.Component.PhysicalQuantities.Abstract.IPhysicalQuantitiesProvider) GetConverter()).Get(PhysicalQuantityType.LENGTH), GetMaximumWidth(), PhysicalQuantityType.UNDEFINED);
+                return GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, GetConverter().Get(PhysicalQuantityType.LENGTH), GetMaximumWidth(), PhysicalQuantityType.UNDEFINED);
             }
         }
 
@@ -85,7 +85,7 @@ namespace CounterflowModels
             {
                 // Always reports 100 mm, whatever minimumWidth was passed to the constructor or
                 // set later through SetMinimumWidth.
-                return GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, ((FENLANIX.Component.PhysicalQuantities.Abstract.IPhysicalQuantitiesProvider) GetConverter()).Get(PhysicalQuantityType.LENGTH), 100, PhysicalQuantityType.UNDEFINED);
+                return GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, GetConverter().Get(PhysicalQuantityType.LENGTH), 100, PhysicalQuantityType.UNDEFINED);
             }
         }
 
@@ -93,7 +93,7 @@ namespace CounterflowModels
         {
             get
             {
-                return GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, ((FENLANIX.Component.PhysicalQuantities.Abstract.IPhysicalQuantitiesProvider) GetConverter()).Get(PhysicalQuantityType.LENGTH), GetCoverBorderWidth(), PhysicalQuantityType.UNDEFINED);
+                return GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, GetConverter().Get(PhysicalQuantityType.LENGTH), GetCoverBorderWidth(), PhysicalQuantityType.UNDEFINED);
             }
         }
 

@@ -247,13 +247,13 @@ namespace Counterflow.Models
 		/// Stored limits are plain millimetre numbers and are converted to a length quantity on
 		/// every read, so the unit follows the current converter.
 		/// </summary>
-		public PhysicalQuantity MinimumBypassWidth => GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, ((IPhysicalQuantitiesProvider)GetConverter()).Get(PhysicalQuantityType.LENGTH), MinimumBypassWidthIntern, PhysicalQuantityType.UNDEFINED);
+		public PhysicalQuantity MinimumBypassWidth => GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, GetConverter().Get(PhysicalQuantityType.LENGTH), MinimumBypassWidthIntern, PhysicalQuantityType.UNDEFINED);
 		/// <summary>
 		/// The 1000 mm upper bypass limit is the same for every model.
 		/// </summary>
-		public PhysicalQuantity MaximumBypassWidth => GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, ((IPhysicalQuantitiesProvider)GetConverter()).Get(PhysicalQuantityType.LENGTH), 1000, PhysicalQuantityType.UNDEFINED);
-		public PhysicalQuantity MinimumTolerance => GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, ((IPhysicalQuantitiesProvider)GetConverter()).Get(PhysicalQuantityType.LENGTH), MinTolerance, PhysicalQuantityType.UNDEFINED);
-		public PhysicalQuantity MaximumTolerance => GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, ((IPhysicalQuantitiesProvider)GetConverter()).Get(PhysicalQuantityType.LENGTH), MaxTolerance, PhysicalQuantityType.UNDEFINED);
+		public PhysicalQuantity MaximumBypassWidth => GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, GetConverter().Get(PhysicalQuantityType.LENGTH), 1000, PhysicalQuantityType.UNDEFINED);
+		public PhysicalQuantity MinimumTolerance => GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, GetConverter().Get(PhysicalQuantityType.LENGTH), MinTolerance, PhysicalQuantityType.UNDEFINED);
+		public PhysicalQuantity MaximumTolerance => GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, GetConverter().Get(PhysicalQuantityType.LENGTH), MaxTolerance, PhysicalQuantityType.UNDEFINED);
 		public bool CanBeEquippedDampers { get; internal set; }
 		public bool IsKombi { get; internal set; }
 		public bool IsQuarto { get; internal set; }

@@ -47,14 +47,14 @@ namespace NORLELIN.Dimensions
         {
             // The source unit is always millimetre and the target is whatever LENGTH unit the
             // provider currently holds, so the returned value follows later unit changes.
-            get { return GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, ((IPhysicalQuantitiesProvider)GetConverter()).Get(FENLANIX.Component.PhysicalQuantities.Enums.PhysicalQuantityType.LENGTH), depthMillimeters, FENLANIX.Component.PhysicalQuantities.Enums.PhysicalQuantityType.UNDEFINED); }
+            get { return GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, GetConverter().Get(FENLANIX.Component.PhysicalQuantities.Enums.PhysicalQuantityType.LENGTH), depthMillimeters, FENLANIX.Component.PhysicalQuantities.Enums.PhysicalQuantityType.UNDEFINED); }
         }
 
         public PhysicalQuantity Height2
         {
             get
             {
-                return GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, ((IPhysicalQuantitiesProvider)GetConverter()).Get(FENLANIX.Component.PhysicalQuantities.Enums.PhysicalQuantityType.LENGTH), heightMillimeters, FENLANIX.Component.PhysicalQuantities.Enums.PhysicalQuantityType.UNDEFINED);
+                return GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, GetConverter().Get(FENLANIX.Component.PhysicalQuantities.Enums.PhysicalQuantityType.LENGTH), heightMillimeters, FENLANIX.Component.PhysicalQuantities.Enums.PhysicalQuantityType.UNDEFINED);
             }
         }
 
@@ -72,7 +72,7 @@ namespace NORLELIN.Dimensions
             {
                 var converter = GetConverter();
                 var millimeter = converter.Millimeter;
-                var lengthType = ((IPhysicalQuantitiesProvider)converter).Get(FENLANIX.Component.PhysicalQuantities.Enums.PhysicalQuantityType.LENGTH);
+                var lengthType = converter.Get(FENLANIX.Component.PhysicalQuantities.Enums.PhysicalQuantityType.LENGTH);
                 // Each block width is converted separately. The result is a new array on every
                 // read, so changing it does not touch blockWidthValues.
                 return blockWidthValues.Select(mw => converter.ConvertToPhysicalQuantity(millimeter, lengthType, mw, FENLANIX.Component.PhysicalQuantities.Enums.PhysicalQuantityType.UNDEFINED)).ToArray();
@@ -85,7 +85,7 @@ namespace NORLELIN.Dimensions
             {
                 // Converted the same way as Depth. It is held as its own stored value, and nothing
                 // here ties it to the sum of the block widths.
-                return GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, ((IPhysicalQuantitiesProvider)GetConverter()).Get(FENLANIX.Component.PhysicalQuantities.Enums.PhysicalQuantityType.LENGTH), this.totalWidthMillimeters, FENLANIX.Component.PhysicalQuantities.Enums.PhysicalQuantityType.UNDEFINED);
+                return GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, GetConverter().Get(FENLANIX.Component.PhysicalQuantities.Enums.PhysicalQuantityType.LENGTH), this.totalWidthMillimeters, FENLANIX.Component.PhysicalQuantities.Enums.PhysicalQuantityType.UNDEFINED);
             }
         }
     }
