@@ -2479,19 +2479,19 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = CalculateDryOutletTemperature(input, side);
-                double num2 = CalculateDryOutletTemperatureKelvin(input, side);
-                if (num > 0.0)
+                double dryOutletTemperature = CalculateDryOutletTemperature(input, side);
+                double temperatureKelvin = CalculateDryOutletTemperatureKelvin(input, side);
+                if (dryOutletTemperature > 0.0)
                 {
-                    double num3 = -num2 / 32.923061;
-                    double num4 = -1302.8503 / num2;
-                    double num5 = 20.82648355 - (2948.997118 / num2) - (5.02808 * Math.Log10(num2)) - (29811.33781 * Math.Pow(10.0, num3)) + (25.21934913 * Math.Pow(10.0, num4));
-                    double num6 = currentBarometricPressure * Math.Pow(10.0, num5);
-                    return num6;
+                    double firstTermExponent = -temperatureKelvin / 32.923061;
+                    double secondTermExponent = -1302.8503 / temperatureKelvin;
+                    double waterExponent = 20.82648355 - (2948.997118 / temperatureKelvin) - (5.02808 * Math.Log10(temperatureKelvin)) - (29811.33781 * Math.Pow(10.0, firstTermExponent)) + (25.21934913 * Math.Pow(10.0, secondTermExponent));
+                    double waterSaturationPressure = currentBarometricPressure * Math.Pow(10.0, waterExponent);
+                    return waterSaturationPressure;
                 }
-                double num7 = -0.935424358 - (2484.919038 / num2) + (3.56654 * Math.Log10(num2)) - num2 / 311.5359305;
-                double num8 = currentBarometricPressure * Math.Pow(10.0, num7);
-                return num8;
+                double iceExponent = -0.935424358 - (2484.919038 / temperatureKelvin) + (3.56654 * Math.Log10(temperatureKelvin)) - temperatureKelvin / 311.5359305;
+                double iceSaturationPressure = currentBarometricPressure * Math.Pow(10.0, iceExponent);
+                return iceSaturationPressure;
             }
             catch (Exception e)
             {
@@ -3075,18 +3075,18 @@ namespace Counterflow.Calculation
             {
                 // The Kelvin value is rounded to 0.1 K before the fit, so results move in steps of
                 // that size.
-                double num = Math.Round(physicalQuantities.Convert(physicalQuantities.Celsius, physicalQuantities.Kelvin, temperatureDegree), 1, MidpointRounding.AwayFromZero);
-                double num2 = Math.Log10(num);
+                double temperatureKelvin = Math.Round(physicalQuantities.Convert(physicalQuantities.Celsius, physicalQuantities.Kelvin, temperatureDegree), 1, MidpointRounding.AwayFromZero);
+                double log10Kelvin = Math.Log10(temperatureKelvin);
                 if (temperatureDegree > 0.0)
                 {
-                    double num3 = Math.Pow(10.0, -num / 32.923061);
-                    double num4 = Math.Pow(10.0, -1302.8503 / num);
-                    double num5 = 20.82648355 - (2948.997118 / num) - (5.02808 * num2) - (29811.33781 * num3) + (25.21934913 * num4);
-                    result = currentBarometricPressure * Math.Pow(10.0, num5);
+                    double firstPowerTerm = Math.Pow(10.0, -temperatureKelvin / 32.923061);
+                    double secondPowerTerm = Math.Pow(10.0, -1302.8503 / temperatureKelvin);
+                    double waterExponent = 20.82648355 - (2948.997118 / temperatureKelvin) - (5.02808 * log10Kelvin) - (29811.33781 * firstPowerTerm) + (25.21934913 * secondPowerTerm);
+                    result = currentBarometricPressure * Math.Pow(10.0, waterExponent);
                     return result;
                 }
-                double num6 = -0.935424358 - (2484.919038 / num) + (3.56654 * num2) - num / 311.5359305;
-                result = currentBarometricPressure * Math.Pow(10.0, num6);
+                double iceExponent = -0.935424358 - (2484.919038 / temperatureKelvin) + (3.56654 * log10Kelvin) - temperatureKelvin / 311.5359305;
+                result = currentBarometricPressure * Math.Pow(10.0, iceExponent);
             }
             catch (Exception e)
             {
@@ -3146,14 +3146,14 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num2 = temperatureDegree + 273.15;
+                double temperatureKelvin = temperatureDegree + 273.15;
                 if (temperatureDegree > 0.0)
                 {
-                    double num3 = 20.82648355 - (2948.997118 / num2) - (5.02808 * Math.Log10(num2)) - Math.Pow(298113.37810000003, -(num2 / 32.923061)) + Math.Pow(252.1934913, -(1302.8503 / num2));
-                    return pressure * Math.Pow(10.0, num3);
+                    double waterExponent = 20.82648355 - (2948.997118 / temperatureKelvin) - (5.02808 * Math.Log10(temperatureKelvin)) - Math.Pow(298113.37810000003, -(temperatureKelvin / 32.923061)) + Math.Pow(252.1934913, -(1302.8503 / temperatureKelvin));
+                    return pressure * Math.Pow(10.0, waterExponent);
                 }
-                double num4 = -0.935424358 - (2484.919038 / num2) + (3.56654 * Math.Log10(num2)) - num2 / 311.5359305;
-                return pressure * Math.Pow(10.0, num4);
+                double iceExponent = -0.935424358 - (2484.919038 / temperatureKelvin) + (3.56654 * Math.Log10(temperatureKelvin)) - temperatureKelvin / 311.5359305;
+                return pressure * Math.Pow(10.0, iceExponent);
             }
             catch (Exception e)
             {
