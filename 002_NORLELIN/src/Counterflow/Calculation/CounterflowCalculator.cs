@@ -1276,11 +1276,11 @@ namespace Counterflow.Calculation
             }
         }
 
-        private double CalculateTotalHeatRecovery(double hEta, double h2, double gm)
+        private double CalculateTotalHeatRecovery(double outletEnthalpy, double inletEnthalpy, double gm)
         {
             try
             {
-                return (gm * (hEta - h2)) / 3600.0;
+                return (gm * (outletEnthalpy - inletEnthalpy)) / 3600.0;
             }
             catch (Exception e)
             {
@@ -3106,7 +3106,7 @@ namespace Counterflow.Calculation
         /// that it slides down the saturation line in 0.05 K steps until the enthalpy falls to the
         /// target. If the target is never reached, the loop does not end.
         /// </summary>
-        private double CalculateCondensationTemperature(double tInput, double tAspired, double humidityPercent, double presaria, double pressure)
+        private double CalculateCondensationTemperature(double tInput, double tAspired, double humidityPercent, double targetEnthalpy, double pressure)
         {
             try
             {
@@ -3117,7 +3117,7 @@ namespace Counterflow.Calculation
                 double temperature = tAspired;
                 double humidity = humidityPercent;
                 double enthalpy = CalculateMoistAirEnthalpy(temperature, humidity, pressure);
-                while (enthalpy > presaria)
+                while (enthalpy > targetEnthalpy)
                 {
                     if (!saturated)
                     {
@@ -3176,23 +3176,23 @@ namespace Counterflow.Calculation
             }
         }
 
-        private double CalculateMoistAirEnthalpy(double t, double hu, double pressure)
+        private double CalculateMoistAirEnthalpy(double t, double humidityRatio, double pressure)
         {
             try
             {
                 double saturationHumidityRatio = CalculateSaturationHumidityRatio(t, 100.0, pressure);
                 double result;
-                if (t >= 100.0 || hu < saturationHumidityRatio)
+                if (t >= 100.0 || humidityRatio < saturationHumidityRatio)
                 {
-                    result = 1.006 * t + hu * (2501.0 + 1.8 * t);
+                    result = 1.006 * t + humidityRatio * (2501.0 + 1.8 * t);
                 }
                 else if (t >= 0.0)
                 {
-                    result = 1.006 * t + saturationHumidityRatio * (2501.0 + 1.8 * t) + (hu - saturationHumidityRatio) * 4.19 * t;
+                    result = 1.006 * t + saturationHumidityRatio * (2501.0 + 1.8 * t) + (humidityRatio - saturationHumidityRatio) * 4.19 * t;
                 }
                 else
                 {
-                    result = 1.006 * t + saturationHumidityRatio * (2501.0 + 1.8 * t) + (hu - saturationHumidityRatio) * (2.05 * t - 334.0);
+                    result = 1.006 * t + saturationHumidityRatio * (2501.0 + 1.8 * t) + (humidityRatio - saturationHumidityRatio) * (2.05 * t - 334.0);
                 }
                 return result;
             }
