@@ -68,49 +68,49 @@ namespace CounterflowMessages {
 		/// Returns a copy of the registered instance carrying the arguments set here, so earlier
 		/// callers keep their own message object and arguments.
 		/// </summary>
-		public NordeVexOperationMessage GetOrCreateMessage(MessageCode b, params object[] args) {
+		public NordeVexOperationMessage GetOrCreateMessage(MessageCode code, params object[] args) {
 			try {
 				// Codes are unique after registration, so FirstOrDefault finds at most one match.
-				NordeVexOperationMessage m = this.messages.FirstOrDefault(el => el.Code.Equals(b));
-				if (m != null) {
+				NordeVexOperationMessage message = this.messages.FirstOrDefault(el => el.Code.Equals(code));
+				if (message != null) {
 					// A null args array keeps the arguments from the previous call; an empty array
 					// clears them.
 					if (args != null) {
-						m.GetArguments().Clear();
-						m.GetArguments().AddRange(args);
+						message.GetArguments().Clear();
+						message.GetArguments().AddRange(args);
 					}
-					return m.Copy();
+					return message.Copy();
 				}
 
 				// For an unknown code the requested code is stored as the only argument, so it can
 				// still be reported.
-				NordeVexOperationMessage f = NordeVexOperationMessage.CreateUnregistered();
-				f.GetArguments().Add(b);
-				return f;
+				NordeVexOperationMessage unregistered = NordeVexOperationMessage.CreateUnregistered();
+				unregistered.GetArguments().Add(code);
+				return unregistered;
 			}
 			catch {
 				return null;
 			}
 		}
 
-		private void AddMessage(NordeVexOperationMessage b) {
-			b.IsError = false;
-			this.Register(b);
+		private void AddMessage(NordeVexOperationMessage message) {
+			message.IsError = false;
+			this.Register(message);
 		}
 
-		private void AddError(NordeVexOperationMessage b) {
-			b.IsError = true;
-			this.Register(b);
+		private void AddError(NordeVexOperationMessage message) {
+			message.IsError = true;
+			this.Register(message);
 		}
 
-		private void Register(NordeVexOperationMessage b) {
+		private void Register(NordeVexOperationMessage message) {
 			// Codes are compared with Equals, so two entries with the same enum value count as
 			// duplicates whatever their text.
-			if(this.messages.Exists(el => el.Code.Equals(b.Code))) {
-				throw new Exception ( String.Format ( "Message code {0} exist twice", b.Code ) );
+			if(this.messages.Exists(el => el.Code.Equals(message.Code))) {
+				throw new Exception ( String.Format ( "Message code {0} exist twice", message.Code ) );
 			}
 
-			this.messages.Add(b);
+			this.messages.Add(message);
 		}
 	}
 }
