@@ -38,7 +38,7 @@ namespace CounterflowBypass
                 // The width is stored in millimetres and is converted on each read into the length
                 // unit that the parent currently provides. The returned Type is UNDEFINED.
                 return mParent.ConvertToPhysicalQuantity(mParent.Millimeter,
-                    ((IPhysicalQuantitiesProvider) mParent).Get(PhysicalQuantityType.LENGTH), widthValue,
+                    mParent.Get(PhysicalQuantityType.LENGTH), widthValue,
                     PhysicalQuantityType.UNDEFINED);
             }
         }
@@ -51,7 +51,7 @@ namespace CounterflowBypass
                 // The pressure drop is stored in pascal and is converted on each read into the
                 // pressure unit the parent provides.
                 return mParent.ConvertToPhysicalQuantity(mParent.Pascal,
-                    ((IPhysicalQuantitiesProvider) mParent).Get(PhysicalQuantityType.PRESSURE), pressureDropValue,
+                    mParent.Get(PhysicalQuantityType.PRESSURE), pressureDropValue,
                     PhysicalQuantityType.UNDEFINED);
             }
         }
@@ -135,7 +135,7 @@ namespace CounterflowBypass
 
             // Width is converted back to millimetres, so the code never depends on the display
             // unit. A width of 449.6 mm prints as 450.
-            var width = mParent.Convert(((IPhysicalQuantitiesProvider) mParent).Get(PhysicalQuantityType.LENGTH),
+            var width = mParent.Convert(mParent.Get(PhysicalQuantityType.LENGTH),
                 mParent.Millimeter, this.Width.Value);
 
             // The position prefix comes after the width, for example "D450" followed by the
@@ -192,10 +192,10 @@ namespace CounterflowBypass
                     break;
             }
 
-            var attr2 = type.GetAttribute<DescriptionCodeFieldAttribute>();
-            var prefix2 = attr2 != null && attr2.IsIncludeToDescriptionCode ? "-" + attr2.Prefix : string.Empty;
+            var damperTypeAttr = type.GetAttribute<DescriptionCodeFieldAttribute>();
+            var damperTypePrefix = damperTypeAttr != null && damperTypeAttr.IsIncludeToDescriptionCode ? "-" + damperTypeAttr.Prefix : string.Empty;
 
-            var string2 = string.Empty;
+            var returnAirSuffix = string.Empty;
 
             // A return-air damper adds "FRD" for a side shaft or "FRDC" for a middle shaft. Any
             // other shaft position throws ArgumentOutOfRangeException here, but only when this
@@ -206,10 +206,10 @@ namespace CounterflowBypass
                 {
                     case DamperShaftPosition.L:
                     case DamperShaftPosition.R:
-                        string2 = "FRD";
+                        returnAirSuffix = "FRD";
                         break;
                     case DamperShaftPosition.MB:
-                        string2 = "FRDC";
+                        returnAirSuffix = "FRDC";
                         break;
                     default:
                         throw new ArgumentOutOfRangeException();
@@ -225,7 +225,7 @@ namespace CounterflowBypass
 
             // The order is fixed as damper-type prefix, then shaft prefix, then return-air suffix.
             // Each prefix already carries its own leading "-".
-            var result = prefix2 + prefix + string2;
+            var result = damperTypePrefix + prefix + returnAirSuffix;
             return result;
         }
 

@@ -29,14 +29,14 @@ namespace CounterflowModels
         {
             get
             {
-                return GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, ((FENLANIX.Component.PhysicalQuantities.Abstract.IPhysicalQuantitiesProvider) GetConverter()).Get(PhysicalQuantityType.LENGTH), GetWidth(), PhysicalQuantityType.UNDEFINED);
+                return GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, GetConverter().Get(PhysicalQuantityType.LENGTH), GetWidth(), PhysicalQuantityType.UNDEFINED);
             }
         }
         public PhysicalQuantity Height
         {
             get
             {
-                return GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, ((FENLANIX.Component.PhysicalQuantities.Abstract.IPhysicalQuantitiesProvider) GetConverter()).Get(PhysicalQuantityType.LENGTH), GetHeight(), PhysicalQuantityType.UNDEFINED);
+                return GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, GetConverter().Get(PhysicalQuantityType.LENGTH), GetHeight(), PhysicalQuantityType.UNDEFINED);
             }
         }
 
@@ -44,7 +44,7 @@ namespace CounterflowModels
         {
             get
             {
-                return GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, ((FENLANIX.Component.PhysicalQuantities.Abstract.IPhysicalQuantitiesProvider) GetConverter()).Get(PhysicalQuantityType.LENGTH), GetInnerWidth(), PhysicalQuantityType.UNDEFINED);
+                return GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, GetConverter().Get(PhysicalQuantityType.LENGTH), GetInnerWidth(), PhysicalQuantityType.UNDEFINED);
             }
         }
 
@@ -52,7 +52,7 @@ namespace CounterflowModels
         {
             get
             {
-                return GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, ((FENLANIX.Component.PhysicalQuantities.Abstract.IPhysicalQuantitiesProvider) GetConverter()).Get(PhysicalQuantityType.LENGTH), GetDiagonal(), PhysicalQuantityType.UNDEFINED);
+                return GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, GetConverter().Get(PhysicalQuantityType.LENGTH), GetDiagonal(), PhysicalQuantityType.UNDEFINED);
             }
         }
 
@@ -60,7 +60,7 @@ namespace CounterflowModels
         {
             get
             {
-                return GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, ((FENLANIX.Component.PhysicalQuantities.Abstract.IPhysicalQuantitiesProvider) GetConverter()).Get(PhysicalQuantityType.LENGTH), GetFlangeWidth(), PhysicalQuantityType.UNDEFINED);
+                return GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, GetConverter().Get(PhysicalQuantityType.LENGTH), GetFlangeWidth(), PhysicalQuantityType.UNDEFINED);
             }
         }
 
@@ -68,7 +68,7 @@ namespace CounterflowModels
         {
             get
             {
-                return GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, ((FENLANIX.Component.PhysicalQuantities.Abstract.IPhysicalQuantitiesProvider) GetConverter()).Get(PhysicalQuantityType.LENGTH), GetFlangeHeight(), PhysicalQuantityType.UNDEFINED);
+                return GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, GetConverter().Get(PhysicalQuantityType.LENGTH), GetFlangeHeight(), PhysicalQuantityType.UNDEFINED);
             }
         }
 
@@ -76,7 +76,7 @@ namespace CounterflowModels
         {
             get
             {
-                return GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, ((FENLANIX.Component.PhysicalQuantities.Abstract.IPhysicalQuantitiesProvider) GetConverter()).Get(PhysicalQuantityType.LENGTH), GetMaximumWidth(), PhysicalQuantityType.UNDEFINED);
+                return GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, GetConverter().Get(PhysicalQuantityType.LENGTH), GetMaximumWidth(), PhysicalQuantityType.UNDEFINED);
             }
         }
 
@@ -86,7 +86,7 @@ namespace CounterflowModels
             {
                 // Always reports 100 mm, whatever minimumWidth was passed to the constructor or
                 // set later through SetMinimumWidth.
-                return GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, ((FENLANIX.Component.PhysicalQuantities.Abstract.IPhysicalQuantitiesProvider) GetConverter()).Get(PhysicalQuantityType.LENGTH), 100, PhysicalQuantityType.UNDEFINED);
+                return GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, GetConverter().Get(PhysicalQuantityType.LENGTH), 100, PhysicalQuantityType.UNDEFINED);
             }
         }
 
@@ -94,7 +94,7 @@ namespace CounterflowModels
         {
             get
             {
-                return GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, ((FENLANIX.Component.PhysicalQuantities.Abstract.IPhysicalQuantitiesProvider) GetConverter()).Get(PhysicalQuantityType.LENGTH), GetCoverBorderWidth(), PhysicalQuantityType.UNDEFINED);
+                return GetConverter().ConvertToPhysicalQuantity(GetConverter().Millimeter, GetConverter().Get(PhysicalQuantityType.LENGTH), GetCoverBorderWidth(), PhysicalQuantityType.UNDEFINED);
             }
         }
 

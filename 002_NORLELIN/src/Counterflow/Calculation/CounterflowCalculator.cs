@@ -44,7 +44,7 @@ namespace Counterflow.Calculation
         /// </summary>
         private NordeVexOperationMessage ConfigureBypass(ref NordeVexInputData input, out CounterflowBypassConfiguration bypassConfiguration)
         {
-            string text = physicalQuantities.Get(PhysicalQuantityType.LENGTH);
+            string lengthUnit = physicalQuantities.Get(PhysicalQuantityType.LENGTH);
             bypassConfiguration = null;
             NordeVexInputBypassConfiguration inputBypassConfiguration = input.InputBypassConfiguration;
             if ((inputBypassConfiguration == null) || inputBypassConfiguration.Type.Equals(BypassType.WITHOUT))
@@ -59,8 +59,8 @@ namespace Counterflow.Calculation
                 {
                     input.InputBypassConfiguration = new NordeVexInputBypassConfiguration(inputBypassConfiguration.Type, BypassPosition.C, inputBypassConfiguration.IsFixed, inputBypassConfiguration.InitialWidth, inputBypassConfiguration.GetDampers());
                     inputBypassConfiguration = input.InputBypassConfiguration;
-                    PhysicalQuantity physicalQuantity = physicalQuantities.ConvertToPhysicalQuantity(physicalQuantities.Millimeter, text, 2500.0, PhysicalQuantityType.UNDEFINED);
-                    SendMessage(MessageCode.CEC_MESSAGE_CODE_12, new object[] { physicalQuantity.ToString(4) });
+                    PhysicalQuantity widthLimit = physicalQuantities.ConvertToPhysicalQuantity(physicalQuantities.Millimeter, lengthUnit, 2500.0, PhysicalQuantityType.UNDEFINED);
+                    SendMessage(MessageCode.CEC_MESSAGE_CODE_12, new object[] { widthLimit.ToString(4) });
                 }
             }
             if (input.Width < 500.0)
@@ -69,72 +69,72 @@ namespace Counterflow.Calculation
                 {
                     input.InputBypassConfiguration = new NordeVexInputBypassConfiguration(inputBypassConfiguration.Type, BypassPosition.A, inputBypassConfiguration.IsFixed, inputBypassConfiguration.InitialWidth, inputBypassConfiguration.GetDampers());
                     inputBypassConfiguration = input.InputBypassConfiguration;
-                    PhysicalQuantity physicalQuantity2 = physicalQuantities.ConvertToPhysicalQuantity(physicalQuantities.Millimeter, text, 500.0, PhysicalQuantityType.UNDEFINED);
-                    SendMessage(MessageCode.CEC_MESSAGE_CODE_13, new object[] { physicalQuantity2.ToString(4) });
+                    PhysicalQuantity widthLimit = physicalQuantities.ConvertToPhysicalQuantity(physicalQuantities.Millimeter, lengthUnit, 500.0, PhysicalQuantityType.UNDEFINED);
+                    SendMessage(MessageCode.CEC_MESSAGE_CODE_13, new object[] { widthLimit.ToString(4) });
                 }
             }
             // Both widths are converted to millimetres and rounded to whole millimetres before any
             // comparison, so display units do not change the outcome.
-            double num = physicalQuantities.ConvertToPhysicalQuantity(text, physicalQuantities.Millimeter, inputBypassConfiguration.InitialWidth, PhysicalQuantityType.UNDEFINED).Round(0);
-            double num2 = physicalQuantities.ConvertToPhysicalQuantity(text, physicalQuantities.Millimeter, input.GetExtraInput().MinimumBypassWidth.Value, PhysicalQuantityType.UNDEFINED).Round(0);
+            double initialWidth = physicalQuantities.ConvertToPhysicalQuantity(lengthUnit, physicalQuantities.Millimeter, inputBypassConfiguration.InitialWidth, PhysicalQuantityType.UNDEFINED).Round(0);
+            double minimumBypassWidth = physicalQuantities.ConvertToPhysicalQuantity(lengthUnit, physicalQuantities.Millimeter, input.GetExtraInput().MinimumBypassWidth.Value, PhysicalQuantityType.UNDEFINED).Round(0);
             if (inputBypassConfiguration.Type.Equals(BypassType.MANUAL))
             {
-                if (num < num2)
+                if (initialWidth < minimumBypassWidth)
                 {
                     return SendMessage(MessageCode.CEC_ERROR_CODE_13, new object[] { input.GetExtraInput().MinimumBypassWidth.ToString(4) });
                 }
-                if (num > 1000.0)
+                if (initialWidth > 1000.0)
                 {
                     return SendMessage(MessageCode.CEC_ERROR_CODE_19, new object[] { input.GetExtraInput().MaximumBypassWidth.ToString(4) });
                 }
                 // In manual mode the bypass width is taken out of the rounded block width. The
                 // pressure drop is computed at the G-scaled width, then the unscaled width is
                 // restored before the minimum-width check.
-                input.Width = Math.Round(input.Width, 0) - num;
-                double num3 = input.Width;
+                input.Width = Math.Round(input.Width, 0) - initialWidth;
+                double unscaledWidth = input.Width;
                 input.Width = input.Width * input.GetExtraInput().GetCoefficientG();
-                double num4 = CalculateBypassPressureDrop(num, ref input);
-                input.Width = num3;
+                double bypassPressureDrop = CalculateBypassPressureDrop(initialWidth, ref input);
+                input.Width = unscaledWidth;
                 if (input.Width < input.GetExtraInput().GetMinimumWidth())
                 {
                     return SendMessage(MessageCode.CEC_ERROR_CODE_6, new object[] { input.GetExtraInput().MinimumWidth.ToString(4) });
                 }
-                bypassConfiguration = new CounterflowBypassConfiguration(physicalQuantities, inputBypassConfiguration.Type, inputBypassConfiguration.Position, inputBypassConfiguration.IsFixed, num, num4);
+                bypassConfiguration = new CounterflowBypassConfiguration(physicalQuantities, inputBypassConfiguration.Type, inputBypassConfiguration.Position, inputBypassConfiguration.IsFixed, initialWidth, bypassPressureDrop);
                 return NordeVexOperationMessage.CreateEmpty();
             }
             else
             {
-                double num5 = 0.0;
+                double bypassPressureDrop = 0.0;
                 // With dampers the search starts from 50 mm instead of the model minimum. The
                 // width is raised afterwards so it ends at least at the minimum.
-                double num6 = input.IncludeDampers ? 50.0 : num2;
-                input.Width -= num6;
-                bool flag = true;
+                double bypassWidth = input.IncludeDampers ? 50.0 : minimumBypassWidth;
+                input.Width -= bypassWidth;
+                bool keepWidening = true;
                 // Each pass moves 2 mm from the exchanger block to the bypass. The loop stops once
                 // the block's supply drop is no longer below the bypass drop, or the ratio rises
                 // above 0.99. Every pass starts from the uncorrected width, because the
                 // G-corrected width is only used for the drop calculation.
-                while (flag)
+                while (keepWidening)
                 {
-                    double num7 = input.Width;
+                    double unscaledWidth = input.Width;
                     // Both drops are evaluated at the width scaled by coefficient G, the same
                     // correction CalculateHeatExchangerDimensions applies to input.Width once the
                     // final width is known.
                     input.Width *= input.GetExtraInput().GetCoefficientG();
-                    double num8 = Math.Round(CalculatePressureDrop(input, ExchangerSide.Supply));
-                    num5 = Math.Round(CalculateBypassPressureDrop(num6, ref input));
+                    double supplyPressureDrop = Math.Round(CalculatePressureDrop(input, ExchangerSide.Supply));
+                    bypassPressureDrop = Math.Round(CalculateBypassPressureDrop(bypassWidth, ref input));
                     // The supply drop over the bypass drop is rounded to two decimals so the 0.99
                     // threshold is compared against a stable value. For example, 180 Pa over 200
                     // Pa gives 0.90, so the loop keeps going.
-                    double result = Math.Round(num8 / num5, 2);
-                    flag = ((num8 < num5) && (result <= 0.99));
+                    double dropRatio = Math.Round(supplyPressureDrop / bypassPressureDrop, 2);
+                    keepWidening = ((supplyPressureDrop < bypassPressureDrop) && (dropRatio <= 0.99));
                     // This restores the unscaled width. Without it, the G factor would compound on
                     // every iteration.
-                    input.Width = num7;
-                    if (flag)
+                    input.Width = unscaledWidth;
+                    if (keepWidening)
                     {
                         input.Width -= 2.0;
-                        num6 += 2.0;
+                        bypassWidth += 2.0;
                     }
                 }
                 // With dampers, 35 mm is added to the bypass found by the loop. If that is still
@@ -143,22 +143,22 @@ namespace Counterflow.Calculation
                 // gives 120 mm, and the block loses another 60 mm.
                 if (input.IncludeDampers)
                 {
-                    double num9 = num6 + 35.0;
-                    if (num9 > num2)
+                    double widthWithDampers = bypassWidth + 35.0;
+                    if (widthWithDampers > minimumBypassWidth)
                     {
-                        num6 = num9;
+                        bypassWidth = widthWithDampers;
                         input.Width -= 35.0;
                     }
                     else
                     {
-                        input.Width -= num2 - num6;
-                        num6 = num2;
+                        input.Width -= minimumBypassWidth - bypassWidth;
+                        bypassWidth = minimumBypassWidth;
                     }
                 }
                 // The chosen width is written back into the input configuration so later steps see
                 // the final bypass width.
-                input.InputBypassConfiguration.InitialWidth = num6;
-                bypassConfiguration = new CounterflowBypassConfiguration(physicalQuantities, inputBypassConfiguration.Type, inputBypassConfiguration.Position, inputBypassConfiguration.IsFixed, num6, num5);
+                input.InputBypassConfiguration.InitialWidth = bypassWidth;
+                bypassConfiguration = new CounterflowBypassConfiguration(physicalQuantities, inputBypassConfiguration.Type, inputBypassConfiguration.Position, inputBypassConfiguration.IsFixed, bypassWidth, bypassPressureDrop);
                 return new NordeVexOperationMessage();
             }
         }
@@ -178,14 +178,14 @@ namespace Counterflow.Calculation
         /// </summary>
         private double CalculateBypassPressureDrop(double bypassWidth, ref NordeVexInputData input)
         {
-            double num = input.IncludeDampers ? 1.8 : 1.45;
-            double num2 = currentBarometricPressure / 100.0;
-            double num3 = 273.15 + input.S_Temperature;
-            double num4 = (num2 * 100.0) / (287.0 * num3) * (1.0 - (274.0036 / num2) / 100.0);
+            double lossFactor = input.IncludeDampers ? 1.8 : 1.45;
+            double pressureHpa = currentBarometricPressure / 100.0;
+            double temperatureKelvin = 273.15 + input.S_Temperature;
+            double airDensity = (pressureHpa * 100.0) / (287.0 * temperatureKelvin) * (1.0 - (274.0036 / pressureHpa) / 100.0);
             CounterflowModels.CounterflowDimensions dimensions = input.GetExtraInput().WithoutDamperConfiguration();
             // For example, 3600 m³/h through an opening of 0.5 m × 0.2 m gives 1/0.1 = 10 m/s.
-            double num5 = input.S_Airflow / 3600.0 / ((dimensions.GetInnerWidth() / 1000.0) * (bypassWidth / 1000.0));
-            double result = ((num5 * num5) * num4 / 2.0) * num;
+            double velocity = input.S_Airflow / 3600.0 / ((dimensions.GetInnerWidth() / 1000.0) * (bypassWidth / 1000.0));
+            double result = ((velocity * velocity) * airDensity / 2.0) * lossFactor;
             return result;
         }
 
@@ -200,18 +200,18 @@ namespace Counterflow.Calculation
             try
             {
                 bool flag = true;
-                bool flag2 = side.Equals(ExchangerSide.Supply);
-                bool flag3 = input.PlatesDistance.Equals(PlatesDistance.PD_3);
-                double num = flag2 ? input.S_Airflow : input.E_Airflow;
-                double num2 = flag2 ? input.S_Temperature : input.E_Temperature;
-                double num3 = flag2 ? input.S_RelativeHumidity : input.E_RelativeHumidity;
+                bool isSupply = side.Equals(ExchangerSide.Supply);
+                bool isPD3mm = input.PlatesDistance.Equals(PlatesDistance.PD_3);
+                double airflow = isSupply ? input.S_Airflow : input.E_Airflow;
+                double temperature = isSupply ? input.S_Temperature : input.E_Temperature;
+                double relativeHumidity = isSupply ? input.S_RelativeHumidity : input.E_RelativeHumidity;
                 // The velocity is rounded to 3 decimals before it enters the polynomial, so the
                 // result does not depend on tiny input noise.
-                double num4 = flag3 ? Math.Round(CalculateFaceVelocity(num, num3, num2, input.GetExtraInput(), input.Width), 3) : Math.Round(CalculateChannelVelocity(num, num3, num2, input.GetExtraInput(), input.Width), 3);
-                double num5 = 0.0;
-                if (flag3)
+                double velocity = isPD3mm ? Math.Round(CalculateFaceVelocity(airflow, relativeHumidity, temperature, input.GetExtraInput(), input.Width), 3) : Math.Round(CalculateChannelVelocity(airflow, relativeHumidity, temperature, input.GetExtraInput(), input.Width), 3);
+                double pressureDrop = 0.0;
+                if (isPD3mm)
                 {
-                    num5 = ((((((0.9828 * Math.Pow(num4, 6.0)) - (12.882 * Math.Pow(num4, 5.0))) + (66.934 * Math.Pow(num4, 4.0))) - (176.2 * Math.Pow(num4, 3.0))) + ((260.34 * num4) * num4)) - (130.13 * num4)) + 30.639;
+                    pressureDrop = ((((((0.9828 * Math.Pow(velocity, 6.0)) - (12.882 * Math.Pow(velocity, 5.0))) + (66.934 * Math.Pow(velocity, 4.0))) - (176.2 * Math.Pow(velocity, 3.0))) + ((260.34 * velocity) * velocity)) - (130.13 * velocity)) + 30.639;
                 }
                 if (flag)
                 {
@@ -222,17 +222,17 @@ namespace Counterflow.Calculation
                                 // A non-zero polynomial result is kept. Only a zero result
                                 // (non-PD_3 plates) falls back to the power law. If the polynomial
                                 // evaluates to exactly 0, the power law would be used too.
-                                num5 = !num5.Equals(0.0) ? num5 : ((input.GetExtraInput().GetCoefficientA() * 30.0) * Math.Pow(num4, 1.4));
-                                num5 = flag3 ? (num5 * input.GetExtraInput().GetCoefficientC()) : (num5 * input.GetExtraInput().GetCoefficientB());
-                                double num6 = CalculatePressureDifferenceCorrection(input, ExchangerSide.Supply);
-                                return num5 + (num5 * num6);
+                                pressureDrop = !pressureDrop.Equals(0.0) ? pressureDrop : ((input.GetExtraInput().GetCoefficientA() * 30.0) * Math.Pow(velocity, 1.4));
+                                pressureDrop = isPD3mm ? (pressureDrop * input.GetExtraInput().GetCoefficientC()) : (pressureDrop * input.GetExtraInput().GetCoefficientB());
+                                double correction = CalculatePressureDifferenceCorrection(input, ExchangerSide.Supply);
+                                return pressureDrop + (pressureDrop * correction);
                             }
                         case ExchangerSide.Exhaust:
                             {
-                                num5 = !num5.Equals(0.0) ? num5 : ((input.GetExtraInput().GetCoefficientA() * 30.0) * Math.Pow(num4, 1.4));
-                                num5 = flag3 ? (num5 * input.GetExtraInput().GetCoefficientC()) : (num5 * input.GetExtraInput().GetCoefficientB());
-                                double num7 = CalculatePressureDifferenceCorrection(input, ExchangerSide.Exhaust);
-                                return num5 - (num5 * num7);
+                                pressureDrop = !pressureDrop.Equals(0.0) ? pressureDrop : ((input.GetExtraInput().GetCoefficientA() * 30.0) * Math.Pow(velocity, 1.4));
+                                pressureDrop = isPD3mm ? (pressureDrop * input.GetExtraInput().GetCoefficientC()) : (pressureDrop * input.GetExtraInput().GetCoefficientB());
+                                double correction = CalculatePressureDifferenceCorrection(input, ExchangerSide.Exhaust);
+                                return pressureDrop - (pressureDrop * correction);
                             }
                     }
                 }
@@ -258,19 +258,19 @@ namespace Counterflow.Calculation
             {
                 return null;
             }
-            int num = 100;
-            double num2 = 0.0;
+            int airflow = 100;
+            double pressureDrop = 0.0;
             // The copy converts values into SI units, so the search works in m³/h whatever the
             // display units are.
             NordeVexResultData data = CreateResultData(input, true);
             do
             {
-                data.S_Airflow = num;
-                data.E_Airflow = num;
-                num2 = CalculatePressureDrop(data, ExchangerSide.Supply);
-                num++;
+                data.S_Airflow = airflow;
+                data.E_Airflow = airflow;
+                pressureDrop = CalculatePressureDrop(data, ExchangerSide.Supply);
+                airflow++;
             }
-            while (num2 < input.RequiredPressureDrop);
+            while (pressureDrop < input.RequiredPressureDrop);
             input.S_Airflow = physicalQuantities.Convert(physicalQuantities.Get(PhysicalQuantityType.AIRFLOW, PhysicalQuantitiesSystem.SI), physicalQuantities.Get(PhysicalQuantityType.AIRFLOW), data.S_Airflow);
             input.E_Airflow = physicalQuantities.Convert(physicalQuantities.Get(PhysicalQuantityType.AIRFLOW, PhysicalQuantitiesSystem.SI), physicalQuantities.Get(PhysicalQuantityType.AIRFLOW), data.E_Airflow);
             // The required drop is cleared before the recursive Calculate call. Otherwise
@@ -437,24 +437,24 @@ namespace Counterflow.Calculation
         public PhysicalQuantity ConvertAirlfowToMassflow(double airflow)
         {
             double amount = physicalQuantities.Convert(physicalQuantities.Get(PhysicalQuantityType.AIRFLOW), physicalQuantities.CubicMeterPerHour, airflow);
-            double num2 = amount * CalculateStandardAirDensity();
+            double massflow = amount * CalculateStandardAirDensity();
             return new PhysicalQuantity
             {
                 Measure = physicalQuantities.Get(PhysicalQuantityType.MASSFLOW),
                 Type = PhysicalQuantityType.MASSFLOW,
-                Value = physicalQuantities.Convert(physicalQuantities.KilogramPerHour, physicalQuantities.Get(PhysicalQuantityType.MASSFLOW), num2)
+                Value = physicalQuantities.Convert(physicalQuantities.KilogramPerHour, physicalQuantities.Get(PhysicalQuantityType.MASSFLOW), massflow)
             };
         }
 
         public PhysicalQuantity ConvertMassflowToAirlfow(double massflow)
         {
             double amount = physicalQuantities.Convert(physicalQuantities.Get(PhysicalQuantityType.MASSFLOW), physicalQuantities.KilogramPerHour, massflow);
-            double num2 = amount / CalculateStandardAirDensity();
+            double airflow = amount / CalculateStandardAirDensity();
             return new PhysicalQuantity
             {
                 Measure = physicalQuantities.Get(PhysicalQuantityType.AIRFLOW),
                 Type = PhysicalQuantityType.AIRFLOW,
-                Value = physicalQuantities.Convert(physicalQuantities.CubicMeterPerHour, physicalQuantities.Get(PhysicalQuantityType.AIRFLOW), num2)
+                Value = physicalQuantities.Convert(physicalQuantities.CubicMeterPerHour, physicalQuantities.Get(PhysicalQuantityType.AIRFLOW), airflow)
             };
         }
 
@@ -624,10 +624,10 @@ namespace Counterflow.Calculation
             }
             if ((input.S_Massflow > 0.0) && (input.E_Massflow > 0.0))
             {
-                PhysicalQuantity physicalQuantity = ConvertMassflowToAirlfow(input.S_Massflow);
-                PhysicalQuantity physicalQuantity2 = ConvertMassflowToAirlfow(input.E_Massflow);
-                input.S_Airflow = physicalQuantity.Value;
-                input.E_Airflow = physicalQuantity2.Value;
+                PhysicalQuantity supplyAirflow = ConvertMassflowToAirlfow(input.S_Massflow);
+                PhysicalQuantity exhaustAirflow = ConvertMassflowToAirlfow(input.E_Massflow);
+                input.S_Airflow = supplyAirflow.Value;
+                input.E_Airflow = exhaustAirflow.Value;
             }
             NordeVexResultData resultData = CreateResultData(input, true);
             NordeVexOperationMessage resultMessage = CalculateResult(ref resultData);
@@ -651,7 +651,7 @@ namespace Counterflow.Calculation
                 }
             }
             NordeVexMResultData measuredResult = CreateMeasuredResult(resultData);
-            bool flag = false;
+            bool velocityTooHigh = false;
             if (resultData.HeatExchangerDimensions.BlocksCount > 1)
             {
                 if (raiseEvent)
@@ -661,9 +661,9 @@ namespace Counterflow.Calculation
             }
             if ((resultData.DS_VelocityFace > 5.0) || (resultData.DE_VelocityFace > 5.0))
             {
-                flag = true;
-                PhysicalQuantity physicalQuantity3 = physicalQuantities.ConvertToPhysicalQuantity(physicalQuantities.MeterPerSecond, physicalQuantities.Get(PhysicalQuantityType.SPEED), 5.0, PhysicalQuantityType.UNDEFINED);
-                message = messageRegistry.GetOrCreateMessage(MessageCode.CEC_ERROR_CODE_15, new object[] { physicalQuantity3.ToString(2) });
+                velocityTooHigh = true;
+                PhysicalQuantity maximumVelocity = physicalQuantities.ConvertToPhysicalQuantity(physicalQuantities.MeterPerSecond, physicalQuantities.Get(PhysicalQuantityType.SPEED), 5.0, PhysicalQuantityType.UNDEFINED);
+                message = messageRegistry.GetOrCreateMessage(MessageCode.CEC_ERROR_CODE_15, new object[] { maximumVelocity.ToString(2) });
                 if (raiseEvent)
                 {
                     PublishMessage(message);
@@ -680,7 +680,7 @@ namespace Counterflow.Calculation
             {
                 PublishMessage(message);
             }
-            if (flag)
+            if (velocityTooHigh)
             {
                 return null;
             }
@@ -729,59 +729,59 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = 0.0;
-                int num2 = 1;
+                double blockWidth = 0.0;
+                int blockCount = 1;
                 List<double> list = new List<double>();
                 CounterflowBypassConfiguration resultBypassConfiguration = resultData.ResultBypassConfiguration;
                 double widthCorrectionFactor = input.GetExtraInput().GetCoefficientG();
-                double value = (resultBypassConfiguration != null) ? physicalQuantities.ConvertToPhysicalQuantity(physicalQuantities.Get(PhysicalQuantityType.LENGTH), physicalQuantities.Millimeter, resultBypassConfiguration.Width.Value, PhysicalQuantityType.UNDEFINED).Round(0) : 0.0;
-                double num3 = Math.Round(input.Width, 0);
-                if (num3 < input.GetExtraInput().GetMinimumWidth())
+                double bypassWidth = (resultBypassConfiguration != null) ? physicalQuantities.ConvertToPhysicalQuantity(physicalQuantities.Get(PhysicalQuantityType.LENGTH), physicalQuantities.Millimeter, resultBypassConfiguration.Width.Value, PhysicalQuantityType.UNDEFINED).Round(0) : 0.0;
+                double totalWidth = Math.Round(input.Width, 0);
+                if (totalWidth < input.GetExtraInput().GetMinimumWidth())
                 {
                     return SendMessage(MessageCode.CEC_ERROR_CODE_6, new object[]
                      {
                          resultData.Model.MinimumWidth.ToString(4)
                      });
                 }
-                if (num3 > 10000.0)
+                if (totalWidth > 10000.0)
                 {
                     return SendMessage(MessageCode.CEC_ERROR_CODE_18, new object[]
                      {
                          MaximumHeatExchangerTotalWidth.ToString(4)
                      });
                 }
-                int num4 = 1;
+                int tolerance = 1;
                 while (true)
                 {
-                    // With num4 = 1 this accepts a split when ceiling(per-block × count) is within
+                    // With tolerance = 1 this accepts a split when ceiling(per-block × count) is within
                     // 1 mm of the total. For example, 3000 mm with a 1200 mm maximum gives 3
                     // blocks of 1000 mm.
-                    num = num3 / num2;
-                    if (num <= resultData.Model.GetMaximumWidth() && Math.Abs(Math.Ceiling(num * num2) - num3) < num4)
+                    blockWidth = totalWidth / blockCount;
+                    if (blockWidth <= resultData.Model.GetMaximumWidth() && Math.Abs(Math.Ceiling(blockWidth * blockCount) - totalWidth) < tolerance)
                     {
                         break;
                     }
-                    num2 = ++num2;
+                    blockCount = ++blockCount;
                 }
                 if (resultData.IncludeBypass && resultData.ResultBypassConfiguration != null && resultData.ResultBypassConfiguration.Position.Equals(BypassPosition.C))
                 {
-                    if (num3 <= input.GetExtraInput().GetMaximumWidth())
+                    if (totalWidth <= input.GetExtraInput().GetMaximumWidth())
                     {
-                        num2 = 2;
-                        num = num3 / num2;
-                        list.Add(num);
-                        list.Add(num);
+                        blockCount = 2;
+                        blockWidth = totalWidth / blockCount;
+                        list.Add(blockWidth);
+                        list.Add(blockWidth);
                     }
                     else
                     {
                         // When the width exceeds the maximum, whole maximum-width blocks are
-                        // added, and any remainder is split into two equal end blocks. num7 is not
+                        // added, and any remainder is split into two equal end blocks. fullBlocks is not
                         // rounded down, so a fractional count adds one extra loop pass.
-                        double num5 = num3 / input.GetExtraInput().GetMaximumWidth();
-                        double num6 = num5 % 2.0;
-                        double num7 = num5 - num6;
-                        double item = num6 * input.GetExtraInput().GetMaximumWidth() / 2.0;
-                        for (int i = 0; i < num7; i++)
+                        double maximumWidthBlocks = totalWidth / input.GetExtraInput().GetMaximumWidth();
+                        double remainderBlocks = maximumWidthBlocks % 2.0;
+                        double fullBlocks = maximumWidthBlocks - remainderBlocks;
+                        double item = remainderBlocks * input.GetExtraInput().GetMaximumWidth() / 2.0;
+                        for (int i = 0; i < fullBlocks; i++)
                         {
                             list.Add(input.GetExtraInput().GetMaximumWidth());
                         }
@@ -794,17 +794,17 @@ namespace Counterflow.Calculation
                 }
                 else
                 {
-                    for (int j = 0; j < num2; j++)
+                    for (int j = 0; j < blockCount; j++)
                     {
-                        list.Add(num);
+                        list.Add(blockWidth);
                     }
                 }
                 // From here on the input width carries the G correction, and the result keeps the
                 // uncorrected width.
-                input.Width = num3 * widthCorrectionFactor;
-                resultData.Width = num3;
+                input.Width = totalWidth * widthCorrectionFactor;
+                resultData.Width = totalWidth;
                 CounterflowModels.CounterflowDimensions modelDimensions = input.GetExtraInput().WithDampersConfiguration(input.InputBypassConfiguration?.InputDampersConfiguration);
-                resultData.HeatExchangerDimensions = new NORLELIN.Dimensions.CounterflowDimensions(physicalQuantities, modelDimensions, resultData.Width, value, list.ToArray());
+                resultData.HeatExchangerDimensions = new NORLELIN.Dimensions.CounterflowDimensions(physicalQuantities, modelDimensions, resultData.Width, bypassWidth, list.ToArray());
                 return NordeVexOperationMessage.CreateEmpty();
             }
             catch (Exception e)
@@ -829,22 +829,22 @@ namespace Counterflow.Calculation
             {
                 return SendMessage(MessageCode.CEC_ERROR_CODE_17, new object[0]);
             }
-            int num = 1;
+            int sectionCount = 1;
             double totalWidth = resultData.HeatExchangerDimensions.totalWidthMillimeters;
-            double num2 = 0.0;
+            double sectionWidth = 0.0;
             List<double> list = new List<double>();
             while (true)
             {
-                num2 = totalWidth / num;
-                if (num2 <= 2500.0 && num2 * num == totalWidth)
+                sectionWidth = totalWidth / sectionCount;
+                if (sectionWidth <= 2500.0 && sectionWidth * sectionCount == totalWidth)
                 {
                     break;
                 }
-                num = ++num;
+                sectionCount = ++sectionCount;
             }
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < sectionCount; i++)
             {
-                list.Add(num2);
+                list.Add(sectionWidth);
             }
             if (resultData.ResultBypassConfiguration == null)
             {
@@ -894,10 +894,10 @@ namespace Counterflow.Calculation
             messaggio = null;
             if (input != null)
             {
-                double num = (input.S_Airflow > 0.0) ? input.S_Airflow : ConvertMassflowToAirlfow(input.S_Massflow).Value;
-                double num2 = (input.E_Airflow > 0.0) ? input.E_Airflow : ConvertMassflowToAirlfow(input.E_Massflow).Value;
-                double num3 = Math.Abs(num2 / num);
-                if (num3 < 0.5 || num3 > 1.55)
+                double supplyAirflow = (input.S_Airflow > 0.0) ? input.S_Airflow : ConvertMassflowToAirlfow(input.S_Massflow).Value;
+                double exhaustAirflow = (input.E_Airflow > 0.0) ? input.E_Airflow : ConvertMassflowToAirlfow(input.E_Massflow).Value;
+                double ratio = Math.Abs(exhaustAirflow / supplyAirflow);
+                if (ratio < 0.5 || ratio > 1.55)
                 {
                     messaggio = SendMessage(MessageCode.CEC_ERROR_CODE_20, new object[]
                      {
@@ -949,7 +949,6 @@ namespace Counterflow.Calculation
                 // condensation branch below depends on this. The caller's season is restored into
                 // the result at the end.
                 inputData.Season = ((inputData.S_Temperature > inputData.E_Temperature) ? Season.SUMMER : Season.WINTER);
-                double num = inputData.Width;
                 if (!ValidateAirflowRatio(inputData, out message))
                 {
                     return message;
@@ -960,12 +959,12 @@ namespace Counterflow.Calculation
                 }
                 if (inputData.S_Temperature < -40.0 || inputData.E_Temperature < -40.0 || inputData.S_Temperature > 80.0 || inputData.E_Temperature > 80.0)
                 {
-                    PhysicalQuantity physicalQuantity = physicalQuantities.ConvertToPhysicalQuantity(physicalQuantities.Celsius, physicalQuantities.Get(PhysicalQuantityType.TEMPERATURE), -40.0, PhysicalQuantityType.UNDEFINED);
-                    PhysicalQuantity physicalQuantity2 = physicalQuantities.ConvertToPhysicalQuantity(physicalQuantities.Celsius, physicalQuantities.Get(PhysicalQuantityType.TEMPERATURE), 80.0, PhysicalQuantityType.UNDEFINED);
+                    PhysicalQuantity minimumTemperature = physicalQuantities.ConvertToPhysicalQuantity(physicalQuantities.Celsius, physicalQuantities.Get(PhysicalQuantityType.TEMPERATURE), -40.0, PhysicalQuantityType.UNDEFINED);
+                    PhysicalQuantity maximumTemperature = physicalQuantities.ConvertToPhysicalQuantity(physicalQuantities.Celsius, physicalQuantities.Get(PhysicalQuantityType.TEMPERATURE), 80.0, PhysicalQuantityType.UNDEFINED);
                     return SendMessage(MessageCode.CEC_ERROR_CODE_8, new object[]
                      {
-                        physicalQuantity.ToString(2),
-                        physicalQuantity2.ToString(2)
+                        minimumTemperature.ToString(2),
+                        maximumTemperature.ToString(2)
                      });
                 }
                 if (inputData.S_RelativeHumidity < 0.0 || inputData.E_RelativeHumidity < 0.0 || inputData.S_RelativeHumidity > 100.0 || inputData.E_RelativeHumidity > 100.0)
@@ -978,10 +977,10 @@ namespace Counterflow.Calculation
                 }
                 if (inputData.S_Airflow < 1.0 || inputData.E_Airflow < 1.0)
                 {
-                    PhysicalQuantity physicalQuantity3 = physicalQuantities.ConvertToPhysicalQuantity(physicalQuantities.CubicMeterPerHour, physicalQuantities.Get(PhysicalQuantityType.AIRFLOW), 1.0, PhysicalQuantityType.UNDEFINED);
+                    PhysicalQuantity minimumAirflow = physicalQuantities.ConvertToPhysicalQuantity(physicalQuantities.CubicMeterPerHour, physicalQuantities.Get(PhysicalQuantityType.AIRFLOW), 1.0, PhysicalQuantityType.UNDEFINED);
                     return SendMessage(MessageCode.CEC_ERROR_CODE_10, new object[]
                      {
-                         physicalQuantity3.ToString(0)
+                         minimumAirflow.ToString(0)
                      });
                 }
                 if (inputData.IncludePlasticStripHandle && !inputData.GetExtraInput().CanBeEquippedPlasticStripHandle)
@@ -1022,9 +1021,9 @@ namespace Counterflow.Calculation
                 }
                 resultData.IS_ActualAirflow = CalculateActualAirflow(inputData.S_Airflow, inputData.S_RelativeHumidity, inputData.S_Temperature, inputData.UseStandardAirflow);
                 resultData.IE_ActualAirflow = CalculateActualAirflow(inputData.E_Airflow, inputData.E_RelativeHumidity, inputData.E_Temperature, inputData.UseStandardAirflow);
-                double num2 = CalculateStandardAirDensity();
-                resultData.IS_Massflow = (inputData.UseStandardAirflow ? (resultData.IS_StandardAirflow * num2) : (resultData.IS_ActualAirflow * num2));
-                resultData.IE_Massflow = (inputData.UseStandardAirflow ? (resultData.IE_StandardAirflow * num2) : (resultData.IE_ActualAirflow * num2));
+                double airDensity = CalculateStandardAirDensity();
+                resultData.IS_Massflow = (inputData.UseStandardAirflow ? (resultData.IS_StandardAirflow * airDensity) : (resultData.IS_ActualAirflow * airDensity));
+                resultData.IE_Massflow = (inputData.UseStandardAirflow ? (resultData.IE_StandardAirflow * airDensity) : (resultData.IE_ActualAirflow * airDensity));
                 resultData.IS_WaterContentBeforeHeatExchange = CalculateHumidityRatio(inputData.S_Temperature, inputData.S_RelativeHumidity) * 1000.0;
                 resultData.IE_WaterContentBeforeHeatExchange = CalculateHumidityRatio(inputData.E_Temperature, inputData.E_RelativeHumidity) * 1000.0;
                 resultData.IS_EnthalpyBeforeHeatExchange = CalculateEnthalpy(inputData.S_Temperature, inputData.S_RelativeHumidity);
@@ -1131,29 +1130,28 @@ namespace Counterflow.Calculation
             double efficiencyA = 70.9;
             double efficiencyB = 63.9;
             double efficiencyC = 54.9;
-            double num = (resultData.IS_StandardAirflow > resultData.IE_StandardAirflow) ? resultData.IS_StandardAirflow : resultData.IE_StandardAirflow;
+            double airflow = (resultData.IS_StandardAirflow > resultData.IE_StandardAirflow) ? resultData.IS_StandardAirflow : resultData.IE_StandardAirflow;
             NordeVexInputData testInput = input.Clone() as NordeVexInputData;
             testInput.S_Temperature = 5.0;
             testInput.E_Temperature = 25.0;
-            testInput.S_Airflow = (testInput.E_Airflow = num);
+            testInput.S_Airflow = (testInput.E_Airflow = airflow);
             testInput.S_RelativeHumidity = 60.0;
             testInput.E_RelativeHumidity = 0.0;
             testInput.UseStandardAirflow = true;
-            double num2 = CalculateDryEfficiency(testInput, ExchangerSide.Supply);
-            double num3 = CalculatePressureDrop(testInput, ExchangerSide.Supply);
-            double num4 = CalculatePressureDrop(testInput, ExchangerSide.Exhaust);
-            double num5 = num * summer_w_k;
+            double dryEfficiency = CalculateDryEfficiency(testInput, ExchangerSide.Supply);
+            double supplyPressureDrop = CalculatePressureDrop(testInput, ExchangerSide.Supply);
+            double exhaustPressureDrop = CalculatePressureDrop(testInput, ExchangerSide.Exhaust);
+            double massflow = airflow * summer_w_k;
             // The supply outlet temperature at test conditions. For example, at 80 % efficiency:
             // 20 × 0.8 + 5 = 21 °C.
-            double num6 = (summer_qin_t - summer_t) * (num2 / 100.0) + summer_t;
-            double num7 = num5 * 1.004 * (num6 - summer_t) / 3600.0;
-            double calore = num7;
-            double num8 = num3 + num4;
-            double num9 = num / 3600.0;
-            double num10 = num8 * num9 * 1.0 / summer_Phi / 1000.0;
-            double num11 = calore / num10;
-            double num12 = num2 / 100.0;
-            efficienza = Math.Round((1.0 - 1.0 / num11) * num12 * 100.0, 2);
+            double outletTemperature = (summer_qin_t - summer_t) * (dryEfficiency / 100.0) + summer_t;
+            double heat = massflow * 1.004 * (outletTemperature - summer_t) / 3600.0;
+            double totalPressureDrop = supplyPressureDrop + exhaustPressureDrop;
+            double airflowPerSecond = airflow / 3600.0;
+            double fanPower = totalPressureDrop * airflowPerSecond * 1.0 / summer_Phi / 1000.0;
+            double heatToPowerRatio = heat / fanPower;
+            double dryEfficiencyFraction = dryEfficiency / 100.0;
+            efficienza = Math.Round((1.0 - 1.0 / heatToPowerRatio) * dryEfficiencyFraction * 100.0, 2);
             return ((efficienza <= efficiencyA) ? ((efficienza <= efficiencyB) ? ((efficienza <= efficiencyC) ? EnergyEfficiencyClass.H4 : EnergyEfficiencyClass.H3) : EnergyEfficiencyClass.H2) : EnergyEfficiencyClass.H1);
         }
 
@@ -1192,25 +1190,25 @@ namespace Counterflow.Calculation
         {
             StringBuilder stringBuilder = new StringBuilder();
             string str = deviceInput.PlatesDistance.Equals(PlatesDistance.PD_3) ? LocalizedStrings.GetString(4676) : string.Empty;
-            string value = string.Format(LocalizedStrings.GetString(4684), new object[]
+            string modelCode = string.Format(LocalizedStrings.GetString(4684), new object[]
              {
                  deviceInfo.Model.Prefix,
                  str,
                  deviceInfo.Model.Number,
                  Math.Round(deviceInfo.Width, 0)
              });
-            stringBuilder.Append(value);
+            stringBuilder.Append(modelCode);
             DescriptionCodeFieldAttribute attribute = deviceInfo.MaterialType.GetAttribute<DescriptionCodeFieldAttribute>();
             if (attribute != null && attribute.IsIncludeToDescriptionCode)
             {
                 stringBuilder.Append(string.Format(LocalizedStrings.GetString(4716), attribute.Prefix));
             }
-            string value2 = deviceInfo.IncludePlasticStripHandle ? LocalizedStrings.GetString(4728) : string.Empty;
-            string value3 = deviceInfo.IncludeInnerSealing ? LocalizedStrings.GetString(4734) : string.Empty;
-            string value4 = deviceInfo.IncludeAntibacterialTreatment ? LocalizedStrings.GetString(4740) : string.Empty;
-            if (!string.IsNullOrEmpty(value2) || !string.IsNullOrEmpty(value3) || !string.IsNullOrEmpty(value4))
+            string stripHandleCode = deviceInfo.IncludePlasticStripHandle ? LocalizedStrings.GetString(4728) : string.Empty;
+            string innerSealingCode = deviceInfo.IncludeInnerSealing ? LocalizedStrings.GetString(4734) : string.Empty;
+            string antibacterialCode = deviceInfo.IncludeAntibacterialTreatment ? LocalizedStrings.GetString(4740) : string.Empty;
+            if (!string.IsNullOrEmpty(stripHandleCode) || !string.IsNullOrEmpty(innerSealingCode) || !string.IsNullOrEmpty(antibacterialCode))
             {
-                stringBuilder.Append(string.Format(LocalizedStrings.GetString(4746), value2, value3, value4));
+                stringBuilder.Append(string.Format(LocalizedStrings.GetString(4746), stripHandleCode, innerSealingCode, antibacterialCode));
             }
             if (deviceInfo.ResultBypassConfiguration != null)
             {
@@ -1227,17 +1225,17 @@ namespace Counterflow.Calculation
         {
             try
             {
-                bool flag = side.Equals(ExchangerSide.Supply);
-                double num = 0.0;
+                bool isSupply = side.Equals(ExchangerSide.Supply);
+                double condensation = 0.0;
                 if (input.Season.Equals(Season.WINTER))
                 {
                     switch (side)
                     {
                         case ExchangerSide.Supply:
-                            num = 0.0;
+                            condensation = 0.0;
                             break;
                         case ExchangerSide.Exhaust:
-                            num = CalculateCondensateFlow(input, side);
+                            condensation = CalculateCondensateFlow(input, side);
                             break;
                     }
                 }
@@ -1246,14 +1244,14 @@ namespace Counterflow.Calculation
                     switch (side)
                     {
                         case ExchangerSide.Supply:
-                            num = CalculateCondensateFlow(input, side);
+                            condensation = CalculateCondensateFlow(input, side);
                             break;
                         case ExchangerSide.Exhaust:
-                            num = 0.0;
+                            condensation = 0.0;
                             break;
                     }
                 }
-                return flag ? (num * 1.0) : (num * -1.0);
+                return isSupply ? (condensation * 1.0) : (condensation * -1.0);
             }
             catch (Exception e)
             {
@@ -1266,9 +1264,9 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = CalculateDryEfficiency(input, ExchangerSide.Supply);
-                double num2 = ((input.E_Temperature - input.S_Temperature) * (num / 100.0)) + input.S_Temperature;
-                return (gm * (num2 - taEta) * 1.004) / 3600.0;
+                double dryEfficiency = CalculateDryEfficiency(input, ExchangerSide.Supply);
+                double outletTemperature = ((input.E_Temperature - input.S_Temperature) * (dryEfficiency / 100.0)) + input.S_Temperature;
+                return (gm * (outletTemperature - taEta) * 1.004) / 3600.0;
             }
             catch (Exception e)
             {
@@ -1277,11 +1275,11 @@ namespace Counterflow.Calculation
             }
         }
 
-        private double CalculateTotalHeatRecovery(double hEta, double h2, double gm)
+        private double CalculateTotalHeatRecovery(double outletEnthalpy, double inletEnthalpy, double gm)
         {
             try
             {
-                return (gm * (hEta - h2)) / 3600.0;
+                return (gm * (outletEnthalpy - inletEnthalpy)) / 3600.0;
             }
             catch (Exception e)
             {
@@ -1303,12 +1301,12 @@ namespace Counterflow.Calculation
 
                         case ExchangerSide.Exhaust:
                             {
-                                bool flag = IsCondensing(input, side);
-                                bool flag2 = IsSaturated(input, side);
-                                if (flag || flag2)
+                                bool isCondensing = IsCondensing(input, side);
+                                bool isSaturated = IsSaturated(input, side);
+                                if (isCondensing || isSaturated)
                                 {
-                                    double num = CalculateCondensingTemperature(input, side);
-                                    double result = (input.E_Temperature - num) / (input.E_Temperature - input.S_Temperature) * 100.0;
+                                    double condensingTemperature = CalculateCondensingTemperature(input, side);
+                                    double result = (input.E_Temperature - condensingTemperature) / (input.E_Temperature - input.S_Temperature) * 100.0;
                                     return result;
                                 }
                                 return 0.0;
@@ -1321,13 +1319,13 @@ namespace Counterflow.Calculation
                     {
                         case ExchangerSide.Supply:
                             {
-                                bool flag3 = IsCondensing(input, side);
-                                bool flag4 = IsSaturated(input, side);
-                                if (flag3 || flag4)
+                                bool isCondensing = IsCondensing(input, side);
+                                bool isSaturated = IsSaturated(input, side);
+                                if (isCondensing || isSaturated)
                                 {
-                                    double num2 = CalculateCondensingTemperature(input, side);
-                                    double result2 = (input.S_Temperature - num2) / (input.S_Temperature - input.E_Temperature) * 100.0;
-                                    return result2;
+                                    double condensingTemperature = CalculateCondensingTemperature(input, side);
+                                    double result = (input.S_Temperature - condensingTemperature) / (input.S_Temperature - input.E_Temperature) * 100.0;
+                                    return result;
                                 }
                                 return 0.0;
                             }
@@ -1353,25 +1351,25 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = 0.0;
-                bool flag = input.Season.Equals(Season.WINTER);
-                bool flag2 = side.Equals(ExchangerSide.Supply);
-                if (flag)
+                double condensingEfficiency = 0.0;
+                bool isWinter = input.Season.Equals(Season.WINTER);
+                bool isSupply = side.Equals(ExchangerSide.Supply);
+                if (isWinter)
                 {
-                    num = (flag2 ? CalculateCondensingEfficiencyGain(input, side) : CalculateCondensingEfficiency(input, side));
+                    condensingEfficiency = (isSupply ? CalculateCondensingEfficiencyGain(input, side) : CalculateCondensingEfficiency(input, side));
                 }
                 else
                 {
-                    num = (flag2 ? CalculateCondensingEfficiency(input, side) : CalculateCondensingEfficiencyGain(input, side));
+                    condensingEfficiency = (isSupply ? CalculateCondensingEfficiency(input, side) : CalculateCondensingEfficiencyGain(input, side));
                 }
-                if (num.Equals(0.0))
+                if (condensingEfficiency.Equals(0.0))
                 {
                     return CalculateDryEfficiency(input, side);
                 }
-                double num2 = num * input.GetExtraInput().GetCoefficientE() / 100.0;
-                double num3 = num + num2;
-                double num4 = (num3 > 100.0) ? 100.0 : num3;
-                return Math.Round(num4, 1);
+                double correction = condensingEfficiency * input.GetExtraInput().GetCoefficientE() / 100.0;
+                double correctedEfficiency = condensingEfficiency + correction;
+                double cappedEfficiency = (correctedEfficiency > 100.0) ? 100.0 : correctedEfficiency;
+                return Math.Round(cappedEfficiency, 1);
             }
             catch (Exception e)
             {
@@ -1384,14 +1382,14 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = ExchangerSide.Exhaust.Equals(side) ? input.E_Airflow : input.S_Airflow;
-                double num2 = ExchangerSide.Exhaust.Equals(side) ? input.E_Temperature : input.S_Temperature;
-                double num3 = ExchangerSide.Exhaust.Equals(side) ? input.E_RelativeHumidity : input.S_RelativeHumidity;
-                double num4 = CalculateHumidityRatio(num2, num3);
-                double num5 = CalculateOutletHumidityRatio(input, side);
-                double num6 = CalculateDryAirMassflow(num, num3, num2);
-                double num7 = (num4 - num5) * num6;
-                return num7;
+                double airflow = ExchangerSide.Exhaust.Equals(side) ? input.E_Airflow : input.S_Airflow;
+                double temperature = ExchangerSide.Exhaust.Equals(side) ? input.E_Temperature : input.S_Temperature;
+                double relativeHumidity = ExchangerSide.Exhaust.Equals(side) ? input.E_RelativeHumidity : input.S_RelativeHumidity;
+                double inletHumidityRatio = CalculateHumidityRatio(temperature, relativeHumidity);
+                double outletHumidityRatio = CalculateOutletHumidityRatio(input, side);
+                double dryAirMassflow = CalculateDryAirMassflow(airflow, relativeHumidity, temperature);
+                double condensateFlow = (inletHumidityRatio - outletHumidityRatio) * dryAirMassflow;
+                return condensateFlow;
             }
             catch (Exception e)
             {
@@ -1410,29 +1408,29 @@ namespace Counterflow.Calculation
             {
                 return 0.0;
             }
-            bool flag = input.PressureDifference < 0.0;
-            double num = Math.Abs(input.PressureDifference);
-            double num2 = 0.0;
-            if (num > 200.0)
+            bool isNegative = input.PressureDifference < 0.0;
+            double pressureDifference = Math.Abs(input.PressureDifference);
+            double correction = 0.0;
+            if (pressureDifference > 200.0)
             {
                 if (side == ExchangerSide.Supply)
                 {
-                    double num3 = 2E-14 * Math.Pow(num, 5.0) - 7E-11 * Math.Pow(num, 4.0) + 6E-08 * Math.Pow(num, 3.0) + 3E-05 * Math.Pow(num, 2.0) - 0.0246 * num + 208.32;
-                    num3 = Math.Round(num3);
-                    num2 = 1.0 - 205.0 / num3;
+                    double fit = 2E-14 * Math.Pow(pressureDifference, 5.0) - 7E-11 * Math.Pow(pressureDifference, 4.0) + 6E-08 * Math.Pow(pressureDifference, 3.0) + 3E-05 * Math.Pow(pressureDifference, 2.0) - 0.0246 * pressureDifference + 208.32;
+                    fit = Math.Round(fit);
+                    correction = 1.0 - 205.0 / fit;
                 }
                 else
                 {
-                    double num4 = -2E-14 * Math.Pow(num, 5.0) + 7E-11 * Math.Pow(num, 4.0) - 6E-08 * Math.Pow(num, 3.0) - 3E-05 * Math.Pow(num, 2.0) + 0.0246 * num + 201.68;
-                    num4 = Math.Round(num4);
-                    num2 = 1.0 - num4 / 205.0;
+                    double fit = -2E-14 * Math.Pow(pressureDifference, 5.0) + 7E-11 * Math.Pow(pressureDifference, 4.0) - 6E-08 * Math.Pow(pressureDifference, 3.0) - 3E-05 * Math.Pow(pressureDifference, 2.0) + 0.0246 * pressureDifference + 201.68;
+                    fit = Math.Round(fit);
+                    correction = 1.0 - fit / 205.0;
                 }
             }
-            if (!flag)
+            if (!isNegative)
             {
-                return num2;
+                return correction;
             }
-            return num2 * -1.0;
+            return correction * -1.0;
         }
 
         /// <summary>
@@ -1443,9 +1441,9 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = CalculateActualAirflow(portata, humidityPercent, temperatureDegree, true);
-                double num2 = ((num / (larghezza / 1000.0 * (device.GetInnerWidth() / 1000.0))) / 3600.0);
-                return num2;
+                double actualAirflow = CalculateActualAirflow(portata, humidityPercent, temperatureDegree, true);
+                double velocity = ((actualAirflow / (larghezza / 1000.0 * (device.GetInnerWidth() / 1000.0))) / 3600.0);
+                return velocity;
             }
             catch (Exception e)
             {
@@ -1472,18 +1470,18 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = CalculateOutletTemperature(input, side);
-                double num2 = CalculateOutletTemperatureKelvin(input, side);
-                if (num > 0.0)
+                double outletTemperature = CalculateOutletTemperature(input, side);
+                double outletTemperatureKelvin = CalculateOutletTemperatureKelvin(input, side);
+                if (outletTemperature > 0.0)
                 {
                     // Saturation over water above 0 °C and over ice at or below. The result is
                     // scaled by the barometric pressure, so the formula gives a fraction of
                     // ambient pressure.
-                    double num3 = currentBarometricPressure * Math.Pow(10.0, 20.82648355 - (2948.997118 / num2) - (5.02808 * Math.Log10(num2)) - (29811.33781 * Math.Pow(10.0, -num2 / 32.923061)) + (25.21934913 * Math.Pow(10.0, -1302.8503 / num2)));
-                    return num3;
+                    double waterSaturationPressure = currentBarometricPressure * Math.Pow(10.0, 20.82648355 - (2948.997118 / outletTemperatureKelvin) - (5.02808 * Math.Log10(outletTemperatureKelvin)) - (29811.33781 * Math.Pow(10.0, -outletTemperatureKelvin / 32.923061)) + (25.21934913 * Math.Pow(10.0, -1302.8503 / outletTemperatureKelvin)));
+                    return waterSaturationPressure;
                 }
-                double num4 = currentBarometricPressure * Math.Pow(10.0, -0.935424358 - (2484.919038 / num2) + (3.56654 * Math.Log10(num2)) - num2 / 311.5359305);
-                return num4;
+                double iceSaturationPressure = currentBarometricPressure * Math.Pow(10.0, -0.935424358 - (2484.919038 / outletTemperatureKelvin) + (3.56654 * Math.Log10(outletTemperatureKelvin)) - outletTemperatureKelvin / 311.5359305);
+                return iceSaturationPressure;
             }
             catch (Exception e)
             {
@@ -1496,16 +1494,16 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = CalculateOutletHumidityRatio(input, side);
-                double num2 = CalculateOutletSaturationPressure(input, side);
+                double humidityRatio = CalculateOutletHumidityRatio(input, side);
+                double saturationPressure = CalculateOutletSaturationPressure(input, side);
                 // Relative humidity from the humidity ratio w, using the vapour pressure pw =
                 // w·p/(w + 0.62198). It is clamped at 100.
-                double num3 = 100.0 * (num * currentBarometricPressure / (num + 0.62198) / num2);
-                if (num3 > 100.0)
+                double relativeHumidity = 100.0 * (humidityRatio * currentBarometricPressure / (humidityRatio + 0.62198) / saturationPressure);
+                if (relativeHumidity > 100.0)
                 {
-                    num3 = 100.0;
+                    relativeHumidity = 100.0;
                 }
-                return num3;
+                return relativeHumidity;
             }
             catch (Exception e)
             {
@@ -1527,12 +1525,12 @@ namespace Counterflow.Calculation
 
                         case ExchangerSide.Exhaust:
                             {
-                                bool flag = IsCondensing(input, side);
-                                bool flag2 = IsSaturated(input, side);
-                                if (flag || flag2)
+                                bool isCondensing = IsCondensing(input, side);
+                                bool isSaturated = IsSaturated(input, side);
+                                if (isCondensing || isSaturated)
                                 {
-                                    double num = CalculateCondensingTemperature(input, side);
-                                    double result = CalculateSaturationPressureAt(num, currentBarometricPressure);
+                                    double condensingTemperature = CalculateCondensingTemperature(input, side);
+                                    double result = CalculateSaturationPressureAt(condensingTemperature, currentBarometricPressure);
                                     return result;
                                 }
                                 return 0.0;
@@ -1545,13 +1543,13 @@ namespace Counterflow.Calculation
                     {
                         case ExchangerSide.Supply:
                             {
-                                bool flag3 = IsCondensing(input, side);
-                                bool flag4 = IsSaturated(input, side);
-                                if (flag3 || flag4)
+                                bool isCondensing = IsCondensing(input, side);
+                                bool isSaturated = IsSaturated(input, side);
+                                if (isCondensing || isSaturated)
                                 {
-                                    double num2 = CalculateCondensingTemperature(input, side);
-                                    double result2 = CalculateSaturationPressureAt(num2, currentBarometricPressure);
-                                    return result2;
+                                    double condensingTemperature = CalculateCondensingTemperature(input, side);
+                                    double result = CalculateSaturationPressureAt(condensingTemperature, currentBarometricPressure);
+                                    return result;
                                 }
                                 return 0.0;
                             }
@@ -1582,12 +1580,12 @@ namespace Counterflow.Calculation
 
                         case ExchangerSide.Exhaust:
                             {
-                                bool flag = IsCondensing(input, side);
-                                bool flag2 = IsSaturated(input, side);
-                                if (flag || flag2)
+                                bool isCondensing = IsCondensing(input, side);
+                                bool isSaturated = IsSaturated(input, side);
+                                if (isCondensing || isSaturated)
                                 {
-                                    double num = CalculateCondensingVaporPressure(input, side);
-                                    double result = 0.62198 * num / (currentBarometricPressure - num);
+                                    double vaporPressure = CalculateCondensingVaporPressure(input, side);
+                                    double result = 0.62198 * vaporPressure / (currentBarometricPressure - vaporPressure);
                                     return result;
                                 }
                                 return 0.0;
@@ -1600,13 +1598,13 @@ namespace Counterflow.Calculation
                     {
                         case ExchangerSide.Supply:
                             {
-                                bool flag3 = IsCondensing(input, side);
-                                bool flag4 = IsSaturated(input, side);
-                                if (flag3 || flag4)
+                                bool isCondensing = IsCondensing(input, side);
+                                bool isSaturated = IsSaturated(input, side);
+                                if (isCondensing || isSaturated)
                                 {
-                                    double num2 = CalculateCondensingVaporPressure(input, side);
-                                    double result2 = 0.62198 * num2 / (currentBarometricPressure - num2);
-                                    return result2;
+                                    double vaporPressure = CalculateCondensingVaporPressure(input, side);
+                                    double result = 0.62198 * vaporPressure / (currentBarometricPressure - vaporPressure);
+                                    return result;
                                 }
                                 return 0.0;
                             }
@@ -1628,9 +1626,9 @@ namespace Counterflow.Calculation
         {
             try
             {
-                bool flag = IsCondensing(input, side);
-                bool flag2 = IsSaturated(input, side);
-                if (!flag && !flag2)
+                bool isCondensing = IsCondensing(input, side);
+                bool isSaturated = IsSaturated(input, side);
+                if (!isCondensing && !isSaturated)
                 {
                     return 0.0;
                 }
@@ -1640,9 +1638,9 @@ namespace Counterflow.Calculation
                     {
                         case ExchangerSide.Supply:
                             {
-                                double num = CalculateCondensingOutletTemperature(input, side);
-                                double num2 = CalculateHeatCapacityRate(input.S_Airflow, input.S_RelativeHumidity, input.S_Temperature);
-                                double result = (num - input.S_Temperature) * num2;
+                                double outletTemperature = CalculateCondensingOutletTemperature(input, side);
+                                double heatCapacityRate = CalculateHeatCapacityRate(input.S_Airflow, input.S_RelativeHumidity, input.S_Temperature);
+                                double result = (outletTemperature - input.S_Temperature) * heatCapacityRate;
                                 return result;
                             }
 
@@ -1651,8 +1649,8 @@ namespace Counterflow.Calculation
                                 // Energy balance: the exhaust condensing heat is the negative of
                                 // the supply value in winter, and the reverse holds in summer.
                                 // This recursion ends after one step.
-                                double num3 = -CalculateCondensingHeatFlow(input, ExchangerSide.Supply);
-                                return num3;
+                                double heatFlow = -CalculateCondensingHeatFlow(input, ExchangerSide.Supply);
+                                return heatFlow;
                             }
                     }
                 }
@@ -1662,16 +1660,16 @@ namespace Counterflow.Calculation
                     {
                         case ExchangerSide.Supply:
                             {
-                                double num4 = -CalculateCondensingHeatFlow(input, ExchangerSide.Exhaust);
-                                return num4;
+                                double heatFlow = -CalculateCondensingHeatFlow(input, ExchangerSide.Exhaust);
+                                return heatFlow;
                             }
 
                         case ExchangerSide.Exhaust:
                             {
-                                double num5 = CalculateCondensingOutletTemperature(input, side);
-                                double num6 = CalculateHeatCapacityRate(input.E_Airflow, input.E_RelativeHumidity, input.E_Temperature);
-                                double result2 = (num5 - input.E_Temperature) * num6;
-                                return result2;
+                                double outletTemperature = CalculateCondensingOutletTemperature(input, side);
+                                double heatCapacityRate = CalculateHeatCapacityRate(input.E_Airflow, input.E_RelativeHumidity, input.E_Temperature);
+                                double result = (outletTemperature - input.E_Temperature) * heatCapacityRate;
+                                return result;
                             }
                     }
                 }
@@ -1697,14 +1695,14 @@ namespace Counterflow.Calculation
 
                         case ExchangerSide.Exhaust:
                             {
-                                bool flag = IsCondensing(input, side);
-                                bool flag2 = IsSaturated(input, side);
-                                if (flag || flag2)
+                                bool isCondensing = IsCondensing(input, side);
+                                bool isSaturated = IsSaturated(input, side);
+                                if (isCondensing || isSaturated)
                                 {
-                                    double num = CalculateEnthalpy(input.E_Temperature, input.E_RelativeHumidity);
-                                    double num2 = CalculateCondensingHeatFlow(input, side);
-                                    double num3 = CalculateDryAirMassflow(input.E_Airflow, input.E_RelativeHumidity, input.E_Temperature);
-                                    double result = num + (num2 * 3.6 / num3);
+                                    double inletEnthalpy = CalculateEnthalpy(input.E_Temperature, input.E_RelativeHumidity);
+                                    double heatFlow = CalculateCondensingHeatFlow(input, side);
+                                    double dryAirMassflow = CalculateDryAirMassflow(input.E_Airflow, input.E_RelativeHumidity, input.E_Temperature);
+                                    double result = inletEnthalpy + (heatFlow * 3.6 / dryAirMassflow);
                                     return result;
                                 }
                                 return 0.0;
@@ -1717,15 +1715,15 @@ namespace Counterflow.Calculation
                     {
                         case ExchangerSide.Supply:
                             {
-                                bool flag3 = IsCondensing(input, side);
-                                bool flag4 = IsSaturated(input, side);
-                                if (flag3 || flag4)
+                                bool isCondensing = IsCondensing(input, side);
+                                bool isSaturated = IsSaturated(input, side);
+                                if (isCondensing || isSaturated)
                                 {
-                                    double num4 = CalculateEnthalpy(input.S_Temperature, input.S_RelativeHumidity);
-                                    double num5 = CalculateCondensingHeatFlow(input, side);
-                                    double num6 = CalculateDryAirMassflow(input.S_Airflow, input.S_RelativeHumidity, input.S_Temperature);
-                                    double result2 = num4 + (num5 * 3.6 / num6);
-                                    return result2;
+                                    double inletEnthalpy = CalculateEnthalpy(input.S_Temperature, input.S_RelativeHumidity);
+                                    double heatFlow = CalculateCondensingHeatFlow(input, side);
+                                    double dryAirMassflow = CalculateDryAirMassflow(input.S_Airflow, input.S_RelativeHumidity, input.S_Temperature);
+                                    double result = inletEnthalpy + (heatFlow * 3.6 / dryAirMassflow);
+                                    return result;
                                 }
                                 return 0.0;
                             }
@@ -1755,13 +1753,13 @@ namespace Counterflow.Calculation
 
                         case ExchangerSide.Exhaust:
                             {
-                                bool flag = IsCondensing(input, side);
-                                bool flag2 = IsSaturated(input, side);
-                                if (flag || flag2)
+                                bool isCondensing = IsCondensing(input, side);
+                                bool isSaturated = IsSaturated(input, side);
+                                if (isCondensing || isSaturated)
                                 {
-                                    double num = CalculateHumidityRatio(input.E_Temperature, input.E_RelativeHumidity);
-                                    double presaria = CalculateCondensingEnthalpy(input, side);
-                                    double result = CalculateCondensationTemperature(input.S_Temperature, input.E_Temperature, num, presaria, currentBarometricPressure);
+                                    double humidityRatio = CalculateHumidityRatio(input.E_Temperature, input.E_RelativeHumidity);
+                                    double condensingEnthalpy = CalculateCondensingEnthalpy(input, side);
+                                    double result = CalculateCondensationTemperature(input.S_Temperature, input.E_Temperature, humidityRatio, condensingEnthalpy, currentBarometricPressure);
                                     return result;
                                 }
                                 return 0.0;
@@ -1774,14 +1772,14 @@ namespace Counterflow.Calculation
                     {
                         case ExchangerSide.Supply:
                             {
-                                bool flag3 = IsCondensing(input, side);
-                                bool flag4 = IsSaturated(input, side);
-                                if (flag3 || flag4)
+                                bool isCondensing = IsCondensing(input, side);
+                                bool isSaturated = IsSaturated(input, side);
+                                if (isCondensing || isSaturated)
                                 {
-                                    double num2 = CalculateHumidityRatio(input.S_Temperature, input.S_RelativeHumidity);
-                                    double presaria2 = CalculateCondensingEnthalpy(input, side);
-                                    double result2 = CalculateCondensationTemperature(input.E_Temperature, input.S_Temperature, num2, presaria2, currentBarometricPressure);
-                                    return result2;
+                                    double humidityRatio = CalculateHumidityRatio(input.S_Temperature, input.S_RelativeHumidity);
+                                    double condensingEnthalpy = CalculateCondensingEnthalpy(input, side);
+                                    double result = CalculateCondensationTemperature(input.E_Temperature, input.S_Temperature, humidityRatio, condensingEnthalpy, currentBarometricPressure);
+                                    return result;
                                 }
                                 return 0.0;
                             }
@@ -1812,18 +1810,18 @@ namespace Counterflow.Calculation
 
                         case ExchangerSide.Exhaust:
                             {
-                                bool flag = IsCondensing(input, side);
-                                bool flag2 = IsSaturated(input, side);
-                                if (flag || flag2)
+                                bool isCondensing = IsCondensing(input, side);
+                                bool isSaturated = IsSaturated(input, side);
+                                if (isCondensing || isSaturated)
                                 {
-                                    double num = CalculateCondensingHumidityRatio(input, side);
-                                    double num2 = CalculateCondensingEnthalpy(input, side);
-                                    double num3 = CalculateCondensingTemperature(input, side);
+                                    double condensingHumidityRatio = CalculateCondensingHumidityRatio(input, side);
+                                    double condensingEnthalpy = CalculateCondensingEnthalpy(input, side);
+                                    double condensingTemperature = CalculateCondensingTemperature(input, side);
                                     // The outlet ratio is the lower of saturation at the
                                     // condensing temperature and the ratio that the condensing
                                     // enthalpy allows at that temperature.
-                                    double num4 = (num2 - 1.006 * num3) / (2501.0 + 1.8 * num3);
-                                    double result = Math.Min(num, num4);
+                                    double enthalpyHumidityRatio = (condensingEnthalpy - 1.006 * condensingTemperature) / (2501.0 + 1.8 * condensingTemperature);
+                                    double result = Math.Min(condensingHumidityRatio, enthalpyHumidityRatio);
                                     return result;
                                 }
                                 return CalculateHumidityRatio(input.E_Temperature, input.E_RelativeHumidity);
@@ -1836,15 +1834,15 @@ namespace Counterflow.Calculation
                     {
                         case ExchangerSide.Supply:
                             {
-                                bool flag3 = IsCondensing(input, side);
-                                bool flag4 = IsSaturated(input, side);
-                                if (flag3 || flag4)
+                                bool isCondensing = IsCondensing(input, side);
+                                bool isSaturated = IsSaturated(input, side);
+                                if (isCondensing || isSaturated)
                                 {
-                                    double num5 = CalculateCondensingHumidityRatio(input, side);
-                                    double num6 = CalculateCondensingEnthalpy(input, side);
-                                    double num7 = CalculateCondensingTemperature(input, side);
-                                    double result2 = Math.Min(num5, (num6 - 1.006 * num7) / (2501.0 + 1.8 * num7));
-                                    return result2;
+                                    double condensingHumidityRatio = CalculateCondensingHumidityRatio(input, side);
+                                    double condensingEnthalpy = CalculateCondensingEnthalpy(input, side);
+                                    double condensingTemperature = CalculateCondensingTemperature(input, side);
+                                    double result = Math.Min(condensingHumidityRatio, (condensingEnthalpy - 1.006 * condensingTemperature) / (2501.0 + 1.8 * condensingTemperature));
+                                    return result;
                                 }
                                 return CalculateHumidityRatio(input.S_Temperature, input.S_RelativeHumidity);
                             }
@@ -1885,9 +1883,9 @@ namespace Counterflow.Calculation
             {
                 // The standard reference is 20 °C at 40 %. The flow is scaled by 1.2 over the
                 // density at the given state.
-                double num = standard ? CalculateAirDensity(20.0, 40.0) : CalculateAirDensity(temperatureDegree, humidityPercent);
-                double num2 = (portataM3hCentogradi * 1.2) / num;
-                return num2;
+                double airDensity = standard ? CalculateAirDensity(20.0, 40.0) : CalculateAirDensity(temperatureDegree, humidityPercent);
+                double actualAirflow = (portataM3hCentogradi * 1.2) / airDensity;
+                return actualAirflow;
             }
             catch (Exception e)
             {
@@ -1898,10 +1896,10 @@ namespace Counterflow.Calculation
 
         private double CalculateStandardAirDensity()
         {
-            double num = currentBarometricPressure / 100.0;
+            double pressureHpa = currentBarometricPressure / 100.0;
             // Standard density with the pressure in Pa. At 101325 Pa this is about 1.2 × (1 −
             // 0.0027) ≈ 1.20 kg/m³.
-            double result = currentBarometricPressure / 84134.04999999999 * (1.0 - 274.0036 / num / 1000.0);
+            double result = currentBarometricPressure / 84134.04999999999 * (1.0 - 274.0036 / pressureHpa / 1000.0);
             return result;
         }
 
@@ -1909,15 +1907,15 @@ namespace Counterflow.Calculation
         {
             try
             {
-                bool flag = ExchangerSide.Exhaust.Equals(side);
-                double num = flag ? input.E_Airflow : input.S_Airflow;
-                double num2 = flag ? input.E_Temperature : input.S_Temperature;
-                double num3 = flag ? input.E_RelativeHumidity : input.S_RelativeHumidity;
-                double num4 = CalculateHumidityRatio(num2, num3);
-                double num5 = CalculateOutletTemperatureKelvin(input, side);
-                double num6 = CalculateStandardAirDensity();
-                double num7 = num * num6;
-                double result = num7 / (currentBarometricPressure * (1.0 + num4) / (1.0 + 1.6078 * num4) / (287.055 * num5));
+                bool isExhaust = ExchangerSide.Exhaust.Equals(side);
+                double airflow = isExhaust ? input.E_Airflow : input.S_Airflow;
+                double temperature = isExhaust ? input.E_Temperature : input.S_Temperature;
+                double relativeHumidity = isExhaust ? input.E_RelativeHumidity : input.S_RelativeHumidity;
+                double humidityRatio = CalculateHumidityRatio(temperature, relativeHumidity);
+                double outletTemperatureKelvin = CalculateOutletTemperatureKelvin(input, side);
+                double standardAirDensity = CalculateStandardAirDensity();
+                double massflow = airflow * standardAirDensity;
+                double result = massflow / (currentBarometricPressure * (1.0 + humidityRatio) / (1.0 + 1.6078 * humidityRatio) / (287.055 * outletTemperatureKelvin));
                 return result;
             }
             catch (Exception e)
@@ -1931,8 +1929,8 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = CalculateDryOutletTemperature(input, side);
-                double result = 273.15 + num;
+                double dryOutletTemperature = CalculateDryOutletTemperature(input, side);
+                double result = 273.15 + dryOutletTemperature;
                 return result;
             }
             catch (Exception e)
@@ -1946,8 +1944,8 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = CalculateOutletTemperature(input, side);
-                double result = 273.15 + num;
+                double outletTemperature = CalculateOutletTemperature(input, side);
+                double result = 273.15 + outletTemperature;
                 return result;
             }
             catch (Exception e)
@@ -1961,18 +1959,18 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = 0.0;
-                bool flag = side.Equals(ExchangerSide.Supply);
-                double num2 = CalculateWetEfficiency(input, side);
-                if (flag)
+                double outletTemperature = 0.0;
+                bool isSupply = side.Equals(ExchangerSide.Supply);
+                double wetEfficiency = CalculateWetEfficiency(input, side);
+                if (isSupply)
                 {
-                    num = (input.E_Temperature - input.S_Temperature) * (num2 / 100.0) + input.S_Temperature;
+                    outletTemperature = (input.E_Temperature - input.S_Temperature) * (wetEfficiency / 100.0) + input.S_Temperature;
                 }
                 else
                 {
-                    num = input.E_Temperature - num2 / 100.0 * (input.E_Temperature - input.S_Temperature);
+                    outletTemperature = input.E_Temperature - wetEfficiency / 100.0 * (input.E_Temperature - input.S_Temperature);
                 }
-                return num;
+                return outletTemperature;
             }
             catch (Exception e)
             {
@@ -1985,18 +1983,18 @@ namespace Counterflow.Calculation
         {
             try
             {
-                bool flag = IsCondensing(input, side);
-                bool flag2 = IsSaturated(input, side);
+                bool isCondensing = IsCondensing(input, side);
+                bool isSaturated = IsSaturated(input, side);
                 if (input.Season.Equals(Season.WINTER))
                 {
                     switch (side)
                     {
                         case ExchangerSide.Supply:
-                            if (flag || flag2)
+                            if (isCondensing || isSaturated)
                             {
-                                double num = CalculateLimitedCondensationMultiplier(input, side);
-                                double num2 = CalculateDryEfficiency(input, side);
-                                return num * num2;
+                                double multiplier = CalculateLimitedCondensationMultiplier(input, side);
+                                double dryEfficiency = CalculateDryEfficiency(input, side);
+                                return multiplier * dryEfficiency;
                             }
                             return 0.0;
 
@@ -2012,11 +2010,11 @@ namespace Counterflow.Calculation
                             return 0.0;
 
                         case ExchangerSide.Exhaust:
-                            if (flag || flag2)
+                            if (isCondensing || isSaturated)
                             {
-                                double num3 = CalculateLimitedCondensationMultiplier(input, side);
-                                double num4 = CalculateDryEfficiency(input, side);
-                                return num3 * num4;
+                                double multiplier = CalculateLimitedCondensationMultiplier(input, side);
+                                double dryEfficiency = CalculateDryEfficiency(input, side);
+                                return multiplier * dryEfficiency;
                             }
                             return 0.0;
                     }
@@ -2043,12 +2041,12 @@ namespace Counterflow.Calculation
                             {
                                 return 1.0;
                             }
-                            double num = CalculateDewPointDifference(input);
+                            double dewPointDifference = CalculateDewPointDifference(input);
                             // An empirical wet-gain factor in the warm-air relative humidity and
                             // the dew-point margin over the cold inlet.
                             // CalculateCondensationFactor clamps it to 0–0.25. At 100 °C or above
                             // the raw factor is fixed at 1.
-                            double result = (-0.0025 * input.E_RelativeHumidity + 1.15) * input.E_RelativeHumidity / 100.0 * 0.041666666666666664 * (num - 0.0028 * Math.Pow(100.0 - input.E_RelativeHumidity, 2.0));
+                            double result = (-0.0025 * input.E_RelativeHumidity + 1.15) * input.E_RelativeHumidity / 100.0 * 0.041666666666666664 * (dewPointDifference - 0.0028 * Math.Pow(100.0 - input.E_RelativeHumidity, 2.0));
                             return result;
 
                         case ExchangerSide.Exhaust:
@@ -2067,9 +2065,9 @@ namespace Counterflow.Calculation
                             {
                                 return 1.0;
                             }
-                            double num2 = CalculateDewPointDifference(input);
-                            double result2 = (-0.0025 * input.S_RelativeHumidity + 1.15) * input.S_RelativeHumidity / 100.0 * 0.041666666666666664 * (num2 - 0.0028 * Math.Pow(100.0 - input.S_RelativeHumidity, 2.0));
-                            return result2;
+                            double dewPointDifference = CalculateDewPointDifference(input);
+                            double result = (-0.0025 * input.S_RelativeHumidity + 1.15) * input.S_RelativeHumidity / 100.0 * 0.041666666666666664 * (dewPointDifference - 0.0028 * Math.Pow(100.0 - input.S_RelativeHumidity, 2.0));
+                            return result;
                     }
                 }
                 return 0.0;
@@ -2091,16 +2089,16 @@ namespace Counterflow.Calculation
                     {
                         case ExchangerSide.Supply:
                             {
-                                double num = CalculateRawCondensationFactor(input, side);
-                                if (num < 0.0)
+                                double factor = CalculateRawCondensationFactor(input, side);
+                                if (factor < 0.0)
                                 {
                                     return 0.0;
                                 }
-                                if (num > 0.25)
+                                if (factor > 0.25)
                                 {
                                     return 0.25;
                                 }
-                                return num;
+                                return factor;
                             }
 
                         case ExchangerSide.Exhaust:
@@ -2116,16 +2114,16 @@ namespace Counterflow.Calculation
 
                         case ExchangerSide.Exhaust:
                             {
-                                double num2 = CalculateRawCondensationFactor(input, side);
-                                if (num2 < 0.0)
+                                double factor = CalculateRawCondensationFactor(input, side);
+                                if (factor < 0.0)
                                 {
                                     return 0.0;
                                 }
-                                if (num2 > 0.25)
+                                if (factor > 0.25)
                                 {
                                     return 0.25;
                                 }
-                                return num2;
+                                return factor;
                             }
                     }
                 }
@@ -2148,9 +2146,9 @@ namespace Counterflow.Calculation
                     {
                         case ExchangerSide.Supply:
                             {
-                                double num = CalculateDryEfficiency(input, side);
-                                double num2 = CalculateCondensationFactor(input, side);
-                                double result = (1.0 - Math.Pow(num / 100.0, 3.0)) * num2 + 1.0;
+                                double dryEfficiency = CalculateDryEfficiency(input, side);
+                                double condensationFactor = CalculateCondensationFactor(input, side);
+                                double result = (1.0 - Math.Pow(dryEfficiency / 100.0, 3.0)) * condensationFactor + 1.0;
                                 return result;
                             }
 
@@ -2167,10 +2165,10 @@ namespace Counterflow.Calculation
 
                         case ExchangerSide.Exhaust:
                             {
-                                double num3 = CalculateDryEfficiency(input, side);
-                                double num4 = CalculateCondensationFactor(input, side);
-                                double result2 = (1.0 - Math.Pow(num3 / 100.0, 3.0)) * num4 + 1.0;
-                                return result2;
+                                double dryEfficiency = CalculateDryEfficiency(input, side);
+                                double condensationFactor = CalculateCondensationFactor(input, side);
+                                double result = (1.0 - Math.Pow(dryEfficiency / 100.0, 3.0)) * condensationFactor + 1.0;
+                                return result;
                             }
                     }
                 }
@@ -2187,11 +2185,10 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = input.Season.Equals(Season.WINTER) ? input.E_Airflow : input.S_Airflow;
-                double num2 = input.Season.Equals(Season.WINTER) ? input.E_RelativeHumidity : input.S_RelativeHumidity;
+                double relativeHumidity = input.Season.Equals(Season.WINTER) ? input.E_RelativeHumidity : input.S_RelativeHumidity;
                 double temperatureDegree = input.Season.Equals(Season.WINTER) ? input.E_Temperature : input.S_Temperature;
-                double num3 = CalculateSaturationPressure(temperatureDegree);
-                return num3 * num2 / 100.0;
+                double saturationPressure = CalculateSaturationPressure(temperatureDegree);
+                return saturationPressure * relativeHumidity / 100.0;
             }
             catch (Exception e)
             {
@@ -2204,17 +2201,17 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = input.Season.Equals(Season.WINTER) ? input.E_Temperature : input.S_Temperature;
-                double num2 = CalculateWarmSideVaporPressure(input);
-                if (num > 0.0)
+                double warmTemperature = input.Season.Equals(Season.WINTER) ? input.E_Temperature : input.S_Temperature;
+                double vaporPressure = CalculateWarmSideVaporPressure(input);
+                if (warmTemperature > 0.0)
                 {
                     // Above 0 °C this inverts a Magnus-type fit. At or below 0 °C it uses a
                     // log-polynomial on kPa. A vapour pressure of 0 would make the logarithm
                     // infinite.
-                    return 37.58 - (4042.9 / (Math.Log(num2) - 23.5771)) - 273.15;
+                    return 37.58 - (4042.9 / (Math.Log(vaporPressure) - 23.5771)) - 273.15;
                 }
-                double num3 = 6.09 + 12.608 * Math.Log(num2 / 1000.0) + 0.4959 * Math.Pow(Math.Log(num2 / 1000.0), 2.0);
-                return num3;
+                double dewPoint = 6.09 + 12.608 * Math.Log(vaporPressure / 1000.0) + 0.4959 * Math.Pow(Math.Log(vaporPressure / 1000.0), 2.0);
+                return dewPoint;
             }
             catch (Exception e)
             {
@@ -2227,9 +2224,9 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = input.Season.Equals(Season.WINTER) ? input.S_Temperature : input.E_Temperature;
-                double num2 = CalculateDewPoint(input);
-                return num2 - num;
+                double coldTemperature = input.Season.Equals(Season.WINTER) ? input.S_Temperature : input.E_Temperature;
+                double dewPoint = CalculateDewPoint(input);
+                return dewPoint - coldTemperature;
             }
             catch (Exception e)
             {
@@ -2242,14 +2239,14 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = 0.0;
-                double num2 = 0.0;
-                double num3 = CalculateTemperatureEfficiency(input, side);
-                num = num3 * 100.0;
-                num2 = num * input.GetExtraInput().GetCoefficientD() / 100.0;
-                double num4 = num + num2;
-                double num5 = (num4 > 100.0) ? 100.0 : num4;
-                return Math.Round(num5, 1);
+                double efficiency = 0.0;
+                double correction = 0.0;
+                double temperatureEfficiency = CalculateTemperatureEfficiency(input, side);
+                efficiency = temperatureEfficiency * 100.0;
+                correction = efficiency * input.GetExtraInput().GetCoefficientD() / 100.0;
+                double correctedEfficiency = efficiency + correction;
+                double cappedEfficiency = (correctedEfficiency > 100.0) ? 100.0 : correctedEfficiency;
+                return Math.Round(cappedEfficiency, 1);
             }
             catch (Exception e)
             {
@@ -2268,17 +2265,17 @@ namespace Counterflow.Calculation
                     {
                         case ExchangerSide.Supply:
                             {
-                                double num = CalculateCondensationMultiplier(input, side);
-                                double num2 = CalculateDryEfficiency(input, side);
+                                double multiplier = CalculateCondensationMultiplier(input, side);
+                                double dryEfficiency = CalculateDryEfficiency(input, side);
                                 // The multiplier is capped so that multiplier × dry efficiency
                                 // does not exceed 99 %. For example, at 90 % dry efficiency the
                                 // cap is 1.1.
-                                double num3 = 99.0 / num2;
-                                if (num >= num3)
+                                double cap = 99.0 / dryEfficiency;
+                                if (multiplier >= cap)
                                 {
-                                    return num3;
+                                    return cap;
                                 }
-                                return num;
+                                return multiplier;
                             }
 
                         case ExchangerSide.Exhaust:
@@ -2294,14 +2291,14 @@ namespace Counterflow.Calculation
 
                         case ExchangerSide.Exhaust:
                             {
-                                double num4 = CalculateCondensationMultiplier(input, side);
-                                double num5 = CalculateDryEfficiency(input, side);
-                                double num6 = 99.0 / num5;
-                                if (num4 >= num6)
+                                double multiplier = CalculateCondensationMultiplier(input, side);
+                                double dryEfficiency = CalculateDryEfficiency(input, side);
+                                double cap = 99.0 / dryEfficiency;
+                                if (multiplier >= cap)
                                 {
-                                    return num6;
+                                    return cap;
                                 }
-                                return num4;
+                                return multiplier;
                             }
                     }
                 }
@@ -2324,12 +2321,12 @@ namespace Counterflow.Calculation
                     {
                         case ExchangerSide.Supply:
                             {
-                                bool flag = IsCondensing(input, side);
-                                bool flag2 = IsSaturated(input, side);
-                                if (flag || flag2)
+                                bool isCondensing = IsCondensing(input, side);
+                                bool isSaturated = IsSaturated(input, side);
+                                if (isCondensing || isSaturated)
                                 {
-                                    double num = CalculateCondensingEfficiencyGain(input, side);
-                                    double result = input.S_Temperature + num * (input.E_Temperature - input.S_Temperature) / 100.0;
+                                    double efficiencyGain = CalculateCondensingEfficiencyGain(input, side);
+                                    double result = input.S_Temperature + efficiencyGain * (input.E_Temperature - input.S_Temperature) / 100.0;
                                     return result;
                                 }
                                 return 0.0;
@@ -2348,13 +2345,13 @@ namespace Counterflow.Calculation
 
                         case ExchangerSide.Exhaust:
                             {
-                                bool flag3 = IsCondensing(input, side);
-                                bool flag4 = IsSaturated(input, side);
-                                if (flag3 || flag4)
+                                bool isCondensing = IsCondensing(input, side);
+                                bool isSaturated = IsSaturated(input, side);
+                                if (isCondensing || isSaturated)
                                 {
-                                    double num2 = CalculateCondensingEfficiencyGain(input, side);
-                                    double result2 = input.E_Temperature + num2 * (input.S_Temperature - input.E_Temperature) / 100.0;
-                                    return result2;
+                                    double efficiencyGain = CalculateCondensingEfficiencyGain(input, side);
+                                    double result = input.E_Temperature + efficiencyGain * (input.S_Temperature - input.E_Temperature) / 100.0;
+                                    return result;
                                 }
                                 return 0.0;
                             }
@@ -2384,8 +2381,8 @@ namespace Counterflow.Calculation
 
                         case ExchangerSide.Exhaust:
                             {
-                                double num = CalculateDryOutletRelativeHumidity(input, side);
-                                return num > 100.0 && input.E_Temperature < 200.0;
+                                double relativeHumidity = CalculateDryOutletRelativeHumidity(input, side);
+                                return relativeHumidity > 100.0 && input.E_Temperature < 200.0;
                             }
                     }
                 }
@@ -2395,8 +2392,8 @@ namespace Counterflow.Calculation
                     {
                         case ExchangerSide.Supply:
                             {
-                                double num2 = CalculateDryOutletRelativeHumidity(input, side);
-                                return num2 > 100.0 && input.S_Temperature < 200.0;
+                                double relativeHumidity = CalculateDryOutletRelativeHumidity(input, side);
+                                return relativeHumidity > 100.0 && input.S_Temperature < 200.0;
                             }
 
                         case ExchangerSide.Exhaust:
@@ -2422,14 +2419,14 @@ namespace Counterflow.Calculation
                     {
                         case ExchangerSide.Supply:
                             {
-                                double num = CalculateLimitedCondensationMultiplier(input, side);
-                                return num > 1.0;
+                                double multiplier = CalculateLimitedCondensationMultiplier(input, side);
+                                return multiplier > 1.0;
                             }
 
                         case ExchangerSide.Exhaust:
                             {
-                                bool result2 = IsCondensing(input, ExchangerSide.Supply);
-                                return result2;
+                                bool result = IsCondensing(input, ExchangerSide.Supply);
+                                return result;
                             }
                     }
                 }
@@ -2439,14 +2436,14 @@ namespace Counterflow.Calculation
                     {
                         case ExchangerSide.Supply:
                             {
-                                bool result3 = IsCondensing(input, ExchangerSide.Exhaust);
-                                return result3;
+                                bool result = IsCondensing(input, ExchangerSide.Exhaust);
+                                return result;
                             }
 
                         case ExchangerSide.Exhaust:
                             {
-                                double num2 = CalculateLimitedCondensationMultiplier(input, side);
-                                return num2 > 1.0;
+                                double multiplier = CalculateLimitedCondensationMultiplier(input, side);
+                                return multiplier > 1.0;
                             }
                     }
                 }
@@ -2463,12 +2460,11 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = ExchangerSide.Exhaust.Equals(side) ? input.E_Airflow : input.S_Airflow;
-                double num2 = ExchangerSide.Exhaust.Equals(side) ? input.E_Temperature : input.S_Temperature;
-                double num3 = ExchangerSide.Exhaust.Equals(side) ? input.E_RelativeHumidity : input.S_RelativeHumidity;
-                double num4 = CalculateHumidityRatio(num2, num3);
-                double num5 = CalculateDryOutletSaturationPressure(input, side);
-                double result = 100.0 * (num4 * currentBarometricPressure / (num4 + 0.62198) / num5);
+                double temperature = ExchangerSide.Exhaust.Equals(side) ? input.E_Temperature : input.S_Temperature;
+                double relativeHumidity = ExchangerSide.Exhaust.Equals(side) ? input.E_RelativeHumidity : input.S_RelativeHumidity;
+                double humidityRatio = CalculateHumidityRatio(temperature, relativeHumidity);
+                double saturationPressure = CalculateDryOutletSaturationPressure(input, side);
+                double result = 100.0 * (humidityRatio * currentBarometricPressure / (humidityRatio + 0.62198) / saturationPressure);
                 return result;
             }
             catch (Exception e)
@@ -2482,19 +2478,19 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = CalculateDryOutletTemperature(input, side);
-                double num2 = CalculateDryOutletTemperatureKelvin(input, side);
-                if (num > 0.0)
+                double dryOutletTemperature = CalculateDryOutletTemperature(input, side);
+                double temperatureKelvin = CalculateDryOutletTemperatureKelvin(input, side);
+                if (dryOutletTemperature > 0.0)
                 {
-                    double num3 = -num2 / 32.923061;
-                    double num4 = -1302.8503 / num2;
-                    double num5 = 20.82648355 - (2948.997118 / num2) - (5.02808 * Math.Log10(num2)) - (29811.33781 * Math.Pow(10.0, num3)) + (25.21934913 * Math.Pow(10.0, num4));
-                    double num6 = currentBarometricPressure * Math.Pow(10.0, num5);
-                    return num6;
+                    double firstTermExponent = -temperatureKelvin / 32.923061;
+                    double secondTermExponent = -1302.8503 / temperatureKelvin;
+                    double waterExponent = 20.82648355 - (2948.997118 / temperatureKelvin) - (5.02808 * Math.Log10(temperatureKelvin)) - (29811.33781 * Math.Pow(10.0, firstTermExponent)) + (25.21934913 * Math.Pow(10.0, secondTermExponent));
+                    double waterSaturationPressure = currentBarometricPressure * Math.Pow(10.0, waterExponent);
+                    return waterSaturationPressure;
                 }
-                double num7 = -0.935424358 - (2484.919038 / num2) + (3.56654 * Math.Log10(num2)) - num2 / 311.5359305;
-                double num8 = currentBarometricPressure * Math.Pow(10.0, num7);
-                return num8;
+                double iceExponent = -0.935424358 - (2484.919038 / temperatureKelvin) + (3.56654 * Math.Log10(temperatureKelvin)) - temperatureKelvin / 311.5359305;
+                double iceSaturationPressure = currentBarometricPressure * Math.Pow(10.0, iceExponent);
+                return iceSaturationPressure;
             }
             catch (Exception e)
             {
@@ -2507,11 +2503,11 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = ExchangerSide.Exhaust.Equals(side) ? input.E_Temperature : input.S_Temperature;
-                double num2 = ExchangerSide.Exhaust.Equals(side) ? input.S_Temperature : input.E_Temperature;
-                double num3 = CalculateTemperatureEfficiency(input, side);
-                double num4 = num + num3 * (num2 - num);
-                return num4;
+                double inletTemperature = ExchangerSide.Exhaust.Equals(side) ? input.E_Temperature : input.S_Temperature;
+                double otherInletTemperature = ExchangerSide.Exhaust.Equals(side) ? input.S_Temperature : input.E_Temperature;
+                double temperatureEfficiency = CalculateTemperatureEfficiency(input, side);
+                double outletTemperature = inletTemperature + temperatureEfficiency * (otherInletTemperature - inletTemperature);
+                return outletTemperature;
             }
             catch (Exception e)
             {
@@ -2524,9 +2520,9 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = CalculateMeanTemperature(input, side);
-                double num2 = 7E-07 * Math.Pow(num, 2.0) - 0.0002 * num + 0.718;
-                return num2;
+                double meanTemperature = CalculateMeanTemperature(input, side);
+                double prandtlNumber = 7E-07 * Math.Pow(meanTemperature, 2.0) - 0.0002 * meanTemperature + 0.718;
+                return prandtlNumber;
             }
             catch (Exception e)
             {
@@ -2539,10 +2535,10 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = CalculateMeanTemperature(input, side);
-                double num2 = Math.Pow(10.0, -6.0);
-                double num3 = (0.0933 * num + 13.748) * num2;
-                return num3;
+                double meanTemperature = CalculateMeanTemperature(input, side);
+                double scale = Math.Pow(10.0, -6.0);
+                double viscosity = (0.0933 * meanTemperature + 13.748) * scale;
+                return viscosity;
             }
             catch (Exception e)
             {
@@ -2555,13 +2551,13 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = ExchangerSide.Exhaust.Equals(side) ? input.E_Airflow : input.S_Airflow;
+                double airflow = ExchangerSide.Exhaust.Equals(side) ? input.E_Airflow : input.S_Airflow;
                 double temperatureDegree = ExchangerSide.Exhaust.Equals(side) ? input.E_Temperature : input.S_Temperature;
                 double humidityPercent = ExchangerSide.Exhaust.Equals(side) ? input.E_RelativeHumidity : input.S_RelativeHumidity;
-                double num2 = CalculateChannelVelocity(num, humidityPercent, temperatureDegree, input.GetExtraInput(), input.Width);
-                double num3 = GetHydraulicDiameter();
-                double num4 = CalculateKinematicViscosity(input, side);
-                double result = num2 * num3 / 1000.0 / num4;
+                double channelVelocity = CalculateChannelVelocity(airflow, humidityPercent, temperatureDegree, input.GetExtraInput(), input.Width);
+                double hydraulicDiameter = GetHydraulicDiameter();
+                double kinematicViscosity = CalculateKinematicViscosity(input, side);
+                double result = channelVelocity * hydraulicDiameter / 1000.0 / kinematicViscosity;
                 return result;
             }
             catch (Exception e)
@@ -2575,13 +2571,13 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = CalculatePrandtlNumber(input, side);
-                double num2 = CalculateReynoldsNumber(input, side);
-                double num3 = GetHydraulicDiameter();
+                double prandtlNumber = CalculatePrandtlNumber(input, side);
+                double reynoldsNumber = CalculateReynoldsNumber(input, side);
+                double hydraulicDiameter = GetHydraulicDiameter();
                 // The laminar developing-flow Nusselt correlation, with channel length taken as
                 // 250 mm.
-                double num4 = Math.Pow(336.0 + 28.6 * num2 * num * (num3 / 250.0), 0.333333);
-                return num4;
+                double nusseltNumber = Math.Pow(336.0 + 28.6 * reynoldsNumber * prandtlNumber * (hydraulicDiameter / 250.0), 0.333333);
+                return nusseltNumber;
             }
             catch (Exception e)
             {
@@ -2594,11 +2590,11 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = CalculateReynoldsNumber(input, side);
-                double num2 = CalculatePrandtlNumber(input, side);
+                double reynoldsNumber = CalculateReynoldsNumber(input, side);
+                double prandtlNumber = CalculatePrandtlNumber(input, side);
                 // Gnielinski-style turbulent term. Below Re ≈ 212 the term goes negative, but
                 // squaring it in CalculateNusseltNumber removes the sign.
-                double result = 0.027 * (Math.Pow(num, 0.86) - 100.0) * Math.Pow(num2, 0.4);
+                double result = 0.027 * (Math.Pow(reynoldsNumber, 0.86) - 100.0) * Math.Pow(prandtlNumber, 0.4);
                 return result;
             }
             catch (Exception e)
@@ -2624,8 +2620,7 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = CalculateGeometryFactorBase();
-                return num;
+                return CalculateGeometryFactorBase();
             }
             catch (Exception e)
             {
@@ -2638,12 +2633,12 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = GetHydraulicDiameter();
-                double num2 = CalculateGeometryFactor();
-                double num3 = CalculateLaminarNusselt(input, side);
-                double num4 = CalculateTurbulentNusselt(input, side);
-                double num5 = Math.Pow(num3, 2.0) + Math.Pow(num4, 2.0);
-                double result = Math.Pow(num5, 0.5) * (1.0 + Math.Pow(num / 250.0, 0.6666)) * num2;
+                double hydraulicDiameter = GetHydraulicDiameter();
+                double geometryFactor = CalculateGeometryFactor();
+                double laminarNusselt = CalculateLaminarNusselt(input, side);
+                double turbulentNusselt = CalculateTurbulentNusselt(input, side);
+                double sumOfSquares = Math.Pow(laminarNusselt, 2.0) + Math.Pow(turbulentNusselt, 2.0);
+                double result = Math.Pow(sumOfSquares, 0.5) * (1.0 + Math.Pow(hydraulicDiameter / 250.0, 0.6666)) * geometryFactor;
                 return result;
             }
             catch (Exception e)
@@ -2657,19 +2652,18 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = ExchangerSide.Supply.Equals(side) ? input.S_Temperature : input.E_Temperature;
-                double num2;
+                double inletTemperature = ExchangerSide.Supply.Equals(side) ? input.S_Temperature : input.E_Temperature;
+                double offset;
                 if ((input.Season.Equals(Season.SUMMER) && ExchangerSide.Supply.Equals(side)) || (input.Season.Equals(Season.WINTER) && ExchangerSide.Exhaust.Equals(side)))
                 {
-                    num2 = -0.5;
+                    offset = -0.5;
                 }
                 else
                 {
-                    num2 = 0.5;
+                    offset = 0.5;
                 }
-                double num3 = num2;
-                double num4 = num + num3 * (input.E_Temperature - input.S_Temperature);
-                return num4;
+                double meanTemperature = inletTemperature + offset * (input.E_Temperature - input.S_Temperature);
+                return meanTemperature;
             }
             catch (Exception e)
             {
@@ -2682,9 +2676,9 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = CalculateMeanTemperature(input, side);
-                double num2 = (0.0748 * num + 24.083) * Math.Pow(10.0, -3.0);
-                return Math.Round(num2, 6);
+                double meanTemperature = CalculateMeanTemperature(input, side);
+                double conductivity = (0.0748 * meanTemperature + 24.083) * Math.Pow(10.0, -3.0);
+                return Math.Round(conductivity, 6);
             }
             catch (Exception e)
             {
@@ -2710,10 +2704,10 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = CalculateNusseltNumber(input, side);
-                double num2 = CalculateThermalConductivity(input, side);
-                double num3 = GetHydraulicDiameter();
-                return (num * num2) / (num3 / 1000.0);
+                double nusseltNumber = CalculateNusseltNumber(input, side);
+                double thermalConductivity = CalculateThermalConductivity(input, side);
+                double hydraulicDiameter = GetHydraulicDiameter();
+                return (nusseltNumber * thermalConductivity) / (hydraulicDiameter / 1000.0);
             }
             catch (Exception e)
             {
@@ -2726,10 +2720,10 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = CalculateHeatTransferCoefficient(input, ExchangerSide.Supply);
-                double num2 = CalculateHeatTransferCoefficient(input, ExchangerSide.Exhaust);
+                double supplyCoefficient = CalculateHeatTransferCoefficient(input, ExchangerSide.Supply);
+                double exhaustCoefficient = CalculateHeatTransferCoefficient(input, ExchangerSide.Exhaust);
                 // Series resistances of the two film coefficients plus a fixed plate wall term.
-                double result = 1.0 / (1.0 / num + 1.0 / num2 + 9.090909090909091E-07);
+                double result = 1.0 / (1.0 / supplyCoefficient + 1.0 / exhaustCoefficient + 9.090909090909091E-07);
                 return result;
             }
             catch (Exception e)
@@ -2749,24 +2743,24 @@ namespace Counterflow.Calculation
                     {
                         case ExchangerSide.Supply:
                             {
-                                double num = CalculateEmpiricalEfficiency(input.S_Airflow, input.S_RelativeHumidity, input.S_Temperature, input.GetExtraInput(), input.Width);
+                                double empiricalEfficiency = CalculateEmpiricalEfficiency(input.S_Airflow, input.S_RelativeHumidity, input.S_Temperature, input.GetExtraInput(), input.Width);
                                 // The cold-side NTU comes from the empirical efficiency ε as ε/(1
                                 // − ε). For example, ε = 0.8 gives NTU = 4.
-                                double result = 1.0 / (1.0 / num - 1.0);
+                                double result = 1.0 / (1.0 / empiricalEfficiency - 1.0);
                                 return result;
                             }
 
                         case ExchangerSide.Exhaust:
                             {
-                                double num2 = CalculateOverallHeatTransferCoefficient(input);
-                                double num3 = CalculateBlockCount(input.Width);
-                                double num4 = Math.Round(CalculateHeatCapacityRate(input.E_Airflow, input.E_RelativeHumidity, input.E_Temperature), 1);
-                                double num5 = Math.Round((input.Width / num3 - 22.0) / 2.0);
+                                double overallCoefficient = CalculateOverallHeatTransferCoefficient(input);
+                                double blockCount = CalculateBlockCount(input.Width);
+                                double heatCapacityRate = Math.Round(CalculateHeatCapacityRate(input.E_Airflow, input.E_RelativeHumidity, input.E_Temperature), 1);
+                                double plateCount = Math.Round((input.Width / blockCount - 22.0) / 2.0);
                                 // The warm-side NTU is U·A/C. The area is blocks × plate count ×
                                 // (0.25 m)², with the plate count from the per-block width minus
                                 // 22 mm, halved. C is the heat capacity rate rounded to 0.1.
-                                double result2 = (num2 * 1.0 * num3 * num5 * (Math.Pow(250.0, 2.0) / Math.Pow(1000.0, 2.0))) / num4;
-                                return result2;
+                                double result = (overallCoefficient * 1.0 * blockCount * plateCount * (Math.Pow(250.0, 2.0) / Math.Pow(1000.0, 2.0))) / heatCapacityRate;
+                                return result;
                             }
                     }
                 }
@@ -2776,19 +2770,19 @@ namespace Counterflow.Calculation
                     {
                         case ExchangerSide.Supply:
                             {
-                                double num6 = CalculateOverallHeatTransferCoefficient(input);
-                                double num7 = CalculateBlockCount(input.Width);
-                                double num8 = Math.Round(CalculateHeatCapacityRate(input.S_Airflow, input.S_RelativeHumidity, input.S_Temperature), 1);
-                                double num9 = Math.Round((input.Width / num7 - 22.0) / 2.0);
-                                double result3 = (num6 * 1.0 * num7 * num9 * (Math.Pow(250.0, 2.0) / Math.Pow(1000.0, 2.0))) / num8;
-                                return result3;
+                                double overallCoefficient = CalculateOverallHeatTransferCoefficient(input);
+                                double blockCount = CalculateBlockCount(input.Width);
+                                double heatCapacityRate = Math.Round(CalculateHeatCapacityRate(input.S_Airflow, input.S_RelativeHumidity, input.S_Temperature), 1);
+                                double plateCount = Math.Round((input.Width / blockCount - 22.0) / 2.0);
+                                double result = (overallCoefficient * 1.0 * blockCount * plateCount * (Math.Pow(250.0, 2.0) / Math.Pow(1000.0, 2.0))) / heatCapacityRate;
+                                return result;
                             }
 
                         case ExchangerSide.Exhaust:
                             {
-                                double num10 = CalculateEmpiricalEfficiency(input.E_Airflow, input.E_RelativeHumidity, input.E_Temperature, input.GetExtraInput(), input.Width);
-                                double result4 = 1.0 / (1.0 / num10 - 1.0);
-                                return result4;
+                                double empiricalEfficiency = CalculateEmpiricalEfficiency(input.E_Airflow, input.E_RelativeHumidity, input.E_Temperature, input.GetExtraInput(), input.Width);
+                                double result = 1.0 / (1.0 / empiricalEfficiency - 1.0);
+                                return result;
                             }
                     }
                 }
@@ -2805,10 +2799,10 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = CalculateChannelVelocity(m3h, humidity, temperature, dat, width);
-                double num2 = (dat.Number < 25) ? 0.99 : 1.0;
-                double num3 = 0.973 * (86.0 * Math.Pow(num, -0.06) / 100.0 * num2);
-                return num3;
+                double channelVelocity = CalculateChannelVelocity(m3h, humidity, temperature, dat, width);
+                double modelFactor = (dat.Number < 25) ? 0.99 : 1.0;
+                double efficiency = 0.973 * (86.0 * Math.Pow(channelVelocity, -0.06) / 100.0 * modelFactor);
+                return efficiency;
             }
             catch (Exception e)
             {
@@ -2821,16 +2815,15 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = CalculateActualAirflow(portataM3hCentogradi, humidityPercent, temperatureDegree, true);
-                double num2 = CalculateBlockCount(larghezza);
+                double actualAirflow = CalculateActualAirflow(portataM3hCentogradi, humidityPercent, temperatureDegree, true);
+                double blockCount = CalculateBlockCount(larghezza);
                 // Large or Kombi/Quarto/Hexa models lose 5 mm per block from the channel width.
                 // Small plain models lose 10 mm per block. The open area is 45 % of height ×
                 // remaining width.
-                double num3 = (device.Number < 80 && !device.IsKombi && !device.IsQuarto && !device.IsHexa) ? 0.0 : (5.0 * num2);
-                double num4 = (device.Number < 25 && !device.IsKombi && !device.IsQuarto && !device.IsHexa) ? (10.0 * num2) : 0.0;
-                CounterflowModels.CounterflowDimensions dimensions = device.WithoutDamperConfiguration();
-                double num5 = num / (0.45 * (device.GetHeight() / 1000.0) * (larghezza - num3 - num4) / 1000.0) / 3600.0;
-                return num5;
+                double largeModelLoss = (device.Number < 80 && !device.IsKombi && !device.IsQuarto && !device.IsHexa) ? 0.0 : (5.0 * blockCount);
+                double smallModelLoss = (device.Number < 25 && !device.IsKombi && !device.IsQuarto && !device.IsHexa) ? (10.0 * blockCount) : 0.0;
+                double velocity = actualAirflow / (0.45 * (device.GetHeight() / 1000.0) * (larghezza - largeModelLoss - smallModelLoss) / 1000.0) / 3600.0;
+                return velocity;
             }
             catch (Exception e)
             {
@@ -2843,30 +2836,29 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = CalculateCapacityRatio(input, side);
-                double num2 = CalculateTransferUnits(input, side);
+                double capacityRatio = CalculateCapacityRatio(input, side);
+                double transferUnits = CalculateTransferUnits(input, side);
                 if (input.Season.Equals(Season.WINTER))
                 {
                     switch (side)
                     {
                         case ExchangerSide.Supply:
                             {
-                                if (num == 1.0)
+                                if (capacityRatio == 1.0)
                                 {
                                     // For equal capacity rates the counterflow formula becomes
                                     // 0/0, so the limit NTU/(1 + NTU) is used.
-                                    return num2 / (1.0 + num2);
+                                    return transferUnits / (1.0 + transferUnits);
                                 }
-                                double exponent = Math.Exp(-(1.0 - num) * num2);
-                                double num3 = Math.Exp(-(1.0 - num) * num2);
-                                double result = (1.0 - exponent) / (1.0 - num * num3);
+                                double exponent = Math.Exp(-(1.0 - capacityRatio) * transferUnits);
+                                double result = (1.0 - exponent) / (1.0 - capacityRatio * exponent);
                                 return result;
                             }
 
                         case ExchangerSide.Exhaust:
                             {
-                                double result2 = CalculateEffectiveness(input, ExchangerSide.Supply) * CalculateCapacityRatio(input, ExchangerSide.Supply);
-                                return result2;
+                                double result = CalculateEffectiveness(input, ExchangerSide.Supply) * CalculateCapacityRatio(input, ExchangerSide.Supply);
+                                return result;
                             }
                     }
                 }
@@ -2876,20 +2868,19 @@ namespace Counterflow.Calculation
                     {
                         case ExchangerSide.Supply:
                             {
-                                double result3 = CalculateEffectiveness(input, ExchangerSide.Exhaust) * CalculateCapacityRatio(input, ExchangerSide.Exhaust);
-                                return result3;
+                                double result = CalculateEffectiveness(input, ExchangerSide.Exhaust) * CalculateCapacityRatio(input, ExchangerSide.Exhaust);
+                                return result;
                             }
 
                         case ExchangerSide.Exhaust:
                             {
-                                if (num == 1.0)
+                                if (capacityRatio == 1.0)
                                 {
-                                    return num2 / (1.0 + num2);
+                                    return transferUnits / (1.0 + transferUnits);
                                 }
-                                double val = Math.Exp(-(1.0 - num) * num2);
-                                double num4 = Math.Exp(-(1.0 - num) * num2);
-                                double result4 = (1.0 - val) / (1.0 - num * num4);
-                                return result4;
+                                double val = Math.Exp(-(1.0 - capacityRatio) * transferUnits);
+                                double result = (1.0 - val) / (1.0 - capacityRatio * val);
+                                return result;
                             }
                     }
                 }
@@ -2906,21 +2897,21 @@ namespace Counterflow.Calculation
         {
             try
             {
-                bool flag = input.PlatesDistance.Equals(PlatesDistance.PD_3);
-                double num = CalculateCapacityRatio(input, side);
-                double num2 = CalculateEffectiveness(input, side);
+                bool isPD3mm = input.PlatesDistance.Equals(PlatesDistance.PD_3);
+                double capacityRatio = CalculateCapacityRatio(input, side);
+                double effectiveness = CalculateEffectiveness(input, side);
                 // Equal capacity rates give 0/0 below, so 0.9999 is returned instead. PD_3 plates
                 // reduce the result by the factor 1.0495.
-                if (num == 1.0)
+                if (capacityRatio == 1.0)
                 {
                     return 0.9999;
                 }
-                double num3 = 1.0 - (num - 1.0) / (num - Math.Pow((1.0 - num * num2) / (1.0 - num2), 1.0));
-                if (flag)
+                double efficiency = 1.0 - (capacityRatio - 1.0) / (capacityRatio - Math.Pow((1.0 - capacityRatio * effectiveness) / (1.0 - effectiveness), 1.0));
+                if (isPD3mm)
                 {
-                    num3 /= 1.0495;
+                    efficiency /= 1.0495;
                 }
-                return num3;
+                return efficiency;
             }
             catch (Exception e)
             {
@@ -2933,9 +2924,9 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = CalculateActualAirflow(portataM3hCentogradi, humidityPercent, temperatureDegree, false);
-                double num2 = CalculateAirDensity(temperatureDegree, humidityPercent);
-                return num * num2;
+                double actualAirflow = CalculateActualAirflow(portataM3hCentogradi, humidityPercent, temperatureDegree, false);
+                double airDensity = CalculateAirDensity(temperatureDegree, humidityPercent);
+                return actualAirflow * airDensity;
             }
             catch (Exception e)
             {
@@ -2948,9 +2939,9 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = CalculateMassflow(portataM3hCentogradi, humidityPercent, temperatureDegree);
-                double num2 = CalculateHumidityRatio(temperatureDegree, humidityPercent);
-                return num / (1.0 + num2);
+                double massflow = CalculateMassflow(portataM3hCentogradi, humidityPercent, temperatureDegree);
+                double humidityRatio = CalculateHumidityRatio(temperatureDegree, humidityPercent);
+                return massflow / (1.0 + humidityRatio);
             }
             catch (Exception e)
             {
@@ -2959,13 +2950,13 @@ namespace Counterflow.Calculation
             }
         }
 
-        private double CalculateVaporMassflow(double massflow, double humidityPercent, double temperatureDegree)
+        private double CalculateVaporMassflow(double airflow, double humidityPercent, double temperatureDegree)
         {
             try
             {
-                double num = CalculateMassflow(massflow, humidityPercent, temperatureDegree);
-                double num2 = CalculateDryAirMassflow(massflow, humidityPercent, temperatureDegree);
-                return num - num2;
+                double massflow = CalculateMassflow(airflow, humidityPercent, temperatureDegree);
+                double dryAirMassflow = CalculateDryAirMassflow(airflow, humidityPercent, temperatureDegree);
+                return massflow - dryAirMassflow;
             }
             catch (Exception e)
             {
@@ -2974,14 +2965,14 @@ namespace Counterflow.Calculation
             }
         }
 
-        private double CalculateSpecificHeat(double massflow, double humidityPercent, double temperatureDegree)
+        private double CalculateSpecificHeat(double airflow, double humidityPercent, double temperatureDegree)
         {
             try
             {
-                double num = CalculateMassflow(massflow, humidityPercent, temperatureDegree);
-                double num2 = CalculateDryAirMassflow(massflow, humidityPercent, temperatureDegree);
-                double num3 = CalculateVaporMassflow(massflow, humidityPercent, temperatureDegree);
-                double result = (1.006 * num2 + 1.8 * num3) / num;
+                double massflow = CalculateMassflow(airflow, humidityPercent, temperatureDegree);
+                double dryAirMassflow = CalculateDryAirMassflow(airflow, humidityPercent, temperatureDegree);
+                double vaporMassflow = CalculateVaporMassflow(airflow, humidityPercent, temperatureDegree);
+                double result = (1.006 * dryAirMassflow + 1.8 * vaporMassflow) / massflow;
                 return result;
             }
             catch (Exception e)
@@ -2991,13 +2982,13 @@ namespace Counterflow.Calculation
             }
         }
 
-        private double CalculateHeatCapacityRate(double massflow, double humidityPercent, double temperatureDegree)
+        private double CalculateHeatCapacityRate(double airflow, double humidityPercent, double temperatureDegree)
         {
             try
             {
-                double num = CalculateMassflow(massflow, humidityPercent, temperatureDegree);
-                double num2 = CalculateSpecificHeat(massflow, humidityPercent, temperatureDegree);
-                return num * num2 / 3.6;
+                double massflow = CalculateMassflow(airflow, humidityPercent, temperatureDegree);
+                double specificHeat = CalculateSpecificHeat(airflow, humidityPercent, temperatureDegree);
+                return massflow * specificHeat / 3.6;
             }
             catch (Exception e)
             {
@@ -3010,19 +3001,19 @@ namespace Counterflow.Calculation
         {
             try
             {
-                bool flag = side.Equals(ExchangerSide.Supply);
-                double num = 0.0;
-                double num2 = CalculateHeatCapacityRate(input.S_Airflow, input.S_RelativeHumidity, input.S_Temperature);
-                double num3 = CalculateHeatCapacityRate(input.E_Airflow, input.E_RelativeHumidity, input.E_Temperature);
-                if (flag)
+                bool isSupply = side.Equals(ExchangerSide.Supply);
+                double ratio = 0.0;
+                double supplyCapacityRate = CalculateHeatCapacityRate(input.S_Airflow, input.S_RelativeHumidity, input.S_Temperature);
+                double exhaustCapacityRate = CalculateHeatCapacityRate(input.E_Airflow, input.E_RelativeHumidity, input.E_Temperature);
+                if (isSupply)
                 {
-                    num = num2 / num3;
+                    ratio = supplyCapacityRate / exhaustCapacityRate;
                 }
                 else
                 {
-                    num = num3 / num2;
+                    ratio = exhaustCapacityRate / supplyCapacityRate;
                 }
-                return num;
+                return ratio;
             }
             catch (Exception e)
             {
@@ -3035,8 +3026,8 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = CalculateHumidityRatio(temperatureDegree, humidityPercent);
-                return 1.006 * temperatureDegree + num * (2501.0 + 1.8 * temperatureDegree);
+                double humidityRatio = CalculateHumidityRatio(temperatureDegree, humidityPercent);
+                return 1.006 * temperatureDegree + humidityRatio * (2501.0 + 1.8 * temperatureDegree);
             }
             catch (Exception e)
             {
@@ -3049,9 +3040,9 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = 273.15 + temperatureDegree;
-                double num2 = CalculateHumidityRatio(temperatureDegree, coolingInputHumidityPercent);
-                return currentBarometricPressure * (1.0 + num2) / (1.0 + 1.6078 * num2) / (287.055 * num);
+                double temperatureKelvin = 273.15 + temperatureDegree;
+                double humidityRatio = CalculateHumidityRatio(temperatureDegree, coolingInputHumidityPercent);
+                return currentBarometricPressure * (1.0 + humidityRatio) / (1.0 + 1.6078 * humidityRatio) / (287.055 * temperatureKelvin);
             }
             catch (Exception e)
             {
@@ -3064,10 +3055,10 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = CalculateSaturationPressure(temperatureDegree);
+                double saturationPressure = CalculateSaturationPressure(temperatureDegree);
                 // Humidity ratio in kg/kg from the partial vapour pressure. At 100 % and 20 °C
                 // (≈2339 Pa at 101325 Pa) this is about 0.0147.
-                return 0.62198 * (num * humidityPercent / 100.0 / (currentBarometricPressure - num * humidityPercent / 100.0));
+                return 0.62198 * (saturationPressure * humidityPercent / 100.0 / (currentBarometricPressure - saturationPressure * humidityPercent / 100.0));
             }
             catch (Exception e)
             {
@@ -3083,18 +3074,18 @@ namespace Counterflow.Calculation
             {
                 // The Kelvin value is rounded to 0.1 K before the fit, so results move in steps of
                 // that size.
-                double num = Math.Round(physicalQuantities.Convert(physicalQuantities.Celsius, physicalQuantities.Kelvin, temperatureDegree), 1, MidpointRounding.AwayFromZero);
-                double num2 = Math.Log10(num);
+                double temperatureKelvin = Math.Round(physicalQuantities.Convert(physicalQuantities.Celsius, physicalQuantities.Kelvin, temperatureDegree), 1, MidpointRounding.AwayFromZero);
+                double log10Kelvin = Math.Log10(temperatureKelvin);
                 if (temperatureDegree > 0.0)
                 {
-                    double num3 = Math.Pow(10.0, -num / 32.923061);
-                    double num4 = Math.Pow(10.0, -1302.8503 / num);
-                    double num5 = 20.82648355 - (2948.997118 / num) - (5.02808 * num2) - (29811.33781 * num3) + (25.21934913 * num4);
-                    result = currentBarometricPressure * Math.Pow(10.0, num5);
+                    double firstPowerTerm = Math.Pow(10.0, -temperatureKelvin / 32.923061);
+                    double secondPowerTerm = Math.Pow(10.0, -1302.8503 / temperatureKelvin);
+                    double waterExponent = 20.82648355 - (2948.997118 / temperatureKelvin) - (5.02808 * log10Kelvin) - (29811.33781 * firstPowerTerm) + (25.21934913 * secondPowerTerm);
+                    result = currentBarometricPressure * Math.Pow(10.0, waterExponent);
                     return result;
                 }
-                double num6 = -0.935424358 - (2484.919038 / num) + (3.56654 * num2) - num / 311.5359305;
-                result = currentBarometricPressure * Math.Pow(10.0, num6);
+                double iceExponent = -0.935424358 - (2484.919038 / temperatureKelvin) + (3.56654 * log10Kelvin) - temperatureKelvin / 311.5359305;
+                result = currentBarometricPressure * Math.Pow(10.0, iceExponent);
             }
             catch (Exception e)
             {
@@ -3114,35 +3105,34 @@ namespace Counterflow.Calculation
         /// that it slides down the saturation line in 0.05 K steps until the enthalpy falls to the
         /// target. If the target is never reached, the loop does not end.
         /// </summary>
-        private double CalculateCondensationTemperature(double tInput, double tAspired, double humidityPercent, double presaria, double pressure)
+        private double CalculateCondensationTemperature(double tInput, double tAspired, double humidityPercent, double targetEnthalpy, double pressure)
         {
             try
             {
                 double hEta = CalculateSaturationHumidityRatio(tAspired, 100.0, pressure);
-                bool flag = tAspired < 100.0 && humidityPercent > hEta;
-                double num = 0.0;
-                double num2 = tInput;
-                double h = CalculateSaturationHumidityRatio(num2, 100.0, pressure);
-                double num3 = tAspired;
-                double humidityPercent2 = humidityPercent;
-                double h2 = CalculateMoistAirEnthalpy(num3, humidityPercent2, pressure);
-                while (h2 > presaria)
+                bool saturated = tAspired < 100.0 && humidityPercent > hEta;
+                double fraction = 0.0;
+                double h = CalculateSaturationHumidityRatio(tInput, 100.0, pressure);
+                double temperature = tAspired;
+                double humidity = humidityPercent;
+                double enthalpy = CalculateMoistAirEnthalpy(temperature, humidity, pressure);
+                while (enthalpy > targetEnthalpy)
                 {
-                    if (!flag)
+                    if (!saturated)
                     {
-                        num3 = tAspired - num * (tAspired - num2);
-                        humidityPercent2 = humidityPercent - num * (humidityPercent - h);
-                        num += 0.01;
-                        flag = (num3 < 100.0 && humidityPercent2 > CalculateSaturationHumidityRatio(num3, 100.0, pressure));
+                        temperature = tAspired - fraction * (tAspired - tInput);
+                        humidity = humidityPercent - fraction * (humidityPercent - h);
+                        fraction += 0.01;
+                        saturated = (temperature < 100.0 && humidity > CalculateSaturationHumidityRatio(temperature, 100.0, pressure));
                     }
                     else
                     {
-                        num3 -= 0.05;
-                        humidityPercent2 = CalculateSaturationHumidityRatio(num3, 100.0, pressure);
+                        temperature -= 0.05;
+                        humidity = CalculateSaturationHumidityRatio(temperature, 100.0, pressure);
                     }
-                    h2 = CalculateMoistAirEnthalpy(num3, humidityPercent2, pressure);
+                    enthalpy = CalculateMoistAirEnthalpy(temperature, humidity, pressure);
                 }
-                return num3;
+                return temperature;
             }
             catch (Exception e)
             {
@@ -3155,15 +3145,14 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = temperatureDegree;
-                double num2 = num + 273.15;
-                if (num > 0.0)
+                double temperatureKelvin = temperatureDegree + 273.15;
+                if (temperatureDegree > 0.0)
                 {
-                    double num3 = 20.82648355 - (2948.997118 / num2) - (5.02808 * Math.Log10(num2)) - Math.Pow(298113.37810000003, -(num2 / 32.923061)) + Math.Pow(252.1934913, -(1302.8503 / num2));
-                    return pressure * Math.Pow(10.0, num3);
+                    double waterExponent = 20.82648355 - (2948.997118 / temperatureKelvin) - (5.02808 * Math.Log10(temperatureKelvin)) - Math.Pow(298113.37810000003, -(temperatureKelvin / 32.923061)) + Math.Pow(252.1934913, -(1302.8503 / temperatureKelvin));
+                    return pressure * Math.Pow(10.0, waterExponent);
                 }
-                double num4 = -0.935424358 - (2484.919038 / num2) + (3.56654 * Math.Log10(num2)) - num2 / 311.5359305;
-                return pressure * Math.Pow(10.0, num4);
+                double iceExponent = -0.935424358 - (2484.919038 / temperatureKelvin) + (3.56654 * Math.Log10(temperatureKelvin)) - temperatureKelvin / 311.5359305;
+                return pressure * Math.Pow(10.0, iceExponent);
             }
             catch (Exception e)
             {
@@ -3176,8 +3165,8 @@ namespace Counterflow.Calculation
         {
             try
             {
-                double num = humidityPercent / 100.0 * CalculateSaturationPressureAt(temperatureDegree, pressure);
-                return 0.62198 * num / (pressure - num);
+                double vaporPressure = humidityPercent / 100.0 * CalculateSaturationPressureAt(temperatureDegree, pressure);
+                return 0.62198 * vaporPressure / (pressure - vaporPressure);
             }
             catch (Exception e)
             {
@@ -3186,24 +3175,23 @@ namespace Counterflow.Calculation
             }
         }
 
-        private double CalculateMoistAirEnthalpy(double t, double hu, double pressure)
+        private double CalculateMoistAirEnthalpy(double t, double humidityRatio, double pressure)
         {
             try
             {
-                double num = hu;
-                double num2 = CalculateSaturationHumidityRatio(t, 100.0, pressure);
+                double saturationHumidityRatio = CalculateSaturationHumidityRatio(t, 100.0, pressure);
                 double result;
-                if (t >= 100.0 || num < num2)
+                if (t >= 100.0 || humidityRatio < saturationHumidityRatio)
                 {
-                    result = 1.006 * t + num * (2501.0 + 1.8 * t);
+                    result = 1.006 * t + humidityRatio * (2501.0 + 1.8 * t);
                 }
                 else if (t >= 0.0)
                 {
-                    result = 1.006 * t + num2 * (2501.0 + 1.8 * t) + (num - num2) * 4.19 * t;
+                    result = 1.006 * t + saturationHumidityRatio * (2501.0 + 1.8 * t) + (humidityRatio - saturationHumidityRatio) * 4.19 * t;
                 }
                 else
                 {
-                    result = 1.006 * t + num2 * (2501.0 + 1.8 * t) + (num - num2) * (2.05 * t - 334.0);
+                    result = 1.006 * t + saturationHumidityRatio * (2501.0 + 1.8 * t) + (humidityRatio - saturationHumidityRatio) * (2.05 * t - 334.0);
                 }
                 return result;
             }
