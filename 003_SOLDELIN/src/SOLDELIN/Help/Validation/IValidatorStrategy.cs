@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.CodeDom.Compiler;
 using System.Reflection;
 
-namespace nKhUayP0fjmGMsl5yJ
+namespace SOLDELIN.Help.Validation
 {
     /// <summary>
     /// Arayüz
