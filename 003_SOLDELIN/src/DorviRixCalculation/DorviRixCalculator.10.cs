@@ -467,12 +467,12 @@ namespace DorviRixCalculation
             ((DorviRixResultPriceInfo)instance).BasePrice = value;
         }
         /// <summary>
-        /// GetCost returns the summed cost stored by the price item, which the licence provider
-        /// fills with the weight; ReadTotalPriceValue reads the stored total price.
+        /// GetWeight returns the summed weight of the price item's lines, as the licence provider
+        /// filled them; ReadTotalPriceValue reads the stored total price.
         /// </summary>
         internal static double ReadComputedPrice(object instance)
         {
-            return ((Pricing.PriceItem)instance).GetCost();
+            return ((Pricing.PriceItem)instance).GetWeight();
         }
         internal static void WriteTotalWeight(object instance, double value)
         {

@@ -21,9 +21,9 @@ namespace Pricing
         private readonly double quantity;
 
         /// <summary>
-        /// The summed cost.
+        /// The summed weight.
         /// </summary>
-        private readonly double cost;
+        private readonly double weight;
 
         #endregion
 
@@ -40,7 +40,7 @@ namespace Pricing
         /// </param>
         internal PriceItem(double quantity, string type)
         {
-            // This overload leaves the price and cost at zero and applies no tax.
+            // This overload leaves the price and weight at zero and applies no tax.
             this.quantity = quantity;
             this.Type = type;
         }
@@ -74,19 +74,19 @@ namespace Pricing
             if (items.Any(e => e.GetVisible()))
             {
                 this.TotalPrice = 0;
-                this.cost = 0;
+                this.weight = 0;
             }
             else
             {
                 // Each total is rounded once after summing rather than per item, e.g. prices 0.104
                 // and 0.104 at two digits give 0.21, not 0.20.
                 this.TotalPrice = Math.Round(items.Sum(e => e.GetPrice()), SOLDELIN.Entities.EldaRiaConstants.DefaultShapeIndex);
-                this.cost = Math.Round(items.Sum(e => e.GetCost()), SOLDELIN.Entities.EldaRiaConstants.DefaultShapeIndex);
+                this.weight = Math.Round(items.Sum(e => e.GetWeight()), SOLDELIN.Entities.EldaRiaConstants.DefaultShapeIndex);
             }
 
             if (taxRate != 0)
             {
-                // Tax applies only to the price, never to the cost, and is rounded again after
+                // Tax applies only to the price, never to the weight, and is rounded again after
                 // scaling, e.g. 100 at a rate of 0.19 gives 119.
                 this.TotalPrice = Math.Round(this.TotalPrice * (1 + taxRate), SOLDELIN.Entities.EldaRiaConstants.DefaultShapeIndex);
             }
@@ -111,14 +111,14 @@ namespace Pricing
         #region Public Methods and Operators
 
         /// <summary>
-        /// Gets the summed cost.
+        /// Gets the summed weight.
         /// </summary>
         /// <returns>
-        /// The cost.
+        /// The weight.
         /// </returns>
-        public double GetCost()
+        public double GetWeight()
         {
-            return this.cost;
+            return this.weight;
         }
 
         /// <summary>

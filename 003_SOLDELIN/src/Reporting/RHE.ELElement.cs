@@ -32,9 +32,9 @@ namespace Reporting
         private double price;
 
         /// <summary>
-        /// The cost.
+        /// The weight.
         /// </summary>
-        private double cost;
+        private double weight;
 
         /// <summary>
         /// The kind.
@@ -134,25 +134,25 @@ namespace Reporting
         }
 
         /// <summary>
-        /// Sets the cost.
+        /// Sets the weight.
         /// </summary>
         /// <param name="value">
         /// The value.
         /// </param>
-        internal void SetCost(double value)
+        internal void SetWeight(double value)
         {
-            this.cost = value;
+            this.weight = value;
         }
 
         /// <summary>
-        /// Gets the cost.
+        /// Gets the weight.
         /// </summary>
         /// <returns>
-        /// The cost.
+        /// The weight.
         /// </returns>
-        internal double GetCost()
+        internal double GetWeight()
         {
-            return this.cost;
+            return this.weight;
         }
 
         /// <summary>

@@ -134,16 +134,16 @@ namespace SOLDELIN.Help.License
         }
 
         /// <summary>
-        /// The weight of a line is kept in the cost field of the report buffer.
+        /// The weight of a line is kept in the weight field of the report buffer.
         /// </summary>
         internal static void SetTotalWeight(object b, double c)
         {
-            ((global::Reporting.ReportBuffer)b).SetCost(c);
+            ((global::Reporting.ReportBuffer)b).SetWeight(c);
         }
 
         internal static double GetTotalWeight(object b)
         {
-            return ((global::Reporting.ReportBuffer)b).GetCost();
+            return ((global::Reporting.ReportBuffer)b).GetWeight();
         }
 
         internal static void SetWheelDataItem(object b, object c)

@@ -130,7 +130,7 @@ namespace SOLDELIN.Help.License
                 SetTotalPrice(casingComponentDataItem, GetTotalPrice(casingComponentDataItem) + GetCasingPriceByCasingType(mainWheelPriceDto, screwCasingDto.CasingType));
                 SetTotalWeight(casingComponentDataItem, GetTotalWeight(casingComponentDataItem) + GetCasingWeightByCasingType(mainWheelPriceDto, screwCasingDto.CasingType));
 
-                pricePerKg = GetTotalPrice(casingComponentDataItem) / casingComponentDataItem.GetCost();
+                pricePerKg = GetTotalPrice(casingComponentDataItem) / casingComponentDataItem.GetWeight();
             }
             else
             {
@@ -166,7 +166,7 @@ namespace SOLDELIN.Help.License
                         screwCasingDto.CasingArea
                     );
 
-                    SetTotalWeight(casingComponentDataItem, casingComponentDataItem.GetCost() + interpolatedCasingWeight);
+                    SetTotalWeight(casingComponentDataItem, casingComponentDataItem.GetWeight() + interpolatedCasingWeight);
 
                     // The price per kilogram of the interpolated casing is kept so that extra
                     // weight added later is charged at the same rate.

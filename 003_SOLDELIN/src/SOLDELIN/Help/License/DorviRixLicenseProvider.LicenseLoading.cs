@@ -545,10 +545,10 @@ namespace SOLDELIN.Help.License
 
             data = new ReportBuffer();
             data.SetKind(ComponentKind.LicenseCellRange.MotorDrive);
-            // Price and cost start at zero, so the sums further down add only the motor drive's
+            // Price and weight start at zero, so the sums further down add only the motor drive's
             // own values.
             SetTotalPrice(data, 0d);
-            data.SetCost(0d);
+            data.SetWeight(0d);
 
             // Check casing configuration
             if (!GetIsCasing(GetInputConfiguration(r)))
@@ -592,9 +592,9 @@ namespace SOLDELIN.Help.License
             // The total is the drive item price plus the component price. For example, 120 and 35
             // give a total of 155.
             SetTotalPrice(data, data.GetPrice() + (GetMotorDriveItemPrice(motorDriveDataItem) + GetMotorDriveComponentsItemPrice(motorDriveComponent)));
-            // The cost field is given the summed weight of the drive item and its components, not
+            // The weight field is given the summed weight of the drive item and its components, not
             // a price.
-            data.SetCost(GetTotalWeight(data) + (GetMotorDriveItemWeight(motorDriveDataItem) + GetMotorDriveComponentsItemWeight(motorDriveComponent)));
+            data.SetWeight(GetTotalWeight(data) + (GetMotorDriveItemWeight(motorDriveDataItem) + GetMotorDriveComponentsItemWeight(motorDriveComponent)));
             SetWheelDataItem(data, motorDriveDataItem);
             data.AddItem(motorDriveComponent);
             return data;

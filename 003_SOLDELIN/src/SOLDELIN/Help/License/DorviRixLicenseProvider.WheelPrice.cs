@@ -131,8 +131,8 @@ namespace SOLDELIN.Help.License
 					if (wheel.WheelWaveHeight == DorviRixWheelWaveHeight.A17)
 						weight = GetWeightV17Correction(weight, wheel.WheelDiameter);
 
-					// The weight is summed into the cost field of the report buffer.
-					d.SetCost(d.GetCost() + weight);
+					// The weight is summed into the weight field of the report buffer.
+					d.SetWeight(d.GetWeight() + weight);
 				}
 			}
 			else
@@ -195,7 +195,7 @@ namespace SOLDELIN.Help.License
 				if (wheel.WheelWaveHeight == DorviRixWheelWaveHeight.A17)
 					weight = GetWeightV17Correction(weight, wheel.WheelDiameter);
 
-				d.SetCost(d.GetCost() + weight);
+				d.SetWeight(d.GetWeight() + weight);
 			}
 
 			AddBearing(r, wheelLookup.ReferencePrice, d);

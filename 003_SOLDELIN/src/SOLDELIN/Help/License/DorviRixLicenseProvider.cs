@@ -230,7 +230,7 @@ namespace SOLDELIN.Help.License
                         }
 
                         // Items whose sheet content is non-empty are treated as lacking licence
-                        // prices; they are listed in the warning and their total price and cost
+                        // prices; they are listed in the warning and their total price and weight
                         // are zeroed.
                         if (((string)GetSheetContent(item)).Length == 0)
                         {
@@ -245,7 +245,7 @@ namespace SOLDELIN.Help.License
 
                         SetTotalPrice(item, 0);
 
-                        item.SetCost(0);
+                        item.SetWeight(0);
                     }
                 }
 
