@@ -80,15 +80,15 @@ namespace Pricing
             {
                 // Each total is rounded once after summing rather than per item, e.g. prices 0.104
                 // and 0.104 at two digits give 0.21, not 0.20.
-                this.TotalPrice = Math.Round(items.Sum(e => e.GetPrice()), SOLDELIN.Entities.EldaRiaConstants.DefaultShapeIndex);
-                this.weight = Math.Round(items.Sum(e => e.GetWeight()), SOLDELIN.Entities.EldaRiaConstants.DefaultShapeIndex);
+                this.TotalPrice = Math.Round(items.Sum(e => e.GetPrice()), SOLDELIN.Entities.EldaRiaConstants.RoundingDecimals);
+                this.weight = Math.Round(items.Sum(e => e.GetWeight()), SOLDELIN.Entities.EldaRiaConstants.RoundingDecimals);
             }
 
             if (taxRate != 0)
             {
                 // Tax applies only to the price, never to the weight, and is rounded again after
                 // scaling, e.g. 100 at a rate of 0.19 gives 119.
-                this.TotalPrice = Math.Round(this.TotalPrice * (1 + taxRate), SOLDELIN.Entities.EldaRiaConstants.DefaultShapeIndex);
+                this.TotalPrice = Math.Round(this.TotalPrice * (1 + taxRate), SOLDELIN.Entities.EldaRiaConstants.RoundingDecimals);
             }
         }
 

@@ -108,7 +108,7 @@ namespace SOLDELIN.Entities
 			return (WheelMotorCombination) (CasingEntries.Find(wheelSurfaceType, motorDriveType) ?? DefaultCasingEntry.Clone());
 		}
 
-		internal static int DefaultShapeIndex = 2;
+		internal static int RoundingDecimals = 2;
 
 		private static WheelMotorCombination DefaultCasingEntry =
 			new WheelMotorCombination(DorviRixWheelSurfaceType.NONE, DorviRixMotorDriveType.None, MaximumDiameterSuppliedByFENLANIX,

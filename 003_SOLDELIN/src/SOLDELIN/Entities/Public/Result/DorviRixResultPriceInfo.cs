@@ -72,9 +72,9 @@ namespace SOLDELIN.Entities.Public.Result
 			{
 				CurrencyCultureInfo = EldaRiaConstants.RheFileCultureInfo;
 			}
-			// The price is rounded to DefaultShapeIndex decimals, and the currency symbol follows
+			// The price is rounded to RoundingDecimals decimals, and the currency symbol follows
 			// the number after a space.
-			return string.Format("{0} {1}", Math.Round(Price, EldaRiaConstants.DefaultShapeIndex), CurrencyCultureInfo.NumberFormat.CurrencySymbol);
+			return string.Format("{0} {1}", Math.Round(Price, EldaRiaConstants.RoundingDecimals), CurrencyCultureInfo.NumberFormat.CurrencySymbol);
 		}
 	}
 }
