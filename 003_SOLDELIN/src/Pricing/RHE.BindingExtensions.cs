@@ -40,7 +40,7 @@ namespace Pricing
         /// </param>
         internal PriceItem(double quantity, string type)
         {
-            // This overload leaves the price and weight at zero and applies no tax.
+            // This overload leaves the price and weight at zero and applies no margin.
             this.quantity = quantity;
             this.Type = type;
         }
@@ -57,10 +57,10 @@ namespace Pricing
         /// <param name="items">
         /// The items.
         /// </param>
-        /// <param name="taxRate">
-        /// The tax Rate.
+        /// <param name="salesMargin">
+        /// The sales margin.
         /// </param>
-        internal PriceItem(double quantity, string type, List<ReportBuffer> items, double taxRate)
+        internal PriceItem(double quantity, string type, List<ReportBuffer> items, double salesMargin)
         {
             this.quantity = quantity;
             this.Type = type;
@@ -84,11 +84,11 @@ namespace Pricing
                 this.weight = Math.Round(items.Sum(e => e.GetWeight()), SOLDELIN.Entities.EldaRiaConstants.RoundingDecimals);
             }
 
-            if (taxRate != 0)
+            if (salesMargin != 0)
             {
-                // Tax applies only to the price, never to the weight, and is rounded again after
+                // The margin applies only to the price, not the weight, and is rounded again after
                 // scaling, e.g. 100 at a rate of 0.19 gives 119.
-                this.TotalPrice = Math.Round(this.TotalPrice * (1 + taxRate), SOLDELIN.Entities.EldaRiaConstants.RoundingDecimals);
+                this.TotalPrice = Math.Round(this.TotalPrice * (1 + salesMargin), SOLDELIN.Entities.EldaRiaConstants.RoundingDecimals);
             }
         }
 
