@@ -15,7 +15,7 @@ namespace SOLDELIN.Help.License
         private string licenseFilePath;
         #endregion
 
-        FENLANIX.Component.PhysicalQuantities.Abstract.IPhysicalQuantitiesProvider cachedSettings;
+        FENLANIX.Component.PhysicalQuantities.Abstract.IPhysicalQuantitiesProvider _physicalQuantitiesProvider;
         object _currentLicense;
         object _defaultLicense;
         internal const string LicenseType = "RHELICENSE";

@@ -233,18 +233,18 @@ namespace SOLDELIN.Help.License
             try
             {
                 var result = new EldaRiaComponentRangeValue<PhysicalQuantity>();
-                var pb = cachedSettings.Get(PhysicalQuantityType.LENGTH);
+                var lengthUnit = _physicalQuantitiesProvider.Get(PhysicalQuantityType.LENGTH);
                 var minDiameter = AvailableWheelDiameterRange.First();
                 var maxDiameter = AvailableWheelDiameterRange.Last();
-                result.MinValue = cachedSettings.ConvertToPhysicalQuantity(cachedSettings.Get(PhysicalQuantityType.LENGTH, PhysicalQuantitiesSystem.SI),
-                    pb,
+                result.MinValue = _physicalQuantitiesProvider.ConvertToPhysicalQuantity(_physicalQuantitiesProvider.Get(PhysicalQuantityType.LENGTH, PhysicalQuantitiesSystem.SI),
+                    lengthUnit,
                     minDiameter.WheelDiameter);
-                result.MaxValue = cachedSettings.ConvertToPhysicalQuantity(cachedSettings.Get(PhysicalQuantityType.LENGTH, PhysicalQuantitiesSystem.SI),
-                    pb,
+                result.MaxValue = _physicalQuantitiesProvider.ConvertToPhysicalQuantity(_physicalQuantitiesProvider.Get(PhysicalQuantityType.LENGTH, PhysicalQuantitiesSystem.SI),
+                    lengthUnit,
                     maxDiameter.WheelDiameter);
                 // The default of 1000 is fixed and is not checked against the minimum or maximum.
-                result.DefaultValue = cachedSettings.ConvertToPhysicalQuantity(cachedSettings.Get(PhysicalQuantityType.LENGTH, PhysicalQuantitiesSystem.SI),
-                    pb,
+                result.DefaultValue = _physicalQuantitiesProvider.ConvertToPhysicalQuantity(_physicalQuantitiesProvider.Get(PhysicalQuantityType.LENGTH, PhysicalQuantitiesSystem.SI),
+                    lengthUnit,
                     1000.0);
 
                 return result;

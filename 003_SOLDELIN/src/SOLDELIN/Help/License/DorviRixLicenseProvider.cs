@@ -67,7 +67,7 @@ namespace SOLDELIN.Help.License
         
         public DorviRixLicenseProvider(IPhysicalQuantitiesProvider physicalQuantitiesProvider)
         {
-            cachedSettings = physicalQuantitiesProvider;
+            _physicalQuantitiesProvider = physicalQuantitiesProvider;
         }
 
         public event LicenseFileUpdatedEventHandler OnLicenseFileUpdated
