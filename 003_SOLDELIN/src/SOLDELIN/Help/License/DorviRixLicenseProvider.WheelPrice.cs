@@ -137,10 +137,10 @@ namespace SOLDELIN.Help.License
 			}
 			else
 			{
-				var casingLookup = new CasingLookup();
-				// The casing lookup only carries the upper bracketing row here. A null lower row
+				var upperWheelLookup = new UpperWheelLookup();
+				// The upper wheel lookup only carries the upper bracketing row here. A null lower row
 				// means the diameter is outside the table range.
-				wheelLookup.ReferencePrice = GetWheelDtoRange(wheel.WheelDiameter, out casingLookup.ReferencePrice);
+				wheelLookup.ReferencePrice = GetWheelDtoRange(wheel.WheelDiameter, out upperWheelLookup.ReferencePrice);
 				if (wheelLookup.ReferencePrice == null)
 				{
 					SetLicenseFlag(d, true);
@@ -150,12 +150,12 @@ namespace SOLDELIN.Help.License
 				}
 
 				d.AddItem(wheelLookup.ReferencePrice);
-				d.AddItem(casingLookup.ReferencePrice);
+				d.AddItem(upperWheelLookup.ReferencePrice);
 				var lowerPrice = MappingHelpers.PropertyExtensions.GetNestedValueAs<double>(wheelLookup.ReferencePrice, propertyName);
-				var upperPrice = MappingHelpers.PropertyExtensions.GetNestedValueAs<double>(casingLookup.ReferencePrice, propertyName);
+				var upperPrice = MappingHelpers.PropertyExtensions.GetNestedValueAs<double>(upperWheelLookup.ReferencePrice, propertyName);
 				// Linear interpolation by diameter. For example, rows at 1000 mm (price 500) and
 				// 1200 mm (price 700) give 600 for a 1100 mm wheel.
-				var price = GetInterpolatedValue(wheelLookup.ReferencePrice.WheelDiameter, casingLookup.ReferencePrice.WheelDiameter, lowerPrice, upperPrice, wheel.WheelDiameter);
+				var price = GetInterpolatedValue(wheelLookup.ReferencePrice.WheelDiameter, upperWheelLookup.ReferencePrice.WheelDiameter, lowerPrice, upperPrice, wheel.WheelDiameter);
 				if (IsCustomLicenseLoaded && price <= 0)
 				{
 					SetLicenseFlag(d, true);
@@ -172,13 +172,13 @@ namespace SOLDELIN.Help.License
 				{
 					// Transport cost is interpolated between the two bracketing rows, just like
 					// the price itself.
-					var transportPrice = GetInterpolatedValue(wheelLookup.ReferencePrice.WheelDiameter, casingLookup.ReferencePrice.WheelDiameter, GetWheelOnlyTransportAndPackingPrice(wheelLookup.ReferencePrice), GetWheelOnlyTransportAndPackingPrice(casingLookup.ReferencePrice), wheel.WheelDiameter);
+					var transportPrice = GetInterpolatedValue(wheelLookup.ReferencePrice.WheelDiameter, upperWheelLookup.ReferencePrice.WheelDiameter, GetWheelOnlyTransportAndPackingPrice(wheelLookup.ReferencePrice), GetWheelOnlyTransportAndPackingPrice(upperWheelLookup.ReferencePrice), wheel.WheelDiameter);
 					d.SetPrice(d.GetPrice() + transportPrice);
 				}
 
 				var weightItems = ((XmlRotaryWheelWeightData)GetWheelWeightData(CurrentLicense)).DataItems;
 				var lowerWeightItem = weightItems.FirstOrDefault(wheelLookup.MatchesReferenceDiameter);
-				var upperWeightItem = weightItems.FirstOrDefault(casingLookup.MatchesWeightByDiameter);
+				var upperWeightItem = weightItems.FirstOrDefault(upperWheelLookup.MatchesWeightByDiameter);
 				// Both bracketing weight rows must exist, otherwise the weight cannot be
 				// interpolated. The interpolated weight is not checked for being zero or below.
 				if (lowerWeightItem == null || upperWeightItem == null)
@@ -257,7 +257,7 @@ namespace SOLDELIN.Help.License
 		/// <summary>
 		/// Holds the upper bracketing price row of GetWheelData for its weight row predicate.
 		/// </summary>
-		private sealed class CasingLookup
+		private sealed class UpperWheelLookup
 		{
 			public XmlRotaryWheelPriceDataItem ReferencePrice;
 
