@@ -27,7 +27,7 @@ namespace Tests
                 WheelData = new XmlRotaryWheelPriceData { BeginDateTime = begin, EndDateTime = end, DataItems = Rows(d => new XmlRotaryWheelPriceDataItem { WheelDiameter = d, AL_18_200 = WheelPrice * d / 1000, AO_BRN_GS_BearingGalvanizedSteelPrice = BearingPrice, AV_WD_WheelAvailability = true }) },
                 WheelWeightData = new XmlRotaryWheelWeightData { BeginDateTime = begin, EndDateTime = end, DataItems = Rows(d => new XmlRotaryWheelWeightDataItem { WheelDiameter = d, AL_18_200 = WheelWeight * d / 1000 }) },
                 MotorDriveComponents = new XmlRotaryMotorDriveComponentsData { DataItems = Rows(d => new XmlRotaryMotorDriveComponentsDataItem { WheelDiameter = d, MotorDriveId = "D" + d, MotorDriveType = "CSM3", Materials = "AL", Price = DrivePrice, Weight = DriveWeight }) },
-                MotorDriveData = new XmlRotaryMotorDriveData2 { DataItems = Rows(d => new XmlRotaryMotorDriveDataItem { Id = "D" + d, Code = "CSM3", Price = DrivePrice, Weight = DriveWeight }) },
+                MotorDriveData = new XmlRotaryMotorDriveData { DataItems = Rows(d => new XmlRotaryMotorDriveDataItem { Id = "D" + d, Code = "CSM3", Price = DrivePrice, Weight = DriveWeight }) },
                 CasingData = new XmlRotaryCasingData { DataItems = Rows(d => new XmlRotaryCasingDataItem { CasingSize = d + 100, FlangeWidth = 50, GalvanizedSteelPrice = CasingPrice, GalvanizedSteelWeight = CasingWeight, GalvanizedSteelAvailability = true }) },
                 SalesMarginData = new XmlRotaryWheelSalesMarginData { DataItems = Rows(d => new XmlRotaryWheelSalesMarginDataItem { WheelDiameter = d, AL_18_200 = SalesMargin }) }
             };

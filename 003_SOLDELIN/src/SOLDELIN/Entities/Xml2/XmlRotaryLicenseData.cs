@@ -159,7 +159,7 @@ namespace SOLDELIN.Entities.Xml2
 	{
 		private XmlRotaryCasingData casingData;
 
-		private XmlRotaryMotorDriveData2 motorDriveData;
+		private XmlRotaryMotorDriveData motorDriveData;
 
 		private XmlRotaryMotorDriveConfigurationData motorDriveConfiguration;
 
@@ -185,7 +185,7 @@ namespace SOLDELIN.Entities.Xml2
 			}
 		}
 
-		public XmlRotaryMotorDriveData2 MotorDriveData
+		public XmlRotaryMotorDriveData MotorDriveData
 		{
 			get
 			{

@@ -89,7 +89,7 @@ namespace SOLDELIN.Entities.Xml2
     /// Uses the same "5.9" contract version as the other motor containers.
     /// </summary>
     [XmlDataContract("RHE-MOTOR-DRIVES", "5.9")]
-    class XmlRotaryMotorDriveData2 : XmlBaseObject
+    class XmlRotaryMotorDriveData : XmlBaseObject
     {
         [XmlPropertyCollectionDataContract()]
         public XmlRotaryMotorDriveDataItem[] DataItems { get; set; }

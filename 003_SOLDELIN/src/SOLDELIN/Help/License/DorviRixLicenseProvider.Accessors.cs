@@ -448,7 +448,7 @@ namespace SOLDELIN.Help.License
             return ((IEldaRiaInputConfiguration)b).IsMotorDrive;
         }
 
-        internal static object GetMotorDrive2(object b)
+        internal static object GetMotorDriveConfiguration(object b)
         {
             return ((IEldaRiaInputConfiguration)b).MotorDrive;
         }
@@ -478,7 +478,7 @@ namespace SOLDELIN.Help.License
             return ((XmlRotaryMotorDriveComponentsDataItem)b).Weight;
         }
 
-        internal static object GetMotorDriveData2(object b)
+        internal static object GetLicenseMotorDriveData(object b)
         {
             return ((XmlRotaryLicenseData)b).MotorDriveData;
         }

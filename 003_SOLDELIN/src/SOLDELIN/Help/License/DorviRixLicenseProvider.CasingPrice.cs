@@ -182,7 +182,7 @@ namespace SOLDELIN.Help.License
                         screwCasingDto,
                         GetWheelDiameter(r.ResultConfiguration.Wheel),
                         GetWheelSurfaceType(r.ResultConfiguration.Wheel),
-                        GetMotorDriveType(GetMotorDrive2(GetInputConfiguration(r))));
+                        GetMotorDriveType(GetMotorDriveConfiguration(GetInputConfiguration(r))));
 
                     SetTotalWeight(casingComponentDataItem, nonStandardCasingWeight);
 
@@ -191,7 +191,7 @@ namespace SOLDELIN.Help.License
                             screwCasingDto.LongSide,
                             screwCasingDto,
                             GetWheelSurfaceType(r.ResultConfiguration.Wheel),
-                            ((IEldaRiaInputMotorDriveConfiguration) GetMotorDrive2(GetInputConfiguration(r))).MotorDriveType,
+                            ((IEldaRiaInputMotorDriveConfiguration) GetMotorDriveConfiguration(GetInputConfiguration(r))).MotorDriveType,
                             out pricePerKg))
                     {
                         SetTotalPrice(casingComponentDataItem, GetTotalPrice(casingComponentDataItem) + nonStandardCasingWeight * pricePerKg);

@@ -569,7 +569,7 @@ namespace SOLDELIN.Help.License
                 return null;
             }
 
-            motorDrive = (SOLDELIN.Abstracts.IEldaRiaInputMotorDriveConfiguration)GetMotorDrive2(r.InputConfiguration);
+            motorDrive = (SOLDELIN.Abstracts.IEldaRiaInputMotorDriveConfiguration)GetMotorDriveConfiguration(r.InputConfiguration);
 
             // Get motor drive data item
             motorDriveDataItem = GetMotorDriveDataItem(((SOLDELIN.Abstracts.IEldaRiaInputConfiguration)GetInputConfiguration(r)).Wheel, motorDrive);

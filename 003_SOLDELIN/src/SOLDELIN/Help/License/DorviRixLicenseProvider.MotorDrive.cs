@@ -52,7 +52,7 @@ namespace SOLDELIN.Help.License
                 return null;
             }
 
-            return ((XmlRotaryMotorDriveData2)GetMotorDriveData2(CurrentLicense)).DataItems.FirstOrDefault(new DriveItemIdReader { MotorDriveComponents = motorDriveComponentDataItem }.IsMatchingMotorDrive);
+            return ((XmlRotaryMotorDriveData)GetLicenseMotorDriveData(CurrentLicense)).DataItems.FirstOrDefault(new DriveItemIdReader { MotorDriveComponents = motorDriveComponentDataItem }.IsMatchingMotorDrive);
         }
 
         /// <summary>
