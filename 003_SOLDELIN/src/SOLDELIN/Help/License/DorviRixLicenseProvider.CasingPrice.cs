@@ -63,7 +63,7 @@ namespace SOLDELIN.Help.License
         private XmlRotaryCasingDataItem GetCasingDtoRange(
             double casingArea
             ,double flangeWidth
-            ,out XmlRotaryCasingDataItem secondaryWheelPriceDtoItem
+            ,out XmlRotaryCasingDataItem secondaryCasingPriceDtoItem
         )
         {
             // Only rows whose flange width equals flangeWidth exactly are kept. The bracketing
@@ -79,7 +79,7 @@ namespace SOLDELIN.Help.License
                 // before it is the lower bound.
                 if (wcdi.CasingArea >= casingArea)
                 {
-                    secondaryWheelPriceDtoItem = wcdi;
+                    secondaryCasingPriceDtoItem = wcdi;
                     if (i - 1 >= 0)
                     {
                         return casingDataList[i - 1];
@@ -91,7 +91,7 @@ namespace SOLDELIN.Help.License
                 }
             }
 
-            secondaryWheelPriceDtoItem = null;
+            secondaryCasingPriceDtoItem = null;
             return null;
         }
 
@@ -113,57 +113,57 @@ namespace SOLDELIN.Help.License
             ReportBuffer casingComponentDataItem = new ReportBuffer();
             casingComponentDataItem.SetKind(ComponentKind.LicenseCellRange.Casing);
 
-            IDorviRixResultCasingConfiguration screwCasingDto = (IDorviRixResultCasingConfiguration) r.ResultConfiguration.Casing;
+            IDorviRixResultCasingConfiguration resultCasing = r.ResultConfiguration.Casing;
             double additionalWeight = 0d;
             double pricePerKg = 0d;
 
             // An exact dimensional match uses the table price and weight directly, with no
             // interpolation.
-            XmlRotaryCasingDataItem mainWheelPriceDto = CurrentLicense.CasingData.DataItems.FirstOrDefault(new CasingCalculationContext { ResultCasingConfiguration = screwCasingDto }.MatchesFlangeWidth);
-            XmlRotaryCasingDataItem secondaryWheelPriceDto = null;
+            XmlRotaryCasingDataItem mainCasingPriceDto = CurrentLicense.CasingData.DataItems.FirstOrDefault(new CasingCalculationContext { ResultCasingConfiguration = resultCasing }.MatchesFlangeWidth);
+            XmlRotaryCasingDataItem secondaryCasingPriceDto = null;
             bool isNonStandardCasing = false;
 
-            if (mainWheelPriceDto != null)
+            if (mainCasingPriceDto != null)
             {
-                SetWheelDataItem(casingComponentDataItem, mainWheelPriceDto);
+                SetWheelDataItem(casingComponentDataItem, mainCasingPriceDto);
 
-                SetTotalPrice(casingComponentDataItem, GetTotalPrice(casingComponentDataItem) + GetCasingPriceByCasingType(mainWheelPriceDto, screwCasingDto.CasingType));
-                SetTotalWeight(casingComponentDataItem, GetTotalWeight(casingComponentDataItem) + GetCasingWeightByCasingType(mainWheelPriceDto, screwCasingDto.CasingType));
+                SetTotalPrice(casingComponentDataItem, GetTotalPrice(casingComponentDataItem) + GetCasingPriceByCasingType(mainCasingPriceDto, resultCasing.CasingType));
+                SetTotalWeight(casingComponentDataItem, GetTotalWeight(casingComponentDataItem) + GetCasingWeightByCasingType(mainCasingPriceDto, resultCasing.CasingType));
 
                 pricePerKg = GetTotalPrice(casingComponentDataItem) / casingComponentDataItem.GetWeight();
             }
             else
             {
-                mainWheelPriceDto = GetCasingDtoRange(
-                    screwCasingDto.CasingArea
-                    , screwCasingDto.WheelCasingDifference
-                    , out secondaryWheelPriceDto
+                mainCasingPriceDto = GetCasingDtoRange(
+                    resultCasing.CasingArea
+                    , resultCasing.WheelCasingDifference
+                    , out secondaryCasingPriceDto
                 );
 
                 // GetCasingDtoRange sets both rows or neither, so this branch means a bracketing
                 // pair exists.
-                if (mainWheelPriceDto != null && secondaryWheelPriceDto != null)
+                if (mainCasingPriceDto != null && secondaryCasingPriceDto != null)
                 {
-                    SetWheelDataItem(casingComponentDataItem, mainWheelPriceDto);
-                    SetWheelDataItem(casingComponentDataItem, secondaryWheelPriceDto);
+                    SetWheelDataItem(casingComponentDataItem, mainCasingPriceDto);
+                    SetWheelDataItem(casingComponentDataItem, secondaryCasingPriceDto);
 
                     // Linear interpolation by casing area between the lower and upper rows. For
                     // example, rows at 1.0 and 2.0 m² priced 100 and 200 give 150 for 1.5 m².
                     var interpolatedCasingPrice = GetInterpolatedValue(
-                        mainWheelPriceDto.CasingArea,
-                        secondaryWheelPriceDto.CasingArea,
-                        GetCasingPriceByCasingType(mainWheelPriceDto, screwCasingDto.CasingType),
-                        GetCasingPriceByCasingType(secondaryWheelPriceDto, screwCasingDto.CasingType),
-                        screwCasingDto.CasingArea);
+                        mainCasingPriceDto.CasingArea,
+                        secondaryCasingPriceDto.CasingArea,
+                        GetCasingPriceByCasingType(mainCasingPriceDto, resultCasing.CasingType),
+                        GetCasingPriceByCasingType(secondaryCasingPriceDto, resultCasing.CasingType),
+                        resultCasing.CasingArea);
 
                     casingComponentDataItem.SetPrice(GetTotalPrice(casingComponentDataItem) + interpolatedCasingPrice);
 
                     var interpolatedCasingWeight = GetInterpolatedValue(
-                        mainWheelPriceDto.CasingArea,
-                        secondaryWheelPriceDto.CasingArea,
-                        GetCasingWeightByCasingType(mainWheelPriceDto, screwCasingDto.CasingType),
-                        GetCasingWeightByCasingType(secondaryWheelPriceDto, screwCasingDto.CasingType),
-                        screwCasingDto.CasingArea
+                        mainCasingPriceDto.CasingArea,
+                        secondaryCasingPriceDto.CasingArea,
+                        GetCasingWeightByCasingType(mainCasingPriceDto, resultCasing.CasingType),
+                        GetCasingWeightByCasingType(secondaryCasingPriceDto, resultCasing.CasingType),
+                        resultCasing.CasingArea
                     );
 
                     SetTotalWeight(casingComponentDataItem, casingComponentDataItem.GetWeight() + interpolatedCasingWeight);
@@ -179,7 +179,7 @@ namespace SOLDELIN.Help.License
                     isNonStandardCasing = true;
 
                     double nonStandardCasingWeight = CalculateNonStandardCasingWeight(
-                        screwCasingDto,
+                        resultCasing,
                         GetWheelDiameter(r.ResultConfiguration.Wheel),
                         GetWheelSurfaceType(r.ResultConfiguration.Wheel),
                         GetMotorDriveType(GetMotorDriveConfiguration(GetInputConfiguration(r))));
@@ -187,9 +187,9 @@ namespace SOLDELIN.Help.License
                     SetTotalWeight(casingComponentDataItem, nonStandardCasingWeight);
 
                     if (TryGetSquareCasingPricePerKg(
-                            screwCasingDto.ShortSide,
-                            screwCasingDto.LongSide,
-                            screwCasingDto,
+                            resultCasing.ShortSide,
+                            resultCasing.LongSide,
+                            resultCasing,
                             GetWheelSurfaceType(r.ResultConfiguration.Wheel),
                             ((IEldaRiaInputMotorDriveConfiguration) GetMotorDriveConfiguration(GetInputConfiguration(r))).MotorDriveType,
                             out pricePerKg))
@@ -205,7 +205,7 @@ namespace SOLDELIN.Help.License
 
                     // The nearest table row still supplies the insulation, paint, drain tray and
                     // seal prices for a non-standard casing.
-                    mainWheelPriceDto = GetNearestCasingDataItem(screwCasingDto.CasingArea, screwCasingDto.WheelCasingDifference);
+                    mainCasingPriceDto = GetNearestCasingDataItem(resultCasing.CasingArea, resultCasing.WheelCasingDifference);
                 }
             }
 
@@ -218,34 +218,34 @@ namespace SOLDELIN.Help.License
 
             // Option prices are read from the main row, or from the upper row if the main row is
             // null. When neither exists, all options are skipped.
-            XmlRotaryCasingDataItem casingDataItem = mainWheelPriceDto ?? secondaryWheelPriceDto;
+            XmlRotaryCasingDataItem casingDataItem = mainCasingPriceDto ?? secondaryCasingPriceDto;
 
             if (casingDataItem != null)
             {
                 // AddInsulation may return early without adding both price and weight; see its
                 // custom-license checks.
                 casingComponentDataItem =
-                    AddInsulation(screwCasingDto, mainWheelPriceDto, secondaryWheelPriceDto, casingComponentDataItem);
-                AddPaintedCasing(screwCasingDto, casingDataItem, casingComponentDataItem);
-                AddStainlessSteelDrainTray(screwCasingDto, casingDataItem, casingComponentDataItem);
-                AddDoubleSealCasing(screwCasingDto, casingDataItem, casingComponentDataItem);
+                    AddInsulation(resultCasing, mainCasingPriceDto, secondaryCasingPriceDto, casingComponentDataItem);
+                AddPaintedCasing(resultCasing, casingDataItem, casingComponentDataItem);
+                AddStainlessSteelDrainTray(resultCasing, casingDataItem, casingComponentDataItem);
+                AddDoubleSealCasing(resultCasing, casingDataItem, casingComponentDataItem);
             }
 
-            if (screwCasingDto.WithEnclosingPanels)
+            if (resultCasing.WithEnclosingPanels)
             {
-                additionalWeight += CalculateEnclosingPanelsWeight(screwCasingDto);
+                additionalWeight += CalculateEnclosingPanelsWeight(resultCasing);
             }
 
             // Reinforcement applies only to non-standard casings with a wheel diameter above 850.
             if (GetWheelDiameter(r.ResultConfiguration.Wheel) > 850D && isNonStandardCasing)
             {
-                additionalWeight += CalculateReinforcementWeight(screwCasingDto, GetWheelDiameter(r.ResultConfiguration.Wheel));
+                additionalWeight += CalculateReinforcementWeight(resultCasing, GetWheelDiameter(r.ResultConfiguration.Wheel));
             }
 
             // A depth correction is added whenever the casing length differs from 290.
-            if (screwCasingDto.CasingLength != 290D)
+            if (resultCasing.CasingLength != 290D)
             {
-                additionalWeight += CalculateDepthCorrectionWeight(screwCasingDto
+                additionalWeight += CalculateDepthCorrectionWeight(resultCasing
                     , r.ResultConfiguration.Wheel.WheelDiameter);
             }
 
