@@ -219,7 +219,7 @@ namespace SOLDELIN.Help.License
             }
         }
 
-        private sealed class GalvanizedSteelWheelFilter
+        private sealed class StainlessSteelBearingFilter
         {
             public double ThresholdDiameter;
 

@@ -214,7 +214,7 @@ namespace SOLDELIN.Help.License
         public bool UtGetAvailabilityBearingStainlessSteel(double wheelDiameter)
         {
             var item = CurrentLicense.WheelData.DataItems
-                .FirstOrDefault(new GalvanizedSteelWheelFilter { ThresholdDiameter = wheelDiameter }.IsAtLeastThreshold);
+                .FirstOrDefault(new StainlessSteelBearingFilter { ThresholdDiameter = wheelDiameter }.IsAtLeastThreshold);
 
             return item != null && item.AV_BRN_SS_BearingStainlessSteelAvailability;
         }
