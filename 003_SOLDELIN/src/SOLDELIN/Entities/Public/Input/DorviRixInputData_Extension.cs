@@ -267,7 +267,7 @@ namespace SOLDELIN.Entities.Public.Input
             {
                 IEldaRiaInputWheelConfiguration wheel = (IEldaRiaInputWheelConfiguration)this.InputConfiguration.Wheel;
                 // WheelDiameter is compared here in the same unit it is stored in, while
-                // GetWheelCrossSectionRatio divides it by 1000, so the thresholds 1600 and 1400
+                // GetOuterWheelRadius divides it by 1000, so the thresholds 1600 and 1400
                 // apply to the unconverted radius.
                 radius = wheel.WheelDiameter / 2d;
                 surfaceType = wheel.WheelSurfaceType;
@@ -302,7 +302,7 @@ namespace SOLDELIN.Entities.Public.Input
         /// Radius des Rotors.
         /// </summary>
         /// <returns></returns>
-        internal double GetWheelRadius()
+        internal double GetInnerWheelRadius()
         {
             // Half of the factor from GetWheelFactor, so 0.1 gives 0.05 and 0.18 gives 0.09; with
             // no wheel the value is 0.
@@ -312,7 +312,7 @@ namespace SOLDELIN.Entities.Public.Input
         /// <summary>
         /// Durchschnittliche Radhöhe zur Flächenberechnung.
         /// </summary>
-        internal double GetWheelCrossSectionRatio()
+        internal double GetOuterWheelRadius()
         {
             double? wheelDiameter = null;
             if (InputConfiguration != null)
@@ -340,7 +340,7 @@ namespace SOLDELIN.Entities.Public.Input
            // Half of the annulus between the outer radius and the inner radius. Example: 1.5 and
            // 0.05 give (2.25 - 0.0025) * π / 2 ≈ 3.53; with no wheel both terms are 0 and the area
            // is 0.
-           return (Math.Pow(GetWheelCrossSectionRatio(), 2d) - Math.Pow(GetWheelRadius(), 2d)) * Math.PI / 2d;
+           return (Math.Pow(GetOuterWheelRadius(), 2d) - Math.Pow(GetInnerWheelRadius(), 2d)) * Math.PI / 2d;
         }
 
     }
