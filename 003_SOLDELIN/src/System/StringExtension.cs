@@ -22,9 +22,9 @@ namespace System
             // The whole string is lowered first, so "HELLO world" becomes "Hello world"; both case
             // changes use the current culture.
             str = str.ToLower();
-            string one = str.Substring(0, 1);
-            string two = str.Substring(1);
-            sb.Append(one.ToUpper()).Append(two);
+            string firstLetter = str.Substring(0, 1);
+            string rest = str.Substring(1);
+            sb.Append(firstLetter.ToUpper()).Append(rest);
             return sb.ToString();
         }
     }
