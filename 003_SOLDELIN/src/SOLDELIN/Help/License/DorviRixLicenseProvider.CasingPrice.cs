@@ -107,7 +107,7 @@ namespace SOLDELIN.Help.License
             if (!GetIsCasing(GetInputConfiguration(r)))
                 return null;
 
-            if (((IEldaRiaInputCasingConfiguration) r.InputConfiguration.Casing).CasingType == DorviRixCasingType.WithoutCasing)
+            if (r.InputConfiguration.Casing.CasingType == DorviRixCasingType.WithoutCasing)
                 return null;
 
             ReportBuffer casingComponentDataItem = new ReportBuffer();

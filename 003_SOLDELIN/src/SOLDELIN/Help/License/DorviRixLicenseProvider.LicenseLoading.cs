@@ -577,7 +577,7 @@ namespace SOLDELIN.Help.License
             // Get motor drive component data item
             double wheelDiameter = ((SOLDELIN.Abstracts.IEldaRiaInputWheelConfiguration)GetWheelConfiguration(r.InputConfiguration)).WheelDiameter;
             SOLDELIN.Enums.DorviRixMotorDriveType motorDriveType = GetMotorDriveType(motorDrive);
-            motorDriveComponent = GetMotorDriveComponentDataItem(wheelDiameter, motorDriveType.ToString(), (string)GetEnumProductCodePrefix((System.Enum) ((SOLDELIN.Abstracts.IEldaRiaInputWheelConfiguration)GetWheelConfiguration(GetInputConfiguration(r))).WheelSurfaceType));
+            motorDriveComponent = GetMotorDriveComponentDataItem(wheelDiameter, motorDriveType.ToString(), (string)GetEnumProductCodePrefix(((SOLDELIN.Abstracts.IEldaRiaInputWheelConfiguration)GetWheelConfiguration(GetInputConfiguration(r))).WheelSurfaceType));
 
             // If either lookup finds nothing, a visible entry is still returned with zero price
             // and a text naming the motor code, so the missing price data is shown instead of
@@ -585,7 +585,7 @@ namespace SOLDELIN.Help.License
             if (motorDriveDataItem == null || motorDriveComponent == null)
             {
                 data.SetVisible(true);
-                SetLicenseText(data, string.Format("Can't find price data for motor code {0}.", (object) GetMotorDriveType(motorDrive)));
+                SetLicenseText(data, string.Format("Can't find price data for motor code {0}.", GetMotorDriveType(motorDrive)));
                 return data;
             }
 

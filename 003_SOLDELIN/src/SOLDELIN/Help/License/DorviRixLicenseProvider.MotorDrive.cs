@@ -42,8 +42,8 @@ namespace SOLDELIN.Help.License
             }
 
             var wheelDiameter = GetWheelDiameter(wheel);
-            var materialCode = (string)GetEnumProductCodePrefix((Enum)GetWheelSurfaceType(wheel));
-            var motorDriveType = ((Enum)GetMotorDriveType(motor)).GetProductCodePrefix();
+            var materialCode = (string)GetEnumProductCodePrefix(GetWheelSurfaceType(wheel));
+            var motorDriveType = GetMotorDriveType(motor).GetProductCodePrefix();
 
             var motorDriveComponentDataItem = GetMotorDriveComponentDataItem(wheelDiameter, motorDriveType, materialCode);
 
@@ -174,7 +174,7 @@ namespace SOLDELIN.Help.License
                 return;
             }
 
-            var casing = (IEldaRiaInputCasingConfiguration)r.InputConfiguration.Casing;
+            var casing = r.InputConfiguration.Casing;
 
             if (casing.IsPurgeSector && !IsLargerPurge(((IEldaRiaInputConfiguration)GetInputConfiguration(r)).Casing))
             {
@@ -188,7 +188,7 @@ namespace SOLDELIN.Help.License
 
         private void AddBearing(IDorviRixMResultData r, XmlRotaryWheelPriceDataItem cdi, ReportBuffer p)
         {
-            var wheel = (IDorviRixResultWheelConfiguration)r.ResultConfiguration.Wheel;
+            var wheel = r.ResultConfiguration.Wheel;
             var bearingType = r.ResultConfiguration.Casing.CasingType;
 
             // Galvanized casings and wheels without casing take the bearing price that fits the
