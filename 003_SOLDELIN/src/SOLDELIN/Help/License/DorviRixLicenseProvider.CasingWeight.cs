@@ -53,8 +53,7 @@ namespace SOLDELIN.Help.License
             }
 
             // Sheet area in m² times thickness in metres times density gives the weight in kg.
-            double weight = reinforcementWeight*DefaultSheetThicknessM*SteelDensityKgPerM3;
-            return weight;
+            return reinforcementWeight*DefaultSheetThicknessM*SteelDensityKgPerM3;
         }
 
         public double CalculateNonStandardCasingWeight(IEldaRiaInputCasingConfiguration casing, 
@@ -99,9 +98,7 @@ namespace SOLDELIN.Help.License
             var minWeight = GetCasingWeightByCasingType(casingMinDto, casing.CasingType);
 
             // The interpolation runs over area, so the input is the side squared, not the side.
-            var weight = GetInterpolatedValue(casingMaxDto.CasingArea, casingMinDto.CasingArea, maxWeight, minWeight, sideSquared);
-
-            return weight;
+            return GetInterpolatedValue(casingMaxDto.CasingArea, casingMinDto.CasingArea, maxWeight, minWeight, sideSquared);
         }
 
         private double CalculateRectangularExtraWeight(IEldaRiaInputCasingConfiguration casing)

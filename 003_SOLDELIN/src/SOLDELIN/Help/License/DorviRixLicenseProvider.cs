@@ -256,11 +256,9 @@ namespace SOLDELIN.Help.License
                     message.GetArgumentList().Add(sb.ToString());
                 }
 
-                var d = GetSalesMargin(result);
+                var salesMargin = GetSalesMargin(result);
 
-                var r = new PriceItem(GetWheelDiameter(GetWheelConfiguration(GetInputConfiguration(result))), (string)GetDescriptionCode(result), ld, d);
-
-                return r;
+                return new PriceItem(GetWheelDiameter(GetWheelConfiguration(GetInputConfiguration(result))), (string)GetDescriptionCode(result), ld, salesMargin);
             }
             catch (InternalCalculationException)
             {
@@ -355,9 +353,7 @@ namespace SOLDELIN.Help.License
             // Summed panel area in square metres, the last term being the remaining height plus
             // 0.05 m times length, multiplied by sheet thickness and steel density to give
             // kilograms.
-            var h = (c + d + g + ((ConvertMmToM(GetCasingHeight(casing)) - f + 0.05) * b)) * DefaultSheetThicknessM * SteelDensityKgPerM3;
-
-            return h;
+            return (c + d + g + ((ConvertMmToM(GetCasingHeight(casing)) - f + 0.05) * b)) * DefaultSheetThicknessM * SteelDensityKgPerM3;
         }
     }
 }
