@@ -321,12 +321,12 @@ namespace SOLDELIN.Help.License
 
         private double CalculateEnclosingPanelsWeight(IEldaRiaInputCasingConfiguration casing)
         {
-            var a = ConvertMmToM(casing.CasingWidth);
+            var width = ConvertMmToM(casing.CasingWidth);
             var height = MmToM(GetCasingHeight(casing));
-            var b = MmToM(casing.CasingLength);
+            var length = MmToM(casing.CasingLength);
             // Two panels of width by length.
-            var c = 2.0 * a * b;
-            var d = height * b;
+            var widthPanelsArea = 2.0 * width * length;
+            var heightPanelArea = height * length;
 
             double factor;
 
@@ -346,14 +346,14 @@ namespace SOLDELIN.Help.License
             }
 
             // Height share in metres: for 1500 mm, factor 1/4 gives round(1125) / 1000 = 1.125 m.
-            var f = Math.Round((1.0 - factor) * GetCasingHeight(casing)) / 1000;
+            var heightShare = Math.Round((1.0 - factor) * GetCasingHeight(casing)) / 1000;
 
-            var g = f * b;
+            var heightSharePanelArea = heightShare * length;
 
             // Summed panel area in square metres, the last term being the remaining height plus
             // 0.05 m times length, multiplied by sheet thickness and steel density to give
             // kilograms.
-            return (c + d + g + ((ConvertMmToM(GetCasingHeight(casing)) - f + 0.05) * b)) * DefaultSheetThicknessM * SteelDensityKgPerM3;
+            return (widthPanelsArea + heightPanelArea + heightSharePanelArea + ((ConvertMmToM(GetCasingHeight(casing)) - heightShare + 0.05) * length)) * DefaultSheetThicknessM * SteelDensityKgPerM3;
         }
     }
 }
