@@ -209,7 +209,7 @@ namespace SOLDELIN.Help.License
 
             try
             {
-                var ld = new List<ReportBuffer>()
+                var lineItems = new List<ReportBuffer>()
                 {
                     GetWheelData(result),
                     GetCasingData(result),
@@ -222,7 +222,7 @@ namespace SOLDELIN.Help.License
                 // default, items keep their prices and no warning is raised.
                 if (IsCustomLicenseLoaded)
                 {
-                    foreach (var item in ld)
+                    foreach (var item in lineItems)
                     {
                         if (item == null)
                         {
@@ -258,7 +258,7 @@ namespace SOLDELIN.Help.License
 
                 var salesMargin = GetSalesMargin(result);
 
-                return new PriceItem(GetWheelDiameter(GetWheelConfiguration(GetInputConfiguration(result))), (string)GetDescriptionCode(result), ld, salesMargin);
+                return new PriceItem(GetWheelDiameter(GetWheelConfiguration(GetInputConfiguration(result))), (string)GetDescriptionCode(result), lineItems, salesMargin);
             }
             catch (InternalCalculationException)
             {
