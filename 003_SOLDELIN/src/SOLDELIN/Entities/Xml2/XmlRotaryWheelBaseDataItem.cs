@@ -27,8 +27,8 @@ namespace SOLDELIN.Entities.Xml2
 		{
 			// Plain field access with no range check: negative values, NaN and infinities are kept
 			// as given.
-			get { return ef; }
-			set { ef = value; }
+			get { return _WheelDiameter; }
+			set { _WheelDiameter = value; }
 		}
 
 		/// <summary>
@@ -40,85 +40,85 @@ namespace SOLDELIN.Entities.Xml2
 		{
 			// Every sized property is a direct get and set on its own field; none is derived from
 			// another, so changing one never changes the rest.
-			get { return eg; }
-			set { eg = value; }
+			get { return _AL_14_80; }
+			set { _AL_14_80 = value; }
 		}
 
 		[XmlPropertyDataContract("AL-14-200")]
 		public double AL_14_200
 		{
-			get { return eh; }
-			set { eh = value; }
+			get { return _AL_14_200; }
+			set { _AL_14_200 = value; }
 		}
 
 		[XmlPropertyDataContract("AL-14-250")]
 		public double AL_14_250
 		{
-			get { return ei; }
-			set { ei = value; }
+			get { return _AL_14_250; }
+			set { _AL_14_250 = value; }
 		}
 
 		[XmlPropertyDataContract("AL-16-80")]
 		public double AL_16_80
 		{
-			get { return ej; }
-			set { ej = value; }
+			get { return _AL_16_80; }
+			set { _AL_16_80 = value; }
 		}
 
 		[XmlPropertyDataContract("AL-16-200")]
 		public double AL_16_200
 		{
-			get { return ek; }
-			set { ek = value; }
+			get { return _AL_16_200; }
+			set { _AL_16_200 = value; }
 		}
 
 		[XmlPropertyDataContract("AL-16-250")]
 		public double AL_16_250
 		{
-			get { return em; }
-			set { em = value; }
+			get { return _AL_16_250; }
+			set { _AL_16_250 = value; }
 		}
 
 		[XmlPropertyDataContract("AL-17-80")]
 		public double AL_17_80
 		{
-			get { return en; }
-			set { en = value; }
+			get { return _AL_17_80; }
+			set { _AL_17_80 = value; }
 		}
 
 		[XmlPropertyDataContract("AL-17-200")]
 		public double AL_17_200
 		{
-			get { return eo; }
-			set { eo = value; }
+			get { return _AL_17_200; }
+			set { _AL_17_200 = value; }
 		}
 
 		[XmlPropertyDataContract("AL-17-250")]
 		public double AL_17_250
 		{
-			get { return ep; }
-			set { ep = value; }
+			get { return _AL_17_250; }
+			set { _AL_17_250 = value; }
 		}
 
 		[XmlPropertyDataContract("AL-18-80")]
 		public double AL_18_80
 		{
-			get { return eq; }
-			set { eq = value; }
+			get { return _AL_18_80; }
+			set { _AL_18_80 = value; }
 		}
 
 		[XmlPropertyDataContract("AL-18-200")]
 		public double AL_18_200
 		{
-			get { return er; }
-			set { er = value; }
+			get { return _AL_18_200; }
+			set { _AL_18_200 = value; }
 		}
 
 		[XmlPropertyDataContract("AL-18-250")]
 		public double AL_18_250
 		{
-			get { return es; }
-			set { es = value; }
+			get { return _AL_18_250; }
+			set { _AL_18_250 = value; }
 		}
 
 		/// <summary>
@@ -128,8 +128,8 @@ namespace SOLDELIN.Entities.Xml2
 		[XmlPropertyDataContract("AL-2-80")]
 		public double AL_20_80
 		{
-			get { return et; }
-			set { et = value; }
+			get { return _AL_20_80; }
+			set { _AL_20_80 = value; }
 		}
 
 		/// <summary>
@@ -139,8 +139,8 @@ namespace SOLDELIN.Entities.Xml2
 		[XmlPropertyDataContract("AL-2-200")]
 		public double AL_20_200
 		{
-			get { return eu; }
-			set { eu = value; }
+			get { return _AL_20_200; }
+			set { _AL_20_200 = value; }
 		}
 
 		/// <summary>
@@ -150,8 +150,8 @@ namespace SOLDELIN.Entities.Xml2
 		[XmlPropertyDataContract("AL-2-250")]
 		public double AL_20_250
 		{
-			get { return ev; }
-			set { ev = value; }
+			get { return _AL_20_250; }
+			set { _AL_20_250 = value; }
 		}
 
 		/// <summary>
@@ -161,85 +161,85 @@ namespace SOLDELIN.Entities.Xml2
 		[XmlPropertyDataContract("GE-14-80")]
 		public double GE_14_80
 		{
-			get { return ew; }
-			set { ew = value; }
+			get { return _GE_14_80; }
+			set { _GE_14_80 = value; }
 		}
 
 		[XmlPropertyDataContract("GE-14-200")]
 		public double GE_14_200
 		{
-			get { return ex; }
-			set { ex = value; }
+			get { return _GE_14_200; }
+			set { _GE_14_200 = value; }
 		}
 
 		[XmlPropertyDataContract("GE-14-250")]
 		public double GE_14_250
 		{
-			get { return ey; }
-			set { ey = value; }
+			get { return _GE_14_250; }
+			set { _GE_14_250 = value; }
 		}
 
 		[XmlPropertyDataContract("GE-16-80")]
 		public double GE_16_80
 		{
-			get { return ez; }
-			set { ez = value; }
+			get { return _GE_16_80; }
+			set { _GE_16_80 = value; }
 		}
 
 		[XmlPropertyDataContract("GE-16-200")]
 		public double GE_16_200
 		{
-			get { return fa; }
-			set { fa = value; }
+			get { return _GE_16_200; }
+			set { _GE_16_200 = value; }
 		}
 
 		[XmlPropertyDataContract("GE-16-250")]
 		public double GE_16_250
 		{
-			get { return fb; }
-			set { fb = value; }
+			get { return _GE_16_250; }
+			set { _GE_16_250 = value; }
 		}
 
 		[XmlPropertyDataContract("GE-17-80")]
 		public double GE_17_80
 		{
-			get { return fc; }
-			set { fc = value; }
+			get { return _GE_17_80; }
+			set { _GE_17_80 = value; }
 		}
 
 		[XmlPropertyDataContract("GE-17-200")]
 		public double GE_17_200
 		{
-			get { return fd; }
-			set { fd = value; }
+			get { return _GE_17_200; }
+			set { _GE_17_200 = value; }
 		}
 
 		[XmlPropertyDataContract("GE-17-250")]
 		public double GE_17_250
 		{
-			get { return fe; }
-			set { fe = value; }
+			get { return _GE_17_250; }
+			set { _GE_17_250 = value; }
 		}
 
 		[XmlPropertyDataContract("GE-18-80")]
 		public double GE_18_80
 		{
-			get { return ff; }
-			set { ff = value; }
+			get { return _GE_18_80; }
+			set { _GE_18_80 = value; }
 		}
 
 		[XmlPropertyDataContract("GE-18-200")]
 		public double GE_18_200
 		{
-			get { return fg; }
-			set { fg = value; }
+			get { return _GE_18_200; }
+			set { _GE_18_200 = value; }
 		}
 
 		[XmlPropertyDataContract("GE-18-250")]
 		public double GE_18_250
 		{
-			get { return fh; }
-			set { fh = value; }
+			get { return _GE_18_250; }
+			set { _GE_18_250 = value; }
 		}
 
 		/// <summary>
@@ -249,22 +249,22 @@ namespace SOLDELIN.Entities.Xml2
 		[XmlPropertyDataContract("GE-2-80")]
 		public double GE_20_80
 		{
-			get { return fi; }
-			set { fi = value; }
+			get { return _GE_20_80; }
+			set { _GE_20_80 = value; }
 		}
 
 		[XmlPropertyDataContract("GE-2-200")]
 		public double GE_20_200
 		{
-			get { return fj; }
-			set { fj = value; }
+			get { return _GE_20_200; }
+			set { _GE_20_200 = value; }
 		}
 
 		[XmlPropertyDataContract("GE-2-250")]
 		public double GE_20_250
 		{
-			get { return fk; }
-			set { fk = value; }
+			get { return _GE_20_250; }
+			set { _GE_20_250 = value; }
 		}
 
 		/// <summary>
@@ -273,85 +273,85 @@ namespace SOLDELIN.Entities.Xml2
 		[XmlPropertyDataContract("SR-14-80")]
 		public double SR_14_80
 		{
-			get { return fl; }
-			set { fl = value; }
+			get { return _SR_14_80; }
+			set { _SR_14_80 = value; }
 		}
 
 		[XmlPropertyDataContract("SR-14-200")]
 		public double SR_14_200
 		{
-			get { return fm; }
-			set { fm = value; }
+			get { return _SR_14_200; }
+			set { _SR_14_200 = value; }
 		}
 
 		[XmlPropertyDataContract("SR-14-250")]
 		public double SR_14_250
 		{
-			get { return fn; }
-			set { fn = value; }
+			get { return _SR_14_250; }
+			set { _SR_14_250 = value; }
 		}
 
 		[XmlPropertyDataContract("SR-16-80")]
 		public double SR_16_80
 		{
-			get { return fo; }
-			set { fo = value; }
+			get { return _SR_16_80; }
+			set { _SR_16_80 = value; }
 		}
 
 		[XmlPropertyDataContract("SR-16-200")]
 		public double SR_16_200
 		{
-			get { return fp; }
-			set { fp = value; }
+			get { return _SR_16_200; }
+			set { _SR_16_200 = value; }
 		}
 
 		[XmlPropertyDataContract("SR-16-250")]
 		public double SR_16_250
 		{
-			get { return fq; }
-			set { fq = value; }
+			get { return _SR_16_250; }
+			set { _SR_16_250 = value; }
 		}
 
 		[XmlPropertyDataContract("SR-17-80")]
 		public double SR_17_80
 		{
-			get { return fr; }
-			set { fr = value; }
+			get { return _SR_17_80; }
+			set { _SR_17_80 = value; }
 		}
 
 		[XmlPropertyDataContract("SR-17-200")]
 		public double SR_17_200
 		{
-			get { return fs; }
-			set { fs = value; }
+			get { return _SR_17_200; }
+			set { _SR_17_200 = value; }
 		}
 
 		[XmlPropertyDataContract("SR-17-250")]
 		public double SR_17_250
 		{
-			get { return ft; }
-			set { ft = value; }
+			get { return _SR_17_250; }
+			set { _SR_17_250 = value; }
 		}
 
 		[XmlPropertyDataContract("SR-18-80")]
 		public double SR_18_80
 		{
-			get { return fu; }
-			set { fu = value; }
+			get { return _SR_18_80; }
+			set { _SR_18_80 = value; }
 		}
 
 		[XmlPropertyDataContract("SR-18-200")]
 		public double SR_18_200
 		{
-			get { return fv; }
-			set { fv = value; }
+			get { return _SR_18_200; }
+			set { _SR_18_200 = value; }
 		}
 
 		[XmlPropertyDataContract("SR-18-250")]
 		public double SR_18_250
 		{
-			get { return fw; }
-			set { fw = value; }
+			get { return _SR_18_250; }
+			set { _SR_18_250 = value; }
 		}
 
 		/// <summary>
@@ -360,22 +360,22 @@ namespace SOLDELIN.Entities.Xml2
 		[XmlPropertyDataContract("SR-2-80")]
 		public double SR_20_80
 		{
-			get { return fx; }
-			set { fx = value; }
+			get { return _SR_20_80; }
+			set { _SR_20_80 = value; }
 		}
 
 		[XmlPropertyDataContract("SR-2-200")]
 		public double SR_20_200
 		{
-			get { return fy; }
-			set { fy = value; }
+			get { return _SR_20_200; }
+			set { _SR_20_200 = value; }
 		}
 
 		[XmlPropertyDataContract("SR-2-250")]
 		public double SR_20_250
 		{
-			get { return fz; }
-			set { fz = value; }
+			get { return _SR_20_250; }
+			set { _SR_20_250 = value; }
 		}
 
 		/// <summary>
@@ -384,85 +384,85 @@ namespace SOLDELIN.Entities.Xml2
 		[XmlPropertyDataContract("ET-14-80")]
 		public double ET_14_80
 		{
-			get { return ga; }
-			set { ga = value; }
+			get { return _ET_14_80; }
+			set { _ET_14_80 = value; }
 		}
 
 		[XmlPropertyDataContract("ET-14-200")]
 		public double ET_14_200
 		{
-			get { return gb; }
-			set { gb = value; }
+			get { return _ET_14_200; }
+			set { _ET_14_200 = value; }
 		}
 
 		[XmlPropertyDataContract("ET-14-250")]
 		public double ET_14_250
 		{
-			get { return gc; }
-			set { gc = value; }
+			get { return _ET_14_250; }
+			set { _ET_14_250 = value; }
 		}
 
 		[XmlPropertyDataContract("ET-16-80")]
 		public double ET_16_80
 		{
-			get { return gd; }
-			set { gd = value; }
+			get { return _ET_16_80; }
+			set { _ET_16_80 = value; }
 		}
 
 		[XmlPropertyDataContract("ET-16-200")]
 		public double ET_16_200
 		{
-			get { return ge; }
-			set { ge = value; }
+			get { return _ET_16_200; }
+			set { _ET_16_200 = value; }
 		}
 
 		[XmlPropertyDataContract("ET-16-250")]
 		public double ET_16_250
 		{
-			get { return gf; }
-			set { gf = value; }
+			get { return _ET_16_250; }
+			set { _ET_16_250 = value; }
 		}
 
 		[XmlPropertyDataContract("ET-17-80")]
 		public double ET_17_80
 		{
-			get { return gg; }
-			set { gg = value; }
+			get { return _ET_17_80; }
+			set { _ET_17_80 = value; }
 		}
 
 		[XmlPropertyDataContract("ET-17-200")]
 		public double ET_17_200
 		{
-			get { return gh; }
-			set { gh = value; }
+			get { return _ET_17_200; }
+			set { _ET_17_200 = value; }
 		}
 
 		[XmlPropertyDataContract("ET-17-250")]
 		public double ET_17_250
 		{
-			get { return gi; }
-			set { gi = value; }
+			get { return _ET_17_250; }
+			set { _ET_17_250 = value; }
 		}
 
 		[XmlPropertyDataContract("ET-18-80")]
 		public double ET_18_80
 		{
-			get { return gj; }
-			set { gj = value; }
+			get { return _ET_18_80; }
+			set { _ET_18_80 = value; }
 		}
 
 		[XmlPropertyDataContract("ET-18-200")]
 		public double ET_18_200
 		{
-			get { return gk; }
-			set { gk = value; }
+			get { return _ET_18_200; }
+			set { _ET_18_200 = value; }
 		}
 
 		[XmlPropertyDataContract("ET-18-250")]
 		public double ET_18_250
 		{
-			get { return gl; }
-			set { gl = value; }
+			get { return _ET_18_250; }
+			set { _ET_18_250 = value; }
 		}
 
 		/// <summary>
@@ -471,22 +471,22 @@ namespace SOLDELIN.Entities.Xml2
 		[XmlPropertyDataContract("ET-2-80")]
 		public double ET_20_80
 		{
-			get { return gm; }
-			set { gm = value; }
+			get { return _ET_20_80; }
+			set { _ET_20_80 = value; }
 		}
 
 		[XmlPropertyDataContract("ET-2-200")]
 		public double ET_20_200
 		{
-			get { return gn; }
-			set { gn = value; }
+			get { return _ET_20_200; }
+			set { _ET_20_200 = value; }
 		}
 
 		[XmlPropertyDataContract("ET-2-250")]
 		public double ET_20_250
 		{
-			get { return go; }
-			set { go = value; }
+			get { return _ET_20_250; }
+			set { _ET_20_250 = value; }
 		}
 
 		/// <summary>
@@ -495,85 +495,85 @@ namespace SOLDELIN.Entities.Xml2
 		[XmlPropertyDataContract("HY-14-80")]
 		public double HY_14_80
 		{
-			get { return gp; }
-			set { gp = value; }
+			get { return _HY_14_80; }
+			set { _HY_14_80 = value; }
 		}
 
 		[XmlPropertyDataContract("HY-14-200")]
 		public double HY_14_200
 		{
-			get { return gq; }
-			set { gq = value; }
+			get { return _HY_14_200; }
+			set { _HY_14_200 = value; }
 		}
 
 		[XmlPropertyDataContract("HY-14-250")]
 		public double HY_14_250
 		{
-			get { return gr; }
-			set { gr = value; }
+			get { return _HY_14_250; }
+			set { _HY_14_250 = value; }
 		}
 
 		[XmlPropertyDataContract("HY-16-80")]
 		public double HY_16_80
 		{
-			get { return gs; }
-			set { gs = value; }
+			get { return _HY_16_80; }
+			set { _HY_16_80 = value; }
 		}
 
 		[XmlPropertyDataContract("HY-16-200")]
 		public double HY_16_200
 		{
-			get { return gt; }
-			set { gt = value; }
+			get { return _HY_16_200; }
+			set { _HY_16_200 = value; }
 		}
 
 		[XmlPropertyDataContract("HY-16-250")]
 		public double HY_16_250
 		{
-			get { return gu; }
-			set { gu = value; }
+			get { return _HY_16_250; }
+			set { _HY_16_250 = value; }
 		}
 
 		[XmlPropertyDataContract("HY-17-80")]
 		public double HY_17_80
 		{
-			get { return gv; }
-			set { gv = value; }
+			get { return _HY_17_80; }
+			set { _HY_17_80 = value; }
 		}
 
 		[XmlPropertyDataContract("HY-17-200")]
 		public double HY_17_200
 		{
-			get { return gw; }
-			set { gw = value; }
+			get { return _HY_17_200; }
+			set { _HY_17_200 = value; }
 		}
 
 		[XmlPropertyDataContract("HY-17-250")]
 		public double HY_17_250
 		{
-			get { return gx; }
-			set { gx = value; }
+			get { return _HY_17_250; }
+			set { _HY_17_250 = value; }
 		}
 
 		[XmlPropertyDataContract("HY-18-80")]
 		public double HY_18_80
 		{
-			get { return gy; }
-			set { gy = value; }
+			get { return _HY_18_80; }
+			set { _HY_18_80 = value; }
 		}
 
 		[XmlPropertyDataContract("HY-18-200")]
 		public double HY_18_200
 		{
-			get { return gz; }
-			set { gz = value; }
+			get { return _HY_18_200; }
+			set { _HY_18_200 = value; }
 		}
 
 		[XmlPropertyDataContract("HY-18-250")]
 		public double HY_18_250
 		{
-			get { return ha; }
-			set { ha = value; }
+			get { return _HY_18_250; }
+			set { _HY_18_250 = value; }
 		}
 
 		/// <summary>
@@ -582,187 +582,186 @@ namespace SOLDELIN.Entities.Xml2
 		[XmlPropertyDataContract("HY-2-80")]
 		public double HY_20_80
 		{
-			get { return hb; }
-			set { hb = value; }
+			get { return _HY_20_80; }
+			set { _HY_20_80 = value; }
 		}
 
 		[XmlPropertyDataContract("HY-2-200")]
 		public double HY_20_200
 		{
-			get { return hc; }
-			set { hc = value; }
+			get { return _HY_20_200; }
+			set { _HY_20_200 = value; }
 		}
 
 		[XmlPropertyDataContract("HY-2-250")]
 		public double HY_20_250
 		{
-			get { return hd; }
-			set { hd = value; }
+			get { return _HY_20_250; }
+			set { _HY_20_250 = value; }
 		}
 
 		/// <summary>
 		/// Backing store for WheelDiameter; the other fields back the sized properties in the same
 		/// order they appear above.
 		/// </summary>
-		private double ef;
+		private double _WheelDiameter;
 
-		private double eg;
+		private double _AL_14_80;
 
-		private double eh;
+		private double _AL_14_200;
 
-		private double ei;
+		private double _AL_14_250;
 
-		private double ej;
+		private double _AL_16_80;
 
-		private double ek;
+		private double _AL_16_200;
 
 		/// <summary>
-		/// The field names skip "el", so the order runs ek then em; leave this as is, since
-		/// renaming fields is harmless but the property mapping depends on which field each
-		/// accessor uses.
+		/// Each field is named after the property it backs; the property mapping depends on which
+		/// field each accessor uses.
 		/// </summary>
-		private double em;
+		private double _AL_16_250;
 
-		private double en;
+		private double _AL_17_80;
 
-		private double eo;
+		private double _AL_17_200;
 
-		private double ep;
+		private double _AL_17_250;
 
-		private double eq;
+		private double _AL_18_80;
 
-		private double er;
+		private double _AL_18_200;
 
-		private double es;
+		private double _AL_18_250;
 
-		private double et;
+		private double _AL_20_80;
 
-		private double eu;
+		private double _AL_20_200;
 
-		private double ev;
+		private double _AL_20_250;
 
-		private double ew;
+		private double _GE_14_80;
 
-		private double ex;
+		private double _GE_14_200;
 
-		private double ey;
+		private double _GE_14_250;
 
-		private double ez;
+		private double _GE_16_80;
 
-		private double fa;
+		private double _GE_16_200;
 
-		private double fb;
+		private double _GE_16_250;
 
-		private double fc;
+		private double _GE_17_80;
 
-		private double fd;
+		private double _GE_17_200;
 
-		private double fe;
+		private double _GE_17_250;
 
-		private double ff;
+		private double _GE_18_80;
 
-		private double fg;
+		private double _GE_18_200;
 
-		private double fh;
+		private double _GE_18_250;
 
-		private double fi;
+		private double _GE_20_80;
 
-		private double fj;
+		private double _GE_20_200;
 
-		private double fk;
+		private double _GE_20_250;
 
-		private double fl;
+		private double _SR_14_80;
 
-		private double fm;
+		private double _SR_14_200;
 
-		private double fn;
+		private double _SR_14_250;
 
-		private double fo;
+		private double _SR_16_80;
 
-		private double fp;
+		private double _SR_16_200;
 
-		private double fq;
+		private double _SR_16_250;
 
-		private double fr;
+		private double _SR_17_80;
 
-		private double fs;
+		private double _SR_17_200;
 
-		private double ft;
+		private double _SR_17_250;
 
-		private double fu;
+		private double _SR_18_80;
 
-		private double fv;
+		private double _SR_18_200;
 
-		private double fw;
+		private double _SR_18_250;
 
-		private double fx;
+		private double _SR_20_80;
 
-		private double fy;
+		private double _SR_20_200;
 
-		private double fz;
+		private double _SR_20_250;
 
-		private double ga;
+		private double _ET_14_80;
 
-		private double gb;
+		private double _ET_14_200;
 
-		private double gc;
+		private double _ET_14_250;
 
-		private double gd;
+		private double _ET_16_80;
 
-		private double ge;
+		private double _ET_16_200;
 
-		private double gf;
+		private double _ET_16_250;
 
-		private double gg;
+		private double _ET_17_80;
 
-		private double gh;
+		private double _ET_17_200;
 
-		private double gi;
+		private double _ET_17_250;
 
-		private double gj;
+		private double _ET_18_80;
 
-		private double gk;
+		private double _ET_18_200;
 
-		private double gl;
+		private double _ET_18_250;
 
-		private double gm;
+		private double _ET_20_80;
 
-		private double gn;
+		private double _ET_20_200;
 
-		private double go;
+		private double _ET_20_250;
 
-		private double gp;
+		private double _HY_14_80;
 
-		private double gq;
+		private double _HY_14_200;
 
-		private double gr;
+		private double _HY_14_250;
 
-		private double gs;
+		private double _HY_16_80;
 
-		private double gt;
+		private double _HY_16_200;
 
-		private double gu;
+		private double _HY_16_250;
 
-		private double gv;
+		private double _HY_17_80;
 
-		private double gw;
+		private double _HY_17_200;
 
-		private double gx;
+		private double _HY_17_250;
 
-		private double gy;
+		private double _HY_18_80;
 
-		private double gz;
+		private double _HY_18_200;
 
-		private double ha;
+		private double _HY_18_250;
 
-		private double hb;
+		private double _HY_20_80;
 
-		private double hc;
+		private double _HY_20_200;
 
 		/// <summary>
 		/// 76 fields in all: the diameter plus five families times five sizes times three speeds, 5
 		/// × 5 × 3 = 75.
 		/// </summary>
-		private double hd;
+		private double _HY_20_250;
 	}
 }
