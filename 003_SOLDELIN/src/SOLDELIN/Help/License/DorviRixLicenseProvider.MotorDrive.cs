@@ -167,7 +167,7 @@ namespace SOLDELIN.Help.License
         /// applies to a purge sector that is not the larger kind; otherwise the large price applies
         /// if the larger purge is chosen.
         /// </summary>
-        private void AddPurgeSector(IDorviRixMResultData r, XmlRotaryWheelPriceDataItem cdi, ReportBuffer p)
+        private void AddPurgeSector(IDorviRixMResultData r, XmlRotaryWheelPriceDataItem wheelPriceItem, ReportBuffer wheelComponentDataItem)
         {
             if (!GetIsCasing(GetInputConfiguration(r)))
             {
@@ -178,15 +178,15 @@ namespace SOLDELIN.Help.License
 
             if (casing.IsPurgeSector && !IsLargerPurge(((IEldaRiaInputConfiguration)GetInputConfiguration(r)).Casing))
             {
-                SetTotalPrice(p, GetTotalPrice(p) + GetPurgeSectorStandardPrice(cdi));
+                SetTotalPrice(wheelComponentDataItem, GetTotalPrice(wheelComponentDataItem) + GetPurgeSectorStandardPrice(wheelPriceItem));
             }
             else if (casing.WithLargerPurge)
             {
-                SetTotalPrice(p, GetTotalPrice(p) + GetPurgeSectorLargePrice(cdi));
+                SetTotalPrice(wheelComponentDataItem, GetTotalPrice(wheelComponentDataItem) + GetPurgeSectorLargePrice(wheelPriceItem));
             }
         }
 
-        private void AddBearing(IDorviRixMResultData r, XmlRotaryWheelPriceDataItem cdi, ReportBuffer p)
+        private void AddBearing(IDorviRixMResultData r, XmlRotaryWheelPriceDataItem wheelPriceItem, ReportBuffer wheelComponentDataItem)
         {
             var wheel = r.ResultConfiguration.Wheel;
             var bearingType = r.ResultConfiguration.Casing.CasingType;
@@ -198,10 +198,10 @@ namespace SOLDELIN.Help.License
             {
                 case DorviRixCasingType.GalvanizedSteel:
                 case DorviRixCasingType.WithoutCasing:
-                    SetTotalPrice(p, p.GetPrice() + (wheel.IsStainlessSteelBearing ? GetBearingStainlessSteelPrice(cdi) : GetBearingGalvanizedSteelPrice(cdi)));
+                    SetTotalPrice(wheelComponentDataItem, wheelComponentDataItem.GetPrice() + (wheel.IsStainlessSteelBearing ? GetBearingStainlessSteelPrice(wheelPriceItem) : GetBearingGalvanizedSteelPrice(wheelPriceItem)));
                     return;
                 case DorviRixCasingType.StainlessSteel:
-                    p.SetPrice(GetTotalPrice(p) + GetBearingStainlessSteelPrice(cdi));
+                    wheelComponentDataItem.SetPrice(GetTotalPrice(wheelComponentDataItem) + GetBearingStainlessSteelPrice(wheelPriceItem));
                     return;
                 default:
                     throw new ArgumentOutOfRangeException();

@@ -80,8 +80,8 @@ namespace SOLDELIN.Help.License
 			// between the two rows that bracket the diameter. Bearing and purge sector are added
 			// after either path, using the lower reference row.
 			var wheelLookup = new WheelLookup();
-			var d = new ReportBuffer();
-			d.SetKind(ComponentKind.LicenseCellRange.Wheel);
+			var wheelComponentDataItem = new ReportBuffer();
+			wheelComponentDataItem.SetKind(ComponentKind.LicenseCellRange.Wheel);
 
 			var input = r.InputConfiguration;
 			wheelLookup.WheelConfiguration = input.Wheel;
@@ -91,26 +91,26 @@ namespace SOLDELIN.Help.License
 
 			if (wheelLookup.ReferencePrice != null)
 			{
-				d.AddItem(wheelLookup.ReferencePrice);
+				wheelComponentDataItem.AddItem(wheelLookup.ReferencePrice);
 				var price = MappingHelpers.PropertyExtensions.GetNestedValueAs<double>(wheelLookup.ReferencePrice, propertyName);
 				// A zero or negative price is treated as missing only when a custom license is
 				// loaded; otherwise it is added as it stands.
 				if (IsCustomLicenseLoaded && price <= 0)
 				{
-					SetLicenseFlag(d, true);
+					SetLicenseFlag(wheelComponentDataItem, true);
 					var message = string.Format("Can't find price for [{0}->{1} mm] wheel! Check the license and try again!", wheel.WheelSurfaceType, wheel.WheelDiameter);
-					SetLicenseText(d, message);
-					return d;
+					SetLicenseText(wheelComponentDataItem, message);
+					return wheelComponentDataItem;
 				}
 
 				if (wheel.WheelWaveHeight == DorviRixWheelWaveHeight.A17)
 					price = GetPriceV17Correction(price, wheel.WheelDiameter);
 
-				d.SetPrice(d.GetPrice() + price);
+				wheelComponentDataItem.SetPrice(wheelComponentDataItem.GetPrice() + price);
 				// Transport and packing are only charged for wheel-only orders, meaning no casing
 				// or a casing of type WithoutCasing.
 				if (!input.IsCasing || input.Casing.CasingType == DorviRixCasingType.WithoutCasing)
-					d.SetPrice(d.GetPrice() + GetWheelOnlyTransportAndPackingPrice(wheelLookup.ReferencePrice));
+					wheelComponentDataItem.SetPrice(wheelComponentDataItem.GetPrice() + GetWheelOnlyTransportAndPackingPrice(wheelLookup.ReferencePrice));
 
 				var weightItem = ((XmlRotaryWheelWeightData)GetWheelWeightData(CurrentLicense)).DataItems.FirstOrDefault(wheelLookup.MatchesWeightByDiameter);
 				if (weightItem != null)
@@ -120,10 +120,10 @@ namespace SOLDELIN.Help.License
 					// of setting the license flag, so the price already summed is kept.
 					if (weight <= 0)
 					{
-						d.SetVisible(true);
+						wheelComponentDataItem.SetVisible(true);
 						var message = string.Format("Can't find weight value for [{0}->{1} mm] wheel! Check data!", wheel.WheelSurfaceType, wheel.WheelDiameter);
-						SetLicenseText(d, message);
-						return d;
+						SetLicenseText(wheelComponentDataItem, message);
+						return wheelComponentDataItem;
 					}
 
 					// The correction is applied after the zero check, so it only ever scales a
@@ -132,7 +132,7 @@ namespace SOLDELIN.Help.License
 						weight = GetWeightV17Correction(weight, wheel.WheelDiameter);
 
 					// The weight is summed into the weight field of the report buffer.
-					d.SetWeight(d.GetWeight() + weight);
+					wheelComponentDataItem.SetWeight(wheelComponentDataItem.GetWeight() + weight);
 				}
 			}
 			else
@@ -143,14 +143,14 @@ namespace SOLDELIN.Help.License
 				wheelLookup.ReferencePrice = GetWheelDtoRange(wheel.WheelDiameter, out upperWheelLookup.ReferencePrice);
 				if (wheelLookup.ReferencePrice == null)
 				{
-					SetLicenseFlag(d, true);
+					SetLicenseFlag(wheelComponentDataItem, true);
 					var message = string.Format("Can't find price for diameter {0} mm", wheel.WheelDiameter);
-					SetLicenseText(d, message);
-					return d;
+					SetLicenseText(wheelComponentDataItem, message);
+					return wheelComponentDataItem;
 				}
 
-				d.AddItem(wheelLookup.ReferencePrice);
-				d.AddItem(upperWheelLookup.ReferencePrice);
+				wheelComponentDataItem.AddItem(wheelLookup.ReferencePrice);
+				wheelComponentDataItem.AddItem(upperWheelLookup.ReferencePrice);
 				var lowerPrice = MappingHelpers.PropertyExtensions.GetNestedValueAs<double>(wheelLookup.ReferencePrice, propertyName);
 				var upperPrice = MappingHelpers.PropertyExtensions.GetNestedValueAs<double>(upperWheelLookup.ReferencePrice, propertyName);
 				// Linear interpolation by diameter. For example, rows at 1000 mm (price 500) and
@@ -158,22 +158,22 @@ namespace SOLDELIN.Help.License
 				var price = GetInterpolatedValue(wheelLookup.ReferencePrice.WheelDiameter, upperWheelLookup.ReferencePrice.WheelDiameter, lowerPrice, upperPrice, wheel.WheelDiameter);
 				if (IsCustomLicenseLoaded && price <= 0)
 				{
-					SetLicenseFlag(d, true);
+					SetLicenseFlag(wheelComponentDataItem, true);
 					var message = string.Format("Can't find price for [{0}->{1} mm] wheel! Check the license and try again!", wheel.WheelSurfaceType, wheel.WheelDiameter);
-					SetLicenseText(d, message);
-					return d;
+					SetLicenseText(wheelComponentDataItem, message);
+					return wheelComponentDataItem;
 				}
 
 				if (wheel.WheelWaveHeight == DorviRixWheelWaveHeight.A17)
 					price = GetPriceV17Correction(price, wheel.WheelDiameter);
 
-				d.SetPrice(d.GetPrice() + price);
+				wheelComponentDataItem.SetPrice(wheelComponentDataItem.GetPrice() + price);
 				if (!input.IsCasing || input.Casing.CasingType == DorviRixCasingType.WithoutCasing)
 				{
 					// Transport cost is interpolated between the two bracketing rows, just like
 					// the price itself.
 					var transportPrice = GetInterpolatedValue(wheelLookup.ReferencePrice.WheelDiameter, upperWheelLookup.ReferencePrice.WheelDiameter, GetWheelOnlyTransportAndPackingPrice(wheelLookup.ReferencePrice), GetWheelOnlyTransportAndPackingPrice(upperWheelLookup.ReferencePrice), wheel.WheelDiameter);
-					d.SetPrice(d.GetPrice() + transportPrice);
+					wheelComponentDataItem.SetPrice(wheelComponentDataItem.GetPrice() + transportPrice);
 				}
 
 				var weightItems = ((XmlRotaryWheelWeightData)GetWheelWeightData(CurrentLicense)).DataItems;
@@ -183,10 +183,10 @@ namespace SOLDELIN.Help.License
 				// interpolated. The interpolated weight is not checked for being zero or below.
 				if (lowerWeightItem == null || upperWeightItem == null)
 				{
-					SetLicenseFlag(d, true);
+					SetLicenseFlag(wheelComponentDataItem, true);
 					var message = string.Format("Can't find weight value for [{0}->{1} mm] wheel! Check data!", wheel.WheelSurfaceType, wheel.WheelDiameter);
-					SetLicenseText(d, message);
-					return d;
+					SetLicenseText(wheelComponentDataItem, message);
+					return wheelComponentDataItem;
 				}
 
 				var lowerWeight = MappingHelpers.PropertyExtensions.GetNestedValueAs<double>(lowerWeightItem, propertyName);
@@ -195,13 +195,13 @@ namespace SOLDELIN.Help.License
 				if (wheel.WheelWaveHeight == DorviRixWheelWaveHeight.A17)
 					weight = GetWeightV17Correction(weight, wheel.WheelDiameter);
 
-				d.SetWeight(d.GetWeight() + weight);
+				wheelComponentDataItem.SetWeight(wheelComponentDataItem.GetWeight() + weight);
 			}
 
-			AddBearing(r, wheelLookup.ReferencePrice, d);
-			AddPurgeSector(r, wheelLookup.ReferencePrice, d);
+			AddBearing(r, wheelLookup.ReferencePrice, wheelComponentDataItem);
+			AddPurgeSector(r, wheelLookup.ReferencePrice, wheelComponentDataItem);
 
-			return d;
+			return wheelComponentDataItem;
 		}
 
 		/// <summary>
