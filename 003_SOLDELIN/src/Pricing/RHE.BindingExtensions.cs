@@ -71,7 +71,7 @@ namespace Pricing
 
             // A single flagged component forces both totals to zero; the sums below are taken only
             // when none is flagged. An empty list also ends up at zero.
-            if (items.Any(e => e.GetVisible()))
+            if (items.Any(e => e.IsDataMissing()))
             {
                 this.TotalPrice = 0;
                 this.weight = 0;

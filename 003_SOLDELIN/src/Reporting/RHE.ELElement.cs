@@ -22,9 +22,9 @@ namespace Reporting
         private readonly List<object> items;
 
         /// <summary>
-        /// The visible flag.
+        /// The missing-data flag.
         /// </summary>
-        private bool visible;
+        private bool dataMissing;
 
         /// <summary>
         /// The price.
@@ -87,27 +87,27 @@ namespace Reporting
         }
 
         /// <summary>
-        /// Sets the visible flag.
+        /// Sets the missing-data flag.
         /// </summary>
         /// <param name="value">
         /// The value.
         /// </param>
-        internal void SetVisible(bool value)
+        internal void SetDataMissing(bool value)
         {
             // PriceItem treats a set flag on any buffer in its group as a reason to zero the
             // group's totals.
-            this.visible = value;
+            this.dataMissing = value;
         }
 
         /// <summary>
-        /// Gets the visible flag.
+        /// Gets the missing-data flag.
         /// </summary>
         /// <returns>
         /// The flag.
         /// </returns>
-        internal bool GetVisible()
+        internal bool IsDataMissing()
         {
-            return this.visible;
+            return this.dataMissing;
         }
 
         /// <summary>

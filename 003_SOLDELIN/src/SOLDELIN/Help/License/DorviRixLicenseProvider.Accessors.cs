@@ -102,7 +102,7 @@ namespace SOLDELIN.Help.License
 
         internal static void SetLicenseFlag(object b, bool c)
         {
-            ((global::Reporting.ReportBuffer)b).SetVisible(c);
+            ((global::Reporting.ReportBuffer)b).SetDataMissing(c);
         }
 
         /// <summary>

@@ -324,9 +324,9 @@ namespace SOLDELIN.Help.License
             {
                 if (mainCasingPriceDtoItem.InsulationPrice <= 0)
                 {
-                    // On the single-row path, missing data makes the line visible rather than
+                    // On the single-row path, the line flags its missing data directly rather than
                     // setting the license flag.
-                    casingComponentDataItem.SetVisible(true);
+                    casingComponentDataItem.SetDataMissing(true);
                     SetLicenseText(casingComponentDataItem,
                         GetCasingDataNotFoundMessage(resultConfigurationCasing, "price", "casing insulation"));
                     return casingComponentDataItem;
@@ -334,7 +334,7 @@ namespace SOLDELIN.Help.License
 
                 if (mainCasingPriceDtoItem.InsulationWeight <= 0)
                 {
-                    casingComponentDataItem.SetVisible(true);
+                    casingComponentDataItem.SetDataMissing(true);
                     SetLicenseText(casingComponentDataItem,
                         GetCasingDataNotFoundMessage(resultConfigurationCasing, "weight", "casing insulation"));
                     return casingComponentDataItem;

@@ -579,12 +579,12 @@ namespace SOLDELIN.Help.License
             SOLDELIN.Enums.DorviRixMotorDriveType motorDriveType = GetMotorDriveType(motorDrive);
             motorDriveComponent = GetMotorDriveComponentDataItem(wheelDiameter, motorDriveType.ToString(), (string)GetEnumProductCodePrefix(((SOLDELIN.Abstracts.IEldaRiaInputWheelConfiguration)GetWheelConfiguration(GetInputConfiguration(r))).WheelSurfaceType));
 
-            // If either lookup finds nothing, a visible entry is still returned with zero price
+            // If either lookup finds nothing, a flagged entry is still returned with zero price
             // and a text naming the motor code, so the missing price data is shown instead of
             // hidden.
             if (motorDriveDataItem == null || motorDriveComponent == null)
             {
-                data.SetVisible(true);
+                data.SetDataMissing(true);
                 SetLicenseText(data, string.Format("Can't find price data for motor code {0}.", GetMotorDriveType(motorDrive)));
                 return data;
             }

@@ -116,11 +116,11 @@ namespace SOLDELIN.Help.License
 				if (weightItem != null)
 				{
 					var weight = MappingHelpers.PropertyExtensions.GetNestedValueAs<double>(weightItem, propertyName);
-					// This check runs whatever license is loaded. It shows the report item instead
+					// This check runs whatever license is loaded. It marks the data missing directly instead
 					// of setting the license flag, so the price already summed is kept.
 					if (weight <= 0)
 					{
-						wheelComponentDataItem.SetVisible(true);
+						wheelComponentDataItem.SetDataMissing(true);
 						var message = string.Format("Can't find weight value for [{0}->{1} mm] wheel! Check data!", wheel.WheelSurfaceType, wheel.WheelDiameter);
 						SetLicenseText(wheelComponentDataItem, message);
 						return wheelComponentDataItem;
