@@ -246,7 +246,7 @@ namespace SOLDELIN.Help.License
             return ((DorviRixOperationMessage)b).IsException;
         }
 
-        internal static float ConvertToSingle(double b)
+        internal static float GetWideSpeedFactor(double b)
         {
             return global::SpeedFactorTables.SpeedCorrectionTable.GetWideFactor(b);
         }

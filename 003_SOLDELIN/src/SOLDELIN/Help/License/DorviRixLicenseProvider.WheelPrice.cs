@@ -216,11 +216,11 @@ namespace SOLDELIN.Help.License
 		}
 
 		/// <summary>
-		/// Same shape as the price correction, but the factor comes from converting the diameter.
+		/// Same shape as the price correction, but the factor comes from the wide band for the diameter.
 		/// </summary>
 		private float GetWeightV17Correction(double weight, double wheelDiameter)
 		{
-			var bearingCorrection = ConvertToSingle(wheelDiameter);
+			var bearingCorrection = GetWideSpeedFactor(wheelDiameter);
 			var roundedBearingCorrection = Math.Round(weight * bearingCorrection, 2);
 			return (float)(weight + roundedBearingCorrection);
 		}
