@@ -22,9 +22,9 @@ namespace Reporting
         private readonly List<object> items;
 
         /// <summary>
-        /// The visible flag.
+        /// The missing-data flag.
         /// </summary>
-        private bool visible;
+        private bool dataMissing;
 
         /// <summary>
         /// The price.
@@ -32,9 +32,9 @@ namespace Reporting
         private double price;
 
         /// <summary>
-        /// The cost.
+        /// The weight.
         /// </summary>
-        private double cost;
+        private double weight;
 
         /// <summary>
         /// The kind.
@@ -87,27 +87,27 @@ namespace Reporting
         }
 
         /// <summary>
-        /// Sets the visible flag.
+        /// Sets the missing-data flag.
         /// </summary>
         /// <param name="value">
         /// The value.
         /// </param>
-        internal void SetVisible(bool value)
+        internal void SetDataMissing(bool value)
         {
             // PriceItem treats a set flag on any buffer in its group as a reason to zero the
             // group's totals.
-            this.visible = value;
+            this.dataMissing = value;
         }
 
         /// <summary>
-        /// Gets the visible flag.
+        /// Gets the missing-data flag.
         /// </summary>
         /// <returns>
         /// The flag.
         /// </returns>
-        internal bool GetVisible()
+        internal bool IsDataMissing()
         {
-            return this.visible;
+            return this.dataMissing;
         }
 
         /// <summary>
@@ -134,25 +134,25 @@ namespace Reporting
         }
 
         /// <summary>
-        /// Sets the cost.
+        /// Sets the weight.
         /// </summary>
         /// <param name="value">
         /// The value.
         /// </param>
-        internal void SetCost(double value)
+        internal void SetWeight(double value)
         {
-            this.cost = value;
+            this.weight = value;
         }
 
         /// <summary>
-        /// Gets the cost.
+        /// Gets the weight.
         /// </summary>
         /// <returns>
-        /// The cost.
+        /// The weight.
         /// </returns>
-        internal double GetCost()
+        internal double GetWeight()
         {
-            return this.cost;
+            return this.weight;
         }
 
         /// <summary>

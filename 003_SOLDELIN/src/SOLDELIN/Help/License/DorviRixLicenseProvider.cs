@@ -1,394 +1,359 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Text;
+using System.Threading;
+using FENLANIX.Component.PhysicalQuantities.Abstract;
 using SOLDELIN.Abstracts;
+using SOLDELIN.Abstracts.Test;
 using SOLDELIN.Entities;
+using SOLDELIN.Entities.EventArgs;
 using SOLDELIN.Entities.Xml2;
-using SOLDELIN.Enums;
+using SOLDELIN.Help.Message;
+using SOLDELIN.Help.Message.Enum;
+using Internal.Calculation.Exceptions;
+using Pricing;
 using Reporting;
+using RotaryHeatExchange.Messages;
 
 namespace SOLDELIN.Help.License
 {
-    internal partial class DorviRixLicenseProvider : IDorviRixLicenceProvider, Abstracts.Test.IDorviRixLicenceProviderUnitTests
+    internal partial class DorviRixLicenseProvider : IDorviRixLicenceProvider, IDorviRixLicenceProviderUnitTests
     {
-        #region File path
-        private LicenseFileUpdatedEventHandler licenseFileUpdated;
-        private string licenseFilePath;
-        #endregion
-
-        FENLANIX.Component.PhysicalQuantities.Abstract.IPhysicalQuantitiesProvider cachedSettings;
-        object _currentLicense;
-        object _defaultLicense;
-        internal const string LicenseType = "RHELICENSE";
-        internal const int CurrentParserVersion = 5;
-        private const double SteelDensityKgPerM3 = 7850d;
-        private const double DefaultSheetThicknessM = 0.0015;
-        private const double DefaultCasingPricePerKg = 0d;
-        XmlRotaryWheelPriceDataItem[] _availableWheelDiameterRange;
-
-        #region Private methods
-
-        private double GetCasingPriceByCasingType(XmlRotaryCasingDataItem casingDataItem, DorviRixCasingType casingType)
+        private XmlRotaryCasingDataItem GetNearestCasingDataItem(double casingArea, double flangeWidth)
         {
-            // Only galvanized and stainless casings have table prices. Any other type throws,
-            // which is why GetCasingData returns early for WithoutCasing before reaching this.
-            switch (casingType)
-            {
-                case DorviRixCasingType.GalvanizedSteel:
-                    return casingDataItem.GalvanizedSteelPrice;
-                case DorviRixCasingType.StainlessSteel:
-                    return casingDataItem.StainlessSteelPrice;
-                default:
-                    throw new ArgumentOutOfRangeException();
-            }
+            // Picks the item with the smallest distance: the absolute area difference plus 1000
+            // times the absolute flange width difference; ties keep source order, and an empty
+            // list gives null.
+            return CurrentLicense.CasingData.DataItems.OrderBy(new CasingDistanceCalculator { TargetCasingArea = casingArea, TargetFlangeWidthValue = flangeWidth }.ComputeCasingDistance).FirstOrDefault();
         }
-
-        private double GetCasingWeightByCasingType(XmlRotaryCasingDataItem casingDataItem, DorviRixCasingType casingType)
+        
+        internal XmlRotaryLicenseData DefaultLicense
         {
-            switch (casingType)
+            get
             {
-                case DorviRixCasingType.GalvanizedSteel:
-                    return casingDataItem.GalvanizedSteelWeight;
-                case DorviRixCasingType.StainlessSteel:
-                    return casingDataItem.StainlessSteelWeight;
-                default:
-                    throw new ArgumentOutOfRangeException();
-            }
-        }
-
-        /// <summary>
-        /// Returns the lower and upper table rows that bracket casingArea, for interpolation. The
-        /// return value is the lower row and the out parameter is the upper row. Both are null when
-        /// no row is large enough.
-        /// </summary>
-        private XmlRotaryCasingDataItem GetCasingDtoRange(
-            double casingArea
-            ,double flangeWidth
-            ,out XmlRotaryCasingDataItem secondaryWheelPriceDtoItem
-        )
-        {
-            // Only rows whose flange width equals flangeWidth exactly are kept. The bracketing
-            // loop relies on DataItems being in ascending CasingArea order.
-            var casingDataList = CurrentLicense.CasingData.DataItems
-                .Where(new CasingAreaFilter { TargetFlangeWidth = flangeWidth }.MatchesCasingArea)
-                .ToArray();
-
-            for (int i = 0; i < casingDataList.Length; i++)
-            {
-                var wcdi = casingDataList[i];
-                // The first row at or above the requested area is the upper bound, and the row
-                // before it is the lower bound.
-                if (wcdi.CasingArea >= casingArea)
+                if (_defaultLicense == null)
                 {
-                    secondaryWheelPriceDtoItem = wcdi;
-                    if (i - 1 >= 0)
-                    {
-                        return casingDataList[i - 1];
-                    }
-
-                    // When the very first row already covers the area, there is no lower
-                    // neighbour, so the same row is returned as both bounds.
-                    return wcdi;
+                    // The built-in default is parsed once on first use and cached afterwards.
+                    _defaultLicense = this.LoadLicense(new StringReader(Resources.Resources.License_Data_Default), out _, null, null);
                 }
-            }
 
-            secondaryWheelPriceDtoItem = null;
-            return null;
+                return (XmlRotaryLicenseData)_defaultLicense;
+            }
         }
 
-
-        /// <summary>
-        /// Builds the casing line. It tries an exact table match first, then interpolation between
-        /// two table rows, then a non-standard estimate priced per kilogram. After that it adds
-        /// options and extra weights. It returns null when the configuration has no casing.
-        /// </summary>
-        private ReportBuffer GetCasingData(
-            IDorviRixMResultData r)
+        internal XmlRotaryLicenseData CurrentLicense
         {
-            if (!GetIsCasing(GetInputConfiguration(r)))
-                return null;
-
-            if (((IEldaRiaInputCasingConfiguration) r.InputConfiguration.Casing).CasingType == DorviRixCasingType.WithoutCasing)
-                return null;
-
-            ReportBuffer casingComponentDataItem = new ReportBuffer();
-            casingComponentDataItem.SetKind(ComponentKind.LicenseCellRange.Casing);
-
-            IDorviRixResultCasingConfiguration screwCasingDto = (IDorviRixResultCasingConfiguration) r.ResultConfiguration.Casing;
-            double additionalWeight = 0d;
-            double pricePerKg = 0d;
-
-            // An exact dimensional match uses the table price and weight directly, with no
-            // interpolation.
-            XmlRotaryCasingDataItem mainWheelPriceDto = CurrentLicense.CasingData.DataItems.FirstOrDefault(new CasingCalculationContext { ResultCasingConfiguration = screwCasingDto }.MatchesFlangeWidth);
-            XmlRotaryCasingDataItem secondaryWheelPriceDto = null;
-            bool isNonStandardCasing = false;
-
-            if (mainWheelPriceDto != null)
+            get
             {
-                SetWheelDataItem(casingComponentDataItem, mainWheelPriceDto);
-
-                SetTotalPrice(casingComponentDataItem, GetTotalPrice(casingComponentDataItem) + GetCasingPriceByCasingType(mainWheelPriceDto, screwCasingDto.CasingType));
-                SetTotalWeight(casingComponentDataItem, GetTotalWeight(casingComponentDataItem) + GetCasingWeightByCasingType(mainWheelPriceDto, screwCasingDto.CasingType));
-
-                pricePerKg = GetTotalPrice(casingComponentDataItem) / casingComponentDataItem.GetCost();
+                // Reading never returns null: without a loaded licence the default is used.
+                _currentLicense ??= DefaultLicense;
+                return (XmlRotaryLicenseData)_currentLicense;
             }
-            else
+            set
             {
-                mainWheelPriceDto = GetCasingDtoRange(
-                    screwCasingDto.CasingArea
-                    , screwCasingDto.WheelCasingDifference
-                    , out secondaryWheelPriceDto
-                );
-
-                // GetCasingDtoRange sets both rows or neither, so this branch means a bracketing
-                // pair exists.
-                if (mainWheelPriceDto != null && secondaryWheelPriceDto != null)
+                // Assigning null resets to the default rather than clearing the licence.
+                if (value != null)
                 {
-                    SetWheelDataItem(casingComponentDataItem, mainWheelPriceDto);
-                    SetWheelDataItem(casingComponentDataItem, secondaryWheelPriceDto);
-
-                    // Linear interpolation by casing area between the lower and upper rows. For
-                    // example, rows at 1.0 and 2.0 m² priced 100 and 200 give 150 for 1.5 m².
-                    var interpolatedCasingPrice = GetInterpolatedValue(
-                        mainWheelPriceDto.CasingArea,
-                        secondaryWheelPriceDto.CasingArea,
-                        GetCasingPriceByCasingType(mainWheelPriceDto, screwCasingDto.CasingType),
-                        GetCasingPriceByCasingType(secondaryWheelPriceDto, screwCasingDto.CasingType),
-                        screwCasingDto.CasingArea);
-
-                    casingComponentDataItem.SetPrice(GetTotalPrice(casingComponentDataItem) + interpolatedCasingPrice);
-
-                    var interpolatedCasingWeight = GetInterpolatedValue(
-                        mainWheelPriceDto.CasingArea,
-                        secondaryWheelPriceDto.CasingArea,
-                        GetCasingWeightByCasingType(mainWheelPriceDto, screwCasingDto.CasingType),
-                        GetCasingWeightByCasingType(secondaryWheelPriceDto, screwCasingDto.CasingType),
-                        screwCasingDto.CasingArea
-                    );
-
-                    SetTotalWeight(casingComponentDataItem, casingComponentDataItem.GetCost() + interpolatedCasingWeight);
-
-                    // The price per kilogram of the interpolated casing is kept so that extra
-                    // weight added later is charged at the same rate.
-                    pricePerKg = interpolatedCasingPrice / interpolatedCasingWeight;
+                    _currentLicense = value;
                 }
                 else
                 {
-                    // No table row fits, so weight comes from geometry. Later this flag also
-                    // enables the reinforcement weight.
-                    isNonStandardCasing = true;
+                    _currentLicense = DefaultLicense;
+                }
+            }
+        }
+        
+        public DorviRixLicenseProvider(IPhysicalQuantitiesProvider physicalQuantitiesProvider)
+        {
+            _physicalQuantitiesProvider = physicalQuantitiesProvider;
+        }
 
-                    double nonStandardCasingWeight = CalculateNonStandardCasingWeight(
-                        screwCasingDto,
-                        GetWheelDiameter(r.ResultConfiguration.Wheel),
-                        GetWheelSurfaceType(r.ResultConfiguration.Wheel),
-                        GetMotorDriveType(GetMotorDrive2(GetInputConfiguration(r))));
+        public event LicenseFileUpdatedEventHandler OnLicenseFileUpdated
+        {
+            add
+            {
+                LicenseFileUpdatedEventHandler tempHandler;
+                LicenseFileUpdatedEventHandler newHandler;
+                do
+                {
+                    tempHandler = licenseFileUpdated;
+                    newHandler = tempHandler + value;
 
-                    SetTotalWeight(casingComponentDataItem, nonStandardCasingWeight);
+                } while (tempHandler != Interlocked.CompareExchange(ref licenseFileUpdated, newHandler, tempHandler));
+            }
 
-                    if (TryGetSquareCasingPricePerKg(
-                            screwCasingDto.ShortSide,
-                            screwCasingDto.LongSide,
-                            screwCasingDto,
-                            GetWheelSurfaceType(r.ResultConfiguration.Wheel),
-                            ((IEldaRiaInputMotorDriveConfiguration) GetMotorDrive2(GetInputConfiguration(r))).MotorDriveType,
-                            out pricePerKg))
+            remove
+            {
+                LicenseFileUpdatedEventHandler tempHandler;
+                LicenseFileUpdatedEventHandler newHandler;
+                do
+                {
+                    tempHandler = licenseFileUpdated;
+                    newHandler = tempHandler - value;
+
+                } while (tempHandler != Interlocked.CompareExchange(ref licenseFileUpdated, newHandler, tempHandler));
+            }
+        }
+
+        private void InvokePriceFileUpdated(LicenseFileUpdatedEventArgs args)
+        {
+            // Copy to a local first so a concurrent unsubscribe between the null check and the
+            // call cannot cause a null invocation.
+            var handler = licenseFileUpdated;
+
+            handler?.Invoke(this, args);
+        }
+
+        public string Path { get => licenseFilePath; private set => licenseFilePath = value; }
+        
+        /// <summary>
+        /// Only a non-blank path counts as a custom licence; the default alone reports false.
+        /// </summary>
+        public bool IsCustomLicenseLoaded => !string.IsNullOrWhiteSpace(Path) ? CurrentLicense != null : false;
+
+        public string LicenseFileExtension => ".receri";
+
+        public double[] GetAvailableWheelDiameter()
+        {
+            return CurrentLicense.WheelData.DataItems.Select(x => x.WheelDiameter).ToArray();
+        }
+
+        public DorviRixLicenseInfo Load(string path, out DorviRixOperationMessage message)
+        {
+            var data = _load(path, out message);
+
+            if (data !=null)
+            {
+                return new DorviRixLicenseInfo(data);
+            }
+            else
+            {
+                return null;
+            }
+        }
+
+        public DorviRixLicenseInfo Load(StringReader data, out DorviRixOperationMessage message)
+        {
+            var lic = LoadLicense(data, out message, null, null);
+
+            if (lic != null)
+            {
+                return new DorviRixLicenseInfo(lic);
+            }
+            else
+            {
+                return null;
+            }
+        }
+
+        public DorviRixLicenseInfo LoadXml(string data, out DorviRixOperationMessage message)
+        {
+            // Blank input is rejected before parsing with a null-argument error message.
+            if (string.IsNullOrWhiteSpace(data))
+            {
+                message = OperationMessages.FindMessage(DorviRixMessageCode.REC_ERROR_NULL, new[] { "LoadXml -> string data" });
+                return null;
+            }
+
+
+            var license = LoadLicense(new StringReader(data), out message, null, null);
+
+            if (license != null)
+            {
+                return new DorviRixLicenseInfo(license);
+            }
+            else
+            {
+                return null;
+            }
+        }
+
+        public DorviRixLicenseInfo Get(out DorviRixOperationMessage message)
+        {
+            return new DorviRixLicenseInfo(GetValidatedLicense(out message));
+        }
+
+        public PriceItem GetLicenceData(IDorviRixMResultData result, out DorviRixOperationMessage message)
+        {
+            return GetLicenseData(result, out message);
+        }
+
+        public void Remove()
+        {
+            // Clearing the path first makes IsCustomLicenseLoaded false before subscribers are
+            // notified with an empty path.
+            Path = null;
+
+            CurrentLicense = DefaultLicense;
+
+            InvokePriceFileUpdated(new LicenseFileUpdatedEventArgs(string.Empty, new DorviRixLicenseInfo(CurrentLicense)));
+        }
+
+        private XmlRotaryLicenseData GetValidatedLicense(out DorviRixOperationMessage message)
+        {
+            ValidateLicense(CurrentLicense, out message);
+
+            return CurrentLicense;
+        }
+
+        private PriceItem GetLicenseData(IDorviRixMResultData result, out DorviRixOperationMessage message)
+        {
+            message = new DorviRixOperationMessage();
+
+            if (result == null)
+            {
+                return null;
+            }
+
+            try
+            {
+                var lineItems = new List<ReportBuffer>()
+                {
+                    GetWheelData(result),
+                    GetCasingData(result),
+                    GetMotorDriveData(result)
+                };
+
+                StringBuilder sb = null;
+
+                // The missing-data check runs only for a custom licence; with the built-in
+                // default, items keep their prices and no warning is raised.
+                if (IsCustomLicenseLoaded)
+                {
+                    foreach (var item in lineItems)
                     {
-                        SetTotalPrice(casingComponentDataItem, GetTotalPrice(casingComponentDataItem) + nonStandardCasingWeight * pricePerKg);
+                        if (item == null)
+                        {
+                            continue;
+                        }
+
+                        // Items whose sheet content is non-empty are treated as lacking licence
+                        // prices; they are listed in the warning and their total price and weight
+                        // are zeroed.
+                        if (((string)GetSheetContent(item)).Length == 0)
+                        {
+                            continue;
+                        }
+
+                        // Created lazily, so a null builder later means nothing was missing and
+                        // the message stays empty.
+                        sb ??= new StringBuilder(5000);
+
+                        sb.AppendFormat("[{0}] -> [{1}] \r\n", GetLicenseCellRange(item), GetSheetContent(item));
+
+                        SetTotalPrice(item, 0);
+
+                        item.SetWeight(0);
                     }
-                    else
-                    {
-                        // When no per-kilogram rate is found, the price is zeroed and pricePerKg
-                        // stays 0. Extra weight added below then adds no price.
-                        casingComponentDataItem.SetPrice(0d);
-                    }
-
-                    // The nearest table row still supplies the insulation, paint, drain tray and
-                    // seal prices for a non-standard casing.
-                    mainWheelPriceDto = GetNearestCasingDataItem(screwCasingDto.CasingArea, screwCasingDto.WheelCasingDifference);
                 }
-            }
 
-            // A zero weight only appends a note to the line; the calculation continues.
-            if (GetTotalWeight(casingComponentDataItem) == 0d)
-            {
-                casingComponentDataItem.AppendText(
-                    "Can't find weight for this casing.");
-            }
-
-            // Option prices are read from the main row, or from the upper row if the main row is
-            // null. When neither exists, all options are skipped.
-            XmlRotaryCasingDataItem casingDataItem = mainWheelPriceDto ?? secondaryWheelPriceDto;
-
-            if (casingDataItem != null)
-            {
-                // AddInsulation may return early without adding both price and weight; see its
-                // custom-license checks.
-                casingComponentDataItem =
-                    AddInsulation(screwCasingDto, mainWheelPriceDto, secondaryWheelPriceDto, casingComponentDataItem);
-                AddPaintedCasing(screwCasingDto, casingDataItem, casingComponentDataItem);
-                AddStainlessSteelDrainTray(screwCasingDto, casingDataItem, casingComponentDataItem);
-                AddDoubleSealCasing(screwCasingDto, casingDataItem, casingComponentDataItem);
-            }
-
-            if (screwCasingDto.WithEnclosingPanels)
-            {
-                additionalWeight += CalculateEnclosingPanelsWeight(screwCasingDto);
-            }
-
-            // Reinforcement applies only to non-standard casings with a wheel diameter above 850.
-            if (GetWheelDiameter(r.ResultConfiguration.Wheel) > 850D && isNonStandardCasing)
-            {
-                additionalWeight += CalculateReinforcementWeight(screwCasingDto, GetWheelDiameter(r.ResultConfiguration.Wheel));
-            }
-
-            // A depth correction is added whenever the casing length differs from 290.
-            if (screwCasingDto.CasingLength != 290D)
-            {
-                additionalWeight += CalculateDepthCorrectionWeight(screwCasingDto
-                    , r.ResultConfiguration.Wheel.WheelDiameter);
-            }
-
-            // Enclosing panels, reinforcement and depth correction are summed first and then
-            // priced together at pricePerKg. For example, 12 kg at 3.5 per kg adds 42.
-            SetTotalWeight(casingComponentDataItem, GetTotalWeight(casingComponentDataItem) + additionalWeight);
-
-            if (additionalWeight > 0)
-            {
-                SetTotalPrice(casingComponentDataItem, casingComponentDataItem.GetPrice() + additionalWeight * pricePerKg);
-            }
-
-            return casingComponentDataItem;
-        }
-
-        /// <summary>
-        /// Adds the insulation price and weight. When a second table row exists, both values are
-        /// interpolated by casing area; otherwise the main row's values are used as they stand.
-        /// </summary>
-        private ReportBuffer AddInsulation(
-            IDorviRixResultCasingConfiguration resultConfigurationCasing,
-            XmlRotaryCasingDataItem mainCasingPriceDtoItem,
-            XmlRotaryCasingDataItem secondaryCasingPriceDtoItem,
-            ReportBuffer casingComponentDataItem)
-        {
-            // A missing casing, main row or line leaves the line unchanged.
-            if (resultConfigurationCasing is null || mainCasingPriceDtoItem is null || casingComponentDataItem is null)
-                return casingComponentDataItem;
-
-            if (!resultConfigurationCasing.WithInsulation)
-                return casingComponentDataItem;
-
-            if (secondaryCasingPriceDtoItem is not null)
-            {
-                double mainInsulationPrice = mainCasingPriceDtoItem.InsulationPrice;
-                double secondaryInsulationPrice = secondaryCasingPriceDtoItem.InsulationPrice;
-                double interpolatedInsulationPrice = GetInterpolatedValue(mainCasingPriceDtoItem.CasingArea,
-                    secondaryCasingPriceDtoItem.CasingArea, mainInsulationPrice, secondaryInsulationPrice,
-                    resultConfigurationCasing.CasingArea);
-
-                double mainInsulationWeight = mainCasingPriceDtoItem.InsulationWeight;
-                double secondaryInsulationWeight = secondaryCasingPriceDtoItem.InsulationWeight;
-                double interpolatedInsulationWeight = GetInterpolatedValue(mainCasingPriceDtoItem.CasingArea,
-                    secondaryCasingPriceDtoItem.CasingArea, mainInsulationWeight, secondaryInsulationWeight,
-                    resultConfigurationCasing.CasingArea);
-
-                // Under a custom license, a non-positive value is treated as missing data. The
-                // line is flagged, and the method stops.
-                if (IsCustomLicenseLoaded && interpolatedInsulationPrice <= 0)
+                if (sb?.Length > 0)
                 {
-                    SetLicenseFlag(casingComponentDataItem, true);
-                    SetLicenseText(casingComponentDataItem,
-                        GetCasingDataNotFoundMessage(resultConfigurationCasing, "price", "casing insulation"));
-                    return casingComponentDataItem;
+                    message = OperationMessages.FindMessage(DorviRixMessageCode.REC_WARNING_LICENSE_DATA_NOT_FOUND);
+
+                    message.GetArgumentList().Add(sb.ToString());
                 }
 
-                // The price is added before the weight is checked. A missing weight therefore
-                // still leaves the insulation price on the line.
-                SetTotalPrice(casingComponentDataItem, GetTotalPrice(casingComponentDataItem) + interpolatedInsulationPrice);
+                var salesMargin = GetSalesMargin(result);
 
-                if (IsCustomLicenseLoaded && interpolatedInsulationWeight <= 0)
-                {
-                    SetLicenseFlag(casingComponentDataItem, true);
-                    SetLicenseText(casingComponentDataItem,
-                        GetCasingDataNotFoundMessage(resultConfigurationCasing, "weight", "casing insulation"));
-                    return casingComponentDataItem;
-                }
-
-                SetTotalWeight(casingComponentDataItem, GetTotalWeight(casingComponentDataItem) + interpolatedInsulationWeight);
-                return casingComponentDataItem;
+                return new PriceItem(GetWheelDiameter(GetWheelConfiguration(GetInputConfiguration(result))), (string)GetDescriptionCode(result), lineItems, salesMargin);
             }
-
-            // Without a custom license, zero or negative table values are added as they are, with
-            // no message.
-            if (IsCustomLicenseLoaded)
+            catch (InternalCalculationException)
             {
-                if (mainCasingPriceDtoItem.InsulationPrice <= 0)
-                {
-                    // On the single-row path, missing data makes the line visible rather than
-                    // setting the license flag.
-                    casingComponentDataItem.SetVisible(true);
-                    SetLicenseText(casingComponentDataItem,
-                        GetCasingDataNotFoundMessage(resultConfigurationCasing, "price", "casing insulation"));
-                    return casingComponentDataItem;
-                }
+                message = new DorviRixOperationMessage();
 
-                if (mainCasingPriceDtoItem.InsulationWeight <= 0)
-                {
-                    casingComponentDataItem.SetVisible(true);
-                    SetLicenseText(casingComponentDataItem,
-                        GetCasingDataNotFoundMessage(resultConfigurationCasing, "weight", "casing insulation"));
-                    return casingComponentDataItem;
-                }
+                return null;
             }
-
-            SetTotalPrice(casingComponentDataItem, GetTotalPrice(casingComponentDataItem) + mainCasingPriceDtoItem.InsulationPrice);
-
-            double casingInsulationWeight = mainCasingPriceDtoItem.InsulationWeight;
-            SetTotalWeight(casingComponentDataItem, GetTotalWeight(casingComponentDataItem) +
-                                   casingInsulationWeight);
-
-            return casingComponentDataItem;
         }
 
-        private string GetCasingDataNotFoundMessage(IDorviRixResultCasingConfiguration resultConfigurationCasing, string dataEntity,
-            string componentName)
+
+
+        private XmlRotaryLicenseData _load(string path, out DorviRixOperationMessage message)
         {
-            // The message gives the long side first, for example "1200x800mm".
-            return string.Format("Can't find the {0} for {1} {2}x{3}mm", dataEntity, componentName, resultConfigurationCasing.LongSide,
-                resultConfigurationCasing.ShortSide);
+            return LoadLicense(null, out message, path, null);
         }
 
-        /// <summary>
-        /// The paint price is a flat amount from the table row and adds no weight.
-        /// </summary>
-        private void AddPaintedCasing(IEldaRiaInputCasingConfiguration icc, XmlRotaryCasingDataItem cdi, ReportBuffer p)
+        private XmlRotaryLicenseData _load(XmlRotaryLicenseData xmlObj, out DorviRixOperationMessage message)
         {
-            if (GetPaintedCasingFlag(icc))
+            return LoadLicense(null, out message, null, xmlObj);
+        }
+
+        private static double MmToM(double mm) { return mm / 1000; }
+        private static double Mm2ToM2(double mm2) { return mm2 / 1000000; }
+        private static double AreaMmToM2(double aMm, double bMm) => ConvertMmToM(aMm) * MmToM(bMm);
+
+        private double GetSalesMargin(IDorviRixMResultData r)
+        {
+            // A licence without sales margin data gives a margin of zero.
+            if (CurrentLicense.SalesMarginData == null)
             {
-                SetTotalPrice(p, GetTotalPrice(p) + cdi.PaintPrice);
+                return 0.0;
             }
+
+            // The sales margin is read from the first entry whose diameter is at most 99 below the
+            // configured wheel diameter; no such entry gives a null item passed on.
+            var smDataItem =  ((XmlRotaryWheelSalesMarginDataItem[])GetWheelSalesMarginItems(CurrentLicense.SalesMarginData)).FirstOrDefault(new SalesMarginSearchState { WheelConfiguration = r.InputConfiguration.Wheel, WheelTolerance = 99 }.IsWithinWheelTolerance);
+
+            return GetWheelDataItemValue(smDataItem, r.InputConfiguration.Wheel);
         }
 
-        private void AddStainlessSteelDrainTray(IEldaRiaInputCasingConfiguration icc,
-            XmlRotaryCasingDataItem cdi, ReportBuffer p)
+        private double GetInterpolatedValue(double minWidth, double maxWidth, double minValue, double maxValue, double value)
         {
-            if (GetStainlessSteelDrainTrayFlag(icc))
+            var delta = maxWidth - minWidth;
+
+            // Equal end values return early, which also avoids dividing by a zero width span when
+            // both bounds match.
+            if (minValue == maxValue)
             {
-                SetTotalPrice(p, GetTotalPrice(p) + GetStainlessSteelDrainTrayPrice(cdi));
+                return minValue;
             }
+
+            // Linear interpolation, e.g. widths 1000..2000, values 10..20, value 1500 gives 15.0;
+            // rounded to three decimals.
+            var vDelta = (value - minWidth) / delta;
+
+            var vRange = maxValue - minValue;
+
+            return Math.Round(minValue + (vDelta * vRange), 3);
         }
 
-        /// <summary>
-        /// The double seal price is a flat amount from the table row and adds no weight.
-        /// </summary>
-        private void AddDoubleSealCasing(IEldaRiaInputCasingConfiguration icc, XmlRotaryCasingDataItem cdi, ReportBuffer p)
+        private double CalculateEnclosingPanelsWeight(IEldaRiaInputCasingConfiguration casing)
         {
-            if (GetDoubleSealFlag(icc))
-            {
-                p.SetPrice(p.GetPrice() + cdi.DoubleSealingPrice);
-            }
-        }
+            var width = ConvertMmToM(casing.CasingWidth);
+            var height = MmToM(GetCasingHeight(casing));
+            var length = MmToM(casing.CasingLength);
+            // Two panels of width by length.
+            var widthPanelsArea = 2.0 * width * length;
+            var heightPanelArea = height * length;
 
-        #endregion
+            double factor;
+
+            // Thresholds are in millimetres: up to 1200 the factor is a third, up to 1900 a
+            // quarter, above that a fifth.
+            if (GetCasingHeight(casing) <= 1200)
+            {
+                factor = 1.0/3.0;
+            }
+            else if (GetCasingHeight(casing) <= 1900)
+            {
+                factor = 1.0/4.0;
+            }
+            else
+            {
+                factor = 1.0/5.0;
+            }
+
+            // Height share in metres: for 1500 mm, factor 1/4 gives round(1125) / 1000 = 1.125 m.
+            var heightShare = Math.Round((1.0 - factor) * GetCasingHeight(casing)) / 1000;
+
+            var heightSharePanelArea = heightShare * length;
+
+            // Summed panel area in square metres, the last term being the remaining height plus
+            // 0.05 m times length, multiplied by sheet thickness and steel density to give
+            // kilograms.
+            return (widthPanelsArea + heightPanelArea + heightSharePanelArea + ((ConvertMmToM(GetCasingHeight(casing)) - heightShare + 0.05) * length)) * DefaultSheetThicknessM * SteelDensityKgPerM3;
+        }
     }
 }

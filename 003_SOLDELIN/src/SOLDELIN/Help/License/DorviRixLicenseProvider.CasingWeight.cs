@@ -53,8 +53,7 @@ namespace SOLDELIN.Help.License
             }
 
             // Sheet area in m² times thickness in metres times density gives the weight in kg.
-            double weight = reinforcementWeight*DefaultSheetThicknessM*SteelDensityKgPerM3;
-            return weight;
+            return reinforcementWeight*DefaultSheetThicknessM*SteelDensityKgPerM3;
         }
 
         public double CalculateNonStandardCasingWeight(IEldaRiaInputCasingConfiguration casing, 
@@ -99,9 +98,7 @@ namespace SOLDELIN.Help.License
             var minWeight = GetCasingWeightByCasingType(casingMinDto, casing.CasingType);
 
             // The interpolation runs over area, so the input is the side squared, not the side.
-            var weight = GetInterpolatedValue(casingMaxDto.CasingArea, casingMinDto.CasingArea, maxWeight, minWeight, sideSquared);
-
-            return weight;
+            return GetInterpolatedValue(casingMaxDto.CasingArea, casingMinDto.CasingArea, maxWeight, minWeight, sideSquared);
         }
 
         private double CalculateRectangularExtraWeight(IEldaRiaInputCasingConfiguration casing)
@@ -233,18 +230,18 @@ namespace SOLDELIN.Help.License
             try
             {
                 var result = new EldaRiaComponentRangeValue<PhysicalQuantity>();
-                var pb = cachedSettings.Get(PhysicalQuantityType.LENGTH);
+                var lengthUnit = _physicalQuantitiesProvider.Get(PhysicalQuantityType.LENGTH);
                 var minDiameter = AvailableWheelDiameterRange.First();
                 var maxDiameter = AvailableWheelDiameterRange.Last();
-                result.MinValue = cachedSettings.ConvertToPhysicalQuantity(cachedSettings.Get(PhysicalQuantityType.LENGTH, PhysicalQuantitiesSystem.SI),
-                    pb,
+                result.MinValue = _physicalQuantitiesProvider.ConvertToPhysicalQuantity(_physicalQuantitiesProvider.Get(PhysicalQuantityType.LENGTH, PhysicalQuantitiesSystem.SI),
+                    lengthUnit,
                     minDiameter.WheelDiameter);
-                result.MaxValue = cachedSettings.ConvertToPhysicalQuantity(cachedSettings.Get(PhysicalQuantityType.LENGTH, PhysicalQuantitiesSystem.SI),
-                    pb,
+                result.MaxValue = _physicalQuantitiesProvider.ConvertToPhysicalQuantity(_physicalQuantitiesProvider.Get(PhysicalQuantityType.LENGTH, PhysicalQuantitiesSystem.SI),
+                    lengthUnit,
                     maxDiameter.WheelDiameter);
                 // The default of 1000 is fixed and is not checked against the minimum or maximum.
-                result.DefaultValue = cachedSettings.ConvertToPhysicalQuantity(cachedSettings.Get(PhysicalQuantityType.LENGTH, PhysicalQuantitiesSystem.SI),
-                    pb,
+                result.DefaultValue = _physicalQuantitiesProvider.ConvertToPhysicalQuantity(_physicalQuantitiesProvider.Get(PhysicalQuantityType.LENGTH, PhysicalQuantitiesSystem.SI),
+                    lengthUnit,
                     1000.0);
 
                 return result;

@@ -102,7 +102,7 @@ namespace SOLDELIN.Help.License
 
         internal static void SetLicenseFlag(object b, bool c)
         {
-            ((global::Reporting.ReportBuffer)b).SetVisible(c);
+            ((global::Reporting.ReportBuffer)b).SetDataMissing(c);
         }
 
         /// <summary>
@@ -134,16 +134,16 @@ namespace SOLDELIN.Help.License
         }
 
         /// <summary>
-        /// The weight of a line is kept in the cost field of the report buffer.
+        /// The weight of a line is kept in the weight field of the report buffer.
         /// </summary>
         internal static void SetTotalWeight(object b, double c)
         {
-            ((global::Reporting.ReportBuffer)b).SetCost(c);
+            ((global::Reporting.ReportBuffer)b).SetWeight(c);
         }
 
         internal static double GetTotalWeight(object b)
         {
-            return ((global::Reporting.ReportBuffer)b).GetCost();
+            return ((global::Reporting.ReportBuffer)b).GetWeight();
         }
 
         internal static void SetWheelDataItem(object b, object c)
@@ -246,7 +246,7 @@ namespace SOLDELIN.Help.License
             return ((DorviRixOperationMessage)b).IsException;
         }
 
-        internal static float ConvertToSingle(double b)
+        internal static float GetWideSpeedFactor(double b)
         {
             return global::SpeedFactorTables.SpeedCorrectionTable.GetWideFactor(b);
         }
@@ -448,7 +448,7 @@ namespace SOLDELIN.Help.License
             return ((IEldaRiaInputConfiguration)b).IsMotorDrive;
         }
 
-        internal static object GetMotorDrive2(object b)
+        internal static object GetMotorDriveConfiguration(object b)
         {
             return ((IEldaRiaInputConfiguration)b).MotorDrive;
         }
@@ -478,7 +478,7 @@ namespace SOLDELIN.Help.License
             return ((XmlRotaryMotorDriveComponentsDataItem)b).Weight;
         }
 
-        internal static object GetMotorDriveData2(object b)
+        internal static object GetLicenseMotorDriveData(object b)
         {
             return ((XmlRotaryLicenseData)b).MotorDriveData;
         }

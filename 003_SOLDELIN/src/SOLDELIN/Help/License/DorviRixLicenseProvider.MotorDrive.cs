@@ -42,8 +42,8 @@ namespace SOLDELIN.Help.License
             }
 
             var wheelDiameter = GetWheelDiameter(wheel);
-            var materialCode = (string)GetEnumProductCodePrefix((Enum)GetWheelSurfaceType(wheel));
-            var motorDriveType = ((Enum)GetMotorDriveType(motor)).GetProductCodePrefix();
+            var materialCode = (string)GetEnumProductCodePrefix(GetWheelSurfaceType(wheel));
+            var motorDriveType = GetMotorDriveType(motor).GetProductCodePrefix();
 
             var motorDriveComponentDataItem = GetMotorDriveComponentDataItem(wheelDiameter, motorDriveType, materialCode);
 
@@ -52,7 +52,7 @@ namespace SOLDELIN.Help.License
                 return null;
             }
 
-            return ((XmlRotaryMotorDriveData2)GetMotorDriveData2(CurrentLicense)).DataItems.FirstOrDefault(new DriveItemIdReader { MotorDriveComponents = motorDriveComponentDataItem }.IsMatchingMotorDrive);
+            return ((XmlRotaryMotorDriveData)GetLicenseMotorDriveData(CurrentLicense)).DataItems.FirstOrDefault(new DriveItemIdReader { MotorDriveComponents = motorDriveComponentDataItem }.IsMatchingMotorDrive);
         }
 
         /// <summary>
@@ -167,28 +167,28 @@ namespace SOLDELIN.Help.License
         /// applies to a purge sector that is not the larger kind; otherwise the large price applies
         /// if the larger purge is chosen.
         /// </summary>
-        private void AddPurgeSector(IDorviRixMResultData r, XmlRotaryWheelPriceDataItem cdi, ReportBuffer p)
+        private void AddPurgeSector(IDorviRixMResultData r, XmlRotaryWheelPriceDataItem wheelPriceItem, ReportBuffer wheelComponentDataItem)
         {
             if (!GetIsCasing(GetInputConfiguration(r)))
             {
                 return;
             }
 
-            var casing = (IEldaRiaInputCasingConfiguration)r.InputConfiguration.Casing;
+            var casing = r.InputConfiguration.Casing;
 
             if (casing.IsPurgeSector && !IsLargerPurge(((IEldaRiaInputConfiguration)GetInputConfiguration(r)).Casing))
             {
-                SetTotalPrice(p, GetTotalPrice(p) + GetPurgeSectorStandardPrice(cdi));
+                SetTotalPrice(wheelComponentDataItem, GetTotalPrice(wheelComponentDataItem) + GetPurgeSectorStandardPrice(wheelPriceItem));
             }
             else if (casing.WithLargerPurge)
             {
-                SetTotalPrice(p, GetTotalPrice(p) + GetPurgeSectorLargePrice(cdi));
+                SetTotalPrice(wheelComponentDataItem, GetTotalPrice(wheelComponentDataItem) + GetPurgeSectorLargePrice(wheelPriceItem));
             }
         }
 
-        private void AddBearing(IDorviRixMResultData r, XmlRotaryWheelPriceDataItem cdi, ReportBuffer p)
+        private void AddBearing(IDorviRixMResultData r, XmlRotaryWheelPriceDataItem wheelPriceItem, ReportBuffer wheelComponentDataItem)
         {
-            var wheel = (IDorviRixResultWheelConfiguration)r.ResultConfiguration.Wheel;
+            var wheel = r.ResultConfiguration.Wheel;
             var bearingType = r.ResultConfiguration.Casing.CasingType;
 
             // Galvanized casings and wheels without casing take the bearing price that fits the
@@ -198,10 +198,10 @@ namespace SOLDELIN.Help.License
             {
                 case DorviRixCasingType.GalvanizedSteel:
                 case DorviRixCasingType.WithoutCasing:
-                    SetTotalPrice(p, p.GetPrice() + (wheel.IsStainlessSteelBearing ? GetBearingStainlessSteelPrice(cdi) : GetBearingGalvanizedSteelPrice(cdi)));
+                    SetTotalPrice(wheelComponentDataItem, wheelComponentDataItem.GetPrice() + (wheel.IsStainlessSteelBearing ? GetBearingStainlessSteelPrice(wheelPriceItem) : GetBearingGalvanizedSteelPrice(wheelPriceItem)));
                     return;
                 case DorviRixCasingType.StainlessSteel:
-                    p.SetPrice(GetTotalPrice(p) + GetBearingStainlessSteelPrice(cdi));
+                    wheelComponentDataItem.SetPrice(GetTotalPrice(wheelComponentDataItem) + GetBearingStainlessSteelPrice(wheelPriceItem));
                     return;
                 default:
                     throw new ArgumentOutOfRangeException();

@@ -545,10 +545,10 @@ namespace SOLDELIN.Help.License
 
             data = new ReportBuffer();
             data.SetKind(ComponentKind.LicenseCellRange.MotorDrive);
-            // Price and cost start at zero, so the sums further down add only the motor drive's
+            // Price and weight start at zero, so the sums further down add only the motor drive's
             // own values.
             SetTotalPrice(data, 0d);
-            data.SetCost(0d);
+            data.SetWeight(0d);
 
             // Check casing configuration
             if (!GetIsCasing(GetInputConfiguration(r)))
@@ -569,7 +569,7 @@ namespace SOLDELIN.Help.License
                 return null;
             }
 
-            motorDrive = (SOLDELIN.Abstracts.IEldaRiaInputMotorDriveConfiguration)GetMotorDrive2(r.InputConfiguration);
+            motorDrive = (SOLDELIN.Abstracts.IEldaRiaInputMotorDriveConfiguration)GetMotorDriveConfiguration(r.InputConfiguration);
 
             // Get motor drive data item
             motorDriveDataItem = GetMotorDriveDataItem(((SOLDELIN.Abstracts.IEldaRiaInputConfiguration)GetInputConfiguration(r)).Wheel, motorDrive);
@@ -577,24 +577,24 @@ namespace SOLDELIN.Help.License
             // Get motor drive component data item
             double wheelDiameter = ((SOLDELIN.Abstracts.IEldaRiaInputWheelConfiguration)GetWheelConfiguration(r.InputConfiguration)).WheelDiameter;
             SOLDELIN.Enums.DorviRixMotorDriveType motorDriveType = GetMotorDriveType(motorDrive);
-            motorDriveComponent = GetMotorDriveComponentDataItem(wheelDiameter, motorDriveType.ToString(), (string)GetEnumProductCodePrefix((System.Enum) ((SOLDELIN.Abstracts.IEldaRiaInputWheelConfiguration)GetWheelConfiguration(GetInputConfiguration(r))).WheelSurfaceType));
+            motorDriveComponent = GetMotorDriveComponentDataItem(wheelDiameter, motorDriveType.ToString(), (string)GetEnumProductCodePrefix(((SOLDELIN.Abstracts.IEldaRiaInputWheelConfiguration)GetWheelConfiguration(GetInputConfiguration(r))).WheelSurfaceType));
 
-            // If either lookup finds nothing, a visible entry is still returned with zero price
+            // If either lookup finds nothing, a flagged entry is still returned with zero price
             // and a text naming the motor code, so the missing price data is shown instead of
             // hidden.
             if (motorDriveDataItem == null || motorDriveComponent == null)
             {
-                data.SetVisible(true);
-                SetLicenseText(data, string.Format("Can't find price data for motor code {0}.", (object) GetMotorDriveType(motorDrive)));
+                data.SetDataMissing(true);
+                SetLicenseText(data, string.Format("Can't find price data for motor code {0}.", GetMotorDriveType(motorDrive)));
                 return data;
             }
 
             // The total is the drive item price plus the component price. For example, 120 and 35
             // give a total of 155.
             SetTotalPrice(data, data.GetPrice() + (GetMotorDriveItemPrice(motorDriveDataItem) + GetMotorDriveComponentsItemPrice(motorDriveComponent)));
-            // The cost field is given the summed weight of the drive item and its components, not
+            // The weight field is given the summed weight of the drive item and its components, not
             // a price.
-            data.SetCost(GetTotalWeight(data) + (GetMotorDriveItemWeight(motorDriveDataItem) + GetMotorDriveComponentsItemWeight(motorDriveComponent)));
+            data.SetWeight(GetTotalWeight(data) + (GetMotorDriveItemWeight(motorDriveDataItem) + GetMotorDriveComponentsItemWeight(motorDriveComponent)));
             SetWheelDataItem(data, motorDriveDataItem);
             data.AddItem(motorDriveComponent);
             return data;
