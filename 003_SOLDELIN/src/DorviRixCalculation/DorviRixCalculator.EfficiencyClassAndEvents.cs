@@ -174,28 +174,28 @@ namespace DorviRixCalculation
 			add
 			{
 				BarometricPressureUpdated barometricPressureUpdated = this.barometricPressureUpdatedHandler;
-				BarometricPressureUpdated barometricPressureUpdated2;
+				BarometricPressureUpdated previousHandlers;
 				// Lock-free subscribe: retries until no other thread has swapped the handler
 				// between the read and the CompareExchange.
 				do
 				{
-					barometricPressureUpdated2 = barometricPressureUpdated;
-					BarometricPressureUpdated barometricPressureUpdated3 = (BarometricPressureUpdated)Delegate.Combine(barometricPressureUpdated2, value);
-					barometricPressureUpdated = Interlocked.CompareExchange<BarometricPressureUpdated>(ref this.barometricPressureUpdatedHandler, barometricPressureUpdated3, barometricPressureUpdated2);
+					previousHandlers = barometricPressureUpdated;
+					BarometricPressureUpdated newHandlers = (BarometricPressureUpdated)Delegate.Combine(previousHandlers, value);
+					barometricPressureUpdated = Interlocked.CompareExchange<BarometricPressureUpdated>(ref this.barometricPressureUpdatedHandler, newHandlers, previousHandlers);
 				}
-				while ((object)barometricPressureUpdated != (object)barometricPressureUpdated2);
+				while ((object)barometricPressureUpdated != (object)previousHandlers);
 			}
 			remove
 			{
 				BarometricPressureUpdated barometricPressureUpdated = this.barometricPressureUpdatedHandler;
-				BarometricPressureUpdated barometricPressureUpdated2;
+				BarometricPressureUpdated previousHandlers;
 				do
 				{
-					barometricPressureUpdated2 = barometricPressureUpdated;
-					BarometricPressureUpdated barometricPressureUpdated3 = (BarometricPressureUpdated)Delegate.Remove(barometricPressureUpdated2, value);
-					barometricPressureUpdated = Interlocked.CompareExchange<BarometricPressureUpdated>(ref this.barometricPressureUpdatedHandler, barometricPressureUpdated3, barometricPressureUpdated2);
+					previousHandlers = barometricPressureUpdated;
+					BarometricPressureUpdated newHandlers = (BarometricPressureUpdated)Delegate.Remove(previousHandlers, value);
+					barometricPressureUpdated = Interlocked.CompareExchange<BarometricPressureUpdated>(ref this.barometricPressureUpdatedHandler, newHandlers, previousHandlers);
 				}
-				while ((object)barometricPressureUpdated != (object)barometricPressureUpdated2);
+				while ((object)barometricPressureUpdated != (object)previousHandlers);
 			}
 		}
 
@@ -204,26 +204,26 @@ namespace DorviRixCalculation
 			add
 			{
 				CalculationCompleted calculationCompleted = this.calculationCompletedHandler;
-				CalculationCompleted calculationCompleted2;
+				CalculationCompleted previousHandlers;
 				do
 				{
-					calculationCompleted2 = calculationCompleted;
-					CalculationCompleted calculationCompleted3 = (CalculationCompleted)Delegate.Combine(calculationCompleted2, value);
-					calculationCompleted = Interlocked.CompareExchange<CalculationCompleted>(ref this.calculationCompletedHandler, calculationCompleted3, calculationCompleted2);
+					previousHandlers = calculationCompleted;
+					CalculationCompleted newHandlers = (CalculationCompleted)Delegate.Combine(previousHandlers, value);
+					calculationCompleted = Interlocked.CompareExchange<CalculationCompleted>(ref this.calculationCompletedHandler, newHandlers, previousHandlers);
 				}
-				while ((object)calculationCompleted != (object)calculationCompleted2);
+				while ((object)calculationCompleted != (object)previousHandlers);
 			}
 			remove
 			{
 				CalculationCompleted calculationCompleted = this.calculationCompletedHandler;
-				CalculationCompleted calculationCompleted2;
+				CalculationCompleted previousHandlers;
 				do
 				{
-					calculationCompleted2 = calculationCompleted;
-					CalculationCompleted calculationCompleted3 = (CalculationCompleted)Delegate.Remove(calculationCompleted2, value);
-					calculationCompleted = Interlocked.CompareExchange<CalculationCompleted>(ref this.calculationCompletedHandler, calculationCompleted3, calculationCompleted2);
+					previousHandlers = calculationCompleted;
+					CalculationCompleted newHandlers = (CalculationCompleted)Delegate.Remove(previousHandlers, value);
+					calculationCompleted = Interlocked.CompareExchange<CalculationCompleted>(ref this.calculationCompletedHandler, newHandlers, previousHandlers);
 				}
-				while ((object)calculationCompleted != (object)calculationCompleted2);
+				while ((object)calculationCompleted != (object)previousHandlers);
 			}
 		}
 
@@ -232,26 +232,26 @@ namespace DorviRixCalculation
 			add
 			{
 				ExceptionCatched exceptionCatched = this.exceptionCaughtHandler;
-				ExceptionCatched exceptionCatched2;
+				ExceptionCatched previousHandlers;
 				do
 				{
-					exceptionCatched2 = exceptionCatched;
-					ExceptionCatched exceptionCatched3 = (ExceptionCatched)Delegate.Combine(exceptionCatched2, value);
-					exceptionCatched = Interlocked.CompareExchange<ExceptionCatched>(ref this.exceptionCaughtHandler, exceptionCatched3, exceptionCatched2);
+					previousHandlers = exceptionCatched;
+					ExceptionCatched newHandlers = (ExceptionCatched)Delegate.Combine(previousHandlers, value);
+					exceptionCatched = Interlocked.CompareExchange<ExceptionCatched>(ref this.exceptionCaughtHandler, newHandlers, previousHandlers);
 				}
-				while ((object)exceptionCatched != (object)exceptionCatched2);
+				while ((object)exceptionCatched != (object)previousHandlers);
 			}
 			remove
 			{
 				ExceptionCatched exceptionCatched = this.exceptionCaughtHandler;
-				ExceptionCatched exceptionCatched2;
+				ExceptionCatched previousHandlers;
 				do
 				{
-					exceptionCatched2 = exceptionCatched;
-					ExceptionCatched exceptionCatched3 = (ExceptionCatched)Delegate.Remove(exceptionCatched2, value);
-					exceptionCatched = Interlocked.CompareExchange<ExceptionCatched>(ref this.exceptionCaughtHandler, exceptionCatched3, exceptionCatched2);
+					previousHandlers = exceptionCatched;
+					ExceptionCatched newHandlers = (ExceptionCatched)Delegate.Remove(previousHandlers, value);
+					exceptionCatched = Interlocked.CompareExchange<ExceptionCatched>(ref this.exceptionCaughtHandler, newHandlers, previousHandlers);
 				}
-				while ((object)exceptionCatched != (object)exceptionCatched2);
+				while ((object)exceptionCatched != (object)previousHandlers);
 			}
 		}
 
@@ -260,26 +260,26 @@ namespace DorviRixCalculation
 			add
 			{
 				MessageSent messageSent = this.messageSentHandler;
-				MessageSent messageSent2;
+				MessageSent previousHandlers;
 				do
 				{
-					messageSent2 = messageSent;
-					MessageSent messageSent3 = (MessageSent)Delegate.Combine(messageSent2, value);
-					messageSent = Interlocked.CompareExchange<MessageSent>(ref this.messageSentHandler, messageSent3, messageSent2);
+					previousHandlers = messageSent;
+					MessageSent newHandlers = (MessageSent)Delegate.Combine(previousHandlers, value);
+					messageSent = Interlocked.CompareExchange<MessageSent>(ref this.messageSentHandler, newHandlers, previousHandlers);
 				}
-				while ((object)messageSent != (object)messageSent2);
+				while ((object)messageSent != (object)previousHandlers);
 			}
 			remove
 			{
 				MessageSent messageSent = this.messageSentHandler;
-				MessageSent messageSent2;
+				MessageSent previousHandlers;
 				do
 				{
-					messageSent2 = messageSent;
-					MessageSent messageSent3 = (MessageSent)Delegate.Remove(messageSent2, value);
-					messageSent = Interlocked.CompareExchange<MessageSent>(ref this.messageSentHandler, messageSent3, messageSent2);
+					previousHandlers = messageSent;
+					MessageSent newHandlers = (MessageSent)Delegate.Remove(previousHandlers, value);
+					messageSent = Interlocked.CompareExchange<MessageSent>(ref this.messageSentHandler, newHandlers, previousHandlers);
 				}
-				while ((object)messageSent != (object)messageSent2);
+				while ((object)messageSent != (object)previousHandlers);
 			}
 		}
 
