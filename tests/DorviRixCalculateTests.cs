@@ -20,7 +20,7 @@ namespace Tests
     {
         /// <summary>
         /// The licence rows of DorviRixLicence, with a drive code that is in the electrical table
-        /// (DorviRixCalculator.8.cs: A0308686 = 90 W, 3x380, 0.39 A), drives for sorption wheels
+        /// (DorviRixCalculator.DriveSpecifications.cs: A0308686 = 90 W, 3x380, 0.39 A), drives for sorption wheels
         /// too, and wheel rows only up to 2000 mm, so that the diameter range with casing (from the
         /// licence) is narrower than the one without (350–2500 in CreateComponents).
         /// </summary>
