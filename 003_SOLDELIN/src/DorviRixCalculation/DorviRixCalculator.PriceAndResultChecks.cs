@@ -172,7 +172,6 @@ namespace DorviRixCalculation
 			// way.
 			if (args != null)
 			{
-				fenlanixOperationMessage.GetArgumentList().Clear();
 				fenlanixOperationMessage.GetArgumentList().AddRange(args);
 			}
 			RaiseMessageSent(new MessageSentEventArgs(fenlanixOperationMessage));
