@@ -71,11 +71,11 @@ namespace DorviRixCalculation
             PhysicalQuantity maxOffset)
         {
             var provider = this.PhysicalQuantitiesProvider;
-            // The values are created as AirVolumeFlow quantities. The unit follows the SI flag or
+            // The values are created as LinearDimension quantities. The unit follows the SI flag or
             // else the provider default.
             var unitSymbol = useSiSystem
-                ? provider.GetUnitSymbol(PhysicalQuantityType.AirVolumeFlow, PhysicalQuantitiesSystem.SI)
-                : provider.GetUnitSymbol(PhysicalQuantityType.AirVolumeFlow);
+                ? provider.GetUnitSymbol(PhysicalQuantityType.LinearDimension, PhysicalQuantitiesSystem.SI)
+                : provider.GetUnitSymbol(PhysicalQuantityType.LinearDimension);
             var widths = new List<double>();
             foreach (var width in (DorviRixWheelWidth[]) typeof(DorviRixWheelWidth).GetEnumValues())
             {
@@ -95,8 +95,8 @@ namespace DorviRixCalculation
             var maxValue = widths.Last() + Convert.ToDouble(maxOffset);
             return new EldaRiaComponentRangeValue<PhysicalQuantity>
             {
-                MinValue = provider.CreatePhysicalQuantity(PhysicalQuantityType.AirVolumeFlow, unitSymbol, minValue),
-                MaxValue = provider.CreatePhysicalQuantity(PhysicalQuantityType.AirVolumeFlow, unitSymbol, maxValue)
+                MinValue = provider.CreatePhysicalQuantity(PhysicalQuantityType.LinearDimension, unitSymbol, minValue),
+                MaxValue = provider.CreatePhysicalQuantity(PhysicalQuantityType.LinearDimension, unitSymbol, maxValue)
             };
         }
 
